@@ -1,0 +1,349 @@
+using IxroNix.Control.Main;
+using IxroNix.YKM;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+namespace IxroNix.Dispensing.Dis
+{
+	public partial class DisControl : UserControl
+	{
+		/// <summary>
+		/// Recolours both image lists for the current theme by passing a value range to
+		/// Base.InvertColor: 0 to 20 for the black theme and 235 to 255 for the white theme. Any
+		/// other theme leaves the images untouched.
+		/// </summary>
+		private void Displaer()
+		{
+			if (this.ButtonImageList != null)
+			{
+				switch (IxroNix.Control.Main.BaseTheme.CurrTheme)
+				{
+				case IxroNix.Control.Main.BaseTheme.ThemeType.Black:
+					for (int i2 = 0; i2 < this.ButtonImageList.Images.Count; i2++)
+					{
+						Bitmap bitmap2 = (Bitmap)this.ButtonImageList.Images[i2];
+						Base.InvertColor(bitmap2, 0, 20);
+						// Writing the bitmap back into the list is what makes the list hold the
+						// recoloured image.
+						this.ButtonImageList.Images[i2] = bitmap2;
+					}
+					break;
+				case IxroNix.Control.Main.BaseTheme.ThemeType.White:
+					for (int i2 = 0; i2 < this.ButtonImageList.Images.Count; i2++)
+					{
+						Bitmap bitmap2 = (Bitmap)this.ButtonImageList.Images[i2];
+						Base.InvertColor(bitmap2, 235, byte.MaxValue);
+						this.ButtonImageList.Images[i2] = bitmap2;
+					}
+					break;
+				}
+			}
+			// A null camera list ends the method here, but only after the button list has been
+			// handled.
+			if (this.CamimageList == null)
+			{
+				return;
+			}
+			switch (IxroNix.Control.Main.BaseTheme.CurrTheme)
+			{
+			case IxroNix.Control.Main.BaseTheme.ThemeType.Black:
+			{
+				for (int i2 = 0; i2 < this.CamimageList.Images.Count; i2++)
+				{
+					Bitmap bitmap = (Bitmap)this.CamimageList.Images[i2];
+					Base.InvertColor(bitmap, 0, 20);
+					this.CamimageList.Images[i2] = bitmap;
+				}
+				break;
+			}
+			case IxroNix.Control.Main.BaseTheme.ThemeType.White:
+			{
+				for (int i2 = 0; i2 < this.CamimageList.Images.Count; i2++)
+				{
+					Bitmap bitmap = (Bitmap)this.CamimageList.Images[i2];
+					Base.InvertColor(bitmap, 235, byte.MaxValue);
+					this.CamimageList.Images[i2] = bitmap;
+				}
+				break;
+			}
+			}
+		}
+
+		/// <summary>
+		/// The job list comes from the vision engine, so it is skipped in design mode. When jobs
+		/// exist the first one is selected, and when there are none the list stays empty with no
+		/// selection.
+		/// </summary>
+		private void ShowJob()
+		{
+			if (!Base.IsDesignMode)
+			{
+				this.PxhhLXIegO.Items.Clear();
+				for (int i2 = 0; i2 < QuintinAvision.Project.Instance.curEngine.L_jobList.Count; i2++)
+				{
+					this.PxhhLXIegO.Items.Add(QuintinAvision.Project.Instance.curEngine.L_jobList[i2].ProjectInfo.ProjectName);
+				}
+				if (this.PxhhLXIegO.Items.Count > 0)
+				{
+					this.PxhhLXIegO.SelectedIndex = 0;
+				}
+			}
+		}
+
+		private void PaintFormBorderIfInPicturebox(object sender, PaintEventArgs e)
+		{
+			Rectangle rec = base.ClientRectangle;
+			e.Graphics.DrawRectangle(Pens.WhiteSmoke, rec);
+			// The second rectangle is drawn one pixel up and left, so its dark edge sits beside
+			// the light one and the border looks like a two-tone bevel.
+			rec.Offset(-1, -1);
+			using (Pen blackPen = new Pen(Color.FromArgb(60, 60, 60)))
+			{
+				e.Graphics.DrawRectangle(blackPen, rec);
+			}
+		}
+
+		/// <summary>
+		/// Each machine option getter overwrites its backing field from the controller's Bit_Base
+		/// entry for GroupIndex whenever DisBase exists, so the cached value only matters when
+		/// DisBase is null, such as in the designer.
+		/// </summary>
+		[Category("PLC")]
+		[Description("是双Y平台使能")]
+		[Browsable(true)]
+		public bool IsDoubleY
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					DJ9hVI3j0f = YK_Controler.DisBase.Bit_Base[GroupIndex].IsDoubleY;
+				}
+				return DJ9hVI3j0f;
+			}
+			// The setter only takes effect in design mode and only on a real change, so at run
+			// time the controller value read by the getter always wins and assignments are
+			// ignored.
+			set
+			{
+				if (DJ9hVI3j0f != value && Base.IsDesignMode)
+				{
+					DJ9hVI3j0f = value;
+					ExDoubleY();
+				}
+			}
+		}
+
+		[Category("PLC")]
+		[Description("是双Panle使能")]
+		[Browsable(true)]
+		public bool IsDoublePanle
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					wKthm5HpJG = YK_Controler.DisBase.Bit_Base[GroupIndex].IsDoublePanle;
+				}
+				return wKthm5HpJG;
+			}
+			set
+			{
+				if (wKthm5HpJG != value && Base.IsDesignMode)
+				{
+					wKthm5HpJG = value;
+					EXDoublePanle();
+				}
+			}
+		}
+
+		[Category("PLC")]
+		[Description("是平台升降气缸使能")]
+		[Browsable(true)]
+		public bool IsPlatformCylinder
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					X05hy2dB2F = YK_Controler.DisBase.Bit_Base[GroupIndex].IsPlatformCylinder;
+				}
+				return X05hy2dB2F;
+			}
+			set
+			{
+				if (X05hy2dB2F != value && Base.IsDesignMode)
+				{
+					X05hy2dB2F = value;
+					ExPlatformCyclinder();
+				}
+			}
+		}
+
+		[Browsable(true)]
+		[Description("是UV使能")]
+		[Category("PLC")]
+		public bool IsUV
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					FikhGwsoVg = YK_Controler.DisBase.Bit_Base[GroupIndex].IsUV;
+				}
+				return FikhGwsoVg;
+			}
+			set
+			{
+				if (FikhGwsoVg != value && Base.IsDesignMode)
+				{
+					FikhGwsoVg = value;
+					ExUV();
+				}
+			}
+		}
+
+		[Description("是UV升降气缸使能")]
+		[Category("PLC")]
+		[Browsable(true)]
+		public bool IsUVCylinder
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					QSahCmNIcU = YK_Controler.DisBase.Bit_Base[GroupIndex].IsUVCylinder;
+				}
+				return QSahCmNIcU;
+			}
+			set
+			{
+				if (QSahCmNIcU != value && Base.IsDesignMode)
+				{
+					QSahCmNIcU = value;
+					ExUVCyclinder();
+				}
+			}
+		}
+
+		[Description("是FOF使能")]
+		[Browsable(true)]
+		[Category("PLC")]
+		public bool IsFOF
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					eBwhZL5RAG = YK_Controler.DisBase.Bit_Base[GroupIndex].IsFOF;
+				}
+				return eBwhZL5RAG;
+			}
+			set
+			{
+				if (eBwhZL5RAG != value && Base.IsDesignMode)
+				{
+					eBwhZL5RAG = value;
+					ExFOF();
+				}
+			}
+		}
+
+		[Browsable(true)]
+		[Category("PLC")]
+		[Description("是擦胶升降气缸使能")]
+		public bool IsCJCylinder
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					e6DhQvDItn = YK_Controler.DisBase.Bit_Base[GroupIndex].IsCJCylinder;
+				}
+				return e6DhQvDItn;
+			}
+			// This setter and the IsCJ setter both call ExCJ, so changing either flag refreshes
+			// the same glue-wiping layout.
+			set
+			{
+				if (e6DhQvDItn != value && Base.IsDesignMode)
+				{
+					e6DhQvDItn = value;
+					ExCJ();
+				}
+			}
+		}
+
+		[Description("是擦胶使能")]
+		[Category("PLC")]
+		[Browsable(true)]
+		public bool IsCJ
+		{
+			get
+			{
+				if (YK_Controler.DisBase != null)
+				{
+					MxqhPxsrW7 = YK_Controler.DisBase.Bit_Base[GroupIndex].IsCJ;
+				}
+				return MxqhPxsrW7;
+			}
+			set
+			{
+				if (MxqhPxsrW7 != value && Base.IsDesignMode)
+				{
+					MxqhPxsrW7 = value;
+					ExCJ();
+				}
+			}
+		}
+
+		/// <summary>
+		/// The axis reversal flags are plain stored values and, unlike the options above, are never
+		/// read from the controller.
+		/// </summary>
+		[Category("PLC")]
+		[Description("反转X轴方向")]
+		[Browsable(true)]
+		public bool IsReversalX
+		{
+			get
+			{
+				return this.q47higjRaq;
+			}
+			set
+			{
+				this.q47higjRaq = value;
+			}
+		}
+
+		[Category("PLC")]
+		[Description("反转Y轴方向")]
+		[Browsable(true)]
+		public bool IsReversalY
+		{
+			get
+			{
+				return this.pCWhbo1lJ6;
+			}
+			set
+			{
+				this.pCWhbo1lJ6 = value;
+			}
+		}
+
+		[Category("PLC")]
+		[Browsable(true)]
+		[Description("反转Z轴方向")]
+		public bool IsReversalZ
+		{
+			get
+			{
+				return this.BIPhHQbyd0;
+			}
+			set
+			{
+				this.BIPhHQbyd0 = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,537 @@
+using EHelper;
+using PLC.Viewport.Main;
+using PLC.Viewport.Overlay;
+using IxroNix.Control.Control;
+using IxroNix.Control.Main;
+using IxroNix.Data.Main;
+using IxroNix.Data.PLC;
+using IxroNix.Dispensing.Main;
+using IxroNix.DispensingEx.DispensingEx;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using YKCat2;
+using static IxroNix.Data.Main.BaseStructure;
+using ParameterType = IxroNix.Dispensing.Main.DisParameter.ParameterType;
+
+namespace IxroNix.Dispensing.Dis
+{
+    public partial class DisEdit : UserControl
+    {
+
+        #region  設定項目
+
+        #region 基礎内容
+
+        #region ready
+
+        public View3D View3D1;
+
+        public MainViewModel View3D;
+
+        #endregion
+
+       
+
+        #endregion
+
+        #endregion
+
+        public Main.Dispensing Dis;
+
+        public List<IxroNix.DispensingEx.DispensingEx.DJ_Type> EditStr = new List<IxroNix.DispensingEx.DispensingEx.DJ_Type>();
+
+        public ModelContour3D Model;
+
+        public ParameterType Parameter;
+        #region 测试部分
+
+        public ParameterForm ParameterForm = new ParameterForm();
+
+        private ModelContour3D ModelTemp;
+
+        /// <summary>
+        /// Created once in the constructor and kept for the life of the panel.
+        /// </summary>
+        private readonly HelixToolkit.Wpf.SharpDX.GroupModel3D GroupModelTemp;
+
+        public PointContour3D NeedleModel = new PointContour3D();
+
+        #endregion
+
+        public int Position;
+
+        public XYPosition jz;
+
+        public bool PanleModel_EN;
+
+        public bool IC_EN;
+
+        public bool FPC_EN;
+
+        public bool Vision_EN;
+
+        public bool AOI_EN;
+
+        /// <summary>
+        /// Step ids kept for copy and paste.
+        /// </summary>
+        public List<uint> CopyStr = new List<uint>();
+
+        public Type Auto_Type;
+
+        public bool UDNegative_EN;
+
+        /// <summary>
+        /// Defaults to the Auto user class.
+        /// </summary>
+        public UserClass UserDJ = UserClass.Auto;
+
+        public Work AutoWork;
+
+        #region ListView变量
+
+        /// <summary>
+        /// Holds tree nodes for the list view; readonly, so the list is reused and only its
+        /// contents change.
+        /// </summary>
+        private readonly List<TreeListNode> ColumnSaveStrd = new List<TreeListNode>();
+
+        #endregion
+
+        private bool GenDeleteToolStripMenuItemClicked;
+
+        private bool UpDatePosition;
+
+        private bool SelectGenerate;
+
+        private bool ShowEdit;
+
+
+        private readonly EnumHelper<YKE_MC_ERROR> EnumHelper = new EnumHelper<YKE_MC_ERROR>();
+
+        /// <summary>
+        /// Working lists of array, array end and sub steps; readonly, filled and cleared in place.
+        /// </summary>
+        private readonly List<Main.Dispensing.DJ_Array> DJArray_List = new List<Main.Dispensing.DJ_Array>();
+        private readonly List<Main.Dispensing.DJ_ArrayEnd> DJArrayEnd_List = new List<Main.Dispensing.DJ_ArrayEnd>();
+        private readonly List<Main.Dispensing.DJ_Sub> DJSub_List = new List<Main.Dispensing.DJ_Sub>();
+        private readonly List<object> DJMain_List = new List<object>();
+        private readonly List<object> DJOutPut_List = new List<object>();
+
+        #region 窗体设计器生成的代码
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DisEdit()
+        {
+            InitializeComponent();
+
+            View3D1 = new View3D();
+            // The view model is read from the WPF view's DataContext, so it must be a
+            // MainViewModel by the time the View3D constructor returns, or this cast throws.
+            View3D = (MainViewModel)View3D1.DataContext;
+            // Hosts the WPF 3D view inside this WinForms panel; theme colours are set on both the
+            // viewport and this host so the edges match.
+            this.elementHost1.Child = View3D1;
+            GroupModelTemp = new HelixToolkit.Wpf.SharpDX.GroupModel3D();
+
+            // The tree gets a back reference before its events are wired, so its handlers can
+            // reach this panel.
+            treeView1.DisEdit = this;
+            treeView1.NodeAdd += new MyTreeListView.NodeAddEventHandler(TreeView1_NodeAdd);
+            treeView1.NodeRemove += new MyTreeListView.NodeRemoveEventHandler(TreeView1_NodeRemove);
+
+            contextMenuStrip1.Renderer = new CustomProfessionalRenderer();
+
+            // These are static events; each panel instance adds its handlers here, and the static
+            // side keeps a reference to the panel.
+            Disposed += new EventHandler(DisEdit_Disposed);
+            BaseTheme.ThemeChage += new BaseTheme.ThemeChageEventHandler(BaseTheme_ThemeChage);
+            Language.FormLanguageChange += new IxroNix.Control.Main.Language.FormLanguageChangeEventHandler(Language_FormLanguageChange);
+            Base.LoadProductAfter += new Base.LoadProductAfterEventHandler(Base_LoadProductAfter);
+        }
+
+        /// <summary>
+        /// Handler for Base.LoadProductAfter, subscribed in the constructor.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Base_LoadProductAfter()
+        {
+            // The Invoke runs only while the panel's dispensing form is open; it marshals the
+            // refresh onto the UI thread because the load event may come from another thread.
+            // Dis.UpDate is set either way, so a closed form still sees the flag later. Dis and
+            // Dis.DisForm must be set before a product loads, or this throws.
+            if (Application.OpenForms[Dis.DisForm.Name] != null) { Invoke((Action)LoadProductAfterUI); }
+            Dis.UpDate = true;
+        }
+
+        /// <summary>
+        /// Rereads the panel data only after Dis is assigned; a language change before that is
+        /// ignored.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Language_FormLanguageChange(string oldLanguage, string newLanguage)
+        {
+            if (Dis != null)
+            {
+                Read_db();
+            }
+        }
+
+        /// <summary>
+        /// Applies the theme to the WinForms colours, the WPF viewport background and the host
+        /// control. Only Dark and Light are handled; any other theme value leaves the 3D background
+        /// as it was.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void BaseTheme_ThemeChage(BaseTheme.ThemeType theme)
+        {
+            this.BackColor = BaseTheme.FormBackColor;
+            this.ForeColor = BaseTheme.FormForeColor;
+            // View3D1 is set in the constructor, so this check is true once construction has
+            // finished; the Viewport3D check covers a view whose viewport is not yet created.
+            if (View3D1 != null)
+            {
+                if (View3D.Viewport3D != null)
+                {
+                    switch (theme)
+                    {
+                        case BaseTheme.ThemeType.Dark:
+                            View3D.Viewport3D.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(60, 60, 60));
+                            break;
+
+                        case BaseTheme.ThemeType.Light:
+                            View3D.Viewport3D.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(100, 100, 100));
+                            break;
+                    }
+                }
+            }
+
+            // The host colour is set even when the viewport is missing, with the same grey values
+            // as the viewport above (60 for Dark, 100 for Light).
+            switch (theme)
+            {
+                case BaseTheme.ThemeType.Dark:
+                    this.elementHost1.BackColor = Color.FromArgb(60, 60, 60);
+                    break;
+
+                case BaseTheme.ThemeType.Light:
+
+                    this.elementHost1.BackColor = Color.FromArgb(100, 100, 100);
+                    break;
+            }
+
+            this.contextMenuStrip1.ThemeChage();
+            this.treeView1.ThemeChage();
+
+            // In design mode the theme is pushed to every child control here, because the runtime
+            // path may not reach controls shown in the designer.
+            if (Base.IsDesignMode)
+            {
+                BaseTheme.IterateThroughControls(this);
+            }
+        }
+
+        /// <summary>
+        /// Reads the global theme. Setting it only has an effect in design mode; at run time an
+        /// assignment is ignored.
+        /// </summary>
+        public BaseTheme.ThemeType CurrTheme
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return BaseTheme.CurrTheme;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (CurrTheme != value)
+                {
+                    if (Base.IsDesignMode)
+                    {
+                        BaseTheme.CurrTheme = value;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// 窗体卸载触发事件。
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DisEdit_Disposed(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// 记录Log时的名称
+        /// </summary>
+        [Browsable(true), Category("PLC"), Description("记录Log时的名称")]
+        public string LogName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.treeView1.LogName;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (treeView1.LogName != value)
+                {
+                    treeView1.LogName = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Raised to copy steps into another dispensing program; the handler signature is
+        /// CopyToDisEventHandler.
+        /// </summary>
+        public event CopyToDisEventHandler CopyToDis;
+
+        /// <summary>
+        /// 默认值。
+        /// </summary>
+        public Main.Dispensing.My_Default DefaultValue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Dis.DefaultValue;
+            }
+        }
+
+        /// <summary>
+        /// The direction arrow shows for point modes from Y upward; this relies on the order of the
+        /// PointMode enum values.
+        /// </summary>
+        public bool IsShowDirArrow
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Dis.Mode >= Main.Dispensing.PointMode.Y;
+            }
+        }
+
+        /// <summary>
+        /// ShowDirArrowY and ShowDirArrowZ both require mode Z or above, so in mode Y only the base
+        /// arrow shows.
+        /// </summary>
+        public bool ShowDirArrowY
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Dis.Mode >= Main.Dispensing.PointMode.Z;
+            }
+        }
+
+        public bool ShowDirArrowZ
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Dis.Mode >= Main.Dispensing.PointMode.Z;
+            }
+        }
+
+        /// <summary>
+        /// 是否显示模型。
+        /// </summary>
+        public bool ShowObject
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ShowEdit;
+            }
+            // Setting the same value again does nothing, so the tooltip and model refresh run only
+            // on a real change.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (ShowEdit != value)
+                {
+                    ShowEdit = value;
+                    // The button is checked from the new value; the tooltip then offers the
+                    // opposite action (hide when shown, show when hidden).
+                    ShowObjectButton.Checked = ShowObject;
+                    if (ShowObjectButton.Checked)
+                    {
+                        this.ShowObjectButton.ToolTipText = Convert.ToString(new Language.Message("11067", "11067", "隐藏模型显示", "11067", "11067", "11067").String);
+                    }
+                    else
+                    {
+                        this.ShowObjectButton.ToolTipText = Convert.ToString(new Language.Message("11069", "11069", "显示模型显示", "11069", "11069", "11069").String);
+                    }
+                    // Redraws the model display after the flag and button are updated, so it sees
+                    // the new state.
+                    ShowObjectEx();
+                }
+            }
+        }
+        #endregion
+
+        private IContainer components;
+        internal TableLayoutPanel tableLayoutPanel1;
+        internal MyToolStrip toolStrip1;
+        internal ToolStripButton toolStripButton1;
+        internal ToolStripButton toolStripButton2;
+        internal ToolStripButton toolStripButton3;
+        internal ToolStripSeparator toolStripSeparator1;
+        internal ToolStripButton ShowObjectButton;
+        internal ToolStripButton toolStripButton4;
+        internal Panel panel1;
+        internal System.Windows.Forms.Timer timer1;
+        internal System.Windows.Forms.Timer timer2;
+        internal MyContextMenuStrip contextMenuStrip1;
+        internal ToolStripMenuItem toolStripMenuItem1;
+        internal ToolStripMenuItem toolStripMenuItem2;
+        internal ToolStripMenuItem toolStripMenuItem3;
+        internal ToolStripMenuItem toolStripMenuItem4;
+        internal ToolStripMenuItem toolStripMenuItem5;
+        internal ToolStripMenuItem toolStripMenuItem6;
+        internal ToolStripMenuItem toolStripMenuItem7;
+        internal ToolStripMenuItem toolStripMenuItem8;
+        internal ToolStripMenuItem toolStripMenuItem9;
+        internal ToolStripMenuItem toolStripMenuItem10;
+        internal ToolStripMenuItem toolStripMenuItem11;
+        internal ToolStripMenuItem toolStripMenuItem12;
+        internal ToolStripMenuItem toolStripMenuItem13;
+        internal ToolStripMenuItem toolStripMenuItem14;
+        internal ToolStripMenuItem toolStripMenuItem15;
+        internal ToolStripMenuItem toolStripMenuItem16;
+        internal ToolStripMenuItem toolStripMenuItem17;
+        internal ToolStripMenuItem toolStripMenuItem18;
+        internal ToolStripMenuItem toolStripMenuItem19;
+        internal ToolStripMenuItem toolStripMenuItem20;
+        internal ToolStripMenuItem toolStripMenuItem21;
+        internal ToolStripMenuItem toolStripMenuItem22;
+        internal ToolStripMenuItem toolStripMenuItem23;
+        internal ToolStripMenuItem toolStripMenuItem24;
+        internal ToolStripMenuItem toolStripMenuItem25;
+        internal ToolStripMenuItem toolStripMenuItem26;
+        internal ToolStripMenuItem toolStripMenuItem27;
+        internal ToolStripMenuItem toolStripMenuItem28;
+        internal ToolStripSeparator toolStripSeparator2;
+        internal ToolStripMenuItem toolStripMenuItem29;
+        internal ToolStripMenuItem toolStripMenuItem30;
+        internal ToolStripMenuItem toolStripMenuItem31;
+        internal ToolStripMenuItem toolStripMenuItem32;
+        internal ToolStripMenuItem toolStripMenuItem33;
+        internal ToolStripMenuItem toolStripMenuItem34;
+        internal ToolStripMenuItem toolStripMenuItem35;
+        internal ToolStripSeparator toolStripSeparator3;
+        internal ToolStripMenuItem toolStripMenuItem36;
+        internal ToolStripSeparator toolStripSeparator4;
+        internal ToolStripMenuItem toolStripMenuItem37;
+        private TableLayoutPanel tableLayoutPanel2;
+        internal MyToolStrip toolStrip2;
+        internal ToolStripButton toolStripButton5;
+        internal ToolStripButton toolStripButton6;
+        internal ToolStripSeparator toolStripSeparator5;
+        internal ToolStripButton toolStripButton7;
+        internal ToolStripButton toolStripButton8;
+        internal ToolStripButton toolStripButton9;
+        internal ToolStripButton toolStripButton10;
+        internal ToolStripButton toolStripButton11;
+        internal ToolStripButton toolStripButton12;
+        internal ToolStripButton toolStripButton13;
+        private ElementHost elementHost1;
+        private MyToolStrip toolStrip3;
+        internal ToolStripButton toolStripButton14;
+        internal ToolStripButton toolStripButton15;
+        private ToolStripSeparator toolStripSeparator6;
+        internal ToolStripButton toolStripButton16;
+        internal MyStatusStrip statusStrip1;
+        internal ToolStripStatusLabel toolStripStatusLabel1;
+        internal ToolStripStatusLabel toolStripStatusLabel2;
+        private ToolStripButton toolStripButton17;
+        private ToolStripButton toolStripButton18;
+        private ToolStripButton toolStripButton19;
+        private ToolStripButton toolStripButton20;
+        private ToolStripButton toolStripButton21;
+        private ToolStripButton toolStripButton22;
+        private ToolStripButton toolStripButton23;
+        private ToolStripButton toolStripButton24;
+        private ToolStripButton toolStripButton25;
+        private ToolStripButton toolStripButton26;
+        private ToolStripButton toolStripButton27;
+        private ToolStripButton toolStripButton28;
+        private ToolStripButton toolStripButton29;
+        private ToolStripButton toolStripButton30;
+        private ToolStripButton toolStripButton31;
+        private ToolStripButton toolStripButton32;
+        private ToolStripButton toolStripButton33;
+        private ToolStripButton toolStripButton34;
+        internal ToolStripMenuItem toolStripMenuItem38;
+        internal ToolStripMenuItem toolStripMenuItem39;
+        internal ToolStripMenuItem toolStripMenuItem40;
+        internal ToolStripMenuItem toolStripMenuItem41;
+        internal ToolStripMenuItem toolStripMenuItem42;
+        internal ToolStripMenuItem toolStripMenuItem43;
+        internal ToolStripMenuItem toolStripMenuItem44;
+        internal ToolStripMenuItem toolStripMenuItem45;
+        private ToolStripSeparator toolStripSeparator7;
+        private ToolStripSeparator toolStripSeparator8;
+        private ToolStripSeparator toolStripSeparator9;
+        private ToolStripSeparator toolStripSeparator10;
+        internal ToolStripComboBox toolStripComboBox1;
+        internal ToolStripButton toolStripButton35;
+        internal ToolStripComboBox toolStripComboBox2;
+        private ToolStripMenuItem toolStripMenuItem46;
+        internal System.Windows.Forms.Timer timer3;
+        internal ToolStripMenuItem toolStripMenuItem47;
+        private ToolStripMenuItem toolStripMenuItem48;
+        private ToolStripMenuItem toolStripMenuItem49;
+        internal ToolStripSeparator toolStripSeparator11;
+        internal ToolStripSeparator toolStripSeparator12;
+        private ToolStripButton toolStripButton36;
+        private ToolStripButton toolStripButton37;
+        public SplitContainerEx splitContainerEx1;
+        public DisTreeListView treeView1;
+        public MyToolStrip toolStrip5;
+        private ToolStripButton toolStripButton38;
+        private ToolStripButton toolStripButton39;
+        internal ToolStripMenuItem toolStripMenuItem50;
+        internal ToolStripMenuItem toolStripMenuItem51;
+        private ToolStripMenuItem toolStripMenuItem52;
+        private ToolStripMenuItem toolStripMenuItem53;
+        internal ToolStripMenuItem toolStripMenuItem54;
+        internal ToolStripMenuItem toolStripMenuItem55;
+        internal ToolStripMenuItem toolStripMenuItem56;
+        internal ToolStripMenuItem toolStripMenuItem57;
+        internal ToolStripMenuItem toolStripMenuItem58;
+        internal ToolStripMenuItem toolStripMenuItem59;
+        private ToolStripSeparator toolStripSeparator13;
+        internal ToolStripMenuItem toolStripMenuItem60;
+        internal ToolStripMenuItem toolStripMenuItem61;
+        private ToolStripButton toolStripButton40;
+        internal ToolStripButton toolStripButton41;
+        private ImageList imageList1;
+        internal ToolStripButton toolStripButton42;
+        internal ToolStripButton toolStripButton43;
+        private ToolStripSeparator toolStripSeparator14;
+        private ToolStripSeparator toolStripSeparator15;
+        internal ToolStripButton toolStripButton44;
+        internal ToolStripComboBox toolStripComboBox3;
+        internal ToolStripStatusLabel toolStripStatusLabel3;
+        private ToolStripSeparator toolStripSeparator16;
+        private ToolStripMenuItem toolStripMenuItem62;
+        private ToolStripMenuItem toolStripMenuItem63;
+        private TableLayoutPanel tableLayoutPanel3;
+        private ToolStripSeparator toolStripSeparator17;
+        internal ToolStripButton toolStripButton45;
+        internal ToolStripButton toolStripButton46;
+        internal ToolStripMenuItem toolStripMenuItem64;
+        private ToolStripSeparator toolStripSeparator18;
+        internal ToolStripButton toolStripButton47;
+    }
+}
