@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace IxroNix.Dispensing.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void Placeholder() => Assert.True(true);
+    }
+}
