@@ -342,7 +342,7 @@ namespace IxroNix.Dispensing
         {
             this.RootNode = new TreeListNode("", "", OperationType.None)
             {
-                Tv = this
+                owner = this
             };
             this.AddItem();
         }
@@ -426,7 +426,7 @@ namespace IxroNix.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddItem(TreeListNode Node)
         {
-            Node.Tv = this;
+            Node.owner = this;
             Node.No = Node.IsCommand ? Node.Index.ToString() : "";
             if (Node.Nodes.Count<TreeListNode>() > 0)
             {
@@ -531,7 +531,7 @@ namespace IxroNix.Dispensing
             }
             else if (Node.Level > 0)
             {
-                this._SelectionChanged(Node.ParentNode);
+                this._SelectionChanged(Node.Parent);
             }
         }
 
@@ -544,7 +544,7 @@ namespace IxroNix.Dispensing
             }
             else if (Node.Level > 0)
             {
-                this._SelectionMoveChanged(Node.ParentNode);
+                this._SelectionMoveChanged(Node.Parent);
             }
         }
 

@@ -142,11 +142,11 @@ namespace IxroNix.Dispensing
 		internal MyTreeListView GetTreeView()
 		{
 			TreeListNode treeListNode = this;
-			// This walk follows Parent, which already hides the view's root, so it stops at a
-			// top-level node and returns that node's owner.
-			while (treeListNode.Parent != null)
+			// This walk follows the parent links up to the view's root (whose owner is the view),
+			// or to the top of a tree that is in no view.
+			while (treeListNode.parent != null)
 			{
-				treeListNode = treeListNode.Parent;
+				treeListNode = treeListNode.parent;
 			}
 			return treeListNode.owner;
 		}
@@ -235,7 +235,7 @@ namespace IxroNix.Dispensing
 			{
 				// The view keeps an invisible root above the top-level nodes. Reporting it as null
 				// makes top-level nodes look parentless, so Level is 0 and Index is 0 for them.
-				if ((object)TreeView != null && parent == TreeView.root)
+				if ((object)TreeView != null && parent == TreeView.RootNode)
 				{
 					return null;
 				}

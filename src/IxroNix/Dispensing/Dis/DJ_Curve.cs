@@ -1,7 +1,7 @@
 namespace IxroNix.Dispensing.Dis
 {
-    using MyTreeListView;
     using IxroNix.Data.Main;
+    using IxroNix.Data.Main.BaseStructure;
     using IxroNix.DispensingEx;
     using System;
     using System.Collections.Generic;

@@ -11,7 +11,7 @@ using HelixToolkit.Wpf.SharpDX;
 using IxroNix.Data.Main;
 using System.Windows.Media;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 
 
 namespace IxroNix.Dispensing.Dis

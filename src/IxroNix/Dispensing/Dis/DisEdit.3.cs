@@ -14,7 +14,7 @@ using IxroNix.Control.Main.Forms;
 using IxroNix.Dispensing.Dis.Draw.Model;
 using IxroNix.Dispensing.Main.Model;
 using IxroNix.Dispensing.Dis.Draw;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using Garretor.Repository.Language;
 using MathNet.Numerics.LinearAlgebra;
 using IxroNix.Dispensing.Control.Math;

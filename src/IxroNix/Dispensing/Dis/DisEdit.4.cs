@@ -11,7 +11,7 @@ using IxroNix.Dispensing.Main;
 using BrightIdeasSoftware;
 using IxroNix.Data.Repository;
 using IxroNix.DispensingEx;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Main.File;
 
 namespace IxroNix.Dispensing.Dis

@@ -4,7 +4,7 @@ using Microsoft.Win32;
 using PLC.Viewport;
 using IxroNix.Control.Control;
 using IxroNix.Control.Language;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using static IxroNix.Data.PLC;
 using IxroNix.Data.Struct;
 using IxroNix.DispensingEx;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using BrightIdeasSoftware;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;

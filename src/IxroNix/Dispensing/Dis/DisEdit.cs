@@ -4,7 +4,7 @@ using PLC.Viewport.Overlay;
 using IxroNix.Control.Control;
 using IxroNix.Control.Main;
 using IxroNix.Data.Main;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.Dispensing.Main;
 using IxroNix.DispensingEx.DispensingEx;
 using System;
@@ -15,7 +15,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using YKCat2;
-using static IxroNix.Data.Main.BaseStructure;
+using IxroNix.Data.Main.BaseStructure;
 using ParameterType = IxroNix.Dispensing.Main.DisParameter.ParameterType;
 
 namespace IxroNix.Dispensing.Dis

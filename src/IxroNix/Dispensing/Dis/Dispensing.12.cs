@@ -6,6 +6,7 @@ using IxroNix.Control.Data;
 using IxroNix.Control.ObjectListView;
 using IxroNix.Data.Interpolation;
 using IxroNix.Data.Main;
+using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.Math;
 using IxroNix.Data.Modbus;
 using IxroNix.Data.Serialization;

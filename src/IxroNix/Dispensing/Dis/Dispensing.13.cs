@@ -1,3 +1,4 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.DispensingEx;

@@ -3,7 +3,7 @@ using netDxf.Header;
 using IxroNix.Control.Main;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.Data.PLC.OP;
 using IxroNix.DispensingEx;
 using IxroNix.DispensingEx.View.PLCView.EX;

@@ -1,3 +1,4 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using ObjectListView.Rendering;
 using PLC;
 using PLC.Control;

@@ -11,7 +11,7 @@ using Rentetec.DXFParser.Dispensing.ShapeObject;
 using IxroNix.Control;
 using IxroNix.CoordinateCalibration;
 using IxroNix.Data.Dispensing.Menu;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.Data.PLC.ValveCtrl;
 using IxroNix.DispensingEx;
 using IxroNix.DispensingEx.Dispensing;

@@ -1,5 +1,5 @@
 using IxroNix.Data.Main;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.DispensingEx;
 using System;
 using System.Drawing;

@@ -2,7 +2,7 @@ using Garretor.DXFParser.BlockGraphics;
 using Garretor.DXFParser.Vectors;
 using Garretor.Repository;
 using IxroNix.Control.Myc;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Main.Messages;
 using IxroNix.Data;
 using IxroNix.DispensingEx;
@@ -29,7 +29,7 @@ namespace IxroNix.Dispensing.Dis
             public double Off;
 
             #region ToObj
-            public bool ToObj(MyTreeListView.TreeListNode Node)
+            public bool ToObj(TreeListNode Node)
             {
                 // Only a "Command" node with children is parsed; returning false lets the caller
                 // try another step type on the same node.
@@ -39,7 +39,7 @@ namespace IxroNix.Dispensing.Dis
                     // mode, fall back to defaults instead of keeping values from a previous load.
                     Init();
 
-                    foreach (MyTreeListView.TreeListNode Child in Node.Nodes)
+                    foreach (TreeListNode Child in Node.Nodes)
                     {
                         switch (Child.Name)
                         {
@@ -126,20 +126,20 @@ namespace IxroNix.Dispensing.Dis
             #endregion
 
             #region ToNode
-            public MyTreeListView.TreeListNode ToNode(Dispensing Dis)
+            public TreeListNode ToNode(Dispensing Dis)
             {
-                MyTreeListView.TreeListNode Node = new MyTreeListView.TreeListNode("Command", String.Format(DJ_Out_Format, AuxilControlEn + CmdMessages.String[11] + CmdEn, DisLanguage.NumMessage.String + DJ_Out_Japanese
+                TreeListNode Node = new TreeListNode("Command", String.Format(DJ_Out_Format, AuxilControlEn + CmdMessages.String[11] + CmdEn, DisLanguage.NumMessage.String + DJ_Out_Japanese
                         , Num
                         , State
                 ), MyTreeListView.OperationType.None) { ImageIndex = 11, IsCommand = true, IsNotData = true, IsMove = true };
                 // The output number is limited to 0..YOut.Count-1; with no outputs the upper bound
                 // becomes -1.
-                Node.Nodes.Add(new MyTreeListView.TreeListNode("Num", DisLanguage.NumMessage.String, Num, 0, Dis.YOut.Count- 1,  -1, ""));
-                Node.Nodes.Add(new MyTreeListView.TreeListNode("State", DisLanguage.StateMessage.String, State));
+                Node.Nodes.Add(new TreeListNode("Num", DisLanguage.NumMessage.String, Num, 0, Dis.YOut.Count- 1,  -1, ""));
+                Node.Nodes.Add(new TreeListNode("State", DisLanguage.StateMessage.String, State));
 
                 // Mode-specific extra fields are attached under this node and it is added last, so
                 // its children are what ToObj reads as grandchildren.
-                MyTreeListView.TreeListNode SubNode = new MyTreeListView.TreeListNode("Mode", DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), CmpareModeMessages.String);
+                TreeListNode SubNode = new TreeListNode("Mode", DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), CmpareModeMessages.String);
                 switch (Mode)
                 {
                     case GROUP_COMPARE_MODE.SET:
@@ -148,58 +148,58 @@ namespace IxroNix.Dispensing.Dis
                         // zeroed before being shown; this changes the struct itself, not just the
                         // node.
                         this.TimeDistRate = 0;
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 0, 0, ""));
+                        Node.Nodes.Add(new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 0, 0, ""));
                         break;
                     case GROUP_COMPARE_MODE.STOP:
                     case GROUP_COMPARE_MODE.AXIS_COMPLETE:
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
                         // The numeric arguments after the value appear to be decimal places,
                         // maximum and minimum, so here Parameter takes three decimals up to 10000
                         // in mm/sec.
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 10000, 0, mmSec));
+                        Node.Nodes.Add(new TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 10000, 0, mmSec));
                         break;
                     case GROUP_COMPARE_MODE.SIGNAL:
                     case GROUP_COMPARE_MODE.T_T:
                         // SIGNAL and T_T allow only 0 or 1 lines.
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 1, 1, ""));
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 1000, 0, Sec));
+                        Node.Nodes.Add(new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 1, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 1000, 0, Sec));
                         break;
                     case GROUP_COMPARE_MODE.INV_TIME:
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 1, 1, ""));
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 100, 0, Msec));
+                        Node.Nodes.Add(new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 1, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 100, 0, Msec));
                         break;
                     case GROUP_COMPARE_MODE.ENC_TIME:
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 1000, 0, Sec));
+                        Node.Nodes.Add(new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 3, 1000, 0, Sec));
 
-                        SubNode.Nodes.Add(new MyTreeListView.TreeListNode("On", new IxroNix.Control.Main.Language.Message("On").String, On, 0, 1000,  0,  mmSec));
+                        SubNode.Nodes.Add(new TreeListNode("On", new IxroNix.Control.Main.Language.Message("On").String, On, 0, 1000,  0,  mmSec));
                         break;
                     case GROUP_COMPARE_MODE.ENC_DIST:
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 0, 10000, 0, mmSec));
+                        Node.Nodes.Add(new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100000, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("Parameter", DisLanguage.ParameterMessage.String, TimeDistRate, 0, 10000, 0, mmSec));
 
-                        SubNode.Nodes.Add(new MyTreeListView.TreeListNode("On", new IxroNix.Control.Main.Language.Message("On").String, On, 0, 1000, 0, mmSec));
+                        SubNode.Nodes.Add(new TreeListNode("On", new IxroNix.Control.Main.Language.Message("On").String, On, 0, 1000, 0, mmSec));
                         break;
 
                     case GROUP_COMPARE_MODE.CYCLONE_IO:
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("LineCount"    , DisLanguage.LineCountMessage.String , LineCount    , 0, 100000, 1, ""));
-                        Node.Nodes.Add(new MyTreeListView.TreeListNode("Parameter"    , DisLanguage.ParameterMessage.String , TimeDistRate , 3, 1000    , 0, Sec));
+                        Node.Nodes.Add(new TreeListNode("LineCount"    , DisLanguage.LineCountMessage.String , LineCount    , 0, 100000, 1, ""));
+                        Node.Nodes.Add(new TreeListNode("Parameter"    , DisLanguage.ParameterMessage.String , TimeDistRate , 3, 1000    , 0, Sec));
 
-                        SubNode.Nodes.Add(new MyTreeListView.TreeListNode("AlternateType", DisLanguage.ItemTypeMessage.String, (int)AlternateType, AlternateType.GetType(), GetEnumItems<AlternateType>()));
-                        SubNode.Nodes.Add(new MyTreeListView.TreeListNode("Count", DisLanguage.CountMessage.String, Count, 0, 1000000, 0, ""));
+                        SubNode.Nodes.Add(new TreeListNode("AlternateType", DisLanguage.ItemTypeMessage.String, (int)AlternateType, AlternateType.GetType(), GetEnumItems<AlternateType>()));
+                        SubNode.Nodes.Add(new TreeListNode("Count", DisLanguage.CountMessage.String, Count, 0, 1000000, 0, ""));
 
                         // The units follow the alternate type: Dist shows seconds with four
                         // decimals, Time shows mm/sec with two, both bounded 0.01..1000.
                         if (AlternateType == AlternateType.Dist)
                         {
-                            SubNode.Nodes.Add(new MyTreeListView.TreeListNode("On", "On", On, 4, 1000, 0.01, Sec));
-                            SubNode.Nodes.Add(new MyTreeListView.TreeListNode("Off", "Off", Off, 4, 1000, 0.01, Sec));
+                            SubNode.Nodes.Add(new TreeListNode("On", "On", On, 4, 1000, 0.01, Sec));
+                            SubNode.Nodes.Add(new TreeListNode("Off", "Off", Off, 4, 1000, 0.01, Sec));
                         }
                         else if (AlternateType == AlternateType.Time)
                         {
-                            SubNode.Nodes.Add(new MyTreeListView.TreeListNode("On", "On", On, 2, 1000, 0.01, mmSec));
-                            SubNode.Nodes.Add(new MyTreeListView.TreeListNode("Off", "Off", Off, 2, 1000, 0.01, mmSec));
+                            SubNode.Nodes.Add(new TreeListNode("On", "On", On, 2, 1000, 0.01, mmSec));
+                            SubNode.Nodes.Add(new TreeListNode("Off", "Off", Off, 2, 1000, 0.01, mmSec));
                         }
                         break;
                 }
@@ -258,13 +258,13 @@ namespace IxroNix.Dispensing.Dis
             /// Parses an "Input" node into the input number and trigger mode; Init first gives
             /// defaults for missing children.
             /// </summary>
-            public bool ToObj(MyTreeListView.TreeListNode Node)
+            public bool ToObj(TreeListNode Node)
             {
                 if (Node.Name == "Input" && Node.Nodes.Count > 0)
                 {
                     Init();
 
-                    foreach (MyTreeListView.TreeListNode Child in Node.Nodes)
+                    foreach (TreeListNode Child in Node.Nodes)
                     {
                         switch (Child.Name)
                         {
@@ -286,17 +286,17 @@ namespace IxroNix.Dispensing.Dis
             #endregion
 
             #region ToNode
-            public readonly MyTreeListView.TreeListNode ToNode(Dispensing Dis)
+            public readonly TreeListNode ToNode(Dispensing Dis)
             {
-                return new MyTreeListView.TreeListNode("Input", String.Format(DJ_In_Format, AuxilControlEn + CmdMessages.String[12] + CmdEn, DisLanguage.NumMessage.String + DJ_Out_Japanese, (object)Num), MyTreeListView.OperationType.None)
+                return new TreeListNode("Input", String.Format(DJ_In_Format, AuxilControlEn + CmdMessages.String[12] + CmdEn, DisLanguage.NumMessage.String + DJ_Out_Japanese, (object)Num), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 12,
                     IsCommand = true,
                     IsNotData = true,
                     IsMove = true,
                     Nodes = {
-                        new MyTreeListView.TreeListNode("Num", DisLanguage.NumMessage.String, Num, 0, Dis.XIn.Count - 1, -1, ""),
-                        new MyTreeListView.TreeListNode("Mode", DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), GetEnumItems<YKCat2.YKE_TRIG_MODE>())
+                        new TreeListNode("Num", DisLanguage.NumMessage.String, Num, 0, Dis.XIn.Count - 1, -1, ""),
+                        new TreeListNode("Mode", DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), GetEnumItems<YKCat2.YKE_TRIG_MODE>())
                     }
                 };
             }
@@ -354,13 +354,13 @@ namespace IxroNix.Dispensing.Dis
             /// Parses an "AxisWait" node; unrecognised children are ignored and missing ones keep
             /// Init defaults.
             /// </summary>
-            public bool ToObj(MyTreeListView.TreeListNode Node)
+            public bool ToObj(TreeListNode Node)
             {
                 if (Node.Name == "AxisWait" && Node.Nodes.Count > 0)
                 {
                     Init();
 
-                    foreach (MyTreeListView.TreeListNode Child in Node.Nodes)
+                    foreach (TreeListNode Child in Node.Nodes)
                     {
                         switch (Child.Name)
                         {
@@ -389,19 +389,19 @@ namespace IxroNix.Dispensing.Dis
             #endregion
 
             #region ToNode
-            public readonly MyTreeListView.TreeListNode ToNode(Dispensing Dis)
+            public readonly TreeListNode ToNode(Dispensing Dis)
             {
-                return new MyTreeListView.TreeListNode("AxisWait", String.Format(DJ_In_Format, AuxilControlEn + CmdMessages.String[13] + CmdEn, DisLanguage.NumMessage.String + DJ_Out_Japanese, (object)AxisNum), MyTreeListView.OperationType.None)
+                return new TreeListNode("AxisWait", String.Format(DJ_In_Format, AuxilControlEn + CmdMessages.String[13] + CmdEn, DisLanguage.NumMessage.String + DJ_Out_Japanese, (object)AxisNum), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 13,
                     IsCommand = true,
                     IsNotData = true,
                     IsMove = true,
                     Nodes = {
-                        new MyTreeListView.TreeListNode("AxisNum", DisLanguage.AxisNumMessage.String, AxisNum, 0, Dis.AxisExt.Count - 1, -1, ""),
-                        new MyTreeListView.TreeListNode("ItemType", DisLanguage.ItemTypeMessage.String, (int)ItemType, ItemType.GetType(), GetEnumItems<YKCat2.YKE_AXIS_ITEM_TYPE>()),
-                        new MyTreeListView.TreeListNode("TrigMode", DisLanguage.TrigModeMessage.String, (int)TrigMode, TrigMode.GetType(), GetEnumItems<YKCat2.YKE_TRIG_MODE>()),
-                        new MyTreeListView.TreeListNode("TrigValue", DisLanguage.TrigValueMessage.String, TrigValue, 2, 2000,-2000, "")
+                        new TreeListNode("AxisNum", DisLanguage.AxisNumMessage.String, AxisNum, 0, Dis.AxisExt.Count - 1, -1, ""),
+                        new TreeListNode("ItemType", DisLanguage.ItemTypeMessage.String, (int)ItemType, ItemType.GetType(), GetEnumItems<YKCat2.YKE_AXIS_ITEM_TYPE>()),
+                        new TreeListNode("TrigMode", DisLanguage.TrigModeMessage.String, (int)TrigMode, TrigMode.GetType(), GetEnumItems<YKCat2.YKE_TRIG_MODE>()),
+                        new TreeListNode("TrigValue", DisLanguage.TrigValueMessage.String, TrigValue, 2, 2000,-2000, "")
                     }
                 };
             }
@@ -461,13 +461,13 @@ namespace IxroNix.Dispensing.Dis
             /// Parses an "AxisRun" node field by field; Init supplies defaults for any missing
             /// child.
             /// </summary>
-            public bool ToObj(MyTreeListView.TreeListNode Node)
+            public bool ToObj(TreeListNode Node)
             {
                 if (Node.Name == "AxisRun" && Node.Nodes.Count > 0)
                 {
                     Init();
 
-                    foreach (MyTreeListView.TreeListNode Child in Node.Nodes)
+                    foreach (TreeListNode Child in Node.Nodes)
                     {
                         switch (Child.Name)
                         {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Dispensing;

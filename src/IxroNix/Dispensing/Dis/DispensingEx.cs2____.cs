@@ -2,13 +2,13 @@ namespace IxroNix.Dispensing.Dis {
     public partial class Dispensing : IxroNix.DispensingEx.DispensingEx {
 		public partial struct DJ_AxisRun {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public readonly MyTreeListView.TreeListNode ToNode(Dispensing Dis) {
-				return new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(63538), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104474), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(101924) + Dispensing.CmdMessages.String[17] + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31800), DisLanguage.NumMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104498), AxisNum), MyTreeListView.OperationType.None) {
+			public readonly TreeListNode ToNode(Dispensing Dis) {
+				return new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(63538), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104474), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(101924) + Dispensing.CmdMessages.String[17] + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31800), DisLanguage.NumMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104498), AxisNum), MyTreeListView.OperationType.None) {
 					ImageIndex = 17,
 					IsCommand = true,
 					IsNotData = true,
 					IsMove = true,
-					Nodes = { new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105670), DisLanguage.AxisNumMessage.String, AxisNum, 0, (double)(Dis.AxisExt.Count - 1), 0.0, ""), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5616), DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), Dispensing.CmpareModeMessages.String), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105472), DisLanguage.LineCountMessage.String, LineCount, 0, 100.0, 0.0, ""), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(6190), DisLanguage.DistanceMessage.String, Distance, 3, 1000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105726), DisLanguage.AxisModeMessage.String, (int)(ushort)AxisMode, AxisMode.GetType(), Dispensing.GetEnumItems<Dispensing.ExtAxisMode>()), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105766), DisLanguage.PositionDistanceMessage.String, PositionDistance, 3, 2000.0, -2000.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3236), DisLanguage.SpeedMessage.String, Speed, 2, 1000.0, 0.01, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47300)), new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105746), DisLanguage.WaitStopMessage.String, WaitStop) }
+					Nodes = { new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105670), DisLanguage.AxisNumMessage.String, AxisNum, 0, (double)(Dis.AxisExt.Count - 1), 0.0, ""), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5616), DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), Dispensing.CmpareModeMessages.String), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105472), DisLanguage.LineCountMessage.String, LineCount, 0, 100.0, 0.0, ""), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(6190), DisLanguage.DistanceMessage.String, Distance, 3, 1000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105726), DisLanguage.AxisModeMessage.String, (int)(ushort)AxisMode, AxisMode.GetType(), Dispensing.GetEnumItems<Dispensing.ExtAxisMode>()), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105766), DisLanguage.PositionDistanceMessage.String, PositionDistance, 3, 2000.0, -2000.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3236), DisLanguage.SpeedMessage.String, Speed, 2, 1000.0, 0.01, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47300)), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105746), DisLanguage.WaitStopMessage.String, WaitStop) }
 				};
 			}
 
@@ -136,10 +136,10 @@ namespace IxroNix.Dispensing.Dis {
 			internal IxroNix.Data.Main.BaseStructure.XYPosition Position;
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public bool ToObj(MyTreeListView.TreeListNode Node, Dispensing Dis) {
+			public bool ToObj(TreeListNode Node, Dispensing Dis) {
 				if (Node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(63310) && Node.Nodes.Count > 0) {
 					Init();
-					foreach (MyTreeListView.TreeListNode current in Node.Nodes) {
+					foreach (TreeListNode current in Node.Nodes) {
 						string name = current.Name;
 						if (name == "X") {
 							X = (double)current.Value;
@@ -189,7 +189,7 @@ namespace IxroNix.Dispensing.Dis {
 						} else if (name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760)) {
 							// These are the children of the nested array group built at the end of
 							// ToNode.
-							foreach (MyTreeListView.TreeListNode child in current.Nodes) {
+							foreach (TreeListNode child in current.Nodes) {
 								string childName = child.Name;
 								if (childName == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(6876)) {
 									IsBowShape = (bool)child.Value;
@@ -214,8 +214,8 @@ namespace IxroNix.Dispensing.Dis {
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public readonly MyTreeListView.TreeListNode ToNode(Dispensing Dis) {
-				MyTreeListView.TreeListNode treeListNode = new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(63310), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(106020), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(101924) + Dispensing.CmdMessages.String[18] + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31800), DisLanguage.NumMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104498), T_Num, System.Math.Round(X, 3), System.Math.Round(Y, 3), System.Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport) {
+			public readonly TreeListNode ToNode(Dispensing Dis) {
+				TreeListNode treeListNode = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(63310), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(106020), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(101924) + Dispensing.CmdMessages.String[18] + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31800), DisLanguage.NumMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104498), T_Num, System.Math.Round(X, 3), System.Math.Round(Y, 3), System.Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport) {
 					ImageIndex = 18,
 					IsCommand = true,
 					IsNotData = true,
@@ -223,44 +223,44 @@ namespace IxroNix.Dispensing.Dis {
 				};
 				// X and Y ranges come from the machine limits. Z uses the separate vision limits
 				// Z_MinVision/Z_MaxVision.
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), Z, 3, Dis.Z_MaxVision, Dis.Z_MinVision, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), Z, 3, Dis.Z_MaxVision, Dis.Z_MinVision, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				// Only the rotary axes that the table mode uses get a node. Other modes add none,
 				// which leaves the offsets right after Z.
 				switch (Dis.Mode) {
 				case IxroNix.DispensingEx.DispensingEx.TableMode.老式二轴:
-					treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
 					break;
 				case IxroNix.DispensingEx.DispensingEx.TableMode.老式二轴带二姿:
-					treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-					treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
 					break;
 				case IxroNix.DispensingEx.DispensingEx.TableMode.旋转变换平面:
-					treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-					treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), B, 3, Dis.B_Max, Dis.B_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-					treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), B, 3, Dis.B_Max, Dis.B_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
 					break;
 				}
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92146), DisLanguage.ShiftMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), OffsetX, 3, 100.0, -100.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92128), DisLanguage.ShiftMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), OffsetY, 3, 100.0, -100.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105912), DisLanguage.T_NumMessage.String, T_Num, 0, 999.0, 0.0, ""));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105926), DisLanguage.FindCountMessage.String, FindCount, 0, 1000.0, 1.0, ""));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3726), DisLanguage.DelayMessage.String, Delay, 0, 100000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92036)));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105948), DisLanguage.SaveModeMessage.String, (int)this.SaveMode, this.SaveMode.GetType(), Dispensing.GetEnumItems<Dispensing.SaveMode>()));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7082), DisLanguage.SavePosMessage.String, SavePos, 0, 9999.0, 0.0, ""));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7190), DisLanguage.SaveCountMessage.String, SaveCount, 0, 100.0, 1.0, ""));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105894), DisLanguage.NG_GotoMessage.String, NG_Goto, 0, 999.0, 0.0, ""));
-				treeListNode.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7448), DisLanguage.FollowMessage.String, Follow));
-				MyTreeListView.TreeListNode treeListNode2 = new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760), Dispensing.CmdMessages.String[23], MyTreeListView.OperationType.None) {
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92146), DisLanguage.ShiftMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), OffsetX, 3, 100.0, -100.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92128), DisLanguage.ShiftMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), OffsetY, 3, 100.0, -100.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105912), DisLanguage.T_NumMessage.String, T_Num, 0, 999.0, 0.0, ""));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105926), DisLanguage.FindCountMessage.String, FindCount, 0, 1000.0, 1.0, ""));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3726), DisLanguage.DelayMessage.String, Delay, 0, 100000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92036)));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105948), DisLanguage.SaveModeMessage.String, (int)this.SaveMode, this.SaveMode.GetType(), Dispensing.GetEnumItems<Dispensing.SaveMode>()));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7082), DisLanguage.SavePosMessage.String, SavePos, 0, 9999.0, 0.0, ""));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7190), DisLanguage.SaveCountMessage.String, SaveCount, 0, 100.0, 1.0, ""));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105894), DisLanguage.NG_GotoMessage.String, NG_Goto, 0, 999.0, 0.0, ""));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7448), DisLanguage.FollowMessage.String, Follow));
+				TreeListNode treeListNode2 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760), Dispensing.CmdMessages.String[23], MyTreeListView.OperationType.None) {
 					IsNotData = true
 				};
-				treeListNode2.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(6876), DisLanguage.IsBowShapeMessage.String, IsBowShape));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(6876), DisLanguage.IsBowShapeMessage.String, IsBowShape));
 				// A minimum of -1 matches Init's FollowArray of -1, so that default stays inside
 				// the editor range.
-				treeListNode2.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105968), DisLanguage.FollowArrayMessage.String, FollowArray, 0, 99.0, -1.0, ""));
-				treeListNode2.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5616), DisLanguage.SortModeMessage.String, (int)Mode, Mode.GetType(), Dispensing.ArrayModeMessages.String));
-				treeListNode2.Nodes.Add(new MyTreeListView.TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105994), DisLanguage.LineSpacingMessage.String, LineSpacing, 3, 100.0, 0.01, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105968), DisLanguage.FollowArrayMessage.String, FollowArray, 0, 99.0, -1.0, ""));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5616), DisLanguage.SortModeMessage.String, (int)Mode, Mode.GetType(), Dispensing.ArrayModeMessages.String));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105994), DisLanguage.LineSpacingMessage.String, LineSpacing, 3, 100.0, 0.01, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				treeListNode.Nodes.Add(treeListNode2);
 				return treeListNode;
 			}
@@ -272,7 +272,7 @@ namespace IxroNix.Dispensing.Dis {
 			/// built, indexes 3..5 point at different fields.
 			/// </summary>
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			public void NodePositionUpdate(MyTreeListView.TreeListNode Node, Dispensing Dis) {
+			public void NodePositionUpdate(TreeListNode Node, Dispensing Dis) {
 				if (X > Node.Nodes[0].Maximum) {
 					X = Node.Nodes[0].Maximum;
 				} else if (X < Node.Nodes[0].Minimum) {

@@ -3,7 +3,7 @@ using IxroNix.Data.Main;
 using System;
 using System.Drawing;
 using static Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning;
-using static IxroNix.Data.Main.BaseStructure;
+using IxroNix.Data.Main.BaseStructure;
 using System.Runtime.CompilerServices;
 
 namespace IxroNix.Dispensing.Dis
@@ -18,7 +18,7 @@ namespace IxroNix.Dispensing.Dis
             /// the node is an "阵列点" node with at least one child.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public bool ToObj(TreeListView.TreeListNode Node)
+            public bool ToObj(TreeListNode Node)
             {
 
                 // The node names checked here and in the switch below must match the names ToNode
@@ -28,7 +28,7 @@ namespace IxroNix.Dispensing.Dis
                     // Reset first so that any child missing from the tree keeps its default
                     // instead of a value left from an earlier load.
                     Init();
-                    foreach (TreeListView.TreeListNode node2 in Node.Nodes)
+                    foreach (TreeListNode node2 in Node.Nodes)
                     {
                         // Children are applied in tree order, so a later "X轴个数"/"Y轴个数" child
                         // overrides the counts taken from "点集". Each cast throws
@@ -93,7 +93,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case "A":
                                 {
-                                    foreach (TreeListView.TreeListNode node3 in node2.Nodes)
+                                    foreach (TreeListNode node3 in node2.Nodes)
                                     {
                                         switch (node3.Name)
                                         {
@@ -109,7 +109,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                             case "B":
                                 {
-                                    foreach (TreeListView.TreeListNode node3 in node2.Nodes)
+                                    foreach (TreeListNode node3 in node2.Nodes)
                                     {
                                         switch (node3.Name)
                                         {
@@ -125,7 +125,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                             case "C":
                                 {
-                                    foreach (TreeListView.TreeListNode node3 in node2.Nodes)
+                                    foreach (TreeListNode node3 in node2.Nodes)
                                     {
                                         switch (node3.Name)
                                         {
@@ -153,7 +153,7 @@ namespace IxroNix.Dispensing.Dis
             /// entry first, so the editor always has a cell to show.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public TreeListView.TreeListNode ToNode(Dispensing Dis)
+            public TreeListNode ToNode(Dispensing Dis)
             {
                 if (Enables == null || Enables.Length == 0)
                 {
@@ -166,7 +166,7 @@ namespace IxroNix.Dispensing.Dis
                 }
                 // The numeric children take value, decimals, upper bound and lower bound, so point
                 // count is 0..500 and Z offset is -100..100 mm with 3 decimals.
-                var fillRateNode = new TreeListView.TreeListNode("阵列点", string.Format("{0} {1}：{2}", "{3[#92DB92|" + CmdMessages.String[23] + "}", DisLanguage.NumMessage.String + " ", Num), MyTreeListView.OperationType.None)
+                var fillRateNode = new TreeListNode("阵列点", string.Format("{0} {1}：{2}", "{3[#92DB92|" + CmdMessages.String[23] + "}", DisLanguage.NumMessage.String + " ", Num), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 23,
                     IsCommand = true,
@@ -174,37 +174,37 @@ namespace IxroNix.Dispensing.Dis
                     IsMove = true,
                     Nodes =
                     {
-                        new TreeListView.TreeListNode("编号", DisLanguage.NumMessage.String, Num, 0, 99, 0,"") ,
-                        new TreeListView.TreeListNode("启用", DisLanguage.EnablesMessage.String, Enables),
-                        new TreeListView.TreeListNode("点集", DisLanguage.OffsetMessage.String, Offset),
-                        new TreeListView.TreeListNode("弓形阵列", DisLanguage.IsBowShapeMessage.String, IsBowShape) ,
-                        new TreeListView.TreeListNode("X轴个数", "X轴" + DisLanguage.CountMessage.String, X_Count, 0, 500, 1, "") ,
-                        new TreeListView.TreeListNode("Y轴个数", "Y轴" + DisLanguage.CountMessage.String, Y_Count, 0, 500, 1, "") ,
-                        new TreeListView.TreeListNode("Z轴个数", "Z轴" + DisLanguage.CountMessage.String, Z_Count, 0, 100, 1, "") ,
-                        new TreeListView.TreeListNode("Z轴偏移[mm]", DisLanguage.Z_OffsetMessage.String, Z_Offset, 3, 100, -100, "") ,
-                        new TreeListView.TreeListNode("首次高度延时[ms]", DisLanguage.FirstDelayMessage.String, FirstDelay, 0, 1000000, 0, "[ms]") ,
-                        new TreeListView.TreeListNode("延时[ms]", DisLanguage.DelayMessage.String, Delay, 0, 1000000, 0, "[ms]") ,
-                        new TreeListView.TreeListNode("视觉间隔", DisLanguage.VisionIntMessage.String, VisionInt, 0, 100, 1, "") ,
-                        new TreeListView.TreeListNode("测高间隔", DisLanguage.AltimetryIntMessage.String, AltimetryInt, 0, 100, 1, "") ,
-                        new TreeListView.TreeListNode("视觉标定间隔", DisLanguage.VisionCalIntMessage.String, VisionCalInt, 0, 100, 1, "") ,
-                        new TreeListView.TreeListNode("测高标定间隔", DisLanguage.AltimetryCalIntMessage.String, AltimetryCalInt, 0, 100, 1, "") ,
+                        new TreeListNode("编号", DisLanguage.NumMessage.String, Num, 0, 99, 0,"") ,
+                        new TreeListNode("启用", DisLanguage.EnablesMessage.String, Enables),
+                        new TreeListNode("点集", DisLanguage.OffsetMessage.String, Offset),
+                        new TreeListNode("弓形阵列", DisLanguage.IsBowShapeMessage.String, IsBowShape) ,
+                        new TreeListNode("X轴个数", "X轴" + DisLanguage.CountMessage.String, X_Count, 0, 500, 1, "") ,
+                        new TreeListNode("Y轴个数", "Y轴" + DisLanguage.CountMessage.String, Y_Count, 0, 500, 1, "") ,
+                        new TreeListNode("Z轴个数", "Z轴" + DisLanguage.CountMessage.String, Z_Count, 0, 100, 1, "") ,
+                        new TreeListNode("Z轴偏移[mm]", DisLanguage.Z_OffsetMessage.String, Z_Offset, 3, 100, -100, "") ,
+                        new TreeListNode("首次高度延时[ms]", DisLanguage.FirstDelayMessage.String, FirstDelay, 0, 1000000, 0, "[ms]") ,
+                        new TreeListNode("延时[ms]", DisLanguage.DelayMessage.String, Delay, 0, 1000000, 0, "[ms]") ,
+                        new TreeListNode("视觉间隔", DisLanguage.VisionIntMessage.String, VisionInt, 0, 100, 1, "") ,
+                        new TreeListNode("测高间隔", DisLanguage.AltimetryIntMessage.String, AltimetryInt, 0, 100, 1, "") ,
+                        new TreeListNode("视觉标定间隔", DisLanguage.VisionCalIntMessage.String, VisionCalInt, 0, 100, 1, "") ,
+                        new TreeListNode("测高标定间隔", DisLanguage.AltimetryCalIntMessage.String, AltimetryCalInt, 0, 100, 1, "") ,
                     }
                 };
                 // A, B and C are limited to the machine travel range given by Dis (X_Min..X_Max,
                 // Y_Min..Y_Max).
-                var node1 = new TreeListView.TreeListNode("A", "A", MyTreeListView.OperationType.CanImport) { IsNotData = true };
-                node1.Nodes.Add(new TreeListView.TreeListNode("X", "X", A.X, 3, Dis.X_Max, Dis.X_Min, @"位置横坐标([mm])"));
-                node1.Nodes.Add(new TreeListView.TreeListNode("Y", "Y", A.Y, 3, Dis.Y_Max, Dis.Y_Min, @"位置横坐标([mm])"));
+                var node1 = new TreeListNode("A", "A", MyTreeListView.OperationType.CanImport) { IsNotData = true };
+                node1.Nodes.Add(new TreeListNode("X", "X", A.X, 3, Dis.X_Max, Dis.X_Min, @"位置横坐标([mm])"));
+                node1.Nodes.Add(new TreeListNode("Y", "Y", A.Y, 3, Dis.Y_Max, Dis.Y_Min, @"位置横坐标([mm])"));
                 fillRateNode.Nodes.Add(node1);
 
-                var node2 = new TreeListView.TreeListNode("B", "B", MyTreeListView.OperationType.CanImport) { IsNotData = true };
-                node2.Nodes.Add(new TreeListView.TreeListNode("X", "X", B.X, 3, Dis.X_Max, Dis.X_Min, @"位置横坐标([mm])"));
-                node2.Nodes.Add(new TreeListView.TreeListNode("Y", "Y", B.Y, 3, Dis.Y_Max, Dis.Y_Min, @"位置横坐标([mm])"));
+                var node2 = new TreeListNode("B", "B", MyTreeListView.OperationType.CanImport) { IsNotData = true };
+                node2.Nodes.Add(new TreeListNode("X", "X", B.X, 3, Dis.X_Max, Dis.X_Min, @"位置横坐标([mm])"));
+                node2.Nodes.Add(new TreeListNode("Y", "Y", B.Y, 3, Dis.Y_Max, Dis.Y_Min, @"位置横坐标([mm])"));
                 fillRateNode.Nodes.Add(node2);
 
-                var node3 = new TreeListView.TreeListNode("C", "C", MyTreeListView.OperationType.CanImport) { IsNotData = true };
-                node3.Nodes.Add(new TreeListView.TreeListNode("X", "X", C.X, 3, Dis.X_Max, Dis.X_Min, @"位置横坐标([mm])"));
-                node3.Nodes.Add(new TreeListView.TreeListNode("Y", "Y", C.Y, 3, Dis.Y_Max, Dis.Y_Min, @"位置横坐标([mm])"));
+                var node3 = new TreeListNode("C", "C", MyTreeListView.OperationType.CanImport) { IsNotData = true };
+                node3.Nodes.Add(new TreeListNode("X", "X", C.X, 3, Dis.X_Max, Dis.X_Min, @"位置横坐标([mm])"));
+                node3.Nodes.Add(new TreeListNode("Y", "Y", C.Y, 3, Dis.Y_Max, Dis.Y_Min, @"位置横坐标([mm])"));
                 fillRateNode.Nodes.Add(node3);
                 return fillRateNode;
             }

@@ -39,13 +39,13 @@ namespace IxroNix.Dispensing.Dis
             /// another type.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public bool ToObj(TreeListView.TreeListNode Node)
+            public bool ToObj(TreeListNode Node)
             {
                 if (Node.Name == "点胶跟随阵列" && Node.Nodes.Count > 0)
                 {
                     // Reset first so that a missing child leaves 0 rather than a stale value.
                     Init();
-                    foreach (TreeListView.TreeListNode node in Node.Nodes)
+                    foreach (TreeListNode node in Node.Nodes)
                     {
                         switch (node.Name)
                         {
@@ -75,9 +75,9 @@ namespace IxroNix.Dispensing.Dis
             /// 0..99, and the delays to 0..1000000 ms.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public readonly TreeListView.TreeListNode ToNode()
+            public readonly TreeListNode ToNode()
             {
-                var fillRateNode = new TreeListView.TreeListNode("点胶跟随阵列", string.Format("{0} {1}：{2}", "{3[#92DB92|" + CmdMessages.String[24] + "}", DisLanguage.NumMessage.String + " ", Num), MyTreeListView.OperationType.None)
+                var fillRateNode = new TreeListNode("点胶跟随阵列", string.Format("{0} {1}：{2}", "{3[#92DB92|" + CmdMessages.String[24] + "}", DisLanguage.NumMessage.String + " ", Num), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 24,
                     IsCommand = true,
@@ -85,10 +85,10 @@ namespace IxroNix.Dispensing.Dis
                     IsMove = true,
                     Nodes =
                     {
-                        new TreeListView.TreeListNode("编号", DisLanguage.NumMessage.String, Num, 0, 99, 0,"") ,
-                        new TreeListView.TreeListNode("跟随编号", DisLanguage.FollowNumMessage.String, FollowNum, 0, 99, 0,"") ,
-                        new TreeListView.TreeListNode("首次高度延时[ms]", DisLanguage.FirstDelayMessage.String, FirstDelay, 0, 1000000, 0, "[ms]") ,
-                        new TreeListView.TreeListNode("延时[ms]", DisLanguage.DelayMessage.String, Delay, 0, 1000000, 0, "[ms]") ,
+                        new TreeListNode("编号", DisLanguage.NumMessage.String, Num, 0, 99, 0,"") ,
+                        new TreeListNode("跟随编号", DisLanguage.FollowNumMessage.String, FollowNum, 0, 99, 0,"") ,
+                        new TreeListNode("首次高度延时[ms]", DisLanguage.FirstDelayMessage.String, FirstDelay, 0, 1000000, 0, "[ms]") ,
+                        new TreeListNode("延时[ms]", DisLanguage.DelayMessage.String, Delay, 0, 1000000, 0, "[ms]") ,
                     }
                 };
                 return fillRateNode;

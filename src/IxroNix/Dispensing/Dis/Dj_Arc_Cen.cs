@@ -1,8 +1,7 @@
 namespace IxroNix.Dispensing.Dis
 {
-    using MyTreeListView;
     using IxroNix.Data.Main;
-    using IxroNix.Data.PLC;
+    using static IxroNix.Data.PLC;
     using System;
     using System.Runtime.CompilerServices;
     using YKCat2;

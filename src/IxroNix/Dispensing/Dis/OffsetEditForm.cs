@@ -1,7 +1,7 @@
 using Garretor.Motion.TrajectoryPlannings;
 using IxroNix.Control.Control;
 using IxroNix.Control.Forms;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using System;
 using System.ComponentModel;
 using System.Drawing;

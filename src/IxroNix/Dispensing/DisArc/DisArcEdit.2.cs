@@ -5,7 +5,7 @@ using IxroNix.Control.CADEx;
 using IxroNix.Control.Graphics.Primitives;
 using IxroNix.Control.Main;
 using IxroNix.Control.Main.Extend;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Properties;
 using IxroNix.Control.UI;
 using IxroNix.Data.Files;

@@ -7,7 +7,7 @@ using BrightIdeasSoftware;
 using IxroNix.Dispensing;
 using Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning;
 using IxroNix.Data;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using System.Drawing.Printing;
 using IxroNix.Viewport;
 using System.Text.Json.Nodes;

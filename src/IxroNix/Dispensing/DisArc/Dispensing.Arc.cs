@@ -1,11 +1,12 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IxroNix.DispensingEx;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Forms;
 using IxroNix.Control.Control;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.Language_Cm;
 using IxroNix.Data.Main.RTF;

@@ -5,7 +5,7 @@ namespace IxroNix.Dispensing.DisArc
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using global::IxroNix.YKM;
-    using global::IxroNix.Control.Main.Language;
+    using static global::IxroNix.Control.Main.Language;
     using global::IxroNix.Control.Main.MessageBox;
     using global::IxroNix.Data.Main;
     using global::IxroNix.Data.Main.BaseStructure;

@@ -1,5 +1,4 @@
 using System;
-using MyTreeListView;
 using IxroNix.DispensingEx;
 
 namespace IxroNix.Dispensing.DisArc

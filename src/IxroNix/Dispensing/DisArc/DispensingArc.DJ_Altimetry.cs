@@ -1,5 +1,5 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using System;
-using MyTreeListView;
 using IxroNix.Data.Main;
 using IxroNix.DispensingEx;
 using IxroNix.YKM;

@@ -12,7 +12,7 @@ using netDxf.Header;
 using PLC.Viewport.CCD;
 using IxroNix.Contol.Main.Error;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.PM.Model;

@@ -4,7 +4,7 @@ using Garretor.Motion.TrajectoryPlannings;
 using Garretor.Repository;
 using IxroNix.Control.Forms;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data;
 using System;
 using System.Collections.Generic;

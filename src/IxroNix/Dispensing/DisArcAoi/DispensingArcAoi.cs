@@ -1,7 +1,7 @@
 using Net3dBool;
 using PLC.Viewport.Main;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.SerializerTool;

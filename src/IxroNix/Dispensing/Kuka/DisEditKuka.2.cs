@@ -4,7 +4,7 @@ using HelixToolkit.Wpf.SharpDX;
 using Garretor;
 using IxroNix.Control;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Dispensing.Main;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data.Main;
 using MessageBox = IxroNix.Control.Main.Language.MessageBox;
 using Message = IxroNix.Control.Main.Language.Message;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Numerics; 
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using Garretor.DXFParser;
 using Message = IxroNix.Control.Main.Language.Message;
 

@@ -1,3 +1,4 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 using IxroNix.Control.Forms;
-using IxroNix.Control.Main.BaseTheme;
+using static IxroNix.Control.Main.BaseTheme;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -29,7 +29,7 @@ using netDxf;
 using IxroNix.Common.Helper;
 using IxroNix.Control;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Vision;
 using IxroNix.DispensingEx.Language;
 using IxroNix.DispensingEx.UI.MultiAreaSetting;

@@ -6,7 +6,7 @@ using System.Windows.Media.Media3D;
 using ExtensionMethod;
 using Garretor.Motion.TrajectoryPlannings;
 using netDxf;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Main.Graphic;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Dispensing.Main.Trajectory;

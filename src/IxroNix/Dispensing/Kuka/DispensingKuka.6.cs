@@ -10,7 +10,7 @@ using SharpDX;
 using IxroNix.Dispensing.Dis;
 using IxroNix.Control;
 using IxroNix.Control.Main.Files;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Main.Input;
 using MathNet.Numerics.LinearAlgebra.Factorization;
 using SharpDX.Direct3D9;

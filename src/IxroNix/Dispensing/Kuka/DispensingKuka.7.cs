@@ -1,3 +1,4 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using System;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
@@ -8,7 +9,6 @@ using PLC.ViewPort;
 using PLC.ViewPort.Primitives;
 using PLC.ViewPort.Geometry;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.BaseStructure.Message;
 using IxroNix.Data.Main;
 using IxroNix.Control.GeneralWindow;
 using IxroNix.Data;
@@ -26,7 +26,6 @@ using System.Windows.Interop;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Controls;
 using System.ComponentModel.Design;
-using IxroNix.Data.Main.BaseStructure.Translation;
 using IxroNix.Control.ElementStructure;
 using IxroNix.Dispensing.Main;
 

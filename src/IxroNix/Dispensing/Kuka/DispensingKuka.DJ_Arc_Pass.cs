@@ -1,3 +1,4 @@
+using BaseStructure = IxroNix.Data.Main.BaseStructure;
 namespace IxroNix.Dispensing.Kuka
 {
     using BrightIdeasSoftware;

@@ -1,5 +1,5 @@
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Dispensing.Main;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using MyTreeListView = IxroNix.Control.Main.Control.MyTreeListView;
+using MyTreeListView = IxroNix.Dispensing.MyTreeListView;
 
 namespace IxroNix.Dispensing.Kuka
 {

@@ -1,4 +1,3 @@
-using MyTreeListView;
 using IxroNix.DispensingEx;
 using Garretor.DXFParser;
 using System;

@@ -16,7 +16,7 @@ using static Garretor.DXFParser.DXFWork;
 using Garretor.Motion.TrajectoryPlannings;
 using PLC.Viewport.Overlay;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Control;
 using IxroNix.Control.Forms;
 using IxroNix.Data.Main.BaseStructure;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using IxroNix.Control.Main.Language;
-using IxroNix.Control.Main.Base;
+using static IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Base;
 using IxroNix.Control.Forms;
 
 namespace IxroNix.Dispensing.Main

@@ -6,7 +6,7 @@ using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
 using IxroNix.Control.Forms;
 using IxroNix.Control.Main;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.Dispensing.Dis;
 using IxroNix.Dispensing.Kuka;
 using System;

@@ -9,7 +9,7 @@ using IxroNix.Control.Main;
 using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.Main.Data_Class;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using IxroNix.Dispensing.Properties;
 using IxroNix.YKM;
 using Vision;

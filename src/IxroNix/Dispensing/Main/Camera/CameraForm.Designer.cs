@@ -1,5 +1,5 @@
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Properties;
 using IxroNix.Data.Main;
 using System;

@@ -1,7 +1,7 @@
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data.Main;
-using IxroNix.Data.PLC;
+using static IxroNix.Data.PLC;
 using QuintinAvision;
 using System;
 using System.Drawing;

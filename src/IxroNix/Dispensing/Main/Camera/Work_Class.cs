@@ -1,4 +1,4 @@
-using IxroNix.Control.Main.Language;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Data;
 
 using System;

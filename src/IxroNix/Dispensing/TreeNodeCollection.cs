@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+
+namespace IxroNix.Dispensing
+{
+    /// <summary>
+    /// 节点的子节点集合。加入或插入的节点以集合所属节点为父节点、随其隶属的视图；
+    /// 移除的节点清除父节点与视图。
+    /// </summary>
+    [Serializable]
+    public class TreeNodeCollection : Collection<TreeListNode>
+    {
+        /// <summary>集合所属的节点。</summary>
+        private readonly TreeListNode ownerNode;
+
+        public TreeNodeCollection(TreeListNode owner)
+        {
+            ownerNode = owner;
+        }
+
+        protected override void InsertItem(int index, TreeListNode item)
+        {
+            base.InsertItem(index, item);
+            Attach(item);
+        }
+
+        protected override void SetItem(int index, TreeListNode item)
+        {
+            Detach(this[index]);
+            base.SetItem(index, item);
+            Attach(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            Detach(this[index]);
+            base.RemoveItem(index);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (TreeListNode item in this)
+            {
+                Detach(item);
+            }
+            base.ClearItems();
+        }
+
+        private void Attach(TreeListNode item)
+        {
+            item.parent = ownerNode;
+            SetOwner(item, ownerNode.owner);
+        }
+
+        private static void Detach(TreeListNode item)
+        {
+            item.parent = null;
+            SetOwner(item, null);
+        }
+
+        private static void SetOwner(TreeListNode node, MyTreeListView view)
+        {
+            node.owner = view;
+            foreach (TreeListNode child in node.Nodes)
+            {
+                SetOwner(child, view);
+            }
+        }
+
+        /// <summary>反序列化（如 Clone）后重建子节点的父节点。</summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            foreach (TreeListNode item in this)
+            {
+                item.parent = ownerNode;
+            }
+        }
+
+        public void AddRange(IEnumerable<TreeListNode> nodes)
+        {
+            foreach (TreeListNode node in new List<TreeListNode>(nodes))
+            {
+                Add(node);
+            }
+        }
+
+        public void InsertRange(int index, IEnumerable<TreeListNode> nodes)
+        {
+            foreach (TreeListNode node in new List<TreeListNode>(nodes))
+            {
+                Insert(index++, node);
+            }
+        }
+
+        public TreeListNode Find(Predicate<TreeListNode> match) => ((List<TreeListNode>)Items).Find(match);
+
+        public List<TreeListNode> FindAll(Predicate<TreeListNode> match) => ((List<TreeListNode>)Items).FindAll(match);
+
+        public int FindIndex(Predicate<TreeListNode> match) => ((List<TreeListNode>)Items).FindIndex(match);
+
+        public void ForEach(Action<TreeListNode> action) => ((List<TreeListNode>)Items).ForEach(action);
+
+        public TreeListNode[] ToArray() => ((List<TreeListNode>)Items).ToArray();
+    }
+}
