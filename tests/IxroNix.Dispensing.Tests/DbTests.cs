@@ -12,13 +12,13 @@ namespace IxroNix.Dispensing.Tests
     public class DbTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "DbTests" + Guid.NewGuid().ToString("N"));
-        private readonly string oldFolder = Base_db<Dis_row>.DataFolder;
+        private readonly string oldFolder = IxroNix.Control.Main.Base.AppDataPath;
 
-        public DbTests() => Base_db<Dis_row>.DataFolder = folder;
+        public DbTests() => IxroNix.Control.Main.Base.AppDataPath = folder;
 
         public void Dispose()
         {
-            Base_db<Dis_row>.DataFolder = oldFolder;
+            IxroNix.Control.Main.Base.AppDataPath = oldFolder;
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
 

@@ -10,16 +10,11 @@ namespace IxroNix.Control.Db
     /// </summary>
     public class Base_db<T> where T : Entity
     {
-        /// <summary>
-        /// 数据文件夹（程序的数据文件夹）
-        /// </summary>
-        public static string DataFolder = AppDomain.CurrentDomain.BaseDirectory;
-
         protected readonly FileRepository _repository;
 
         public Base_db(string Name, byte ID)
         {
-            _repository = new FileRepository(Path.Combine(DataFolder, "Db", Name + ID.ToString() + ".xml"));
+            _repository = new FileRepository(Path.Combine(IxroNix.Control.Main.Base.AppDataPath, "Db", Name + ID.ToString() + ".xml"));
         }
 
         /// <summary>
