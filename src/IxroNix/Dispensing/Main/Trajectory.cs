@@ -7,7 +7,7 @@ using PLC.Viewport.Main;
 
 namespace IxroNix.Dispensing.Main
 {
-    public class Trajectory
+    public static class Trajectory
     {
         /// <summary>
         /// 由绕Z、Y、X轴的旋转角度（度）生成单位四元数
@@ -77,7 +77,7 @@ namespace IxroNix.Dispensing.Main
         /// tool Z axis. The status comes from GetPoints: 1 for success, -2 when the target lies
         /// before the path start, -1 when fewer than two distinct points exist.
         /// </summary>
-        public static int GetThePointByDistance(List<XYZABC> points, double Length, double AxisZHight, out List<XYZABC> returnPoints, BacktrackType backtrackType, double theta = 0.1, CircleType type = CircleType.Border)
+        public static int GetThePointByDistance(this List<XYZABC> points, double Length, double AxisZHight, out List<XYZABC> returnPoints, BacktrackType backtrackType, double theta = 0.1, CircleType type = CircleType.Border)
         {
             Length = Math.Abs(Length);
             SplinePath path = new SplinePath(points);

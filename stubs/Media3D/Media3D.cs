@@ -1,0 +1,229 @@
+// Stand-in for WPF's System.Windows.Media.Media3D maths types (PresentationCore, which Mono lacks): the
+// points, vectors, quaternions and matrices the code calls, with their real arithmetic.
+using System.Collections.ObjectModel;
+
+namespace System.Windows.Media.Media3D
+{
+    public struct Point3D : IEquatable<Point3D>
+    {
+        public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+
+        public static Point3D operator +(Point3D p, Vector3D v) => new Point3D(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
+        public static Point3D operator -(Point3D p, Vector3D v) => new Point3D(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
+        public static Vector3D operator -(Point3D a, Point3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        public static explicit operator Vector3D(Point3D p) => new Vector3D(p.X, p.Y, p.Z);
+
+        public bool Equals(Point3D o) => X == o.X && Y == o.Y && Z == o.Z;
+        public override bool Equals(object obj) => obj is Point3D p && Equals(p);
+        public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
+        public static bool operator ==(Point3D a, Point3D b) => a.Equals(b);
+        public static bool operator !=(Point3D a, Point3D b) => !a.Equals(b);
+        public override string ToString() => $"{X},{Y},{Z}";
+    }
+
+    public struct Vector3D : IEquatable<Vector3D>
+    {
+        public Vector3D(double x, double y, double z) { X = x; Y = y; Z = z; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+
+        public double Length => Math.Sqrt(LengthSquared);
+        public double LengthSquared => X * X + Y * Y + Z * Z;
+
+        public void Normalize()
+        {
+            double length = Length;
+            X /= length; Y /= length; Z /= length;
+        }
+
+        public static Vector3D CrossProduct(Vector3D a, Vector3D b) =>
+            new Vector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
+        public static double DotProduct(Vector3D a, Vector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
+
+        /// <summary>Angle between the two vectors in degrees.</summary>
+        public static double AngleBetween(Vector3D a, Vector3D b)
+        {
+            double cos = DotProduct(a, b) / (a.Length * b.Length);
+            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, cos))) * 180.0 / Math.PI;
+        }
+
+        public static Vector3D operator +(Vector3D a, Vector3D b) => new Vector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        public static Vector3D operator -(Vector3D a, Vector3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        public static Vector3D operator -(Vector3D v) => new Vector3D(-v.X, -v.Y, -v.Z);
+        public static Vector3D operator *(Vector3D v, double s) => new Vector3D(v.X * s, v.Y * s, v.Z * s);
+        public static Vector3D operator *(double s, Vector3D v) => v * s;
+        public static Vector3D operator /(Vector3D v, double s) => new Vector3D(v.X / s, v.Y / s, v.Z / s);
+        public static Point3D operator +(Vector3D v, Point3D p) => p + v;
+        public static explicit operator Point3D(Vector3D v) => new Point3D(v.X, v.Y, v.Z);
+
+        public bool Equals(Vector3D o) => X == o.X && Y == o.Y && Z == o.Z;
+        public override bool Equals(object obj) => obj is Vector3D v && Equals(v);
+        public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
+        public static bool operator ==(Vector3D a, Vector3D b) => a.Equals(b);
+        public static bool operator !=(Vector3D a, Vector3D b) => !a.Equals(b);
+        public override string ToString() => $"{X},{Y},{Z}";
+    }
+
+    /// <summary>A rotation quaternion; as in WPF, the default value is the identity (W = 1).</summary>
+    public struct Quaternion
+    {
+        private double x, y, z, w;
+        private bool set;
+
+        public Quaternion(double x, double y, double z, double w) { this.x = x; this.y = y; this.z = z; this.w = w; set = true; }
+
+        /// <summary>Rotation of angleInDegrees about the axis.</summary>
+        public Quaternion(Vector3D axisOfRotation, double angleInDegrees)
+        {
+            Vector3D axis = axisOfRotation / axisOfRotation.Length;
+            double half = angleInDegrees * Math.PI / 360.0;
+            double s = Math.Sin(half);
+            x = axis.X * s; y = axis.Y * s; z = axis.Z * s; w = Math.Cos(half); set = true;
+        }
+
+        private void Set() { if (!set) { w = 1.0; set = true; } }
+        public double X { get => x; set { Set(); x = value; } }
+        public double Y { get => y; set { Set(); y = value; } }
+        public double Z { get => z; set { Set(); z = value; } }
+        public double W { get => set ? w : 1.0; set { Set(); w = value; } }
+
+        public void Normalize()
+        {
+            double n = Math.Sqrt(X * X + Y * Y + Z * Z + W * W);
+            this = new Quaternion(X / n, Y / n, Z / n, W / n);
+        }
+
+        public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
+            a.W * b.X + a.X * b.W + a.Y * b.Z - a.Z * b.Y,
+            a.W * b.Y - a.X * b.Z + a.Y * b.W + a.Z * b.X,
+            a.W * b.Z + a.X * b.Y - a.Y * b.X + a.Z * b.W,
+            a.W * b.W - a.X * b.X - a.Y * b.Y - a.Z * b.Z);
+
+        public override string ToString() => $"{X},{Y},{Z},{W}";
+    }
+
+    /// <summary>
+    /// A 4x4 matrix in WPF's row-vector form (a point is transformed as p * M, the translation is
+    /// in OffsetX/Y/Z). As in WPF, the default value is the identity.
+    /// </summary>
+    public struct Matrix3D
+    {
+        private double m11, m12, m13, m14, m21, m22, m23, m24, m31, m32, m33, m34, ox, oy, oz, m44;
+        private bool set;
+
+        public Matrix3D(double m11, double m12, double m13, double m14, double m21, double m22, double m23, double m24,
+            double m31, double m32, double m33, double m34, double offsetX, double offsetY, double offsetZ, double m44)
+        {
+            this.m11 = m11; this.m12 = m12; this.m13 = m13; this.m14 = m14;
+            this.m21 = m21; this.m22 = m22; this.m23 = m23; this.m24 = m24;
+            this.m31 = m31; this.m32 = m32; this.m33 = m33; this.m34 = m34;
+            ox = offsetX; oy = offsetY; oz = offsetZ; this.m44 = m44; set = true;
+        }
+
+        public static Matrix3D Identity => new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1);
+
+        private void Set() { if (!set) this = Identity; }
+        public double M11 { get => set ? m11 : 1; set { Set(); m11 = value; } }
+        public double M12 { get => m12; set { Set(); m12 = value; } }
+        public double M13 { get => m13; set { Set(); m13 = value; } }
+        public double M14 { get => m14; set { Set(); m14 = value; } }
+        public double M21 { get => m21; set { Set(); m21 = value; } }
+        public double M22 { get => set ? m22 : 1; set { Set(); m22 = value; } }
+        public double M23 { get => m23; set { Set(); m23 = value; } }
+        public double M24 { get => m24; set { Set(); m24 = value; } }
+        public double M31 { get => m31; set { Set(); m31 = value; } }
+        public double M32 { get => m32; set { Set(); m32 = value; } }
+        public double M33 { get => set ? m33 : 1; set { Set(); m33 = value; } }
+        public double M34 { get => m34; set { Set(); m34 = value; } }
+        public double OffsetX { get => ox; set { Set(); ox = value; } }
+        public double OffsetY { get => oy; set { Set(); oy = value; } }
+        public double OffsetZ { get => oz; set { Set(); oz = value; } }
+        public double M44 { get => set ? m44 : 1; set { Set(); m44 = value; } }
+
+        public static Matrix3D operator *(Matrix3D a, Matrix3D b) => new Matrix3D(
+            a.M11 * b.M11 + a.M12 * b.M21 + a.M13 * b.M31 + a.M14 * b.OffsetX,
+            a.M11 * b.M12 + a.M12 * b.M22 + a.M13 * b.M32 + a.M14 * b.OffsetY,
+            a.M11 * b.M13 + a.M12 * b.M23 + a.M13 * b.M33 + a.M14 * b.OffsetZ,
+            a.M11 * b.M14 + a.M12 * b.M24 + a.M13 * b.M34 + a.M14 * b.M44,
+            a.M21 * b.M11 + a.M22 * b.M21 + a.M23 * b.M31 + a.M24 * b.OffsetX,
+            a.M21 * b.M12 + a.M22 * b.M22 + a.M23 * b.M32 + a.M24 * b.OffsetY,
+            a.M21 * b.M13 + a.M22 * b.M23 + a.M23 * b.M33 + a.M24 * b.OffsetZ,
+            a.M21 * b.M14 + a.M22 * b.M24 + a.M23 * b.M34 + a.M24 * b.M44,
+            a.M31 * b.M11 + a.M32 * b.M21 + a.M33 * b.M31 + a.M34 * b.OffsetX,
+            a.M31 * b.M12 + a.M32 * b.M22 + a.M33 * b.M32 + a.M34 * b.OffsetY,
+            a.M31 * b.M13 + a.M32 * b.M23 + a.M33 * b.M33 + a.M34 * b.OffsetZ,
+            a.M31 * b.M14 + a.M32 * b.M24 + a.M33 * b.M34 + a.M34 * b.M44,
+            a.OffsetX * b.M11 + a.OffsetY * b.M21 + a.OffsetZ * b.M31 + a.M44 * b.OffsetX,
+            a.OffsetX * b.M12 + a.OffsetY * b.M22 + a.OffsetZ * b.M32 + a.M44 * b.OffsetY,
+            a.OffsetX * b.M13 + a.OffsetY * b.M23 + a.OffsetZ * b.M33 + a.M44 * b.OffsetZ,
+            a.OffsetX * b.M14 + a.OffsetY * b.M24 + a.OffsetZ * b.M34 + a.M44 * b.M44);
+
+        public static bool operator ==(Matrix3D a, Matrix3D b) =>
+            a.M11 == b.M11 && a.M12 == b.M12 && a.M13 == b.M13 && a.M14 == b.M14 &&
+            a.M21 == b.M21 && a.M22 == b.M22 && a.M23 == b.M23 && a.M24 == b.M24 &&
+            a.M31 == b.M31 && a.M32 == b.M32 && a.M33 == b.M33 && a.M34 == b.M34 &&
+            a.OffsetX == b.OffsetX && a.OffsetY == b.OffsetY && a.OffsetZ == b.OffsetZ && a.M44 == b.M44;
+        public static bool operator !=(Matrix3D a, Matrix3D b) => !(a == b);
+        public override bool Equals(object obj) => obj is Matrix3D m && this == m;
+        public override int GetHashCode() => M11.GetHashCode() ^ M22.GetHashCode() ^ OffsetX.GetHashCode() ^ OffsetY.GetHashCode();
+
+        public void Translate(Vector3D offset) { this = this * new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, offset.X, offset.Y, offset.Z, 1); }
+
+        /// <summary>Appends the rotation of the (unit) quaternion.</summary>
+        public void Rotate(Quaternion q)
+        {
+            double x = q.X, y = q.Y, z = q.Z, w = q.W;
+            this = this * new Matrix3D(
+                1 - 2 * (y * y + z * z), 2 * (x * y + w * z), 2 * (x * z - w * y), 0,
+                2 * (x * y - w * z), 1 - 2 * (x * x + z * z), 2 * (y * z + w * x), 0,
+                2 * (x * z + w * y), 2 * (y * z - w * x), 1 - 2 * (x * x + y * y), 0,
+                0, 0, 0, 1);
+        }
+
+        public Point3D Transform(Point3D p)
+        {
+            double x = p.X * M11 + p.Y * M21 + p.Z * M31 + OffsetX;
+            double y = p.X * M12 + p.Y * M22 + p.Z * M32 + OffsetY;
+            double z = p.X * M13 + p.Y * M23 + p.Z * M33 + OffsetZ;
+            double w = p.X * M14 + p.Y * M24 + p.Z * M34 + M44;
+            return w == 1.0 ? new Point3D(x, y, z) : new Point3D(x / w, y / w, z / w);
+        }
+
+        public Vector3D Transform(Vector3D v) => new Vector3D(
+            v.X * M11 + v.Y * M21 + v.Z * M31,
+            v.X * M12 + v.Y * M22 + v.Z * M32,
+            v.X * M13 + v.Y * M23 + v.Z * M33);
+    }
+
+    public abstract class Transform3D
+    {
+        public abstract Matrix3D Value { get; }
+        public Point3D Transform(Point3D point) => Value.Transform(point);
+    }
+
+    public sealed class MatrixTransform3D : Transform3D
+    {
+        public MatrixTransform3D() { }
+        public MatrixTransform3D(Matrix3D matrix) { Matrix = matrix; }
+        public Matrix3D Matrix { get; set; }
+        public override Matrix3D Value => Matrix;
+    }
+
+    public abstract class Visual3D
+    {
+        public Transform3D Transform { get; set; }
+    }
+
+    public class Visual3DCollection : Collection<Visual3D>
+    {
+    }
+
+    public class ModelVisual3D : Visual3D
+    {
+        public Visual3DCollection Children { get; } = new Visual3DCollection();
+    }
+}
