@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Media.Media3D;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Main.Camera;
 using Xunit;
@@ -16,6 +17,30 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(x, p.X, 6);
             Assert.Equal(y, p.Y, 6);
             Assert.Equal(z, p.Z, 6);
+        }
+
+        // An arc taught by start, pass and end points gives its centre, radius, length and turn, and
+        // walking half its length from the start along that turn reaches the pass point, both ways
+        // round; points in one line give no arc.
+        [Theory]
+        [InlineData(10.0, true)]
+        [InlineData(-10.0, false)]
+        public void ArcThroughThreePoints(double startX, bool clockwise)
+        {
+            var start = new Vector3D(startX, 0, 0);
+            var pass = new Vector3D(0, 10, 0);
+            var end = new Vector3D(-startX, 0, 0);
+
+            Assert.True(Circle.CalculateCircleProperties(start, pass, end, out double radius, out Vector3D centre, out double length, out _, out bool isClockwise));
+            Assert.Equal(10, radius, 6);
+            Assert.Equal(0, centre.Length, 6);
+            Assert.Equal(10 * Math.PI, length, 5);
+            Assert.Equal(clockwise, isClockwise);
+
+            Vector3D half = Circle.CalculatePointOnArc(start, centre, radius, isClockwise, length / 2);
+            Assert.Equal(0, (half - pass).Length, 5);
+
+            Assert.False(Circle.CalculateCircleProperties(start, new Vector3D(1, 0, 0), end, out _, out _, out _, out _, out _));
         }
 
         // Backtrack past the end of a taught line: the point is Length further on, lifted along the

@@ -65,7 +65,7 @@ namespace IxroNix.Dispensing.Main.Camera
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static double GetDistance(PointContour3D p1, PointContour3D p2)
+        public static double GetDistance(global::PLC.Viewport.Overlay.PointContour3D p1, global::PLC.Viewport.Overlay.PointContour3D p2)
         {
             // Only X and Y of the inner points are compared, so any Z difference is ignored.
             return Math.Sqrt((p1.Point.X - p2.Point.X) * (p1.Point.X - p2.Point.X) + (p1.Point.Y - p2.Point.Y) * (p1.Point.Y - p2.Point.Y));
