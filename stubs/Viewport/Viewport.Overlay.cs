@@ -58,7 +58,7 @@ namespace PLC.Viewport.Overlay
     public class PointContour3D : Contour3D
     {
         public PointContour3D() { Children.Add(MovePoint); }
-        public PointContour3D(double x, double y, double z, double a, double b, double c) : this() { Point.UpdataPosition(x, y, z, a, b, c); }
+        public PointContour3D(double x, double y, double z, double a = 0, double b = 0, double c = 0) : this() { Point.UpdataPosition(x, y, z, a, b, c); }
 
         public TransformPoint Point { get; } = new TransformPoint();
         /// <summary>The marker model; its Instances repeat it (array cells, sub calls).</summary>
