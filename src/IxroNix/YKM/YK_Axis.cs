@@ -43,10 +43,17 @@ namespace IxroNix.YKM
         /// <summary>当前位置。</summary>
         public double Position => Status.position;
 
-        public bool Busy => Status.busy != YKE_BOOL.YKE_BOOL_FALSE;
+        bool busy;
 
-        /// <summary>到位。</summary>
-        public bool INP => !Busy;
+        /// <summary>轴忙：卡上运动中，或被程序占用（可由程序置位/复位）。</summary>
+        public bool Busy
+        {
+            get => busy || Status.busy != YKE_BOOL.YKE_BOOL_FALSE;
+            set => busy = value;
+        }
+
+        /// <summary>到位：卡上轴已停止。</summary>
+        public bool INP => Status.busy == YKE_BOOL.YKE_BOOL_FALSE;
 
         /// <summary>伺服使能。</summary>
         public bool PowerOn => Status.power_on != YKE_BOOL.YKE_BOOL_FALSE;

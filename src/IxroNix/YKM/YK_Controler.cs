@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using YKCat2;
 
 namespace IxroNix.YKM
@@ -63,9 +64,14 @@ namespace IxroNix.YKM
     {
         public YK_DisBit[] Bit_Base;
 
-        public YK_DisBase(int count)
+        public unsafe YK_DisBase(int count)
         {
             Bit_Base = new YK_DisBit[count];
+            for (int i = 0; i < count; i++)
+            {
+                Bit_Base[i].ccd = Marshal.AllocHGlobal(sizeof(CCD_Position));
+                Bit_Base[i].CCD_Pos.Init();
+            }
         }
     }
 
@@ -84,6 +90,11 @@ namespace IxroNix.YKM
         public byte UseNum, SubNo;
         /// <summary>控制卡上轴组的状态（由 YKM_ReadGroupStatusBase 刷新）。</summary>
         public YKS_GroupStatusBase GroupStatus;
+
+        internal IntPtr ccd;
+
+        /// <summary>相机标定结果（位于固定内存，可取其地址）。</summary>
+        public unsafe ref CCD_Position CCD_Pos => ref *(CCD_Position*)ccd;
     }
 
     /// <summary>控制卡：轴按轴号索引。</summary>

@@ -10,6 +10,13 @@ namespace IxroNix.YKM
         public YK_Addr(byte ch, byte no) { CH = ch; No = no; }
     }
 
+    /// <summary>输出的用途。</summary>
+    public enum BolbType
+    {
+        None,
+        VisionPoint,
+    }
+
     /// <summary>数字输出（阀、气缸等）。</summary>
     public partial class YK_Y
     {
@@ -17,6 +24,9 @@ namespace IxroNix.YKM
 
         /// <summary>输出由轴组缓冲区（运动中的比较输出）执行。</summary>
         public bool Y_EX;
+
+        /// <summary>输出的用途。</summary>
+        public BolbType MyBolbType;
 
         public YK_Y(byte ch, byte no) { ActualAddr = new YK_Addr(ch, no); }
 
