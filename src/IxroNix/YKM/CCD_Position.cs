@@ -1,4 +1,3 @@
-using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
 
 namespace IxroNix.YKM
@@ -13,7 +12,7 @@ namespace IxroNix.YKM
 
         public fixed double X[Count], Y[Count], Z[Count], Xp[Count], Yp[Count], Zp[Count], Cp[Count];
         public XYCPosition XYC;
-        public PLC.CalculateMode Mode;
+        public IxroNix.Data.PLC.CalculateMode Mode;
         public bool IsCalculateComplete;
 
         /// <summary>清除标定结果。</summary>
