@@ -397,7 +397,7 @@ namespace IxroNix.Dispensing.Dis
                 return;
             }
             // The tree and Dis are linked both ways before any list or preview is filled.
-            treeView1.MyDis = Dis;
+            treeView1.dispensing = Dis;
             Dis.TreeView = treeView1;
             LogName = "操作[" + Dis.GroupIndex.ToString();
             View3D.Viewport3D.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(40, 40, 40));
@@ -501,7 +501,7 @@ namespace IxroNix.Dispensing.Dis
             Dis.MarkChange += Dis_MarkChange;
             Control.Main.Language.FormLanguageChange += Language_FormLanguageChange;
             View3D.RoiChanged += View3D_RoiChanged;
-            View3D.SelectChanged += View3D_SelectChanged;
+            View3D.SelectChanged += viewPortMain_HandMouseSelectedEvent;
             eYcEq8YHmt.Start();
         }
 

@@ -38,7 +38,7 @@ namespace IxroNix.Dispensing.Dis
         #region 窗体加载/释放
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DisEdit_Load(object a, EventArgs b)
+        private void RefreshEnabled_Tick(object a, EventArgs b)
         {
             // Commands that edit the program need a user level of at least UserDJ; the other flags
             // are read for this program's station only.
@@ -67,7 +67,7 @@ namespace IxroNix.Dispensing.Dis
             SGGgpUlUkP.Visible = zv0gQ5cLFT.Visible;
             QrHgPRFYkE.Visible = result & manual && !Dis.Busy;
             IdZg7mUUme.Visible = QrHgPRFYkE.Visible;
-            YbLEYSalmR.Enabled = result;
+            contextMenuStrip1.Enabled = result;
 
             // Paste stays disabled while the copy buffer is empty.
             ghi6W8AMr2.Enabled = result & manual && !Dis.Busy && CopyStr.Count > 0;
@@ -155,7 +155,7 @@ namespace IxroNix.Dispensing.Dis
                 buVgVTlinb.Enabled = false;
             }
             fr7gUA2SnQ.Text = "当前加工点数:" + this.Dis.CurMark;
-            ei264OEMxc.Text = "系统报警:" + hdUECPkclA.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
+            ei264OEMxc.Text = "系统报警:" + EnumHelper.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
 
             // Outside automatic mode and while the station is idle, the needle model follows the
             // live axis values, and its colour shows the first valve: orange-red when the output
@@ -219,9 +219,9 @@ namespace IxroNix.Dispensing.Dis
             }
             // Starts the position sampling timer once when live display is active in a
             // non-automatic mode.
-            if (ShowRunCurve && !IxroNix.Data.PLC.Auto[Dis.ProgramNum] && !YHa62Y3Avy.Enabled)
+            if (ShowRunCurve && !IxroNix.Data.PLC.Auto[Dis.ProgramNum] && !timer3.Enabled)
             {
-                YHa62Y3Avy.Start();
+                timer3.Start();
             }
             if (IxroNix.Data.PLC.Runing)
             {
@@ -234,11 +234,11 @@ namespace IxroNix.Dispensing.Dis
         {
             // The timer is stopped before sampling and restarted only if tracing is still needed,
             // so ticks never overlap and sampling ends by itself when the run stops.
-            YHa62Y3Avy.Stop();
+            timer3.Stop();
             XYZCOLLECTION();
             if (Dis.Busy && treeView1.Nodes[0].Nodes.Count > 0 && iRFEGpOYgw && !IxroNix.Data.PLC.Auto[Dis.ProgramNum])
             {
-                YHa62Y3Avy.Start();
+                timer3.Start();
             }
         }
 

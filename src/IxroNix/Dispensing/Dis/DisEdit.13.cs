@@ -142,7 +142,7 @@ namespace IxroNix.Dispensing.Dis
 
                 // Only a program that passes the check is previewed. Otherwise the status bar
                 // shows the returned message in red.
-                if (ProCheckedException(false, ProgList.ToArray(), ref message))
+                if (CheckCommands(false, ProgList.ToArray(), ref message))
                 {
                     tss.ForeColor = BaseTheme.FormForeColor;
                     tss.Text = new Message("CHIM_449", "수정성공,", "操作执行顺序预览..........").String;

@@ -22,19 +22,19 @@ namespace IxroNix.Dispensing.Dis
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DispensingTracks);
+            AddCommand(DJ_Type.DJ_DispensingTracks);
         }
         private void DispensingCircle_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DispensingCircle);
+            AddCommand(DJ_Type.DJ_DispensingCircle);
         }
         private void InWallTracks_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_InWallTracks);
+            AddCommand(DJ_Type.DJ_InWallTracks);
         }
         private void DisDot_Click(object sender, EventArgs e)
         {
@@ -43,109 +43,109 @@ namespace IxroNix.Dispensing.Dis
             // ID.
             if (IxroNix.Data.PLC.CurrentID == 0 || this.Dis.Action.Count == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DisDot);
+            AddCommand(DJ_Type.DJ_DisDot);
         }
         private void OutWallDirection_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_OutWallDirection);
+            AddCommand(DJ_Type.DJ_OutWallDirection);
         }
         private void OutWallVerticalLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_OutWallVerticalLines);
+            AddCommand(DJ_Type.DJ_OutWallVerticalLines);
         }
         private void OutWallHorizontalLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_OutWallHorizontalLines);
+            AddCommand(DJ_Type.DJ_OutWallHorizontalLines);
         }
         private void OutWallYLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_OutWallYLines);
+            AddCommand(DJ_Type.DJ_OutWallYLines);
         }
         private void OutWallTrack_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_OutWallTrack);
+            AddCommand(DJ_Type.DJ_OutWallTrack);
         }
         private void DropCrossLine_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DropCrossLine);
+            AddCommand(DJ_Type.DJ_DropCrossLine);
         }
         private void DropStar_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DropStar);
+            AddCommand(DJ_Type.DJ_DropStar);
         }
         private void AddHLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_AddHLines);
+            AddCommand(DJ_Type.DJ_AddHLines);
         }
         private void AddHYLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_AddHYLines);
+            AddCommand(DJ_Type.DJ_AddHYLines);
         }
         private void AddVLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_AddVLines);
+            AddCommand(DJ_Type.DJ_AddVLines);
         }
         private void DisUShapeDot_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DisUShapeDot);
+            AddCommand(DJ_Type.DJ_DisUShapeDot);
         }
         private void DisShapeDot_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DisShapeDot);
+            AddCommand(DJ_Type.DJ_DisShapeDot);
         }
         private void SpotTrans_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_SpotTrans);
+            AddCommand(DJ_Type.DJ_SpotTrans);
         }
         private void XSpotTrans_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_XSpotTrans);
+            AddCommand(DJ_Type.DJ_XSpotTrans);
         }
         private void WaveTrans_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_WaveTrans);
+            AddCommand(DJ_Type.DJ_WaveTrans);
         }
         private void XWaveTrans_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_XWaveTrans);
+            AddCommand(DJ_Type.DJ_XWaveTrans);
         }
         private void DispensingHole_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DispensingHole);
+            AddCommand(DJ_Type.DJ_DispensingHole);
         }
         /// <summary>
         /// XDJsCombineOneDJ and DJsCombineOneDJ further down are separate types as well; each
@@ -155,55 +155,55 @@ namespace IxroNix.Dispensing.Dis
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_XDJsCombineOneDJ);
+            AddCommand(DJ_Type.DJ_XDJsCombineOneDJ);
         }
         private void TrackOffset_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_TrackOffset);
+            AddCommand(DJ_Type.DJ_TrackOffset);
         }
         private void TrackReverse_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_TrackReverse);
+            AddCommand(DJ_Type.DJ_TrackReverse);
         }
         private void DispensingRect_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DispensingRect);
+            AddCommand(DJ_Type.DJ_DispensingRect);
         }
         private void AddVYLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_AddVYLines);
+            AddCommand(DJ_Type.DJ_AddVYLines);
         }
         private void AddGridLines_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_AddGridLines);
+            AddCommand(DJ_Type.DJ_AddGridLines);
         }
         private void DispensingArc_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DispensingArc);
+            AddCommand(DJ_Type.DJ_DispensingArc);
         }
         private void InWallCircle_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_InWallCircle);
+            AddCommand(DJ_Type.DJ_InWallCircle);
         }
         private void InWallDirection_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_InWallDirection);
+            AddCommand(DJ_Type.DJ_InWallDirection);
         }
         /// <summary>
         /// JumpCoordination2 and JumpCoordination further down map to two separate DJ_Type values,
@@ -213,19 +213,19 @@ namespace IxroNix.Dispensing.Dis
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_JumpCoordination2);
+            AddCommand(DJ_Type.DJ_JumpCoordination2);
         }
         private void DefocusingTrack_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DefocusingTrack);
+            AddCommand(DJ_Type.DJ_DefocusingTrack);
         }
         private void SpotJump_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_SpotJump);
+            AddCommand(DJ_Type.DJ_SpotJump);
         }
         private void FillingShape_Click(object sender, EventArgs e)
         {
@@ -233,31 +233,31 @@ namespace IxroNix.Dispensing.Dis
             // defined the click is ignored. FillingShape2 below has no such check.
             if (IxroNix.Data.PLC.CurrentID == 0 || this.Dis.AOI.Count == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_FillingShape);
+            AddCommand(DJ_Type.DJ_FillingShape);
         }
         private void FillingShape2_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_FillingShape2);
+            AddCommand(DJ_Type.DJ_FillingShape2);
         }
         private void RemainingAndTailing_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_RemainingAndTailing);
+            AddCommand(DJ_Type.DJ_RemainingAndTailing);
         }
         private void DJsCombineOneDJ_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_DJsCombineOneDJ);
+            AddCommand(DJ_Type.DJ_DJsCombineOneDJ);
         }
         private void JumpCoordination_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0)
                 return;
-            AddDispensingDJ(DJ_Type.DJ_JumpCoordination);
+            AddCommand(DJ_Type.DJ_JumpCoordination);
         }
         /// <summary>
         /// Disposal ends the 3D preview's Direct3D rendering before any other cleanup. Each step of
@@ -272,9 +272,9 @@ namespace IxroNix.Dispensing.Dis
 
             // The field is disposed only when disposing is true and it is not null, which is the
             // usual Windows Forms pattern for the designer's container.
-            if (disposing && (i06EHBRuOD != null))
+            if (disposing && (components != null))
             {
-                i06EHBRuOD.Dispose();
+                components.Dispose();
             }
             // The base UserControl is disposed last, after the render host and the field have been
             // released.

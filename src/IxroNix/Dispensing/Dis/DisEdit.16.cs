@@ -24,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
         /// </summary>
         private void RefreshEditor()
         {
-            LFF9kfWhIL();
+            UpdataViewModel(View3D);
         }
 
         #region Simulation Functions

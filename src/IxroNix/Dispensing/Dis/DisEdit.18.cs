@@ -43,7 +43,5 @@ namespace IxroNix.Dispensing.Dis
 		}
 
 		public delegate bool Work();
-
-		public delegate void CopyToDisEventHandler(DisEdit Control, int CopyNum, int EditNum);
 	}
 }

@@ -334,7 +334,7 @@ namespace IxroNix.Dispensing.Dis
         public virtual void LanguageEx()
         {
             ResourceManager resources = new ResourceManager(GetType());
-            Language.ApplyResouce(YbLEYSalmR, resources);
+            Language.ApplyResouce(contextMenuStrip1, resources);
         }
 
         private void DisForm_Load(object a, EventArgs b)
@@ -475,7 +475,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 return;
             }
-            ManualNodeAction1(treeView1);
+            CopyNodes();
         }
 
         private void ManualNodeAction2_Click(object a, EventArgs b)
@@ -484,7 +484,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 return;
             }
-            ManualNodeAction2(treeView1);
+            PasteNodes();
         }
 
         private void ProgramAction1_Click(object a, EventArgs b)

@@ -340,32 +340,32 @@ namespace IxroNix.Dispensing.Dis
                     switch (b.KeyCode)
                     {
                         case Keys.Up:
-                            if (P8RgGAl9f5.Enabled) 點膠1號_編輯_上移點_Click();
+                            if (P8RgGAl9f5.Enabled) MoveNodeUp();
                             break;
                         case Keys.Down:
-                            if (takgCFpvRj.Enabled) 點膠1號_編輯_下移點_Click();
+                            if (takgCFpvRj.Enabled) MoveNodeDown();
                             break;
                         case Keys.I:
-                            YbLEYSalmR.Show();
+                            contextMenuStrip1.Show();
                             WUAEdemw5I.ShowDropDown();
                             break;
                         case Keys.X:
-                            if (WKwgHmJsoF.Enabled) 點膠1號_編輯_剪切點_Click();
+                            if (WKwgHmJsoF.Enabled) CutNodes();
                             break;
                         case Keys.C:
-                            if (hYhgbAIg2N.Enabled) 點膠1號_編輯_複製點_Click();
+                            if (hYhgbAIg2N.Enabled) CopyNodes();
                             break;
                         case Keys.V:
-                            if (T3igMTksSO.Enabled) 點膠1號_編輯_粘貼點_Click();
+                            if (T3igMTksSO.Enabled) PasteNodes();
                             break;
                         case Keys.Z:
-                            if (vVfgnuqEiD.Enabled) 點膠1號_編輯_撤消_Click();
+                            if (vVfgnuqEiD.Enabled) undo(treeView1);
                             break;
                         case Keys.U:
-                            if (zv0gQ5cLFT.Enabled) 點膠1號_編輯_更新現在座標_Click(treeView1);
+                            if (zv0gQ5cLFT.Enabled) UpdateNodePosition_Click(treeView1, EventArgs.Empty);
                             break;
                         case Keys.R:
-                            if (QrHgPRFYkE.Enabled) 點膠1號_編輯_刷新顯示_Click(treeView1);
+                            if (QrHgPRFYkE.Enabled) RefreshEditor();
                             break;
 
                     }
@@ -375,7 +375,7 @@ namespace IxroNix.Dispensing.Dis
                     // Delete works without Ctrl; every other shortcut needs Ctrl.
                     if (b.KeyCode == Keys.Delete)
                     {
-                        if (mkBgivXowB.Enabled) 點膠1號_編輯_刪除點_Click();
+                        if (mkBgivXowB.Enabled) DeleteNodes();
                     }
                 }
 

@@ -189,7 +189,7 @@ namespace IxroNix.Dispensing.Dis
             finally
             {
                 oiWEVl1f9n = true;
-                View3D_ViewChange(View3D);
+                UpdataViewModel(View3D);
             }
         }
         /// <summary>
@@ -265,7 +265,7 @@ namespace IxroNix.Dispensing.Dis
             finally
             {
                 Dispensing.db_lock.ReleaseMutex();
-                View3D_ViewChange(View3D);
+                UpdataViewModel(View3D);
                 oiWEVl1f9n = true;
             }
         }

@@ -43,7 +43,7 @@ namespace IxroNix.Dispensing.Dis
                     // The undo snapshot is taken after the command object is built but before the
                     // tree changes. Undo therefore restores the program as it was without the new
                     // step. Pushing after the insert would make undo keep the new step.
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     // The new node goes at SelectionPosition + 1, so it always lands right after
                     // the selected step. With position 0 it becomes the second child of the root
                     // program node.
@@ -61,7 +61,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.SetMoveSelect:
                     DJ_SetMoveSelect d_Move2 = new DJ_SetMoveSelect();
                     d_Move2.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Move2.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -72,14 +72,14 @@ namespace IxroNix.Dispensing.Dis
                     // Position commands start at the coordinates returned for the selected step,
                     // so the new move does not jump anywhere until the operator edits it. All six
                     // axes X, Y, Z, A, B and C are copied.
-                    DJ_Position current = Get_Position(SelectionPosition);
+                    DJ_Position current = GetLastPosition(SelectionPosition);
                     d_Move.X = current.Position.X;
                     d_Move.Y = current.Position.Y;
                     d_Move.Z = current.Position.Z;
                     d_Move.A = current.A;
                     d_Move.B = current.B;
                     d_Move.C = current.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Move.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -89,14 +89,14 @@ namespace IxroNix.Dispensing.Dis
                     d_Start.Init();
                     // Start takes the selected step's full XYZABC position, so dispensing begins
                     // where the path currently is.
-                    DJ_Position current2 = Get_Position(SelectionPosition);
+                    DJ_Position current2 = GetLastPosition(SelectionPosition);
                     d_Start.X = current2.Position.X;
                     d_Start.Y = current2.Position.Y;
                     d_Start.Z = current2.Position.Z;
                     d_Start.A = current2.A;
                     d_Start.B = current2.B;
                     d_Start.C = current2.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Start.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -106,7 +106,7 @@ namespace IxroNix.Dispensing.Dis
                     // End, Init, Action, AOI and DotParameter are initialised with Dis, unlike
                     // most kinds here, which take no argument.
                     d_End.Init(Dis);
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_End.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -116,14 +116,14 @@ namespace IxroNix.Dispensing.Dis
                     d_Line.Init();
                     // The line's target is set to the current point, which gives a zero-length
                     // segment until the operator moves it.
-                    DJ_Position next = Get_Position(SelectionPosition);
+                    DJ_Position next = GetLastPosition(SelectionPosition);
                     d_Line.X = next.Position.X;
                     d_Line.Y = next.Position.Y;
                     d_Line.Z = next.Position.Z;
                     d_Line.A = next.A;
                     d_Line.B = next.B;
                     d_Line.C = next.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Line.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -135,7 +135,7 @@ namespace IxroNix.Dispensing.Dis
                     // the selected step's position.
                     d_Lines.Position.Add(new IxroNix.Data.Main.BaseStructure.XYZABCPosition());
                     IxroNix.Data.Main.BaseStructure.XYZABCPosition p = d_Lines.Position[0];
-                    DJ_Position next2 = Get_Position(SelectionPosition);
+                    DJ_Position next2 = GetLastPosition(SelectionPosition);
                     p.X = next2.Position.X;
                     p.Y = next2.Position.Y;
                     p.Z = next2.Position.Z;
@@ -145,7 +145,7 @@ namespace IxroNix.Dispensing.Dis
                     // The edited copy is written back into the list. The changes to p reach the
                     // command this way whether or not XYZABCPosition is a value type.
                     d_Lines.Position[0] = p;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Lines.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -158,7 +158,7 @@ namespace IxroNix.Dispensing.Dis
                     // left.
                     IxroNix.Data.Main.BaseStructure.XYZABCPosition start = d_GroupLine.Start;
                     IxroNix.Data.Main.BaseStructure.XYZABCPosition end = d_GroupLine.End;
-                    DJ_Position next3 = Get_Position(SelectionPosition);
+                    DJ_Position next3 = GetLastPosition(SelectionPosition);
                     start.X = next3.Position.X;
                     start.Y = next3.Position.Y;
                     start.Z = next3.Position.Z;
@@ -171,7 +171,7 @@ namespace IxroNix.Dispensing.Dis
                     // effect on the command.
                     d_GroupLine.Start = start;
                     d_GroupLine.End = end;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_GroupLine.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -179,14 +179,14 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Dot:
                     DJ_Dot d_Dot = new DJ_Dot();
                     d_Dot.Init();
-                    DJ_Position pos = Get_Position(SelectionPosition);
+                    DJ_Position pos = GetLastPosition(SelectionPosition);
                     d_Dot.X = pos.Position.X;
                     d_Dot.Y = pos.Position.Y;
                     d_Dot.Z = pos.Position.Z;
                     d_Dot.A = pos.A;
                     d_Dot.B = pos.B;
                     d_Dot.C = pos.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Dot.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -194,7 +194,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Delay:
                     DJ_Delay d_Delay = new DJ_Delay();
                     d_Delay.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     // Delay, Calculate, ArrayFollow, ArrayEnd, Goto, Pause, Sub, SubEnd, ProEnd,
                     // Clear, BackParameter, LineSpeed and Label build their node with ToNode() and
                     // no Dis.
@@ -205,7 +205,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Actuate:
                     DJ_Actuate d_Actuate = new DJ_Actuate();
                     d_Actuate.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Actuate.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -213,7 +213,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Out:
                     DJ_Out d_Out = new DJ_Out();
                     d_Out.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Out.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -221,7 +221,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.In:
                     DJ_In d_In = new DJ_In();
                     d_In.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_In.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -229,7 +229,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.AxisWait:
                     DJ_AxisWait d_AxisWait = new DJ_AxisWait();
                     d_AxisWait.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_AxisWait.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -237,7 +237,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Arc_PassPoint:
                     DJ_Arc_Pass d_Arc_Pass = new DJ_Arc_Pass();
                     d_Arc_Pass.Init();
-                    DJ_Position next4 = Get_Position(SelectionPosition);
+                    DJ_Position next4 = GetLastPosition(SelectionPosition);
                     // The arc's end point is placed 5 along X from the current point so that start
                     // and end differ.
                     d_Arc_Pass.X = next4.Position.X + 5;
@@ -253,7 +253,7 @@ namespace IxroNix.Dispensing.Dis
                     d_Arc_Pass.Pass.X = d_Arc_Pass.X - 2.5;
                     d_Arc_Pass.Pass.Y = d_Arc_Pass.Y - 1;
                     d_Arc_Pass.Pass.Z = d_Arc_Pass.Z;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Arc_Pass.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -261,7 +261,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Arc_CenterPoint:
                     DJ_Arc_Cen d_Arc_Cen = new DJ_Arc_Cen();
                     d_Arc_Cen.Init();
-                    DJ_Position current3 = Get_Position(SelectionPosition);
+                    DJ_Position current3 = GetLastPosition(SelectionPosition);
                     // As with the pass-point arc, the end point is placed 5 along X from the
                     // current point.
                     d_Arc_Cen.X = current3.Position.X + 5;
@@ -276,7 +276,7 @@ namespace IxroNix.Dispensing.Dis
                     // are at radius 2.5 and the result is a half circle. Cen.Z is not set here.
                     d_Arc_Cen.Cen.X = d_Arc_Cen.X - 2.5;
                     d_Arc_Cen.Cen.Y = d_Arc_Cen.Y;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Arc_Cen.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -288,7 +288,7 @@ namespace IxroNix.Dispensing.Dis
                     // step's position like Lines.
                     d_Arc.Position.Add(new IxroNix.Data.Main.BaseStructure.XYZABCPosition());
                     IxroNix.Data.Main.BaseStructure.XYZABCPosition p1 = d_Arc.Position[0];
-                    DJ_Position p1a = Get_Position(SelectionPosition);
+                    DJ_Position p1a = GetLastPosition(SelectionPosition);
                     p1.X = p1a.Position.X;
                     p1.Y = p1a.Position.Y;
                     p1.Z = p1a.Position.Z;
@@ -297,7 +297,7 @@ namespace IxroNix.Dispensing.Dis
                     p1.C = p1a.C;
                     // The point is written back after editing for the same reason as for Lines.
                     d_Arc.Position[0] = p1;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Arc.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -305,7 +305,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.AxisRun:
                     DJ_AxisRun d_AxisRun = new DJ_AxisRun();
                     d_AxisRun.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_AxisRun.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -315,14 +315,14 @@ namespace IxroNix.Dispensing.Dis
                     d_Vision.Init();
                     // Vision, AOI and Altimetry are placed at the selected step's position, so the
                     // measurement starts where the head already is.
-                    DJ_Position pos1 = Get_Position(SelectionPosition);
+                    DJ_Position pos1 = GetLastPosition(SelectionPosition);
                     d_Vision.X = pos1.Position.X;
                     d_Vision.Y = pos1.Position.Y;
                     d_Vision.Z = pos1.Position.Z;
                     d_Vision.A = pos1.A;
                     d_Vision.B = pos1.B;
                     d_Vision.C = pos1.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Vision.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -330,7 +330,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Calculate:
                     DJ_Calculate d_Calculate = new DJ_Calculate();
                     d_Calculate.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Calculate.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -340,14 +340,14 @@ namespace IxroNix.Dispensing.Dis
                     // AOI is initialised with Dis before its position is overwritten with the
                     // selected step's coordinates.
                     d_AOI.Init(Dis);
-                    DJ_Position pos2 = Get_Position(SelectionPosition);
+                    DJ_Position pos2 = GetLastPosition(SelectionPosition);
                     d_AOI.X = pos2.Position.X;
                     d_AOI.Y = pos2.Position.Y;
                     d_AOI.Z = pos2.Position.Z;
                     d_AOI.A = pos2.A;
                     d_AOI.B = pos2.B;
                     d_AOI.C = pos2.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_AOI.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -355,14 +355,14 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Altimetry:
                     DJ_Altimetry d_Altimetry = new DJ_Altimetry();
                     d_Altimetry.Init();
-                    DJ_Position pos3 = Get_Position(SelectionPosition);
+                    DJ_Position pos3 = GetLastPosition(SelectionPosition);
                     d_Altimetry.X = pos3.Position.X;
                     d_Altimetry.Y = pos3.Position.Y;
                     d_Altimetry.Z = pos3.Position.Z;
                     d_Altimetry.A = pos3.A;
                     d_Altimetry.B = pos3.B;
                     d_Altimetry.C = pos3.C;
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Altimetry.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -370,7 +370,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Action:
                     DJ_Action d_Action = new DJ_Action();
                     d_Action.Init(Dis);
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Action.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -378,7 +378,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Array:
                     DJ_Array d_Array = new DJ_Array();
                     d_Array.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Array.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -386,7 +386,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.ArrayFollow:
                     DJ_ArrayFollow d_ArrayFollow = new DJ_ArrayFollow();
                     d_ArrayFollow.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_ArrayFollow.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -394,7 +394,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.ArrayEnd:
                     DJ_ArrayEnd d_ArrayEnd = new DJ_ArrayEnd();
                     d_ArrayEnd.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_ArrayEnd.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -402,7 +402,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Goto:
                     DJ_Goto d_Goto = new DJ_Goto();
                     d_Goto.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Goto.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -410,7 +410,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Pause:
                     DJ_Pause d_Pause = new DJ_Pause();
                     d_Pause.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Pause.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -418,7 +418,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Sub:
                     DJ_Sub d_Sub = new DJ_Sub();
                     d_Sub.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Sub.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -427,7 +427,7 @@ namespace IxroNix.Dispensing.Dis
                     DJ_SubEnd d_SubEnd = new DJ_SubEnd();
                     // SubEnd, ProEnd and Label are created without any Init call, so they keep
                     // their constructed state.
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_SubEnd.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -435,7 +435,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.CallSub:
                     DJ_CallSub c = new DJ_CallSub();
                     c.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     // CallSub is initialised without Dis but builds its node with Dis.
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, c.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
@@ -443,7 +443,7 @@ namespace IxroNix.Dispensing.Dis
                     break;
                 case DispensingEx.DispensingEx.DJ_Type.ProEnd:
                     DJ_ProEnd d_ProEnd = new DJ_ProEnd();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_ProEnd.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -451,7 +451,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Clear:
                     DJ_Clear d_Clear = new DJ_Clear();
                     d_Clear.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Clear.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -459,7 +459,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.DotParameter:
                     DJ_DotParameter d_DotParameter = new DJ_DotParameter();
                     d_DotParameter.Init(Dis);
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_DotParameter.ToNode(Dis));
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -467,7 +467,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.BackParameter:
                     DJ_BackParameter d_BackParameter = new DJ_BackParameter();
                     d_BackParameter.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_BackParameter.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -475,7 +475,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.LineSpeed:
                     DJ_LineSpeed d_LineSpeed = new DJ_LineSpeed();
                     d_LineSpeed.Init();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_LineSpeed.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -483,7 +483,7 @@ namespace IxroNix.Dispensing.Dis
                 case DispensingEx.DispensingEx.DJ_Type.Label:
                     // Label has no Init call. Its node comes straight from the constructed object.
                     DJ_Label d_Label = new DJ_Label();
-                    PushUndo(treeView1);
+                    add_undo(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, d_Label.ToNode());
                     Base.AddLog(string.Format("[{0}]{1}:{2}の{3}に{4}を挿入。", IxroNix.Control.Main.Base.LoginName, LogName, SelectionPosition + 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     ((ObjectListView)treeView1).SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];

@@ -41,7 +41,7 @@ namespace IxroNix.Dispensing.Dis
 
         #endregion
 
-        public Main.Dispensing Dis;
+        public Dispensing Dis;
 
         public List<IxroNix.DispensingEx.DispensingEx.DJ_Type> EditStr = new List<IxroNix.DispensingEx.DispensingEx.DJ_Type>();
 
@@ -52,12 +52,12 @@ namespace IxroNix.Dispensing.Dis
 
         public ParameterForm ParameterForm = new ParameterForm();
 
-        private ModelContour3D ModelTemp;
+        private ModelContour3D if3EKsYY2i;
 
         /// <summary>
         /// Created once in the constructor and kept for the life of the panel.
         /// </summary>
-        private readonly HelixToolkit.Wpf.SharpDX.GroupModel3D GroupModelTemp;
+        private readonly HelixToolkit.Wpf.SharpDX.GroupModel3D ccVEwwyDwe;
 
         public PointContour3D NeedleModel = new PointContour3D();
 
@@ -99,7 +99,7 @@ namespace IxroNix.Dispensing.Dis
         /// Holds tree nodes for the list view; readonly, so the list is reused and only its
         /// contents change.
         /// </summary>
-        private readonly List<TreeListNode> ColumnSaveStrd = new List<TreeListNode>();
+        private readonly List<TreeListNode> FYqESmGYhg = new List<TreeListNode>();
 
         #endregion
 
@@ -117,9 +117,9 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// Working lists of array, array end and sub steps; readonly, filled and cleared in place.
         /// </summary>
-        private readonly List<Main.Dispensing.DJ_Array> DJArray_List = new List<Main.Dispensing.DJ_Array>();
-        private readonly List<Main.Dispensing.DJ_ArrayEnd> DJArrayEnd_List = new List<Main.Dispensing.DJ_ArrayEnd>();
-        private readonly List<Main.Dispensing.DJ_Sub> DJSub_List = new List<Main.Dispensing.DJ_Sub>();
+        private readonly List<Dispensing.DJ_Array> kXEEZkSFNO = new List<Dispensing.DJ_Array>();
+        private readonly List<Dispensing.DJ_ArrayEnd> DJArrayEnd_List = new List<Dispensing.DJ_ArrayEnd>();
+        private readonly List<Dispensing.DJ_Sub> DJSub_List = new List<Dispensing.DJ_Sub>();
         private readonly List<object> DJMain_List = new List<object>();
         private readonly List<object> DJOutPut_List = new List<object>();
 
@@ -137,13 +137,13 @@ namespace IxroNix.Dispensing.Dis
             // Hosts the WPF 3D view inside this WinForms panel; theme colours are set on both the
             // viewport and this host so the edges match.
             this.elementHost1.Child = View3D1;
-            GroupModelTemp = new HelixToolkit.Wpf.SharpDX.GroupModel3D();
+            ccVEwwyDwe = new HelixToolkit.Wpf.SharpDX.GroupModel3D();
 
             // The tree gets a back reference before its events are wired, so its handlers can
             // reach this panel.
             treeView1.DisEdit = this;
-            treeView1.NodeAdd += new MyTreeListView.NodeAddEventHandler(TreeView1_NodeAdd);
-            treeView1.NodeRemove += new MyTreeListView.NodeRemoveEventHandler(TreeView1_NodeRemove);
+            treeView1.NodeAdd += new MyTreeListView.NodeAddEventHandler(treeView1_SelectedIndexChanged);
+            treeView1.NodeRemove += new MyTreeListView.NodeRemoveEventHandler(treeView1_Changed);
 
             contextMenuStrip1.Renderer = new CustomProfessionalRenderer();
 
@@ -151,7 +151,7 @@ namespace IxroNix.Dispensing.Dis
             // side keeps a reference to the panel.
             Disposed += new EventHandler(DisEdit_Disposed);
             BaseTheme.ThemeChage += new BaseTheme.ThemeChageEventHandler(BaseTheme_ThemeChage);
-            Language.FormLanguageChange += new IxroNix.Control.Main.Language.FormLanguageChangeEventHandler(Language_FormLanguageChange);
+            Language.FormLanguageChange += new IxroNix.Control.Main.Language.FormLanguageChangeEventHandler(Language_FormLanguageChangeRead);
             Base.LoadProductAfter += new Base.LoadProductAfterEventHandler(Base_LoadProductAfter);
         }
 
@@ -174,7 +174,7 @@ namespace IxroNix.Dispensing.Dis
         /// ignored.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Language_FormLanguageChange(string oldLanguage, string newLanguage)
+        private void Language_FormLanguageChangeRead(string oldLanguage, string newLanguage)
         {
             if (Dis != null)
             {
@@ -298,7 +298,7 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// 默认值。
         /// </summary>
-        public Main.Dispensing.My_Default DefaultValue
+        public Dispensing.My_Default DefaultValue
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -382,153 +382,153 @@ namespace IxroNix.Dispensing.Dis
         private IContainer components;
         internal TableLayoutPanel tableLayoutPanel1;
         internal MyToolStrip toolStrip1;
-        internal ToolStripButton toolStripButton1;
-        internal ToolStripButton toolStripButton2;
-        internal ToolStripButton toolStripButton3;
-        internal ToolStripSeparator toolStripSeparator1;
+        internal ToolStripButton ssVgYd354P;
+        internal ToolStripButton fENgdN6uOJ;
+        internal ToolStripButton ztQgW9ItKN;
+        internal ToolStripSeparator DqB6SmUP5O;
         internal ToolStripButton ShowObjectButton;
-        internal ToolStripButton toolStripButton4;
+        internal ToolStripButton coLgaVZdOZ;
         internal Panel panel1;
-        internal System.Windows.Forms.Timer timer1;
-        internal System.Windows.Forms.Timer timer2;
+        internal System.Windows.Forms.Timer eYcEq8YHmt;
+        internal System.Windows.Forms.Timer k31EUs3xFJ;
         internal MyContextMenuStrip contextMenuStrip1;
-        internal ToolStripMenuItem toolStripMenuItem1;
-        internal ToolStripMenuItem toolStripMenuItem2;
-        internal ToolStripMenuItem toolStripMenuItem3;
-        internal ToolStripMenuItem toolStripMenuItem4;
-        internal ToolStripMenuItem toolStripMenuItem5;
-        internal ToolStripMenuItem toolStripMenuItem6;
-        internal ToolStripMenuItem toolStripMenuItem7;
-        internal ToolStripMenuItem toolStripMenuItem8;
-        internal ToolStripMenuItem toolStripMenuItem9;
-        internal ToolStripMenuItem toolStripMenuItem10;
-        internal ToolStripMenuItem toolStripMenuItem11;
-        internal ToolStripMenuItem toolStripMenuItem12;
-        internal ToolStripMenuItem toolStripMenuItem13;
-        internal ToolStripMenuItem toolStripMenuItem14;
-        internal ToolStripMenuItem toolStripMenuItem15;
-        internal ToolStripMenuItem toolStripMenuItem16;
-        internal ToolStripMenuItem toolStripMenuItem17;
-        internal ToolStripMenuItem toolStripMenuItem18;
-        internal ToolStripMenuItem toolStripMenuItem19;
-        internal ToolStripMenuItem toolStripMenuItem20;
-        internal ToolStripMenuItem toolStripMenuItem21;
-        internal ToolStripMenuItem toolStripMenuItem22;
-        internal ToolStripMenuItem toolStripMenuItem23;
-        internal ToolStripMenuItem toolStripMenuItem24;
-        internal ToolStripMenuItem toolStripMenuItem25;
-        internal ToolStripMenuItem toolStripMenuItem26;
-        internal ToolStripMenuItem toolStripMenuItem27;
-        internal ToolStripMenuItem toolStripMenuItem28;
-        internal ToolStripSeparator toolStripSeparator2;
-        internal ToolStripMenuItem toolStripMenuItem29;
-        internal ToolStripMenuItem toolStripMenuItem30;
-        internal ToolStripMenuItem toolStripMenuItem31;
-        internal ToolStripMenuItem toolStripMenuItem32;
-        internal ToolStripMenuItem toolStripMenuItem33;
-        internal ToolStripMenuItem toolStripMenuItem34;
-        internal ToolStripMenuItem toolStripMenuItem35;
+        internal ToolStripMenuItem WUAEdemw5I;
+        internal ToolStripMenuItem P8RgGAl9f5;
+        internal ToolStripMenuItem takgCFpvRj;
+        internal ToolStripMenuItem WKwgHmJsoF;
+        internal ToolStripMenuItem hYhgbAIg2N;
+        internal ToolStripMenuItem T3igMTksSO;
+        internal ToolStripMenuItem RhRgf2AqgG;
+        internal ToolStripMenuItem zv0gQ5cLFT;
+        internal ToolStripMenuItem QrHgPRFYkE;
+        internal ToolStripMenuItem mkBgivXowB;
+        internal ToolStripMenuItem hfqgcniLmW;
+        internal ToolStripMenuItem yPy6zIEZa8;
+        internal ToolStripMenuItem TkK6oBa70x;
+        internal ToolStripMenuItem nsN6kyvvbY;
+        internal ToolStripMenuItem Fk76KloVKM;
+        internal ToolStripMenuItem jPY6NB3scE;
+        internal ToolStripMenuItem NWH6qU8RLQ;
+        internal ToolStripMenuItem O4167oY6NB;
+        internal ToolStripMenuItem DMT6QM3BaT;
+        internal ToolStripMenuItem MUJEaE9mkd;
+        internal ToolStripMenuItem zgaE43LY5A;
+        internal ToolStripMenuItem wElgsagTuL;
+        internal ToolStripMenuItem V3Rg8AWmSI;
+        internal ToolStripMenuItem zi2g59DPUh;
+        internal ToolStripMenuItem kcwgAfqxGY;
+        internal ToolStripMenuItem xQDgJidNwZ;
+        internal ToolStripMenuItem i476ljITBY;
+        internal ToolStripMenuItem vZi6riKxot;
+        internal ToolStripSeparator BaYgKNN3gR;
+        internal ToolStripMenuItem vRdEtmG3Z6;
+        internal ToolStripMenuItem AWmgl37nai;
+        internal ToolStripMenuItem wsngeqdxpJ;
+        internal ToolStripMenuItem zm5ghfydF2;
+        internal ToolStripMenuItem UaJgXH2GQ5;
+        internal ToolStripMenuItem GlFgTHqPiF;
+        internal ToolStripMenuItem qdKg3eBD60;
         internal ToolStripSeparator toolStripSeparator3;
-        internal ToolStripMenuItem toolStripMenuItem36;
+        internal ToolStripMenuItem b14gFc8mYi;
         internal ToolStripSeparator toolStripSeparator4;
-        internal ToolStripMenuItem toolStripMenuItem37;
+        internal ToolStripMenuItem KfFgE6AS27;
         private TableLayoutPanel tableLayoutPanel2;
         internal MyToolStrip toolStrip2;
-        internal ToolStripButton toolStripButton5;
-        internal ToolStripButton toolStripButton6;
+        internal ToolStripButton SSrg4OR8FX;
+        internal ToolStripButton bqbgtq9LWl;
         internal ToolStripSeparator toolStripSeparator5;
-        internal ToolStripButton toolStripButton7;
-        internal ToolStripButton toolStripButton8;
-        internal ToolStripButton toolStripButton9;
-        internal ToolStripButton toolStripButton10;
-        internal ToolStripButton toolStripButton11;
-        internal ToolStripButton toolStripButton12;
-        internal ToolStripButton toolStripButton13;
+        internal ToolStripButton pkQgo0Sk6y;
+        internal ToolStripButton sp7gz8Wk40;
+        internal ToolStripButton nCI6IWWtoH;
+        internal ToolStripButton wWb6O9topF;
+        internal ToolStripButton cau60ypqOa;
+        internal ToolStripButton jVS6syYoLd;
+        internal ToolStripButton Wvl68L11iw;
         private ElementHost elementHost1;
         private MyToolStrip toolStrip3;
-        internal ToolStripButton toolStripButton14;
-        internal ToolStripButton toolStripButton15;
+        internal ToolStripButton ua465vKrYN;
+        internal ToolStripButton se96AkhCAN;
         private ToolStripSeparator toolStripSeparator6;
-        internal ToolStripButton toolStripButton16;
+        internal ToolStripButton IgA6JuB9N8;
         internal MyStatusStrip statusStrip1;
-        internal ToolStripStatusLabel toolStripStatusLabel1;
-        internal ToolStripStatusLabel toolStripStatusLabel2;
-        private ToolStripButton toolStripButton17;
-        private ToolStripButton toolStripButton18;
-        private ToolStripButton toolStripButton19;
-        private ToolStripButton toolStripButton20;
-        private ToolStripButton toolStripButton21;
-        private ToolStripButton toolStripButton22;
-        private ToolStripButton toolStripButton23;
-        private ToolStripButton toolStripButton24;
-        private ToolStripButton toolStripButton25;
-        private ToolStripButton toolStripButton26;
-        private ToolStripButton toolStripButton27;
-        private ToolStripButton toolStripButton28;
-        private ToolStripButton toolStripButton29;
-        private ToolStripButton toolStripButton30;
-        private ToolStripButton toolStripButton31;
-        private ToolStripButton toolStripButton32;
-        private ToolStripButton toolStripButton33;
-        private ToolStripButton toolStripButton34;
-        internal ToolStripMenuItem toolStripMenuItem38;
-        internal ToolStripMenuItem toolStripMenuItem39;
-        internal ToolStripMenuItem toolStripMenuItem40;
-        internal ToolStripMenuItem toolStripMenuItem41;
-        internal ToolStripMenuItem toolStripMenuItem42;
-        internal ToolStripMenuItem toolStripMenuItem43;
-        internal ToolStripMenuItem toolStripMenuItem44;
-        internal ToolStripMenuItem toolStripMenuItem45;
+        internal ToolStripStatusLabel fr7gUA2SnQ;
+        internal ToolStripStatusLabel ei264OEMxc;
+        private ToolStripButton qpZ6TrEc17;
+        private ToolStripButton zFd6VGnVyr;
+        private ToolStripButton tGt63FDkBr;
+        private ToolStripButton G3e6mp1aYd;
+        private ToolStripButton hbG6R20RNq;
+        private ToolStripButton TbI6yypV4v;
+        private ToolStripButton QK16GhxEvM;
+        private ToolStripButton SGGgpUlUkP;
+        private ToolStripButton IdZg7mUUme;
+        private ToolStripButton vVfgnuqEiD;
+        private ToolStripButton f4lgkrEE3W;
+        private ToolStripButton iv4guCrqu8;
+        private ToolStripButton G6sgghercH;
+        private ToolStripButton Mlfg61A7SJ;
+        private ToolStripButton y6igNs9bLL;
+        private ToolStripButton ryIg25TiQI;
+        private ToolStripButton apvEDWLEaB;
+        private ToolStripButton ghi6W8AMr2;
+        internal ToolStripMenuItem pxX61e7luo;
+        internal ToolStripMenuItem q8CB8vPBOF;
+        internal ToolStripMenuItem E9I6hXcFe2;
+        internal ToolStripMenuItem cDY6Xx0K5O;
+        internal ToolStripMenuItem NR869cm7h2;
+        internal ToolStripMenuItem OJVEob2qth;
+        internal ToolStripMenuItem bk86iVuMyo;
+        internal ToolStripMenuItem N906b1L9bd;
         private ToolStripSeparator toolStripSeparator7;
         private ToolStripSeparator toolStripSeparator8;
         private ToolStripSeparator toolStripSeparator9;
         private ToolStripSeparator toolStripSeparator10;
-        internal ToolStripComboBox toolStripComboBox1;
-        internal ToolStripButton toolStripButton35;
-        internal ToolStripComboBox toolStripComboBox2;
-        private ToolStripMenuItem toolStripMenuItem46;
+        internal ToolStripComboBox Uy46ub6XX4;
+        internal ToolStripButton m7PEnFqZ98;
+        internal ToolStripComboBox mvv6aWhlLf;
+        private ToolStripMenuItem LyN6HpHaGf;
         internal System.Windows.Forms.Timer timer3;
-        internal ToolStripMenuItem toolStripMenuItem47;
-        private ToolStripMenuItem toolStripMenuItem48;
-        private ToolStripMenuItem toolStripMenuItem49;
+        internal ToolStripMenuItem Q2IEz7EbAF;
+        private ToolStripMenuItem Vb0gIpsLlY;
+        private ToolStripMenuItem yXW6MrpZW7;
         internal ToolStripSeparator toolStripSeparator11;
         internal ToolStripSeparator toolStripSeparator12;
-        private ToolStripButton toolStripButton36;
-        private ToolStripButton toolStripButton37;
+        private ToolStripButton nojgyugqOe;
+        private ToolStripButton PBAERXVEL7;
         public SplitContainerEx splitContainerEx1;
         public DisTreeListView treeView1;
         public MyToolStrip toolStrip5;
-        private ToolStripButton toolStripButton38;
-        private ToolStripButton toolStripButton39;
-        internal ToolStripMenuItem toolStripMenuItem50;
-        internal ToolStripMenuItem toolStripMenuItem51;
-        private ToolStripMenuItem toolStripMenuItem52;
-        private ToolStripMenuItem toolStripMenuItem53;
-        internal ToolStripMenuItem toolStripMenuItem54;
-        internal ToolStripMenuItem toolStripMenuItem55;
-        internal ToolStripMenuItem toolStripMenuItem56;
-        internal ToolStripMenuItem toolStripMenuItem57;
+        private ToolStripButton a76BAx9EK6;
+        private ToolStripButton iDmgLyW7e6;
+        internal ToolStripMenuItem EXe6n4ElF7;
+        internal ToolStripMenuItem CwM6LLOTJf;
+        private ToolStripMenuItem VaOgOQr2ZZ;
+        private ToolStripMenuItem hxw6fAHeqR;
+        internal ToolStripMenuItem hml6cLvFtH;
+        internal ToolStripMenuItem epY6x4JN7c;
+        internal ToolStripMenuItem Bsr6CspH0E;
+        internal ToolStripMenuItem u056ZhUv1B;
         internal ToolStripMenuItem toolStripMenuItem58;
         internal ToolStripMenuItem toolStripMenuItem59;
         private ToolStripSeparator toolStripSeparator13;
         internal ToolStripMenuItem toolStripMenuItem60;
         internal ToolStripMenuItem toolStripMenuItem61;
-        private ToolStripButton toolStripButton40;
-        internal ToolStripButton toolStripButton41;
+        private ToolStripButton GuRgxSPVT0;
+        internal ToolStripButton miu6DccKhI;
         private ImageList imageList1;
-        internal ToolStripButton toolStripButton42;
-        internal ToolStripButton toolStripButton43;
+        internal ToolStripButton f2DgwrW2Ts;
+        internal ToolStripButton ywAgDlrIDD;
         private ToolStripSeparator toolStripSeparator14;
         private ToolStripSeparator toolStripSeparator15;
-        internal ToolStripButton toolStripButton44;
-        internal ToolStripComboBox toolStripComboBox3;
+        internal ToolStripButton nTA6Uqq4Ci;
+        internal ToolStripComboBox tSL6pwYdm2;
         internal ToolStripStatusLabel toolStripStatusLabel3;
         private ToolStripSeparator toolStripSeparator16;
         private ToolStripMenuItem toolStripMenuItem62;
         private ToolStripMenuItem toolStripMenuItem63;
         private TableLayoutPanel tableLayoutPanel3;
         private ToolStripSeparator toolStripSeparator17;
-        internal ToolStripButton toolStripButton45;
+        internal ToolStripButton buVgVTlinb;
         internal ToolStripButton toolStripButton46;
         internal ToolStripMenuItem toolStripMenuItem64;
         private ToolStripSeparator toolStripSeparator18;

@@ -99,7 +99,7 @@ namespace IxroNix.Dispensing.Dis
                     //更新节点数据
                     if (obj is Dispensing.DJ_Move)
                     {
-                        Dispensing.DJ_Move move = obj as Dispensing.DJ_Move;
+                        Dispensing.DJ_Move move = (Dispensing.DJ_Move)obj;
                         // Single-point steps take all six axes from the dragged point, then the
                         // tree node is refreshed and the change event raised so the view and the
                         // data stay in step.
@@ -115,7 +115,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Start)
                     {
-                        Dispensing.DJ_Start start = obj as Dispensing.DJ_Start;
+                        Dispensing.DJ_Start start = (Dispensing.DJ_Start)obj;
                         start.X = point.Point.X;
                         start.Y = point.Point.Y;
                         start.Z = point.Point.Z;
@@ -128,7 +128,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Line)
                     {
-                        Dispensing.DJ_Line line = obj as Dispensing.DJ_Line;
+                        Dispensing.DJ_Line line = (Dispensing.DJ_Line)obj;
                         line.X = point.Point.X;
                         line.Y = point.Point.Y;
                         line.Z = point.Point.Z;
@@ -141,7 +141,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_GroupLine)
                     {
-                        Dispensing.DJ_GroupLine line = obj as Dispensing.DJ_GroupLine;
+                        Dispensing.DJ_GroupLine line = (Dispensing.DJ_GroupLine)obj;
                         // Index 0 is the start point and 1 the end point; any other index is
                         // ignored. Only X, Y and Z are written, and this NodePositionUpdate
                         // overload takes no Dis argument.
@@ -166,7 +166,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Lines)
                     {
-                        Dispensing.DJ_Lines lines = obj as Dispensing.DJ_Lines;
+                        Dispensing.DJ_Lines lines = (Dispensing.DJ_Lines)obj;
                         XYZABCPosition pos = new XYZABCPosition()
                             {
                                 X = point.Point.X,
@@ -186,7 +186,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Curve)
                     {
-                        Dispensing.DJ_Curve curve = obj as Dispensing.DJ_Curve;
+                        Dispensing.DJ_Curve curve = (Dispensing.DJ_Curve)obj;
                         XYZABCPosition pos = new XYZABCPosition()
                             {
                                 X = point.Point.X,
@@ -205,7 +205,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Dot)
                     {
-                        Dispensing.DJ_Dot dot = obj as Dispensing.DJ_Dot;
+                        Dispensing.DJ_Dot dot = (Dispensing.DJ_Dot)obj;
                         dot.X = point.Point.X;
                         dot.Y = point.Point.Y;
                         dot.Z = point.Point.Z;
@@ -218,7 +218,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Arc_Pass)
                     {
-                        Dispensing.DJ_Arc_Pass arcPass = obj as Dispensing.DJ_Arc_Pass;
+                        Dispensing.DJ_Arc_Pass arcPass = (Dispensing.DJ_Arc_Pass)obj;
                         // Index 1 moves the pass-through point (X, Y, Z only); Index 2 moves the
                         // arc end point with all six axes. Other indexes change nothing.
                         switch (point.Index)
@@ -247,7 +247,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else if (obj is Dispensing.DJ_Arc_Cen)
                     {
-                        Dispensing.DJ_Arc_Cen arcCen = obj as Dispensing.DJ_Arc_Cen;
+                        Dispensing.DJ_Arc_Cen arcCen = (Dispensing.DJ_Arc_Cen)obj;
                         // Index 1 moves the centre, and only in X and Y, so its Z stays as it was;
                         // Index 2 moves the end point with all six axes.
                         switch (point.Index)
@@ -356,7 +356,7 @@ namespace IxroNix.Dispensing.Dis
                 //更新至DB
                 Dispensing.Dis[CopyNum].UpDate = true;
                 //通知目标库与当前编辑的Dis库序号
-                Q1kEkoBAQ3?.Invoke(this, CopyNum, Dis.EditNum);
+                CopyToDis?.Invoke(this, CopyNum, Dis.EditNum);
             }
             catch (System.Exception ex)
             {

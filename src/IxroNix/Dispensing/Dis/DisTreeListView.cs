@@ -284,7 +284,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         // Called before the node is modified, so it sees the value from before the
                         // edit.
-                        DisEdit.ds0XzRrYsd(this);
+                        DisEdit.add_undo(this);
                         // NumOutput is read once and used both for the stored value and for the
                         // log line.
                         double numOutput = Base.NumPad.NumOutput;
@@ -470,7 +470,7 @@ namespace IxroNix.Dispensing.Dis
                 bool current = (bool)treeListNode.Value;
                 if (treeListNode.Enumterm == null)
                 {
-                    DisEdit.ds0XzRrYsd(this);
+                    DisEdit.add_undo(this);
                     string logText = treeListNode.Text;
                     bool previous = current;
                     treeListNode.Value = !current;
@@ -508,7 +508,7 @@ namespace IxroNix.Dispensing.Dis
                     // called and nothing is logged.
                     if (Base.TypePad.ShowDialog(FindForm()) == DialogResult.OK && treeListNode.Enumterm[selectedIndex] != Base.TypePad.ReturnString)
                     {
-                        DisEdit.ds0XzRrYsd(this);
+                        DisEdit.add_undo(this);
                         string logText = treeListNode.Text;
                         string previousItem = treeListNode.Enumterm[selectedIndex];
                         // IndexOf returns -1 when the returned string is not found in the list.

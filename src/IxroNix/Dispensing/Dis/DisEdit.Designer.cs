@@ -1,0 +1,367 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using IxroNix.Control.Control;
+using static IxroNix.DispensingEx.DispensingEx;
+
+namespace IxroNix.Dispensing.Dis
+{
+    partial class DisEdit
+    {
+        /// <summary>
+        /// 创建编辑界面的控件：上方工具栏（保存、文件、子序号、复制目标、偏移、程序动作、移动），
+        /// 左侧编辑工具栏、指令工具栏与程序树，右侧3D工具栏与3D视图，下方状态栏，以及树的右键菜单
+        /// （插入/追加子菜单与编辑项）。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            tableLayoutPanel1 = new TableLayoutPanel();
+            tableLayoutPanel2 = new TableLayoutPanel();
+            tableLayoutPanel3 = new TableLayoutPanel();
+            toolStrip1 = new MyToolStrip();
+            toolStrip2 = new MyToolStrip();
+            toolStrip3 = new MyToolStrip();
+            toolStrip5 = new MyToolStrip();
+            splitContainerEx1 = new SplitContainerEx();
+            treeView1 = new DisTreeListView();
+            elementHost1 = new ElementHost();
+            statusStrip1 = new MyStatusStrip();
+            contextMenuStrip1 = new MyContextMenuStrip(components);
+            eYcEq8YHmt = new Timer(components);
+            k31EUs3xFJ = new Timer(components);
+            timer3 = new Timer(components);
+            SuspendLayout();
+            //
+            // toolStrip1: 保存、文件、子序号、复制、偏移、程序动作、移动到点
+            //
+            toolStrip1.Dock = DockStyle.Fill;
+            toolStrip1.Items.AddRange(new ToolStripItem[]
+            {
+                Button(ref GuRgxSPVT0, "Save", Button1_Click),
+                Button(ref nojgyugqOe, "Open file", OpenFile_Click),
+                Button(ref PBAERXVEL7, "Save file", SaveFile_Click),
+                toolStripSeparator3 = new ToolStripSeparator(),
+                Combo(ref Uy46ub6XX4, cmb_DisNum_SelectedIndexChanged),
+                Combo(ref mvv6aWhlLf, null),
+                Button(ref ghi6W8AMr2, "Copy to", btnCopy_Click),
+                toolStripSeparator4 = new ToolStripSeparator(),
+                Combo(ref tSL6pwYdm2, 运行偏移否_结构图_SelectedIndexChanged),
+                toolStripSeparator5 = new ToolStripSeparator(),
+                new ToolStripButton("Run", null, ProgramAction1_Click),
+                new ToolStripButton("Step", null, ProgramAction2_Click),
+                new ToolStripButton("Pause", null, ProgramAction3_Click),
+                new ToolStripButton("Resume", null, ProgramAction4_Click),
+                new ToolStripButton("Stop", null, ProgramAction5_Click),
+                new ToolStripButton("Run from", null, ProgramAction6_Click),
+                new ToolStripButton("Check", null, ProgramAction7_Click),
+                new ToolStripButton("Preview", null, ProgramAction8_Click),
+                Button(ref buVgVTlinb, "Run node", ProgramAction6_Click),
+                toolStripSeparator6 = new ToolStripSeparator(),
+                Hold(Button(ref nTA6Uqq4Ci, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
+                Hold(Button(ref toolStripButton46, "Previous", null), button_MoveUp_MouseDown, button_MoveUp_MouseUp, button_MoveUp_Leave),
+                Hold(Button(ref toolStripButton47, "Next", null), button_MoveDown_MouseDown, button_MoveDown_MouseUp, button_MoveDown_Leave),
+                toolStripSeparator7 = new ToolStripSeparator(),
+                Button(ref f2DgwrW2Ts, "Batch", Button5_Click),
+                Button(ref miu6DccKhI, "Delete step", Button4_Click),
+                Button(ref ywAgDlrIDD, "Auto path", button_PNew_Click),
+            });
+            Uy46ub6XX4.ToolTipText = "Sub program";
+            mvv6aWhlLf.ToolTipText = "Copy target";
+            tSL6pwYdm2.ToolTipText = "Move offset";
+            //
+            // toolStrip2: 撤消、重做、剪切、复制、粘贴、替换、删除、上移、下移
+            //
+            toolStrip2.Dock = DockStyle.Fill;
+            toolStrip2.Items.AddRange(new ToolStripItem[]
+            {
+                Button(ref SGGgpUlUkP, "Undo", (s, e) => undo(treeView1)),
+                Button(ref IdZg7mUUme, "Redo", (s, e) => redo(treeView1)),
+                toolStripSeparator8 = new ToolStripSeparator(),
+                Button(ref iv4guCrqu8, "Cut", (s, e) => CutNodes()),
+                Button(ref G6sgghercH, "Copy", ManualNodeAction1_Click),
+                Button(ref vVfgnuqEiD, "Paste", ManualNodeAction2_Click),
+                Button(ref f4lgkrEE3W, "Replace", (s, e) => ReplaceNodes()),
+                Button(ref Mlfg61A7SJ, "Delete", (s, e) => DeleteNodes()),
+                toolStripSeparator9 = new ToolStripSeparator(),
+                Button(ref y6igNs9bLL, "Up", (s, e) => MoveNodeUp()),
+                Button(ref ryIg25TiQI, "Down", (s, e) => MoveNodeDown()),
+            });
+            //
+            // toolStrip5: 指令（按 EditStr 显示）与工艺
+            //
+            toolStrip5.Dock = DockStyle.Fill;
+            toolStrip5.MouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ToolStripText_MouseClick(s, e); };
+            toolStrip5.Items.Add(Hidden(Button(ref ssVgYd354P, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
+            toolStrip5.Items.Add(Hidden(Button(ref fENgdN6uOJ, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
+            toolStrip5.Items.Add(Hidden(Button(ref ztQgW9ItKN, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
+            toolStrip5.Items.Add(Hidden(Button(ref coLgaVZdOZ, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
+            toolStrip5.Items.Add(Hidden(Button(ref SSrg4OR8FX, "G3", (s, e) => InsertCommand(DJ_Type.G3))));
+            toolStrip5.Items.Add(Hidden(Button(ref bqbgtq9LWl, "G5", (s, e) => InsertCommand(DJ_Type.G5))));
+            toolStrip5.Items.Add(Hidden(Button(ref pkQgo0Sk6y, "G17", (s, e) => InsertCommand(DJ_Type.G17))));
+            toolStrip5.Items.Add(Hidden(Button(ref sp7gz8Wk40, "G18", (s, e) => InsertCommand(DJ_Type.G18))));
+            toolStrip5.Items.Add(Hidden(Button(ref nCI6IWWtoH, "G6", (s, e) => InsertCommand(DJ_Type.G6))));
+            toolStrip5.Items.Add(Hidden(Button(ref wWb6O9topF, "G11", (s, e) => InsertCommand(DJ_Type.G11))));
+            toolStrip5.Items.Add(Hidden(Button(ref cau60ypqOa, "AOI", (s, e) => InsertCommand(DJ_Type.AOI))));
+            toolStrip5.Items.Add(Hidden(Button(ref jVS6syYoLd, "CustomTb", (s, e) => InsertCommand(DJ_Type.CustomTb))));
+            toolStrip5.Items.Add(Hidden(Button(ref Wvl68L11iw, "CustomDo", (s, e) => InsertCommand(DJ_Type.CustomDo))));
+            toolStrip5.Items.Add(Hidden(Button(ref ua465vKrYN, "CustomC", (s, e) => InsertCommand(DJ_Type.CustomC))));
+            toolStrip5.Items.Add(Hidden(Button(ref se96AkhCAN, "CustomG", (s, e) => InsertCommand(DJ_Type.CustomG))));
+            toolStrip5.Items.Add(Hidden(Button(ref IgA6JuB9N8, "CustomValueEx", (s, e) => InsertCommand(DJ_Type.CustomValueEx))));
+            toolStrip5.Items.Add(Hidden(Button(ref qpZ6TrEc17, "CustomWayMp", (s, e) => InsertCommand(DJ_Type.CustomWayMp))));
+            toolStrip5.Items.Add(Hidden(Button(ref zFd6VGnVyr, "CustomCs", (s, e) => InsertCommand(DJ_Type.CustomCs))));
+            toolStrip5.Items.Add(Hidden(Button(ref tGt63FDkBr, "CustomOb", (s, e) => InsertCommand(DJ_Type.CustomOb))));
+            toolStrip5.Items.Add(Hidden(Button(ref G3e6mp1aYd, "AbsoluteG5", (s, e) => InsertCommand(DJ_Type.AbsoluteG5))));
+            toolStrip5.Items.Add(Hidden(Button(ref hbG6R20RNq, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
+            toolStrip5.Items.Add(Hidden(Button(ref TbI6yypV4v, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
+            toolStrip5.Items.Add(Hidden(Button(ref QK16GhxEvM, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
+            ToolStripDropDownButton process = new ToolStripDropDownButton("Process");
+            process.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                new ToolStripMenuItem("DispensingTracks", null, DispensingTracks_Click), new ToolStripMenuItem("DispensingCircle", null, DispensingCircle_Click),
+                new ToolStripMenuItem("InWallTracks", null, InWallTracks_Click), new ToolStripMenuItem("DisDot", null, DisDot_Click),
+                new ToolStripMenuItem("OutWallDirection", null, OutWallDirection_Click), new ToolStripMenuItem("OutWallVerticalLines", null, OutWallVerticalLines_Click),
+                new ToolStripMenuItem("OutWallHorizontalLines", null, OutWallHorizontalLines_Click), new ToolStripMenuItem("OutWallYLines", null, OutWallYLines_Click),
+                new ToolStripMenuItem("OutWallTrack", null, OutWallTrack_Click), new ToolStripMenuItem("DropCrossLine", null, DropCrossLine_Click),
+                new ToolStripMenuItem("DropStar", null, DropStar_Click), new ToolStripMenuItem("AddHLines", null, AddHLines_Click),
+                new ToolStripMenuItem("AddHYLines", null, AddHYLines_Click), new ToolStripMenuItem("AddVLines", null, AddVLines_Click),
+                new ToolStripMenuItem("DisUShapeDot", null, DisUShapeDot_Click), new ToolStripMenuItem("DisShapeDot", null, DisShapeDot_Click),
+                new ToolStripMenuItem("SpotTrans", null, SpotTrans_Click), new ToolStripMenuItem("XSpotTrans", null, XSpotTrans_Click),
+                new ToolStripMenuItem("WaveTrans", null, WaveTrans_Click), new ToolStripMenuItem("XWaveTrans", null, XWaveTrans_Click),
+                new ToolStripMenuItem("DispensingHole", null, DispensingHole_Click), new ToolStripMenuItem("XDJsCombineOneDJ", null, XDJsCombineOneDJ_Click),
+                new ToolStripMenuItem("TrackOffset", null, TrackOffset_Click), new ToolStripMenuItem("TrackReverse", null, TrackReverse_Click),
+                new ToolStripMenuItem("DispensingRect", null, DispensingRect_Click), new ToolStripMenuItem("AddVYLines", null, AddVYLines_Click),
+                new ToolStripMenuItem("AddGridLines", null, AddGridLines_Click), new ToolStripMenuItem("DispensingArc", null, DispensingArc_Click),
+                new ToolStripMenuItem("InWallCircle", null, InWallCircle_Click), new ToolStripMenuItem("InWallDirection", null, InWallDirection_Click),
+                new ToolStripMenuItem("JumpCoordination2", null, JumpCoordination2_Click), new ToolStripMenuItem("DefocusingTrack", null, DefocusingTrack_Click),
+                new ToolStripMenuItem("SpotJump", null, SpotJump_Click), new ToolStripMenuItem("FillingShape", null, FillingShape_Click),
+                new ToolStripMenuItem("FillingShape2", null, FillingShape2_Click), new ToolStripMenuItem("RemainingAndTailing", null, RemainingAndTailing_Click),
+                new ToolStripMenuItem("DJsCombineOneDJ", null, DJsCombineOneDJ_Click), new ToolStripMenuItem("JumpCoordination", null, JumpCoordination_Click)
+            });
+            toolStrip5.Items.Add(process);
+            //
+            // toolStrip3: 3D 视图
+            //
+            toolStrip3.Dock = DockStyle.Fill;
+            toolStrip3.Items.AddRange(new ToolStripItem[]
+            {
+                Button(ref ShowObjectButton, "Model", ShowObject_Click),
+                Button(ref apvEDWLEaB, "Needle", ShowRunCurve_Click),
+                Button(ref m7PEnFqZ98, "Parameters", ParameterForm_Click),
+                toolStripSeparator10 = new ToolStripSeparator(),
+                new ToolStripButton("Zoom in", null, ZoomIn_Click),
+                new ToolStripButton("Zoom out", null, ZoomOut_Click),
+                new ToolStripButton("Extents", null, ZoomExtents_Click),
+                Button(ref a76BAx9EK6, "Marks", RefreshMark),
+                Button(ref iDmgLyW7e6, "Refresh", (s, e) => RefreshEditor()),
+            });
+            //
+            // contextMenuStrip1: 插入/追加、启用/禁用、剪切/复制/粘贴/替换/删除/清空、上移/下移、撤消/重做、点位、示教、移动
+            //
+            WUAEdemw5I = new ToolStripMenuItem("Insert");
+            foreach (DJ_Type type in new DJ_Type[]
+            {
+                DJ_Type.Init, DJ_Type.SetMoveSelect, DJ_Type.Move, DJ_Type.Start, DJ_Type.End, DJ_Type.Line,
+                DJ_Type.Lines, DJ_Type.GroupLine, DJ_Type.Dot, DJ_Type.Delay, DJ_Type.Actuate, DJ_Type.Out,
+                DJ_Type.In, DJ_Type.AxisWait, DJ_Type.Arc_PassPoint, DJ_Type.Arc_CenterPoint, DJ_Type.Curve, DJ_Type.AxisRun,
+                DJ_Type.Vision, DJ_Type.Calculate, DJ_Type.AOI, DJ_Type.Altimetry, DJ_Type.Action, DJ_Type.Array,
+                DJ_Type.ArrayFollow, DJ_Type.ArrayEnd, DJ_Type.Goto, DJ_Type.Pause, DJ_Type.Sub, DJ_Type.SubEnd,
+                DJ_Type.CallSub, DJ_Type.ProEnd, DJ_Type.Clear, DJ_Type.DotParameter, DJ_Type.BackParameter, DJ_Type.LineSpeed,
+                DJ_Type.Label
+            })
+            {
+                DJ_Type t = type;
+                WUAEdemw5I.DropDownItems.Add(new ToolStripMenuItem(t.ToString(), null, (s, e) => InsertCommand(t)));
+            }
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref MUJEaE9mkd, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zgaE43LY5A, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref wElgsagTuL, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref V3Rg8AWmSI, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zi2g59DPUh, "G3", (s, e) => InsertCommand(DJ_Type.G3))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref kcwgAfqxGY, "G5", (s, e) => InsertCommand(DJ_Type.G5))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref xQDgJidNwZ, "G17", (s, e) => InsertCommand(DJ_Type.G17))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref i476ljITBY, "G18", (s, e) => InsertCommand(DJ_Type.G18))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref vZi6riKxot, "G6", (s, e) => InsertCommand(DJ_Type.G6))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref vRdEtmG3Z6, "G11", (s, e) => InsertCommand(DJ_Type.G11))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref AWmgl37nai, "AOI", (s, e) => InsertCommand(DJ_Type.AOI))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref wsngeqdxpJ, "OUT", (s, e) => InsertCommand(DJ_Type.OUT))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zm5ghfydF2, "IN", (s, e) => InsertCommand(DJ_Type.IN))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref UaJgXH2GQ5, "CustomATY", (s, e) => InsertCommand(DJ_Type.CustomATY))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref GlFgTHqPiF, "CustomTb", (s, e) => InsertCommand(DJ_Type.CustomTb))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref qdKg3eBD60, "CustomDo", (s, e) => InsertCommand(DJ_Type.CustomDo))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref b14gFc8mYi, "CustomDelay", (s, e) => InsertCommand(DJ_Type.CustomDelay))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref KfFgE6AS27, "CustomAxisP", (s, e) => InsertCommand(DJ_Type.CustomAxisP))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref pxX61e7luo, "CustomC", (s, e) => InsertCommand(DJ_Type.CustomC))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref q8CB8vPBOF, "CustomR", (s, e) => InsertCommand(DJ_Type.CustomR))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref E9I6hXcFe2, "CustomG", (s, e) => InsertCommand(DJ_Type.CustomG))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref cDY6Xx0K5O, "CustomIU", (s, e) => InsertCommand(DJ_Type.CustomIU))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref NR869cm7h2, "CustomValueEx", (s, e) => InsertCommand(DJ_Type.CustomValueEx))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref OJVEob2qth, "CustomCmdEx", (s, e) => InsertCommand(DJ_Type.CustomCmdEx))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref bk86iVuMyo, "CustomWayMp", (s, e) => InsertCommand(DJ_Type.CustomWayMp))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref N906b1L9bd, "CustomCs", (s, e) => InsertCommand(DJ_Type.CustomCs))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref LyN6HpHaGf, "CustomOb", (s, e) => InsertCommand(DJ_Type.CustomOb))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Q2IEz7EbAF, "TravelCompensation", (s, e) => InsertCommand(DJ_Type.TravelCompensation))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Vb0gIpsLlY, "GeometricCalibration", (s, e) => InsertCommand(DJ_Type.GeometricCalibration))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref yXW6MrpZW7, "DynamicZCompensation", (s, e) => InsertCommand(DJ_Type.DynamicZCompensation))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref EXe6n4ElF7, "CoolAcoustic", (s, e) => InsertCommand(DJ_Type.CoolAcoustic))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref CwM6LLOTJf, "StaticZCompensation", (s, e) => InsertCommand(DJ_Type.StaticZCompensation))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref VaOgOQr2ZZ, "ExternalTable", (s, e) => InsertCommand(DJ_Type.ExternalTable))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref hxw6fAHeqR, "VisionCompensation", (s, e) => InsertCommand(DJ_Type.VisionCompensation))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref hml6cLvFtH, "AbsoluteG5", (s, e) => InsertCommand(DJ_Type.AbsoluteG5))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref epY6x4JN7c, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Bsr6CspH0E, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
+            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref u056ZhUv1B, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
+            toolStripMenuItem58 = new ToolStripMenuItem("Add");
+            foreach (DJ_Type type in new DJ_Type[]
+            {
+                DJ_Type.XYZ_INIT, DJ_Type.XYZ_SET_MOVESELECT, DJ_Type.XYZ_MOVE, DJ_Type.XYZ_START, DJ_Type.XYZ_END,
+                DJ_Type.XYZ_LINE, DJ_Type.XYZ_LINES, DJ_Type.XYZ_GROUPLINE, DJ_Type.XYZ_DOT, DJ_Type.XYZ_DELAY,
+                DJ_Type.XYZ_ACTUATE, DJ_Type.XYZ_OUT, DJ_Type.XYZ_IN, DJ_Type.XYZ_AXISWAIT, DJ_Type.XYZ_ARC_PASS,
+                DJ_Type.XYZ_ARC_CEN, DJ_Type.XYZ_CURVE, DJ_Type.XYZ_AXISRUN, DJ_Type.XYZ_VISION, DJ_Type.XYZ_CALCULATE,
+                DJ_Type.XYZ_AOI, DJ_Type.XYZ_ALTIMETRY, DJ_Type.XYZ_ACTION, DJ_Type.XYZ_ARRAY, DJ_Type.XYZ_ARRAYFOLLOW,
+                DJ_Type.XYZ_ARRAYEND, DJ_Type.XYZ_GOTO, DJ_Type.XYZ_PAUSE, DJ_Type.XYZ_SUB, DJ_Type.XYZ_SUBEND,
+                DJ_Type.XYZ_CALL, DJ_Type.XYZ_PROGRAMEND, DJ_Type.XYZ_CLEAR, DJ_Type.XYZ_DOTPARAMETER, DJ_Type.XYZ_BACK,
+                DJ_Type.XYZ_LINESPEED, DJ_Type.XYZ_LABEL
+            })
+            {
+                DJ_Type t = type;
+                toolStripMenuItem58.DropDownItems.Add(new ToolStripMenuItem(t.ToString(), null, (s, e) => AddCommand(t)));
+            }
+            contextMenuStrip1.Items.AddRange(new ToolStripItem[]
+            {
+                WUAEdemw5I,
+                toolStripMenuItem58,
+                toolStripSeparator11 = new ToolStripSeparator(),
+                Item(ref yPy6zIEZa8, "Enable", EnableItem_Click),
+                Item(ref TkK6oBa70x, "Disable", DisableItem_Click),
+                toolStripSeparator12 = new ToolStripSeparator(),
+                Item(ref WKwgHmJsoF, "Cut", (s, e) => CutNodes()),
+                Item(ref hYhgbAIg2N, "Copy", (s, e) => CopyNodes()),
+                Item(ref T3igMTksSO, "Paste", (s, e) => PasteNodes()),
+                Item(ref RhRgf2AqgG, "Replace", (s, e) => ReplaceNodes()),
+                Item(ref mkBgivXowB, "Delete", (s, e) => DeleteNodes()),
+                Item(ref hfqgcniLmW, "Clear", (s, e) => ClearNodes()),
+                toolStripSeparator13 = new ToolStripSeparator(),
+                Item(ref P8RgGAl9f5, "Move up", (s, e) => MoveNodeUp()),
+                Item(ref takgCFpvRj, "Move down", (s, e) => MoveNodeDown()),
+                toolStripSeparator14 = new ToolStripSeparator(),
+                Item(ref zv0gQ5cLFT, "Undo", (s, e) => undo(treeView1)),
+                Item(ref QrHgPRFYkE, "Redo", (s, e) => redo(treeView1)),
+                DqB6SmUP5O = new ToolStripSeparator(),
+                Item(ref nsN6kyvvbY, "Add point", AddPositionDot_Click),
+                Item(ref Fk76KloVKM, "Delete point", Button4_Click),
+                BaYgKNN3gR = new ToolStripSeparator(),
+                Item(ref jPY6NB3scE, "Teach position", UpdateNodePosition_Click),
+                toolStripSeparator15 = new ToolStripSeparator(),
+                Hold(Item(ref NWH6qU8RLQ, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
+                Item(ref O4167oY6NB, "Run node", ProgramAction6_Click),
+                toolStripSeparator16 = new ToolStripSeparator(),
+                Item(ref DMT6QM3BaT, "Show text", ToolStripText_Click),
+            });
+            //
+            // treeView1
+            //
+            treeView1.Dock = DockStyle.Fill;
+            treeView1.ContextMenuStrip = contextMenuStrip1;
+            treeView1.LogName = "treeView1";
+            treeView1.KeyDown += TreeView_KeyDown;
+            treeView1.NodeValueChanged += treeView1_Changed;
+            treeView1.NodeSelectionChanged += DataContainer_ImportListEvent;
+            treeView1.NodeSelectionChanged += (s, nodes) => { if (nodes.Count > 0) { UpdateDebugSelection(nodes[0]); treeView1_SelectionChanged(s, nodes[0]); } };
+            //
+            // 布局：tableLayoutPanel2 = 编辑工具栏 + 指令工具栏 + 树，tableLayoutPanel3 = 3D工具栏 + 3D视图
+            //
+            Rows(tableLayoutPanel2, toolStrip2, toolStrip5, treeView1);
+            elementHost1.Dock = DockStyle.Fill;
+            Rows(tableLayoutPanel3, toolStrip3, elementHost1);
+            splitContainerEx1.Dock = DockStyle.Fill;
+            splitContainerEx1.SplitterDistance = 520;
+            splitContainerEx1.Panel1.Controls.Add(tableLayoutPanel2);
+            splitContainerEx1.Panel2.Controls.Add(tableLayoutPanel3);
+            //
+            // statusStrip1
+            //
+            statusStrip1.Dock = DockStyle.Fill;
+            statusStrip1.Items.AddRange(new ToolStripItem[]
+            {
+                fr7gUA2SnQ = new ToolStripStatusLabel(),
+                ei264OEMxc = new ToolStripStatusLabel(),
+                toolStripStatusLabel3 = new ToolStripStatusLabel(),
+            });
+            Rows(tableLayoutPanel1, toolStrip1, splitContainerEx1, statusStrip1);
+            //
+            // 定时器：状态刷新、自动保存、针头位置采样
+            //
+            eYcEq8YHmt.Interval = 500;
+            eYcEq8YHmt.Tick += RefreshEnabled_Tick;
+            k31EUs3xFJ.Interval = 3000;
+            k31EUs3xFJ.Tick += autoSaveTimer_Tick;
+            timer3.Interval = 100;
+            timer3.Tick += timer3_Tick;
+            //
+            // DisEdit
+            //
+            Controls.Add(tableLayoutPanel1);
+            Name = "DisEdit";
+            Size = new Size(1184, 711);
+            Load += DisEdit_Load;
+            HandleDestroyed += ClearLoadedState;
+            ResumeLayout(false);
+        }
+
+        /// <summary>工具栏按钮：创建、设定文字并接上单击处理。</summary>
+        private static ToolStripButton Button(ref ToolStripButton button, string text, EventHandler click)
+        {
+            button = new ToolStripButton(text, null, click) { Name = text, DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
+            return button;
+        }
+
+        /// <summary>菜单项：创建、设定文字并接上单击处理。</summary>
+        private static ToolStripMenuItem Item(ref ToolStripMenuItem item, string text, EventHandler click)
+        {
+            item = new ToolStripMenuItem(text, null, click) { Name = text };
+            return item;
+        }
+
+        private static ToolStripComboBox Combo(ref ToolStripComboBox combo, EventHandler changed)
+        {
+            combo = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList, AutoSize = false, Width = 110 };
+            if (changed != null) combo.SelectedIndexChanged += changed;
+            return combo;
+        }
+
+        /// <summary>按住运行的项：按下开始，松开或移开停止。</summary>
+        private static ToolStripItem Hold(ToolStripItem item, MouseEventHandler down, MouseEventHandler up, EventHandler leave)
+        {
+            item.MouseDown += down;
+            item.MouseUp += up;
+            item.MouseLeave += leave;
+            return item;
+        }
+
+        /// <summary>按 EditStr 才显示的指令项（ShowEditTypes 打开）。</summary>
+        private static ToolStripItem Hidden(ToolStripItem item)
+        {
+            item.Visible = false;
+            return item;
+        }
+
+        /// <summary>单列表格：各行依次放入，最后一行以外按内容高度，最后（或 Fill 的）一行占满。</summary>
+        private static void Rows(TableLayoutPanel panel, params System.Windows.Forms.Control[] rows)
+        {
+            panel.Dock = DockStyle.Fill;
+            panel.ColumnCount = 1;
+            panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            panel.RowCount = rows.Length;
+            for (int i = 0; i < rows.Length; i++)
+            {
+                bool fill = rows[i] is SplitContainerEx || rows[i] is DisTreeListView || rows[i] is ElementHost;
+                panel.RowStyles.Add(fill ? new RowStyle(SizeType.Percent, 100F) : new RowStyle(SizeType.AutoSize));
+                rows[i].Dock = DockStyle.Fill;
+                rows[i].Margin = Padding.Empty;
+                panel.Controls.Add(rows[i], 0, i);
+            }
+        }
+    }
+}
