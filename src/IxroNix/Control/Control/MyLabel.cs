@@ -1,0 +1,40 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IxroNix.Control.Control
+{
+    /// <summary>标签；CustomForeColor 不为空时固定文字颜色。</summary>
+    public class MyLabel : Label
+    {
+        private Color customForeColor;
+
+        public Color CustomForeColor
+        {
+            get => customForeColor;
+            set
+            {
+                customForeColor = value;
+                if (!value.IsEmpty)
+                {
+                    ForeColor = value;
+                }
+            }
+        }
+    }
+
+    /// <summary>相机编号显示：TextStr 为从 1 起的相机号。</summary>
+    public class C_NdividualImage : Label
+    {
+        private int textStr;
+
+        public int TextStr
+        {
+            get => textStr;
+            set
+            {
+                textStr = value;
+                Text = value.ToString();
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using IxroNix.Data;
+
+namespace IxroNix.Control.Control
+{
+    /// <summary>读数显示：每次扫描按 Addr/DTType 读数据寄存器，显示 DecimalPlaces 位小数。</summary>
+    public class PLCNumShow : MyLabel
+    {
+        /// <summary>寄存器地址。</summary>
+        public int Addr { get; set; }
+
+        public PLC.DT_Type DTType { get; set; }
+        public PLC.ShowModeEnum ShowMode { get; set; }
+        public ushort DecimalPlaces { get; set; } = 3;
+
+        public PLCNumShow()
+        {
+            ScanLink.Attach(this, RefreshValue);
+        }
+
+        /// <summary>显示的值。</summary>
+        public double Value => PLC.GetValue(PLC.DTBase, DTType, Addr, DecimalPlaces);
+
+        public void RefreshValue()
+        {
+            Text = Value.ToString("F" + DecimalPlaces);
+        }
+    }
+}

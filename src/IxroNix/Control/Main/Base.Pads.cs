@@ -1,0 +1,23 @@
+using IxroNix.Control.Forms;
+
+namespace IxroNix.Control.Main
+{
+    public static partial class Base
+    {
+        /// <summary>修改数值时是否要求填写原因（各输入板的 CauseEN 取此值）。</summary>
+        public static bool CauseEN;
+
+        private static NumPad numPad;
+        private static TypePad typePad;
+        private static StrKeyPad strKeyPad;
+
+        /// <summary>数字输入板（全程序共用一个）。</summary>
+        public static NumPad NumPad => numPad == null || numPad.IsDisposed ? numPad = new NumPad() : numPad;
+
+        /// <summary>选项选择板。</summary>
+        public static TypePad TypePad => typePad == null || typePad.IsDisposed ? typePad = new TypePad() : typePad;
+
+        /// <summary>文字输入板。</summary>
+        public static StrKeyPad StrKeyPad => strKeyPad == null || strKeyPad.IsDisposed ? strKeyPad = new StrKeyPad() : strKeyPad;
+    }
+}
