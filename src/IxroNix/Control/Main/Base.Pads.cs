@@ -7,17 +7,17 @@ namespace IxroNix.Control.Main
         /// <summary>修改数值时是否要求填写原因（各输入板的 CauseEN 取此值）。</summary>
         public static bool CauseEN;
 
-        private static NumPad numPad;
-        private static TypePad typePad;
-        private static StrKeyPad strKeyPad;
+        private static NumPadForm numPad;
+        private static TypePadForm typePad;
+        private static StrKeyPadForm strKeyPad;
 
         /// <summary>数字输入板（全程序共用一个）。</summary>
-        public static NumPad NumPad => numPad == null || numPad.IsDisposed ? numPad = new NumPad() : numPad;
+        public static NumPadForm NumPad => numPad == null || numPad.IsDisposed ? numPad = new NumPadForm() : numPad;
 
         /// <summary>选项选择板。</summary>
-        public static TypePad TypePad => typePad == null || typePad.IsDisposed ? typePad = new TypePad() : typePad;
+        public static TypePadForm TypePad => typePad == null || typePad.IsDisposed ? typePad = new TypePadForm() : typePad;
 
         /// <summary>文字输入板。</summary>
-        public static StrKeyPad StrKeyPad => strKeyPad == null || strKeyPad.IsDisposed ? strKeyPad = new StrKeyPad() : strKeyPad;
+        public static StrKeyPadForm StrKeyPad => strKeyPad == null || strKeyPad.IsDisposed ? strKeyPad = new StrKeyPadForm() : strKeyPad;
     }
 }

@@ -3,14 +3,14 @@ using System.Windows.Forms;
 namespace IxroNix.Control.Forms
 {
     /// <summary>选项选择板：SetItems 给出选项与当前项，确定时选中的项在 ReturnString。</summary>
-    public class TypePad : PadForm
+    public class TypePadForm : PadForm
     {
         /// <summary>选中的项。</summary>
         public string ReturnString = "";
 
         private readonly ListBox list = new ListBox { Name = "items", Width = 220, Height = 200 };
 
-        public TypePad()
+        public TypePadForm()
         {
             list.DoubleClick += (s, e) => Confirm();
             Panel.Controls.Add(list);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace IxroNix.Control.Forms
 {
     /// <summary>文字输入板：从 SourceValue 开始输入，确定时结果在 StrOutput。</summary>
-    public class StrKeyPad : PadForm
+    public class StrKeyPadForm : PadForm
     {
         /// <summary>原文字。</summary>
         public string SourceValue = "";
@@ -14,7 +14,7 @@ namespace IxroNix.Control.Forms
 
         private readonly TextBox textBox = new TextBox { Name = "value", Width = 300 };
 
-        public StrKeyPad()
+        public StrKeyPadForm()
         {
             Panel.Controls.Add(textBox);
             AddFooter();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace IxroNix.Control.Forms
 {
     /// <summary>数字输入板：从 SourceValue 开始输入，确定时检查上下限与最大变化量，结果在 NumOutput。</summary>
-    public class NumPad : PadForm
+    public class NumPadForm : PadForm
     {
         /// <summary>上下限。</summary>
         public double MAX = double.MaxValue, MIN = double.MinValue;
@@ -28,7 +28,7 @@ namespace IxroNix.Control.Forms
         private readonly TextBox valueBox = new TextBox { Name = "value", Width = 220, TextAlign = HorizontalAlignment.Right };
         private readonly Label rangeLabel = new Label { AutoSize = true };
 
-        public NumPad()
+        public NumPadForm()
         {
             TableLayoutPanel keys = new TableLayoutPanel { ColumnCount = 4, AutoSize = true };
             foreach (string k in new[] { "7", "8", "9", "←", "4", "5", "6", "C", "1", "2", "3", "-", "0", "." })
