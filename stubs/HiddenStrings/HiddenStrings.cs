@@ -32,7 +32,7 @@ public static class EncodedStrings
     public static string Get(int id) => HiddenString.Of(id);
 }
 
-public static class R
+public static partial class R
 {
     public static string Get(int id) => HiddenString.Of(id);
 }

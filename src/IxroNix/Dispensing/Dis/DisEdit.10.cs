@@ -20,7 +20,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (FYqESmGYhg.Count > 0 && SelectionPosition >= 0)
             {
-                ExpandSpecifiedNode(treeView1);
+                add_undo(treeView1);
                 // Pasted steps go right after the selected step, so SelectionPosition 2 inserts
                 // them from index 3 on. With no selection (negative position) nothing is pasted.
                 treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, FYqESmGYhg.ToArray());
@@ -67,7 +67,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (Language.MessageBox.Show(FindForm(), new Language.Message("确认", "Confirm", "是否删除列表中的所有选中节点～～？", "Confirm whether to delete all selected nodes in the list ~ ~?", "Confirmar", "¿Confirmar si eliminar todos los nodos seleccionados en la lista~ ~?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.SelectedNodes.Count > 0)
             {
-                ExpandSpecifiedNode(treeView1);
+                add_undo(treeView1);
                 // The log is written before removal, while the node at SelectionPosition is still
                 // in the tree and its name can be read.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3} 删除了 {4}", new object[]{ Base.LoginName , LogName , SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name}));
@@ -113,7 +113,7 @@ namespace IxroNix.Dispensing.Dis
             }
             if (SelectionPosition >= 0)
             {
-                ExpandSpecifiedNode(treeView1);
+                add_undo(treeView1);
                 int position = SelectionPosition;
                 // The step at the selected position is removed first and the clipboard inserted at
                 // the same index, so one step is swapped for the whole clipboard list in place.
@@ -125,7 +125,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else
             {
-                ExpandSpecifiedNode(treeView1);
+                add_undo(treeView1);
                 // With no selection, replace appends the clipboard to the end of the step list.
                 treeView1.Nodes[0].Nodes.AddRange(FYqESmGYhg.ToArray());
                 // The logged index is the last step, Count - 1; after appending two steps to three
@@ -138,7 +138,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (Language.MessageBox.Show(FindForm(), new Language.Message("确认", "Confirm", "是否删除列表中的所有选中节点～～？", "Confirm whether to delete all selected nodes in the list ~ ~?", "Confirmar", "¿Confirmar si eliminar todos los nodos seleccionados en la lista~ ~?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.SelectedNodes.Count > 0)
             {
-                ExpandSpecifiedNode(treeView1);
+                add_undo(treeView1);
                 foreach (TreeListNode node in treeView1.SelectedNodes)
                 {
                     // The index is logged before Remove, while node.Index still gives the step's
@@ -153,7 +153,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (Language.MessageBox.Show(FindForm(), new Language.Message("确认", "Confirm", "是否清空所列表中的所有节点～～？", "Confirm whether to empty all nodes in the list ~ ~?", "Confirmar", "¿Confirmar si borrar todos los nodos en la lista~~?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.Nodes[0].Nodes.Count > 0)
             {
-                ExpandSpecifiedNode(treeView1);
+                add_undo(treeView1);
                 treeView1.Nodes[0].Nodes.Clear();
                 // This logs the root node's name, which Clear leaves in place.
                 Base.AddLog(Base.LoginName + " 在文件 " + LogName + " 清空了 [MainNode]的操作命令：" + treeView1.Nodes[0].Name);
@@ -177,7 +177,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 return;
             }
-            ExpandSpecifiedNode(treeView1);
+            add_undo(treeView1);
             TreeListNode node = (TreeListNode)treeView1.SelectedMoveNodes[0];
             TreeListNode prevNode = node.PrevNode;
             if (((prevNode != null) && (node.Parent != null)))
@@ -209,7 +209,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 return;
             }
-            ExpandSpecifiedNode(treeView1);
+            add_undo(treeView1);
             TreeListNode node = (TreeListNode)treeView1.SelectedMoveNodes[0];
             TreeListNode nextNode = node.NextNode;
             if (((nextNode != null) && (node.Parent != null)))
@@ -229,7 +229,7 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshMark(object sender, EventArgs e)
         {
-            CreateMarkEx(View3D);
+            UpdataViewModel(View3D);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowEditTypes()
@@ -391,7 +391,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // The theme is applied before the design-mode check, so the designer shows it too; the
             // rest needs a live Dis.
-            ChangeTheme(Control.Main.BaseTheme.CurrTheme);
+            BaseTheme_ThemeChage(Control.Main.BaseTheme.CurrTheme);
             if (Base.IsDesignMode)
             {
                 return;
@@ -491,11 +491,11 @@ namespace IxroNix.Dispensing.Dis
             DisParameter.ParameterType.Read(this);
             ShowObjectEx();
             View3D.Overlays.Default.Clear();
-            CreateMarkEx(View3D);
+            UpdataViewModel(View3D);
             oiWEVl1f9n = true;
             // Events are hooked after the first draw so they do not fire into a half-built panel.
-            Dis.DisStart += Dis_DisStart;
-            Dis.DisComplete += Dis_DisComplete;
+            Dis.DisStart += DispensingManageDLL_OperationClear;
+            Dis.DisComplete += DispensingManageDLL_OperationAlarmInfo;
             Dis.RunStart += Dis_RunStart;
             Dis.RunStop += Dis_RunStop;
             Dis.MarkChange += Dis_MarkChange;

@@ -2,20 +2,14 @@ using BrightIdeasSoftware;
 using EHelper;
 using HelixToolkit.Wpf.SharpDX;
 using netDxf;
-using netDxf.Header;
 using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
 using IxroNix.Control.Control;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.PLCAlarm;
-using IxroNix.Data.Sys;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Common;
 using IxroNix.YKM;
-using IxroNix.YKM.UI;
-using IxroNix.YKM.Unit_Model;
 using SharpDX;
 using System;
 using System.Collections.Generic;
@@ -25,8 +19,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
-using static netDxf.Header.HeaderVariables;
 using Point = System.Drawing.Point;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 using Vector = System.Drawing.Point;
@@ -334,7 +326,7 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DispensingReturnHomeEvent(Dispensing dispensing, int position)
         {
-            FindForm()?.BeginInvoke(new Action(ReturnHomeDisplay));
+            FindForm()?.BeginInvoke(new Action(显示当前运行的点位));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -480,14 +472,14 @@ namespace IxroNix.Dispensing.Dis
             // current node.
             if (treeView1.Nodes[0].Nodes.Count > 0 && treeView1.SelectedNodes.Count > 0)
             {
-                SavePointData(treeView1.SelectedNodes[0]);
+                UpdateDebugSelection(treeView1.SelectedNodes[0]);
             }
             else
             {
-                SavePointData(null);
+                UpdateDebugSelection(null);
             }
             Write_db();
-            Save_CoordinateSystem(View3D);
+            UpdataViewModel(View3D);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DataContainer_ImportListEvent(object sender, List<TreeListNode> foundNodes)
@@ -503,11 +495,11 @@ namespace IxroNix.Dispensing.Dis
                     // a selection exists in that case.
                     if (treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
                     {
-                        SavePointData(treeView1.SelectedNodes[0]);
+                        UpdateDebugSelection(treeView1.SelectedNodes[0]);
                     }
                     else
                     {
-                        SavePointData(null);
+                        UpdateDebugSelection(null);
                     }
                 }
             }

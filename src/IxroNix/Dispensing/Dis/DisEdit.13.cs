@@ -4,7 +4,6 @@ using PLC.Viewport.Main;
 using IxroNix.Data.Main.BaseStructure;
 using SharpDX;
 using System.Collections.Generic;
-using ObjectListView;
 using System.Linq;
 using PLC.Viewport.Overlay;
 using HelixToolkit.Wpf.SharpDX;
@@ -12,7 +11,11 @@ using IxroNix.Data.Main;
 using System.Windows.Media;
 using IxroNix.Control.Main;
 using static IxroNix.Control.Main.Language;
+using Message = IxroNix.Control.Main.Language.Message;
+using MessageBox = System.Windows.Forms.MessageBox;
 
+
+using static IxroNix.Dispensing.Dis.Dispensing;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -44,7 +47,7 @@ namespace IxroNix.Dispensing.Dis
             XYZABCPosition addPosition = new XYZABCPosition(); // 当前累计位置
             // Collects motion segments and valve actuations for timing. It is cleared at End, Dot
             // and GroupLine, which start a new timed run.
-            TimeCounter timeCount = new TimeCounter(0d);
+            Rajump timeCount = new Rajump(0d);
             // Starts from the machine defaults in Dis until a DJ_Init step in the program replaces
             // it.
             DJ_Init CurInit = default(DJ_Init);
@@ -144,8 +147,8 @@ namespace IxroNix.Dispensing.Dis
                 // shows the returned message in red.
                 if (CheckCommands(false, ProgList.ToArray(), ref message))
                 {
-                    tss.ForeColor = BaseTheme.FormForeColor;
-                    tss.Text = new Message("CHIM_449", "수정성공,", "操作执行顺序预览..........").String;
+                    toolStripStatusLabel3.ForeColor = BaseTheme.FormForeColor;
+                    toolStripStatusLabel3.Text = new Message("CHIM_449", "수정성공,", "操作执行顺序预览..........").String;
                     // First pass: the index i is changed by Goto, array and subroutine steps. Any
                     // jump target is written as target - 1 because the for loop adds 1 before the
                     // next step.
@@ -281,7 +284,7 @@ namespace IxroNix.Dispensing.Dis
                                     // The placement is a pure translation. It is the sum of the
                                     // active array offsets and the subroutine offset, so the same
                                     // contour repeats shifted per cell or per call.
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -294,7 +297,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 // Counting the visit here also applies to repeats. The next visit
                                 // of this node is then treated as a repeat.
@@ -314,7 +317,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(start.X, start.Y, start.Z, start.A, start.B, start.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -331,7 +334,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -412,10 +415,10 @@ namespace IxroNix.Dispensing.Dis
                                     // changes this line.
                                     line.Start.Point.UpdataPosition(addPosition.X, addPosition.Y, addPosition.Z, addPosition.A, addPosition.B, addPosition.C);
                                     line.End.Point.UpdataPosition(Line.X, Line.Y, Line.Z, Line.A, Line.B, Line.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     // The segment is handed to the timer with the active Init
                                     // settings and this line's speed.
-                                    timeCount.AddLine(viewModel, CurInit, Line.Speed, line);
+                                    timeCount.Sim_Draw(viewModel, CurInit, Line.Speed, line);
                                     line.IsSelected = i == SelectionPosition;
                                     timeMinute += (line).Length;
                                     // The end point is kept for placing the End label.
@@ -429,7 +432,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -461,9 +464,9 @@ namespace IxroNix.Dispensing.Dis
                                     if (geometryModel.Instances == null)
                                         geometryModel.Instances = new List<SharpDX.Matrix>();
 
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
 
-                                    timeCount.AddPolyline(viewModel, CurInit, Lines.Speed, polyline);
+                                    timeCount.AddRouteOverlay(viewModel, CurInit, Lines.Speed, polyline);
                                     polyline.IsSelected = i == SelectionPosition;
                                     timeMinute += (polyline).Length;
                                     contourPoints.Add(polyline.Points.Last());
@@ -481,7 +484,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -511,7 +514,7 @@ namespace IxroNix.Dispensing.Dis
                                     // Extend_F and Extend_R.
                                     line.Line.StartExtend = GroupLine.Extend_F;
                                     line.Line.EndExtend = GroupLine.Extend_R;
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     // A positive Value is drawn orange, zero or less white. The
                                     // same rule is used for Dot.
                                     if (GroupLine.Value > 0)
@@ -522,7 +525,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
 
@@ -553,7 +556,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Dot.X, Dot.Y, Dot.Z, Dot.A, Dot.B, Dot.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     // The Value sign picks the color the same way as for a group
                                     // line.
                                     if (Dot.Value > 0)
@@ -571,7 +574,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                                 // A dot ends the current timed run.
@@ -585,9 +588,9 @@ namespace IxroNix.Dispensing.Dis
                                 // its start.
                                 if (actuate.Num <= 0)
                                 {
-                                    actuate.InitialState = timeCount.ValveState; //获取点胶阀初始状态
+                                    actuate.InitialState = timeCount.remain; //获取点胶阀初始状态
                                     actuate.StartTime = actuate.TimeDistRate;
-                                    timeCount.Actuates.Add(actuate);
+                                    timeCount.actions.Add(actuate);
                                 }
                             }
                             else if (I is DJ_Arc_Pass)
@@ -615,8 +618,8 @@ namespace IxroNix.Dispensing.Dis
                                     curve.Points.Add(new PointContour3D());
                                     curve.Points[2].Point.UpdataPosition(Arc_Pass.X, Arc_Pass.Y, Arc_Pass.Z, Arc_Pass.A, Arc_Pass.B, Arc_Pass.C);
                                     curve.Points[2].MainIndex = i;
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
-                                    timeCount.AddCurve(viewModel, CurInit, Arc_Pass.Speed, curve);
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
+                                    timeCount.Sim_Draw(viewModel, CurInit, Arc_Pass.Speed, curve);
                                     curve.IsSelected = i == SelectionPosition;
                                     contourPoints.Add(curve.Points.Last());
                                     timeMinute += (curve).Length;
@@ -629,7 +632,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
 
@@ -664,8 +667,8 @@ namespace IxroNix.Dispensing.Dis
                                     curve.Points[1].MainIndex = i;
                                     curve.Points[2].Point.UpdataPosition(Arc_Cen.X, Arc_Cen.Y, Arc_Cen.Z, Arc_Cen.A, Arc_Cen.B, Arc_Cen.C);
                                     curve.Points[2].MainIndex = i;
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
-                                    timeCount.AddCurve(viewModel, CurInit, Arc_Cen.Speed, curve);
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
+                                    timeCount.Sim_Draw(viewModel, CurInit, Arc_Cen.Speed, curve);
                                     curve.IsSelected = i == SelectionPosition;
                                     timeMinute += (curve).Length;
                                     contourPoints.Add(curve.Points.Last());
@@ -678,7 +681,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -708,7 +711,7 @@ namespace IxroNix.Dispensing.Dis
                                         // A curve sets its render instances directly here, unlike
                                         // lines, which wait for the second pass. Repeats extend
                                         // these instances rather than Matrixs.
-                                        var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix() };
+                                        var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix() };
                                         curve.GeometryModel.Instances = m4.ToArray();
                                         for (int j = 0; j < curve.Points.Count; j++)
                                         {
@@ -716,7 +719,7 @@ namespace IxroNix.Dispensing.Dis
                                             // curve, so markers repeat together with it.
                                             curve.Points[j].MovePoint.Instances = m4.ToArray();
                                         }
-                                        timeCount.AddCurve(viewModel, CurInit, Curve.Speed, curve);
+                                        timeCount.Sim_Draw(viewModel, CurInit, Curve.Speed, curve);
                                         curve.IsSelected = i == SelectionPosition;
                                         contourPoints.Add(curve.Points.Last());
                                         timeMinute += (curve).Length;
@@ -739,7 +742,7 @@ namespace IxroNix.Dispensing.Dis
                                     // The instance list is copied, a placement is added, and the
                                     // result is reassigned to both the curve and its points.
                                     Matrix.AddRange(curve.GeometryModel.Instances.ToArray());
-                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     curve.GeometryModel.Instances = Matrix.ToArray();
                                     for (int j = 0; j < curve.Points.Count; j++)
                                     {
@@ -762,7 +765,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Camera.X, Camera.Y, Camera.Z, Camera.A, Camera.B, Camera.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -775,7 +778,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -793,7 +796,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Checks.X, Checks.Y, Checks.Z, Checks.A, Checks.B, Checks.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -806,7 +809,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -825,7 +828,7 @@ namespace IxroNix.Dispensing.Dis
                                     // Altimetry points store their placement directly in
                                     // MovePoint.Instances, counted the same way as curves.
                                     point.Point.UpdataPosition(Checks.X, Checks.Y, Checks.Z, Checks.A, Checks.B, Checks.C);
-                                    var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix() };
+                                    var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix() };
                                     point.MovePoint.Instances = m4.ToArray();
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
@@ -842,7 +845,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     List<SharpDX.Matrix> Matrix = new List<SharpDX.Matrix>();
                                     Matrix.AddRange(point.MovePoint.Instances.ToArray());
-                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     point.MovePoint.Instances = Matrix.ToArray();
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
@@ -1394,15 +1397,15 @@ namespace IxroNix.Dispensing.Dis
                     }
                     // Reapplies the selection highlight after the contours are rebuilt.
                     if (treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
-                        SelectNode(treeView1.SelectedNodes[0]);
+                        UpdateDebugSelection(treeView1.SelectedNodes[0]);
                     else
-                        SelectNode(null);
+                        UpdateDebugSelection(null);
 
                 }
                 else
                 {
-                    tss.Text = message;
-                    tss.ForeColor = System.Drawing.Color.Red;
+                    toolStripStatusLabel3.Text = message;
+                    toolStripStatusLabel3.ForeColor = System.Drawing.Color.Red;
                 }
             }
             catch (Exception ex)

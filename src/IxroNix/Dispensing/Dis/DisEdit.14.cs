@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Media.Media3D;
-using Dispensing;
 using static IxroNix.Control.Main.Language;
-using IxroNix.YKM.Group;
+using static IxroNix.YKM.Group;
 using YKCat2;
+
+using static IxroNix.Dispensing.Dis.Dispensing;
 
 namespace IxroNix.Dispensing.Dis
 {

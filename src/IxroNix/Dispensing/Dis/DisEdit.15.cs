@@ -5,7 +5,6 @@ using PLC.Viewport.Main;
 using IxroNix.Data;
 using IxroNix.Control;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Parameter;
 using static IxroNix.DispensingEx.DispensingEx;
 using HelixToolkit.Wpf.SharpDX;
 using SharpDX;

@@ -6,6 +6,8 @@ using System.Linq;
 using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
 
+using static IxroNix.Dispensing.Dis.Dispensing;
+
 namespace IxroNix.Dispensing.Dis
 {
     public partial class DisEdit : UserControl
@@ -49,7 +51,7 @@ namespace IxroNix.Dispensing.Dis
         /// Carries the valve state from one path segment to the next. actions holds the pending
         /// valve actions, and remain is the current valve value; a value above zero means open.
         /// </summary>
-        private struct Rajump
+        private partial struct Rajump
         {
             public List<DJ_Actuate> actions;
             public double remain;

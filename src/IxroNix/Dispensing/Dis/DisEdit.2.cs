@@ -4,10 +4,9 @@ using PLC.Viewport.Overlay;
 using IxroNix.Control.Control;
 using IxroNix.Control.Main;
 using IxroNix.Data;
-using IxroNix.Data.Main.ExceptionEx;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Main.Camera;
-using IxroNix.Dispensing.Main.DisParameter;
+using static IxroNix.Dispensing.Main.DisParameter;
 using IxroNix.DispensingEx;
 using System;
 using System.IO;
@@ -355,7 +354,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (treeView1.SelectedNodes.Count > 0)
             {
-                SynchronizeSingleNodeOperation(treeView1);
+                add_undo(treeView1);
                 foreach (TreeListNode item in treeView1.SelectedNodes)
                 {
                     Base.AddLog(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28550), Base.LoginName, LogName, item.Index, treeView1.Nodes[0].Name, item.Name));
@@ -369,7 +368,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (treeView1.SelectedNodes.Count > 0)
             {
-                SynchronizeSingleNodeOperation(treeView1);
+                add_undo(treeView1);
                 foreach (TreeListNode item in treeView1.SelectedNodes)
                 {
                     // Steps that are already disabled are skipped so they do not create log

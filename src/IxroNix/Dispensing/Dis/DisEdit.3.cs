@@ -9,15 +9,8 @@ using Garretor.DXFParser;
 using IxroNix.Data.Model;
 using IxroNix.Dispensing.Main;
 using IxroNix.DispensingEx;
-using IxroNix.Dispensing.Control;
-using IxroNix.Control.Main.Forms;
-using IxroNix.Dispensing.Dis.Draw.Model;
-using IxroNix.Dispensing.Main.Model;
-using IxroNix.Dispensing.Dis.Draw;
 using static IxroNix.Control.Main.Language;
-using Garretor.Repository.Language;
 using MathNet.Numerics.LinearAlgebra;
-using IxroNix.Dispensing.Control.Math;
 using MessageBox = IxroNix.Control.Main.Language.MessageBox;
 using Message = IxroNix.Control.Main.Language.Message;
 
@@ -31,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // Jogging is only started when a program is loaded. Dis.Go stays true only while the
             // button is held, and MouseUp and Leave clear it.
-            if (PLC.CurrentID == 0)
+            if (IxroNix.Data.PLC.CurrentID == 0)
             {
                 return;
             }
@@ -54,7 +47,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // The index must be at least 1 because the search walks toward index 0 and never
             // visits index 0 itself.
-            if (PLC.CurrentID <= 0 || treeView1.SelectedNodes.Count==0||treeView1.SelectedNodes[0].Index<1)
+            if (IxroNix.Data.PLC.CurrentID <= 0 || treeView1.SelectedNodes.Count==0||treeView1.SelectedNodes[0].Index<1)
             {
                 return;
             }
@@ -102,7 +95,7 @@ namespace IxroNix.Dispensing.Dis
         private void button_MoveDown_MouseDown(object sender, MouseEventArgs e)
         {
             // If the selection is already the last child, there is no later point to search.
-            if (PLC.CurrentID <= 0|| treeView1.SelectedNodes.Count == 0 || treeView1.SelectedNodes[0].Index >= treeView1.Nodes[0].Nodes.Count-1)
+            if (IxroNix.Data.PLC.CurrentID <= 0|| treeView1.SelectedNodes.Count == 0 || treeView1.SelectedNodes[0].Index >= treeView1.Nodes[0].Nodes.Count-1)
             {
                 return;
             }
@@ -146,7 +139,7 @@ namespace IxroNix.Dispensing.Dis
 
         private void button_PNew_Click(object sender, EventArgs e)
         {
-            if (PLC.CurrentID == 0)
+            if (IxroNix.Data.PLC.CurrentID == 0)
             {
                 return;
             }
@@ -165,7 +158,7 @@ namespace IxroNix.Dispensing.Dis
                     // The current path is replaced, not merged, so the tree is cleared before the
                     // generated points are added.
                     ClearNode(treeView1);
-                    AddPointMaintain(treeView1, form.Result);
+                    Refresh_Group(treeView1, form.Result);
                     // The new path is written to the database and then read back, so the tree
                     // shows what was actually stored.
                     Write_db();
@@ -185,7 +178,7 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// 按批量修改选项更新节点参数
         /// </summary>
-        private void Upvaler(TreeListNode node, double value, BatchChangeForm._Option option)
+        private void SetNode(TreeListNode node, double value, BatchChangeForm._Option option)
         {
             switch (option)
             {

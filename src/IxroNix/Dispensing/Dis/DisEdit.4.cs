@@ -4,15 +4,13 @@ using System.Windows.Forms;
 
 using IxroNix.Control;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Edit;
 using IxroNix.Data;
-using IxroNix.Control.Main.Entity;
 using IxroNix.Dispensing.Main;
 using BrightIdeasSoftware;
-using IxroNix.Data.Repository;
 using IxroNix.DispensingEx;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Main.File;
+
+using static DisEditStrings;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -37,7 +35,7 @@ namespace IxroNix.Dispensing.Dis
                 {
                     // This runs before any node list is collected, so every FindAll below sees the
                     // tree as it stands after this call.
-                    PrivateBtn_Input(treeView1);
+                    add_undo(treeView1);
                     BatchChangeForm.@_Option option = batchChangeForm.MeOption;
                     // Each of the following blocks collects the root's direct children that match
                     // one predicate, then applies the chosen option to them. The blocks run one
@@ -658,7 +656,7 @@ namespace IxroNix.Dispensing.Dis
             TreeListNode treeListNode = (TreeListNode)treeView1.SelectedObjects[0];
             // This runs before the node is removed, so its effect covers the tree while the node
             // is still present.
-            PrivateBtn_Input(treeView1);
+            add_undo(treeView1);
             // The node is removed from its own parent, so this works for a nested node as well as
             // for a top-level step.
             treeListNode.Parent.Nodes.Remove(treeListNode);

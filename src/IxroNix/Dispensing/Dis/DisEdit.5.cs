@@ -1,26 +1,19 @@
-using Kintai.QuintinVision;
 using MathNet.Numerics.LinearAlgebra;
 using Microsoft.Win32;
 using PLC.Viewport;
 using IxroNix.Control.Control;
-using IxroNix.Control.Language;
 using static IxroNix.Control.Main.Language;
 using static IxroNix.Data.PLC;
-using IxroNix.Data.Struct;
 using IxroNix.DispensingEx;
-using IxroNix.QuintinLaser;
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Security.Principal;
 using System.Windows.Forms;
-using _4MC_DLL;
 using IxroNix.Control;
-using static IxroNix.Control.Control.MyMsg;
 using BrightIdeasSoftware;
 using System.Runtime.Remoting.Messaging;
 using HelixToolkit.Wpf.SharpDX;
-using _3MC_DLL;
 using TableMode = IxroNix.DispensingEx.DispensingEx.TableMode;
 namespace IxroNix.Dispensing.Dis
 {
@@ -41,10 +34,10 @@ namespace IxroNix.Dispensing.Dis
             TreeListNode node = (TreeListNode) treeView1.SelectedObjects[0];
             // Connect is called before the tree is changed, in the same way as each branch of
             // UpdateNodePosition_Click.
-            Connect(treeView1);
+            add_undo(treeView1);
 
             // The point is built from SelectionPosition, not from the live axis positions.
-            Dispensing.DJ_Position P= SelectionPosition_to_DJPostion(this.SelectionPosition);
+            Dispensing.DJ_Position P= GetLastPosition(this.SelectionPosition);
 
             node.Nodes.Add(Dis.NewPositionDot(node.Nodes.Count, P));
             // The new point is saved right away, so the stored program matches the tree.
@@ -80,7 +73,7 @@ namespace IxroNix.Dispensing.Dis
                node.Name == "node_PointGlue"
                )
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -155,7 +148,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if(node.Parent.Name == "ArcMoveNode" || node.Name == "FindCirclePoint" )
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -200,7 +193,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if (node.Parent.Name == "CircleMoveNode" && node.Name == "CircleMove")
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -236,7 +229,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if (node.Parent.Name == "__IOTrigger" && node.Name == "OP_Trigger")
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -262,7 +255,7 @@ namespace IxroNix.Dispensing.Dis
             else if (node.Parent.Name == "Node_13760" &&
                      (node.Name == "Node_20478" || node.Name == "Node_47272" || node.Name == "Node_20472"))
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -287,7 +280,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if(node.Parent.Name == "ArcMoveNode_Child" && node.Nodes.Count >0)
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:

@@ -11,11 +11,8 @@ using IxroNix.Control.Forms;
 using System.Runtime.CompilerServices;
 using IxroNix.Dispensing.Main;
 
-using Garretor.VisionCore.Kapi;
 using IxroNix.DispensingEx;
 using PLC.Viewport.Main;
-using Garretor.QuintinVision;
-using hv_distance_algorithms;
 using IxroNix.Dispensing.Dis;
 namespace IxroNix.Dispensing.Dis
 {

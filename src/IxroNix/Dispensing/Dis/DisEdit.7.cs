@@ -6,25 +6,15 @@ using System.Numerics;
 
 using IxroNix.Control.Main;
 using IxroNix.Data;
-using IxroNix.Data.Repo;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.ModelStructure;
-using IxroNix.Data.Main.ModelStructure.Menu;
-using IxroNix.Data.Main.ModelStructure.Menu.ExtraMenu;
-using IxroNix.Data.Main.ModelStructure.PropertyGridExtend;
-using IxroNix.Data.Main.WorkStructure;
-using IxroNix.Data.Main.VisionStructure;
-using IxroNix.Data.Forms;
-using IxroNix.Data.Forms.DataExchange;
 using PLC.Viewport;
-using PLC.Viewport.Models;
-using IxroNix.DispensingEx.DispensingEx;
-using Garretor.QuintinVision;
-using IxroNix.Dispensing.DispensingEx;
+using static IxroNix.DispensingEx.DispensingEx;
 using System.Diagnostics.Eventing.Reader;
-using IxroNix.DispensingEx.DispensingEx.DispensingExModel;
 using System.Drawing.Drawing2D;
-using Dispensing;
+
+using static IxroNix.Dispensing.Dis.Dispensing;
+
+using static DisEditStrings;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -54,7 +44,7 @@ namespace IxroNix.Dispensing.Dis
                         // TreeNodeTextColor runs before the new node is added. Whatever it does to
                         // node text applies only to the nodes already in the tree, not to the one
                         // added next.
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         // Every step is appended as the last child of the first root node, never
                         // inserted at the current selection. The log index relies on this being
                         // the last position.
@@ -71,7 +61,7 @@ namespace IxroNix.Dispensing.Dis
                         // This step has no position and is added with only its Init defaults.
                         DJ_SetMoveSelect Cmd = new DJ_SetMoveSelect();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -119,7 +109,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -155,7 +145,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -165,7 +155,7 @@ namespace IxroNix.Dispensing.Dis
                         DJ_End Cmd = new DJ_End();
                         // Init takes Dis for the end step, the same as the init step.
                         Cmd.Init(Dis);
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -200,7 +190,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -246,7 +236,7 @@ namespace IxroNix.Dispensing.Dis
                         // after the switch.
                         Cmd.Position[0] = pos;
 
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -303,7 +293,7 @@ namespace IxroNix.Dispensing.Dis
                         Cmd.End = pos2;
 
 
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -336,7 +326,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.Z = dp_position.Position.Z;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -345,7 +335,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Delay Cmd = new DJ_Delay();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         // Delay builds its node without Dis. Some steps call ToNode with no
                         // argument, and which form a type takes must match what that type
                         // provides.
@@ -359,7 +349,7 @@ namespace IxroNix.Dispensing.Dis
                         // added with Init defaults and a ToNode that takes Dis.
                         DJ_Actuate Cmd = new DJ_Actuate();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -368,7 +358,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Out Cmd = new DJ_Out();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -377,7 +367,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_In Cmd = new DJ_In();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -386,7 +376,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_AxisWait Cmd = new DJ_AxisWait();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -421,7 +411,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -456,7 +446,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -497,7 +487,7 @@ namespace IxroNix.Dispensing.Dis
                         // multi-point lines.
                         Cmd.Position[0] = pos;
 
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -506,7 +496,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_AxisRun Cmd = new DJ_AxisRun();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -541,7 +531,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -551,7 +541,7 @@ namespace IxroNix.Dispensing.Dis
                         // Calculate has no position and builds its node without Dis.
                         DJ_Calculate Cmd = new DJ_Calculate();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -587,7 +577,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -622,7 +612,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -632,7 +622,7 @@ namespace IxroNix.Dispensing.Dis
                         DJ_Action Cmd = new DJ_Action();
                         // Action is initialised from Dis and has no coordinates.
                         Cmd.Init(Dis);
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -643,7 +633,7 @@ namespace IxroNix.Dispensing.Dis
                         // with no argument.
                         DJ_Array Cmd = new DJ_Array();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -652,7 +642,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_ArrayFollow Cmd = new DJ_ArrayFollow();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -663,7 +653,7 @@ namespace IxroNix.Dispensing.Dis
                         // matching Array comes before it.
                         DJ_ArrayEnd Cmd = new DJ_ArrayEnd();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -674,7 +664,7 @@ namespace IxroNix.Dispensing.Dis
                         // Goto, Pause, Label, Clear, BackParameter and LineSpeed are added with
                         // Init defaults only, and their targets and values are edited afterwards.
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -683,7 +673,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Pause Cmd = new DJ_Pause();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -694,7 +684,7 @@ namespace IxroNix.Dispensing.Dis
                         // Sub and SubEnd are separate sibling nodes. No pairing between them is
                         // enforced when they are added.
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -704,7 +694,7 @@ namespace IxroNix.Dispensing.Dis
                         // SubEnd is never given an Init call, so its node is built from the
                         // constructor's state alone.
                         DJ_SubEnd Cmd = new DJ_SubEnd();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -715,7 +705,7 @@ namespace IxroNix.Dispensing.Dis
                         // CallSub is added with Init defaults. Which subroutine it calls is not
                         // set here.
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -725,7 +715,7 @@ namespace IxroNix.Dispensing.Dis
                         // ProEnd also skips Init. More than one can be appended, because nothing
                         // checks for an existing one.
                         DJ_ProEnd Cmd = new DJ_ProEnd();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -734,7 +724,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Clear Cmd = new DJ_Clear();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -745,7 +735,7 @@ namespace IxroNix.Dispensing.Dis
                         // DotParameter takes Dis in both Init and ToNode, so its defaults can
                         // follow the current machine object.
                         Cmd.Init(Dis);
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -754,7 +744,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_BackParameter Cmd = new DJ_BackParameter();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -763,7 +753,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_LineSpeed Cmd = new DJ_LineSpeed();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -772,7 +762,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Label Cmd = new DJ_Label();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;

@@ -6,7 +6,6 @@ using BrightIdeasSoftware;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using IxroNix.Viewport;
 using System.Numerics;
 using IxroNix.Data.Main.BaseStructure;
 using HelixToolkit.Wpf.SharpDX;
@@ -14,8 +13,9 @@ using SharpDX;
 using HelixToolkit.Wpf;
 using Base = IxroNix.Control.Main.Base;
 using static HelixToolkit.Wpf.SharpDX.MeshBuilder;
-using static IxroNix.Dispensing.Dispensing;
 using MathNet.Numerics.LinearAlgebra.Complex;
+
+using static IxroNix.Dispensing.Dis.Dispensing;
 
 namespace IxroNix.Dispensing.Dis
 {

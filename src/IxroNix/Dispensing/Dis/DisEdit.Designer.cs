@@ -268,7 +268,7 @@ namespace IxroNix.Dispensing.Dis
             treeView1.KeyDown += TreeView_KeyDown;
             treeView1.NodeValueChanged += treeView1_Changed;
             treeView1.NodeSelectionChanged += DataContainer_ImportListEvent;
-            treeView1.NodeSelectionChanged += (s, nodes) => { if (nodes.Count > 0) { UpdateDebugSelection(nodes[0]); treeView1_SelectionChanged(s, nodes[0]); } };
+            treeView1.NodeSelectionChanged += (s, nodes) => treeView1_SelectionChanged(s, nodes.Count > 0 ? nodes[0] : null);
             //
             // 布局：tableLayoutPanel2 = 编辑工具栏 + 指令工具栏 + 树，tableLayoutPanel3 = 3D工具栏 + 3D视图
             //

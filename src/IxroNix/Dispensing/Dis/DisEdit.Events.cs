@@ -908,7 +908,7 @@ namespace IxroNix.Dispensing.Dis
                                 jobj.B = 0;
                                 jobj.C = 0;
                                 jobj.MoveSelect = 0;
-                                jobj2 = ConvertToPoint6(jobj);
+                                jobj2 = ToYK(jobj);
                                 this.Dis.Go_X = jobj2.x;
                                 this.Dis.Go_Y = jobj2.y;
                                 this.Dis.Go_Z = jobj2.z;
@@ -925,7 +925,7 @@ namespace IxroNix.Dispensing.Dis
                                 jobj.B = 0;
                                 jobj.C = 0;
                                 jobj.MoveSelect = 0;
-                                jobj2 = ConvertToPoint6(jobj);
+                                jobj2 = ToYK(jobj);
                                 this.Dis.Go_X = jobj2.x;
                                 this.Dis.Go_Y = jobj2.y;
                                 this.Dis.Go_Z = jobj2.z;
@@ -942,7 +942,7 @@ namespace IxroNix.Dispensing.Dis
                                 jobj.B = 0;
                                 jobj.C = 0;
                                 jobj.MoveSelect = 0;
-                                jobj2 = ConvertToPoint6(jobj);
+                                jobj2 = ToYK(jobj);
                                 this.Dis.Go_X = jobj2.x;
                                 this.Dis.Go_Y = jobj2.y;
                                 this.Dis.Go_Z = jobj2.z;

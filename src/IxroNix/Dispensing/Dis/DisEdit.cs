@@ -6,7 +6,7 @@ using IxroNix.Control.Main;
 using IxroNix.Data.Main;
 using static IxroNix.Data.PLC;
 using IxroNix.Dispensing.Main;
-using IxroNix.DispensingEx.DispensingEx;
+using static IxroNix.DispensingEx.DispensingEx;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -117,11 +117,11 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// Working lists of array, array end and sub steps; readonly, filled and cleared in place.
         /// </summary>
-        private readonly List<Dispensing.DJ_Array> kXEEZkSFNO = new List<Dispensing.DJ_Array>();
-        private readonly List<Dispensing.DJ_ArrayEnd> DJArrayEnd_List = new List<Dispensing.DJ_ArrayEnd>();
-        private readonly List<Dispensing.DJ_Sub> DJSub_List = new List<Dispensing.DJ_Sub>();
-        private readonly List<object> DJMain_List = new List<object>();
-        private readonly List<object> DJOutPut_List = new List<object>();
+        private readonly List<Dispensing.DJ_Array> DJ_ArrayOffsets = new List<Dispensing.DJ_Array>();
+        private readonly List<Dispensing.DJ_ArrayEnd> DJ_ArraysEnd = new List<Dispensing.DJ_ArrayEnd>();
+        private readonly List<Dispensing.DJ_Sub> DJ_SubPositons = new List<Dispensing.DJ_Sub>();
+        private readonly List<object> ProgList = new List<object>();
+        private readonly List<object> ProgList_Format = new List<object>();
 
         #region 窗体设计器生成的代码
 
@@ -165,7 +165,7 @@ namespace IxroNix.Dispensing.Dis
             // refresh onto the UI thread because the load event may come from another thread.
             // Dis.UpDate is set either way, so a closed form still sees the flag later. Dis and
             // Dis.DisForm must be set before a product loads, or this throws.
-            if (Application.OpenForms[Dis.DisForm.Name] != null) { Invoke((Action)LoadProductAfterUI); }
+            if (Application.OpenForms[Dis.DisForm.Name] != null) { Invoke((Action)ReloadData); }
             Dis.UpDate = true;
         }
 

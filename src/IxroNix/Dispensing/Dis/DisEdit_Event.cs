@@ -87,7 +87,7 @@ namespace IxroNix.Dispensing.Dis
                 if (oiWEVl1f9n && SelectionPosition >= 0)
                 {
                     //保存
-                    DisTreeSaveData(treeView1);
+                    add_undo(treeView1);
 
                     #region "更新树节点与Dis数组参数"
 
@@ -381,11 +381,11 @@ namespace IxroNix.Dispensing.Dis
             // Despite the name this is a sum, not a mean; an empty list gives 0. Example: X values
             // 1, 2, 3 give 6.
             double dMeanX = 0;
-            if (kXEEZkSFNO.Count > 0)
+            if (DJ_ArrayOffsets.Count > 0)
             {
-                for (int i = 0; i < kXEEZkSFNO.Count; i++)
+                for (int i = 0; i < DJ_ArrayOffsets.Count; i++)
                 {
-                    dMeanX += kXEEZkSFNO[i].ht7Cltv50p.X;
+                    dMeanX += DJ_ArrayOffsets[i].ht7Cltv50p.X;
                 }
             }
             return dMeanX;
@@ -396,11 +396,11 @@ namespace IxroNix.Dispensing.Dis
         {
             // A sum of the Y values, not a mean; an empty list returns 0.
             double dMeanY = 0;
-            if (kXEEZkSFNO.Count > 0)
+            if (DJ_ArrayOffsets.Count > 0)
             {
-                for (int i = 0; i < kXEEZkSFNO.Count; i++)
+                for (int i = 0; i < DJ_ArrayOffsets.Count; i++)
                 {
-                    dMeanY += kXEEZkSFNO[i].ht7Cltv50p.Y;
+                    dMeanY += DJ_ArrayOffsets[i].ht7Cltv50p.Y;
                 }
             }
             return dMeanY;
@@ -411,11 +411,11 @@ namespace IxroNix.Dispensing.Dis
         {
             // A sum of the Z values, not a mean; an empty list returns 0.
             double dMeanZ = 0;
-            if (kXEEZkSFNO.Count > 0)
+            if (DJ_ArrayOffsets.Count > 0)
             {
-                for (int i = 0; i < kXEEZkSFNO.Count; i++)
+                for (int i = 0; i < DJ_ArrayOffsets.Count; i++)
                 {
-                    dMeanZ += kXEEZkSFNO[i].ht7Cltv50p.Z;
+                    dMeanZ += DJ_ArrayOffsets[i].ht7Cltv50p.Z;
                 }
             }
             return dMeanZ;

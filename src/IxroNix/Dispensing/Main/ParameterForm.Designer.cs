@@ -1,6 +1,6 @@
 using IxroNix.Control.Control;
 using HelixToolkit.Wpf.SharpDX;
-using static DisParameter;
+using static IxroNix.Dispensing.Main.DisParameter;
 using PLC.Viewport;
 using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
