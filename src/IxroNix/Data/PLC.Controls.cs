@@ -59,6 +59,8 @@ namespace IxroNix.Data
         {
             /// <summary>按地址与 DT_Type 读数据寄存器。</summary>
             AddrType = 0,
+            /// <summary>地址为轴号，显示轴卡上该轴的当前位置。</summary>
+            Axis = 1,
         }
 
         /// <summary>区的大小（字）。</summary>

@@ -1,9 +1,10 @@
 using System;
 using IxroNix.Control.Main;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>操作条件：可用、用户等级、门关、回零、手动，按所属程序号判断。</summary>
     public interface IAuthority
     {

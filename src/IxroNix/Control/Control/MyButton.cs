@@ -1,10 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>
     /// 带状态的按钮：Checked 时显示 OnShowText/OnColor，否则 OffShowText/OffColor，并在 StickAlign 处画状态条；
     /// 操作受 IAuthority 条件限制，PressDownTime 毫秒内松开的点击无效。

@@ -1,10 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>复选框：点击受 IAuthority 条件限制，改变记入日志；CustomForeColor 不为空时固定文字颜色。</summary>
     public class MyCheckBox : CheckBox, IAuthority
     {

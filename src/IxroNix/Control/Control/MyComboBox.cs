@@ -1,9 +1,10 @@
 using System;
 using System.Windows.Forms;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>下拉框：选择受 IAuthority 条件限制（不满足时退回原选项），选择记入日志。</summary>
     public class MyComboBox : ComboBox, IAuthority
     {

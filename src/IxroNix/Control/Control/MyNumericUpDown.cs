@@ -1,9 +1,10 @@
 using System;
 using System.Windows.Forms;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>数值增减框：操作受 IAuthority 条件限制；ClickEdit 时点击数值用 Base.NumPad 输入。</summary>
     public class MyNumericUpDown : NumericUpDown, IAuthority
     {

@@ -1,8 +1,9 @@
 using System;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>数值框：显示 Value（DecimalPlaces 位小数），点击时用 Base.NumPad 在 MinNum~MaxNum 内输入，值变化时引发 ValueChanged。</summary>
     public class MyTextBox : System.Windows.Forms.TextBox, IAuthority
     {

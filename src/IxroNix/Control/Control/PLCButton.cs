@@ -1,10 +1,11 @@
 using System;
 using System.Windows.Forms;
 using IxroNix.Control.Main;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>
     /// 绑定 PLC 位的按钮：每次扫描按 RType/RAddr 读位显示 Checked（Reverse 取反），
     /// 操作时按 SetType 写 WType/WAddr：置位、复位、取反，或点动（按下置位、松开复位）。

@@ -1,8 +1,9 @@
 using System.Drawing;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>指示灯：每次扫描按 RType/RAddr 读位，亮时背景为 OnColor，灭时为 OffColor。</summary>
     public class PLCLamp : MyLabel
     {

@@ -1,10 +1,11 @@
 using System;
 using System.Windows.Forms;
 using IxroNix.Control.Main;
-using IxroNix.Data;
 
 namespace IxroNix.Control.Control
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>
     /// 绑定数据寄存器的数值输入：每次扫描按 Addr/DTType 读值显示（DecimalPlaces 位小数），
     /// 点击时用 Base.NumPad 输入（上下限 Minimum~Maximum、最大变化量 MaxDifferent），确定后写回寄存器。

@@ -1,8 +1,10 @@
-using IxroNix.Data;
+using IxroNix.YKM;
 
 namespace IxroNix.Control.Control
 {
-    /// <summary>读数显示：每次扫描按 Addr/DTType 读数据寄存器，显示 DecimalPlaces 位小数。</summary>
+    using PLC = IxroNix.Data.PLC;
+
+    /// <summary>读数显示：每次扫描按 Addr/DTType 读数据寄存器（ShowMode 为 Axis 时读轴号 Addr 的当前位置），显示 DecimalPlaces 位小数。</summary>
     public class PLCNumShow : MyLabel
     {
         /// <summary>寄存器地址。</summary>
@@ -18,7 +20,9 @@ namespace IxroNix.Control.Control
         }
 
         /// <summary>显示的值。</summary>
-        public double Value => PLC.GetValue(PLC.DTBase, DTType, Addr, DecimalPlaces);
+        public double Value => ShowMode == PLC.ShowModeEnum.Axis
+            ? (YK_Controler.Enable ? YK_Controler.Card.Axis[Addr].Position : 0)
+            : PLC.GetValue(PLC.DTBase, DTType, Addr, DecimalPlaces);
 
         public void RefreshValue()
         {
