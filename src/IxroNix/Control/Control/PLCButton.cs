@@ -71,12 +71,6 @@ namespace IxroNix.Control.Control
             base.OnMouseUp(e);
         }
 
-        protected override void OnMouseCaptureChanged(EventArgs e)
-        {
-            Release();
-            base.OnMouseCaptureChanged(e);
-        }
-
         /// <summary>点动松开：复位按下时置的位。</summary>
         private void Release()
         {

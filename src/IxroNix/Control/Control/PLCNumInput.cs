@@ -58,7 +58,11 @@ namespace IxroNix.Control.Control
         /// <summary>按寄存器刷新显示。</summary>
         public void RefreshValue()
         {
-            Text = Value.ToString("F" + DecimalPlaces);
+            string text = Value.ToString("F" + DecimalPlaces);
+            if (Text != text)
+            {
+                Text = text;
+            }
         }
 
         protected override void OnClick(EventArgs e)

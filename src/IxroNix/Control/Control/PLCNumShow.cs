@@ -26,7 +26,11 @@ namespace IxroNix.Control.Control
 
         public void RefreshValue()
         {
-            Text = Value.ToString("F" + DecimalPlaces);
+            string text = Value.ToString("F" + DecimalPlaces);
+            if (Text != text)
+            {
+                Text = text;
+            }
         }
     }
 }
