@@ -117,7 +117,7 @@ namespace IxroNix.Data
         }
 
         /// <summary>位区：WX、WY、WHR 对应的区，命名位为 null。</summary>
-        public static ushort[] BitArea(Bit_Type type)
+        private static ushort[] BitArea(Bit_Type type)
         {
             switch (type)
             {
@@ -129,7 +129,7 @@ namespace IxroNix.Data
         }
 
         /// <summary>地址 字.位 拆为字号与位号。</summary>
-        public static void SplitBit(double addr, out int word, out int bit)
+        private static void SplitBit(double addr, out int word, out int bit)
         {
             word = (int)Math.Floor(addr + 1e-6);
             bit = (int)Math.Round((addr - word) * 100);
