@@ -939,7 +939,7 @@ namespace IxroNix.Dispensing
 		/// <param name="Minimum">节点数值最小值.</param>
 		/// <param name="Unit">节点数值单位.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TreeListNode(string Name, string Text, object Value, int DecimalPlaces, double Maximum, double Minimum, string Unit)
+		public TreeListNode(string Name, string Text, object Value, int DecimalPlaces, double Maximum, double Minimum, string Unit = "")
 		{
 			ImageIndex = -1;
 			Matrixs = new List<Matrix>();

@@ -114,7 +114,7 @@ namespace IxroNix.Control.Main
 
         /// <summary>一条多语言文本，参数依语言序号排列。</summary>
         [Serializable]
-        public class Message
+        public partial class Message
         {
             private readonly string[] texts;
 

@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using Garretor.Repository.WindowCopyData;
 using System.Runtime.CompilerServices;
 using YKS_POINT6 = YKCat2.YKS_POINT6;
 
@@ -128,11 +127,11 @@ namespace IxroNix.Dispensing.Dis
 			/// action defines.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal readonly bool Apply(Dispensing Dis)
+			internal readonly bool Execute(Dispensing Dis)
 			{
 				if (Dis.Action.Count > 0)
 				{
-					Dis.ActionIndex = Num;
+					Dis.taskIndex = Num;
 					Dis.Action[Num].Flag = State.无效;
 					if (Dis.Action[Num].Data != null)
 					{

@@ -1,6 +1,5 @@
 using BrightIdeasSoftware;
 using HelixToolkit.Wpf.SharpDX;
-using Garretor.Repository.WindowCopyData;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.DispensingEx;
@@ -238,24 +237,24 @@ namespace IxroNix.Dispensing.Dis
 			/// point.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal readonly unsafe void AddToBuffer(int Index, Dispensing Dis)
+			internal readonly unsafe void Execute(int Index, Dispensing Dis)
 			{
 				Dis.CurrIndex = Index;
 				XYZPosition OffsetNewPos = default;
 				XYZCPosition CameraPos = default;
 
 				//将当前的灌胶命令从Table转到Camra坐标
-				OffsetNewPos.X = (X + Dis.GetOffsetX() + Dis.PosOffset.X);
-				OffsetNewPos.Y = (Y + Dis.GetOffsetY() + Dis.PosOffset.Y);
+				OffsetNewPos.X = (X + Dis.GetOffsetX() + Dis.CurrOffset.X);
+				OffsetNewPos.Y = (Y + Dis.GetOffsetY() + Dis.CurrOffset.Y);
 				// Modes below PZ add the camera's Z offset; modes from PZ to XYAC leave it out. A
 				// mode above XYAC leaves Z at zero.
 				if (Dis.Mode < TableMode.PZ)
 				{
-					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.PosOffset.Z + Dis.CamPos_Z);
+					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z);
 				}
 				else if (Dis.Mode <= TableMode.XYAC)
 				{
-					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.PosOffset.Z);
+					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z);
 				}
 				// Converts the offset table position into the camera position using the CCD
 				// position.

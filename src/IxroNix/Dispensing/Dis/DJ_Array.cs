@@ -31,7 +31,8 @@ namespace IxroNix.Dispensing.Dis
             internal int Y_Index;
             internal int Z_Index;
             internal int CurrIndex;
-            internal int StartIndex;
+            internal int StartRow;
+            internal int EndRow;
             internal XYZPosition CurrOffset;
             internal bool IsFirst;
 

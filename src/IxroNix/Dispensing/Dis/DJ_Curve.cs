@@ -7,6 +7,7 @@ namespace IxroNix.Dispensing.Dis
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using YKCat2;
+    using static IxroNix.Dispensing._Common;
 
     public partial class Dispensing
     {

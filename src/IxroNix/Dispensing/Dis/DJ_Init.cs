@@ -13,7 +13,7 @@ namespace IxroNix.Dispensing.Dis
             /// nesting or call error throws ArgumentException, leaving the outputs already switched
             /// off and the block lists partly filled.
             /// </summary>
-            internal unsafe void ToObj(int CurrIndex, Dispensing dis)
+            internal unsafe void Execute(int CurrIndex, Dispensing dis)
             {
                 dis.CurrIndex = CurrIndex;
 
@@ -64,10 +64,10 @@ namespace IxroNix.Dispensing.Dis
 
                 dis.ContinueIndex = 0;
                 dis.DJArray.Clear();
-                dis.DJArrayEnd.Clear();
+                dis._arrayEnds.Clear();
 
                 dis.DJSub.Clear();
-                dis.DJSubEnd.Clear();
+                dis._subEnds.Clear();
 
                 dis.IsStop = -1;
                 dis.D_S_P_Index = -1;
@@ -75,7 +75,7 @@ namespace IxroNix.Dispensing.Dis
                 dis.ClearCount = 0;
 
                 // One flag per valve, so it is reallocated whenever the valve count changes.
-                dis.ValveFlags = new bool[dis.Valve.Count];
+                dis._outputStates = new bool[dis.Valve.Count];
 
                 DJ_ArrayEnd DJ_ArrayEnd;
                 // Row 0 is never scanned as a block node. Array end nodes are collected first so
@@ -85,9 +85,9 @@ namespace IxroNix.Dispensing.Dis
                     if (dis.Continue_Obj[i] is DJ_ArrayEnd)
                     {
                         DJ_ArrayEnd = (DJ_ArrayEnd)dis.Continue_Obj[i];
-                        for (int j = 0; j < dis.DJArrayEnd.Count; j++)
+                        for (int j = 0; j < dis._arrayEnds.Count; j++)
                         {
-                            if (dis.DJArrayEnd[j].Num == DJ_ArrayEnd.Num)
+                            if (dis._arrayEnds[j].Num == DJ_ArrayEnd.Num)
                             {
                                 throw new System.ArgumentException("第" + i.ToString() + "条数组结束条目与之前已有的数组结束条目序号雷同！");
                             }
@@ -95,7 +95,7 @@ namespace IxroNix.Dispensing.Dis
                         // EndRow records the table row of this end node. Its Num must be unique
                         // among end nodes.
                         DJ_ArrayEnd.EndRow = i;
-                        dis.DJArrayEnd.Add(DJ_ArrayEnd);
+                        dis._arrayEnds.Add(DJ_ArrayEnd);
                     }
                 }
 
@@ -117,25 +117,25 @@ namespace IxroNix.Dispensing.Dis
 
                         // There can never be more start nodes than end nodes. With 2 end nodes,
                         // the third start node found is rejected here.
-                        if (dis.DJArray.Count >= dis.DJArrayEnd.Count)
+                        if (dis.DJArray.Count >= dis._arrayEnds.Count)
                         {
                             throw new System.ArgumentException("第" + i.ToString() + "条为无效数组条目！");
                         }
 
-                        if (dis.DJArrayEnd.Count > 0)
+                        if (dis._arrayEnds.Count > 0)
                         {
                             // The else branch throws only on the last end node, so it fires only
                             // when no end node has the same Num.
-                            for (int j = 0; j < dis.DJArrayEnd.Count; j++)
+                            for (int j = 0; j < dis._arrayEnds.Count; j++)
                             {
-                                if (dis.DJArrayEnd[j].Num == DJ_Array.Num)
+                                if (dis._arrayEnds[j].Num == DJ_Array.Num)
                                 {
-                                    DJ_Array.EndRow = dis.DJArrayEnd[j].EndRow;
+                                    DJ_Array.EndRow = dis._arrayEnds[j].EndRow;
                                     break;
                                 }
                                 else//本条数组结束条目号不存在！
                                 {
-                                    if (j == dis.DJArrayEnd.Count - 1)
+                                    if (j == dis._arrayEnds.Count - 1)
                                     {
                                         throw new System.ArgumentException("第" + i.ToString() + "条数组条目对应的数组结束条目号不存在！");
                                     }
@@ -177,23 +177,23 @@ namespace IxroNix.Dispensing.Dis
                                 }
                             }
 
-                            if (dis.DJArray.Count >= dis.DJArrayEnd.Count)
+                            if (dis.DJArray.Count >= dis._arrayEnds.Count)
                             {
                                 throw new System.ArgumentException("第" + i.ToString() + "条为无效数组条目！");
                             }
 
-                            if (dis.DJArrayEnd.Count > 0)
+                            if (dis._arrayEnds.Count > 0)
                             {
-                                for (int j = 0; j < dis.DJArrayEnd.Count; j++)
+                                for (int j = 0; j < dis._arrayEnds.Count; j++)
                                 {
-                                    if (dis.DJArrayEnd[j].Num == DJ_ArrayFollow.Num)
+                                    if (dis._arrayEnds[j].Num == DJ_ArrayFollow.Num)
                                     {
-                                        DJ_ArrayFollow.EndRow = dis.DJArrayEnd[j].EndRow;
+                                        DJ_ArrayFollow.EndRow = dis._arrayEnds[j].EndRow;
                                         break;
                                     }
                                     else//本条数组结束条目号不存在！
                                     {
-                                        if (j == dis.DJArrayEnd.Count - 1)
+                                        if (j == dis._arrayEnds.Count - 1)
                                         {
                                             throw new System.ArgumentException("第" + i.ToString() + "条数组条目对应的数组结束条目号不存在！");
                                         }
@@ -219,7 +219,7 @@ namespace IxroNix.Dispensing.Dis
 
                 // This catches end nodes that have no start node, which the per-start checks above
                 // cannot see.
-                if (dis.DJArray.Count != dis.DJArrayEnd.Count)
+                if (dis.DJArray.Count != dis._arrayEnds.Count)
                 {
                     throw new System.ArgumentException("数组节点定义错误！数组开始节点与数组结束节点不对应！");
                 }
@@ -298,7 +298,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             DJ_SubEnd = (DJ_SubEnd)dis.Continue_Obj[i];
                             DJ_SubEnd.EndRow = i;
-                            dis.DJSubEnd.Add(DJ_SubEnd);
+                            dis._subEnds.Add(DJ_SubEnd);
                         }
                         else if (dis.Continue_Obj[i] is DJ_ProEnd)
                         {
@@ -334,7 +334,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                             }
 
-                            if (dis.DJSub.Count >= dis.DJSubEnd.Count)
+                            if (dis.DJSub.Count >= dis._subEnds.Count)
                             {
                                 throw new System.ArgumentException("第" + i.ToString() + "条子程序块为无效子程序块！");
                             }

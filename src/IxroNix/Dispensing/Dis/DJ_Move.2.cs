@@ -4,7 +4,6 @@ using BrightIdeasSoftware;
 using IxroNix.Data.Main;
 using IxroNix.DispensingEx;
 using IxroNix.Dispensing.Dis;
-using IxroNix.DispensingEx.Point;
 using MathNet.Numerics.Distributions;
 
 namespace IxroNix.Dispensing.Dis
@@ -252,7 +251,7 @@ namespace IxroNix.Dispensing.Dis
             /// <summary>
             /// 执行运动
             /// </summary>
-            internal readonly void Move(int Index, Dispensing Dis)
+            internal readonly unsafe void Execute(int Index, Dispensing Dis)
             {
                 // Record the running command index before queuing, so the current step is known.
                 Dis.CurrIndex = Index;
@@ -260,25 +259,25 @@ namespace IxroNix.Dispensing.Dis
                 IxroNix.Data.Main.BaseStructure.XYZCPosition Target = new IxroNix.Data.Main.BaseStructure.XYZCPosition();
                 // Offsets are added to the taught point: the table offset from GetOffsetX plus the
                 // per-point offset. For example, X 10 with offsets 2 and 0.5 gives 12.5.
-                XYZPos.X = X + Dis.GetOffsetX() + Dis.PointOffset.X;
-                XYZPos.Y = Y + Dis.GetOffsetY() + Dis.PointOffset.Y;
+                XYZPos.X = X + Dis.GetOffsetX() + Dis.CurrOffset.X;
+                XYZPos.Y = Y + Dis.GetOffsetY() + Dis.CurrOffset.Y;
                 switch (Dis.Mode)
                 {
                     case TableMode.Cartesian:
                     case TableMode.Gantry:
                         // Only Cartesian and Gantry tables also add the camera Z position; the
                         // other modes leave it out.
-                        XYZPos.Z = Z + Dis.GetOffsetZ() + Dis.CamPos_Z + Dis.PointOffset.Z;
+                        XYZPos.Z = Z + Dis.GetOffsetZ() + Dis.CamPos_Z + Dis.CurrOffset.Z;
                         break;
                     case TableMode.ThreeXY90:
                     case TableMode.SCARA:
                     case TableMode.Articulated:
-                        XYZPos.Z = Z + Dis.GetOffsetZ() + Dis.PointOffset.Z;
+                        XYZPos.Z = Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z;
                         break;
                 }
                 // Converts the offset point relative to the CCD position into the machine target,
                 // including a C angle.
-                Calculate.OperationPos(XYZPos, Dis.CCD_Pos, ref Target, new IxroNix.Data.Main.BaseStructure.XYPosition());
+                Calculate.OperationPos(XYZPos, *Dis.CCD_Pos, ref Target, new IxroNix.Data.Main.BaseStructure.XYPosition());
                 Dis.MoveParam.Type = DJ_Type.Move;
                 Dis.MoveParam.Position.X = Target.X;
                 Dis.MoveParam.Position.Y = Target.Y;

@@ -65,7 +65,7 @@ namespace IxroNix.Dispensing.Dis
             /// Nothing is done when the selection is unchanged. Set_Inv is called again only in
             /// template mode.
             /// </summary>
-            internal readonly void ToObj(Dispensing a)
+            internal readonly void Execute(Dispensing a)
             {
                 if (MoveSelect != a.MoveOffset.Num)
                 {

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using IxroNix.YKM;
-using IxroNix.YKM.Group;
+using static IxroNix.YKM.Group;
 using YKCat2;
 
 namespace IxroNix.Dispensing.Dis
@@ -94,7 +94,7 @@ namespace IxroNix.Dispensing.Dis
                                 web.time_dist_rate = Actuate.TimeDistRate / 100;//膨胀系数
                                 // Only the inflation mode and the default branch pass Actuate.Mode
                                 // straight through as the controller compare mode.
-                                web.cmp_mode = Actuate.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
@@ -103,7 +103,7 @@ namespace IxroNix.Dispensing.Dis
                             // Any mode not listed is passed through as a level output, holding the
                             // output at value instead of pulsing.
                             default:
-                                web.cmp_mode = Actuate.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
@@ -162,14 +162,14 @@ namespace IxroNix.Dispensing.Dis
                                     break;
                                 case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                                     web.time_dist_rate = Actuate.TimeDistRate / 100;//膨胀系数
-                                    web.cmp_mode = Actuate.Mode;
+                                    web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                                     web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                     web.number = 0;
                                     web.time_dist_on = 0;
                                     web.time_dist_off = 0;
                                     break;
                                 default:
-                                    web.cmp_mode = Actuate.Mode;
+                                    web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                                     web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                     web.number = 0;
                                     web.time_dist_on = 0;
@@ -190,7 +190,7 @@ namespace IxroNix.Dispensing.Dis
                                 // compares here.
                                 YKS_GroupPwmConfig fasf = new YKS_GroupPwmConfig
                                 {
-                                    cmp_mode = Actuate.Mode,
+                                    cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode,
                                     card_index = pwm.CardNum,
                                     index = pwm.Channel,
                                     value = (YKE_BOOL)Convert.ToUInt32(Convert.ToBoolean(Actuate.Value)),
@@ -260,14 +260,14 @@ namespace IxroNix.Dispensing.Dis
                             break;
                         case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                             web.time_dist_rate = Actuate.TimeDistRate / 100;//膨胀系数
-                            web.cmp_mode = Actuate.Mode;
+                            web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                             web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                             web.number = 0;
                             web.time_dist_on = 0;
                             web.time_dist_off = 0;
                             break;
                         default:
-                            web.cmp_mode = Actuate.Mode;
+                            web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                             web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                             web.number = 0;
                             web.time_dist_on = 0;
@@ -324,14 +324,14 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                                 web.time_dist_rate = Actuate.TimeDistRate / 100;//膨胀系数
-                                web.cmp_mode = Actuate.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
                                 web.time_dist_off = 0;
                                 break;
                             default:
-                                web.cmp_mode = Actuate.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
@@ -348,7 +348,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             YKS_GroupPwmConfig fasf = new YKS_GroupPwmConfig
                             {
-                                cmp_mode = Actuate.Mode,
+                                cmp_mode = (YKE_GROUP_COMPARE_MODE)Actuate.Mode,
                                 card_index = pwm.CardNum,
                                 index = pwm.Channel,
                                 value = (YKE_BOOL)Convert.ToUInt32(Convert.ToBoolean(Actuate.Value)),
@@ -426,14 +426,14 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                                 web.time_dist_rate = Out.TimeDistRate / 100;//膨胀系数
-                                web.cmp_mode = Out.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
                                 web.time_dist_off = 0;
                                 break;
                             default:
-                                web.cmp_mode = Out.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
@@ -490,14 +490,14 @@ namespace IxroNix.Dispensing.Dis
                                     break;
                                 case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                                     web.time_dist_rate = Out.TimeDistRate / 100;//膨胀系数
-                                    web.cmp_mode = Out.Mode;
+                                    web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                                     web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                     web.number = 0;
                                     web.time_dist_on = 0;
                                     web.time_dist_off = 0;
                                     break;
                                 default:
-                                    web.cmp_mode = Out.Mode;
+                                    web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                                     web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                     web.number = 0;
                                     web.time_dist_on = 0;
@@ -558,14 +558,14 @@ namespace IxroNix.Dispensing.Dis
                             break;
                         case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                             web.time_dist_rate = Out.TimeDistRate / 100;//膨胀系数
-                            web.cmp_mode = Out.Mode;
+                            web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                             web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                             web.number = 0;
                             web.time_dist_on = 0;
                             web.time_dist_off = 0;
                             break;
                         default:
-                            web.cmp_mode = Out.Mode;
+                            web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                             web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                             web.number = 0;
                             web.time_dist_on = 0;
@@ -622,14 +622,14 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case GROUP_COMPARE_MODE.YKCAT_GROUP_COMPARE_POSITION_INFLATION:
                                 web.time_dist_rate = Out.TimeDistRate / 100;//膨胀系数
-                                web.cmp_mode = Out.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;
                                 web.time_dist_off = 0;
                                 break;
                             default:
-                                web.cmp_mode = Out.Mode;
+                                web.cmp_mode = (YKE_GROUP_COMPARE_MODE)Out.Mode;
                                 web.out_mode = YKE_GROUP_DO_MODE.YKCAT_GROUP_DO_LEVEL;
                                 web.number = 0;
                                 web.time_dist_on = 0;

@@ -1,28 +1,13 @@
 using HelixToolkit.Wpf.SharpDX;
 using MathNet.Numerics;
 using Net3dBool;
-using Net3dBool.Debug;
-using Net3dBool.PublicStaticVector3;
 using netDxf;
-using netDxf.Blocks;
-using netDxf.Entities;
-using netDxf.Tables;
 using IxroNix.Control;
-using IxroNix.Control.IO;
 using IxroNix.Control.Main;
-using IxroNix.Control.Plc;
 using IxroNix.Data;
-using IxroNix.Data.Pages;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Dispensing;
-using IxroNix.DispensingEx.Dispensing.ArmSpiPath;
-using IxroNix.DispensingEx.Dispensing.FunPoint;
-using IxroNix.DispensingEx.yTools;
 using IxroNix.YKM;
-using IxroNix.YKM.Views;
-using IxroNix.YKM.YK_Controler;
-using IxroNix.YKM.YK_Controler.YK_ArmBase;
-using IxroNix.YKM.YK_Ctl_View;
+using static IxroNix.YKM.YK_Controler;
 using SharpDX.Mathematics.Interop;
 using System;
 using System.Collections.Concurrent;
@@ -33,13 +18,12 @@ using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Xml.Serialization;
 using YKCat2;
-using YKCat2.Events;
-using BufferOut = IxroNix.YKM.YK_Controler.YK_ArmBase.BufferOut;
 using Color = System.Drawing.Color;
 using Exception = System.Exception;
 
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
     public partial class Dispensing : DispensingEx.DispensingEx
     {
         /// <summary>

@@ -1,23 +1,11 @@
 using Garretor;
-using Garretor.Repository.JsonRepository;
-using PlaneAlogrithm;
-using PlaneAlogrithm.Trajectory;
-using IxroNix.Control.Data;
-using IxroNix.Control.ObjectListView;
-using IxroNix.Data.Interpolation;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Math;
-using IxroNix.Data.Modbus;
-using IxroNix.Data.Serialization;
-using IxroNix.Data.Sound;
-using IxroNix.Data.System;
-using IxroNix.Data.Telegram;
 using IxroNix.YKM;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using System.Text.Json;
+using static IxroNix.Dispensing.Main.Trajectory;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -129,7 +117,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 // The names used for the nodes must match the case labels in ToObj. Renaming one
                 // side silently drops that setting on read-back.
-                TreeListNode node = new(Name: "INIT", Value: "点胶初始值" + CmdMessages.String[0] + "(默认)", Type: MyTreeListView.OperationType.None) { ImageIndex = 0, IsCommand = true, IsNotData = true, IsMove = true };
+                TreeListNode node = new(Name: "INIT", Text: "点胶初始值" + CmdMessages.String[0] + "(默认)", OperType: MyTreeListView.OperationType.None) { ImageIndex = 0, IsCommand = true, IsNotData = true, IsMove = true };
                 node.Nodes.Add(new TreeListNode("MaxSpeed",
                     DisLanguage.MaxSpeedMessage.String,
                     MaxSpeed, 2, Dis.MaxSpeed, 10, "0.00mm/s"));
@@ -147,7 +135,7 @@ namespace IxroNix.Dispensing.Dis
                     CornerDistance, 3, 100, 0, "0.000 mm"));
                 // DotDistance only appears for modes after 线点_2. For other modes it is absent from
                 // the tree, and ToObj leaves the Init default in place.
-                if (Dis.Mode > DispensingMode.线点_2)
+                if (Dis.Mode > TableMode.线点_2)
                     node.Nodes.Add(new TreeListNode("DotDistance",
                         DisLanguage.DotDistanceMessage.String,
                         DotDistance, 3, 10, 0.01, "0.000 mm"));
@@ -260,6 +248,11 @@ namespace IxroNix.Dispensing.Dis
             /// 坐标偏移设定
             /// </summary>
             public int MoveSelect;
+
+            public void Init()
+            {
+                this = default(DJ_Position);
+            }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public readonly double[] ToArray()

@@ -152,21 +152,21 @@ namespace IxroNix.Dispensing.Dis
                 // The commanded X and Y are the stored point plus the table value and the shared
                 // XYZ offset. For example, X = 10, X_Value = 2 and XYZ_Offset.X = 0.5 gives 12.5
                 // before the position calculation.
-                XYZPosition.X = X + Dis.X_Value + Dis.XYZ_Offset.X;
-                XYZPosition.Y = Y + Dis.Y_Value + Dis.XYZ_Offset.Y;
+                XYZPosition.X = X + Dis.GetOffsetX() + Dis.CurrOffset.X;
+                XYZPosition.Y = Y + Dis.GetOffsetY() + Dis.CurrOffset.Y;
                 switch (Dis.Mode)
                 {
                     case TableMode._2_Axis_With_Rotary_Table:
                     case TableMode._3_Axis_With_Rotary_Table:
                     case TableMode._4_Axis:
-                        XYZPosition.Z = Z + Dis.Z_Value + Dis.ZOffset + Dis.XYZ_Offset.Z;
+                        XYZPosition.Z = Z + Dis.GetOffsetZ() + Dis.ZOffset + Dis.CurrOffset.Z;
                         break;
                     default:
                         // Only layouts ordered below the rotary-table layouts get the camera Z
                         // position (CamPos_Z) added. The three rotary and 4-axis layouts use only
                         // the Z value, ZOffset and XYZ offset.
                         if (Dis.Mode < TableMode._2_Axis_With_Rotary_Table)
-                            XYZPosition.Z = Z + Dis.Z_Value + Dis.XYZ_Offset.Z + Dis.CamPos_Z + Dis.ZOffset;
+                            XYZPosition.Z = Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
                         break;
                 }
 
@@ -203,11 +203,11 @@ namespace IxroNix.Dispensing.Dis
                 Dis.DJ.MoveSelect = Dis.MoveOffset.Num;
                 // TimeDistRate is zeroed before every line move so the move is not affected by a
                 // value left by an earlier command.
-                Dis.Vel_Tmp.TimeDistRate = 0;
+                Dis.CurrActuate.TimeDistRate = 0;
 
                 // LastPos is recorded from StartDot and the target before the move is queued, so
                 // it reflects this command even while the buffer is still running.
-                Dis.LastPos = new(Dis.StartDot, Dis.DJ);
+                Dis.LastSegment = new(Dis.StartDot, Dis.DJ);
                 Dis.Conti_Line(Dis.DJ, Smooth, (uint)Index);
                 // The end delay is queued only when it is positive, and it carries the same index
                 // as the line, so it runs after this move in the buffer.

@@ -1,12 +1,9 @@
 using BrightIdeasSoftware;
-using netDxf.Header;
 using IxroNix.Control.Main;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using static IxroNix.Data.PLC;
-using IxroNix.Data.PLC.OP;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.View.PLCView.EX;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -15,6 +12,8 @@ using XYZABCPosition = IxroNix.Data.Main.BaseStructure.XYZABCPosition;
 
 namespace IxroNix.Dispensing.Dis
 {
+    using IxroNix.Dispensing.Properties;
+
     public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
     {
         #region 结构体
@@ -38,8 +37,8 @@ namespace IxroNix.Dispensing.Dis
                 {
                     for (int i = 0; i < Position.Count; i++)
                     {
-                        T.X = Position[i].X + dis.GetOffsetX() + dis.WorkOffset.X;
-                        T.Y = Position[i].Y + dis.GetOffsetY() + dis.WorkOffset.Y;
+                        T.X = Position[i].X + dis.GetOffsetX() + dis.CurrOffset.X;
+                        T.Y = Position[i].Y + dis.GetOffsetY() + dis.CurrOffset.Y;
                         switch (dis.Mode)
                         {
                             case TableMode.CB:
@@ -47,13 +46,13 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     // In CB and BC modes the camera height CamPos_Z is added to Z;
                                     // the C, AC and ACB modes leave it out.
-                                    T.Z = Position[i].Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.CamPos_Z + dis.ZOffset; break;
+                                    T.Z = Position[i].Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset; break;
                                 }
                             case TableMode.C:
                             case TableMode.AC:
                             case TableMode.ACB:
                                 {
-                                    T.Z = Position[i].Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.ZOffset; break;
+                                    T.Z = Position[i].Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset; break;
                                 }
                         }
 
@@ -102,7 +101,7 @@ namespace IxroNix.Dispensing.Dis
                         // so the controller blends through them.
                         if (i == (Position.Count - 1))
                         {
-                            dis.CurrentEndObj = new EndObj(dis.StartDot, dis.EndDot);
+                            dis.LastSegment = new EndObj(dis.StartDot, dis.EndDot);
                             // The command index travels with every buffered segment as a uint.
                             dis.Conti_Line(dis.EndDot, Smooth, (uint)index);//固定插补点位
                         }
@@ -142,7 +141,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                if (Node.Name == nameof(Arc_Pass))
+                if (Node.Name == "Arc.Pass")
                 {
                     if (Node.Nodes.Count > 0)
                     {
@@ -282,49 +281,49 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
-                TreeListNode Value = new(nameof(Arc_Pass), string.Format(DisLanguage.XYZMessage.String, $"{CmdMessages.String[14]}{DisLanguage.LineMessage.String}", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
+                TreeListNode Value = new("Arc.Pass", string.Format(DisLanguage.XYZMessage.String, $"{CmdMessages.String[14]}{DisLanguage.LineMessage.String}", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
                 { ImageIndex = 14, IsCommand = true, IsNotData = true, IsMove = true };
                 // Children are added in a fixed order: X, Y, Z, the mode's rotary axes, Pass,
                 // Speed, Smooth, EndDelay. ToObj and NodePositionUpdate address them by index, so
                 // the order must not change.
-                _ = Value.Nodes.Add(new TreeListNode(nameof(X), nameof(X), X, 3, Dis.X_Max, Dis.X_Min, Resources.Unit_mm));
-                _ = Value.Nodes.Add(new TreeListNode(nameof(Y), nameof(Y), Y, 3, Dis.Y_Max, Dis.Y_Min, Resources.Unit_mm));
-                _ = Value.Nodes.Add(new TreeListNode(nameof(Z), nameof(Z), Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, Resources.Unit_mm));
+                Value.Nodes.Add(new TreeListNode(nameof(X), nameof(X), X, 3, Dis.X_Max, Dis.X_Min, Resources.Unit_mm));
+                Value.Nodes.Add(new TreeListNode(nameof(Y), nameof(Y), Y, 3, Dis.Y_Max, Dis.Y_Min, Resources.Unit_mm));
+                Value.Nodes.Add(new TreeListNode(nameof(Z), nameof(Z), Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, Resources.Unit_mm));
                 switch (Dis.Mode)
                 {
                     case TableMode.C:
                         {
                             // C is limited to 0–359.999 because a full turn wraps back to 0.
-                            _ = Value.Nodes.Add(new TreeListNode(nameof(C), nameof(C), C, 3, 359.999, 0, Resources.Unit_Angle)); break;
+                            Value.Nodes.Add(new TreeListNode(nameof(C), nameof(C), C, 3, 359.999, 0, Resources.Unit_Angle)); break;
                         }
                     case TableMode.AC:
                         {
-                            _ = Value.Nodes.Add(new TreeListNode(nameof(A), nameof(A), A, 3, Dis.A_Max, Dis.A_Min, Resources.Unit_Angle));
-                            _ = Value.Nodes.Add(new TreeListNode(nameof(C), nameof(C), C, 3, 359.999, 0, Resources.Unit_Angle));
+                            Value.Nodes.Add(new TreeListNode(nameof(A), nameof(A), A, 3, Dis.A_Max, Dis.A_Min, Resources.Unit_Angle));
+                            Value.Nodes.Add(new TreeListNode(nameof(C), nameof(C), C, 3, 359.999, 0, Resources.Unit_Angle));
                             break;
                         }
                     case TableMode.ACB:
                         {
-                            _ = Value.Nodes.Add(new TreeListNode(nameof(A), nameof(A), A, 3, Dis.A_Max, Dis.A_Min, Resources.Unit_Angle));
-                            _ = Value.Nodes.Add(new TreeListNode(nameof(B), nameof(B), B, 3, Dis.B_Max, Dis.B_Min, Resources.Unit_Angle));
-                            _ = Value.Nodes.Add(new TreeListNode(nameof(C), nameof(C), C, 3, 359.999, 0, Resources.Unit_Angle));
+                            Value.Nodes.Add(new TreeListNode(nameof(A), nameof(A), A, 3, Dis.A_Max, Dis.A_Min, Resources.Unit_Angle));
+                            Value.Nodes.Add(new TreeListNode(nameof(B), nameof(B), B, 3, Dis.B_Max, Dis.B_Min, Resources.Unit_Angle));
+                            Value.Nodes.Add(new TreeListNode(nameof(C), nameof(C), C, 3, 359.999, 0, Resources.Unit_Angle));
                             break;
                         }
                 }
 
                 TreeListNode Pass1 = new(nameof(Pass), string.Format(DisLanguage.XYZMessage.String, DisLanguage.PassMessage.String, Math.Round(Pass.X, 3), Math.Round(Pass.Y, 3), Math.Round(Pass.Z, 3)), MyTreeListView.OperationType.CanImport)
                 { ImageIndex = 14, IsMove = true, IsNotData = true };
-                _ = Pass1.Nodes.Add(new TreeListNode(nameof(Pass.X), nameof(Pass.X), Pass.X, 3, Dis.X_Max, Dis.X_Min, Resources.Unit_mm));
-                _ = Pass1.Nodes.Add(new TreeListNode(nameof(Pass.Y), nameof(Pass.Y), Pass.Y, 3, Dis.Y_Max, Dis.Y_Min, Resources.Unit_mm));
-                _ = Pass1.Nodes.Add(new TreeListNode(nameof(Pass.Z), nameof(Pass.Z), Pass.Z, 3, Dis.Z_Max, Dis.Z_Min, Resources.Unit_mm));
-                _ = Value.Nodes.Add(Pass1);
+                Pass1.Nodes.Add(new TreeListNode(nameof(Pass.X), nameof(Pass.X), Pass.X, 3, Dis.X_Max, Dis.X_Min, Resources.Unit_mm));
+                Pass1.Nodes.Add(new TreeListNode(nameof(Pass.Y), nameof(Pass.Y), Pass.Y, 3, Dis.Y_Max, Dis.Y_Min, Resources.Unit_mm));
+                Pass1.Nodes.Add(new TreeListNode(nameof(Pass.Z), nameof(Pass.Z), Pass.Z, 3, Dis.Z_Max, Dis.Z_Min, Resources.Unit_mm));
+                Value.Nodes.Add(Pass1);
                 // Speed is edited as a percentage with two decimals. A value of 0 makes Execute
                 // use the default line speed.
-                _ = Value.Nodes.Add(new TreeListNode(nameof(Speed), DisLanguage.SpeedMessage.String, Speed, 2, 100, 0, Resources.Unit_Percent));
-                _ = Value.Nodes.Add(new TreeListNode(nameof(Smooth), DisLanguage.SmoothMessage.String, Smooth));
+                Value.Nodes.Add(new TreeListNode(nameof(Speed), DisLanguage.SpeedMessage.String, Speed, 2, 100, 0, Resources.Unit_Percent));
+                Value.Nodes.Add(new TreeListNode(nameof(Smooth), DisLanguage.SmoothMessage.String, Smooth));
                 // EndDelay is in milliseconds, from 0 to 100000. Only a positive value queues a
                 // delay.
-                _ = Value.Nodes.Add(new TreeListNode(nameof(EndDelay), DisLanguage.EndDelayMessage.String, EndDelay, 0, 100000, 0, Resources.Unit_MS));
+                Value.Nodes.Add(new TreeListNode(nameof(EndDelay), DisLanguage.EndDelayMessage.String, EndDelay, 0, 100000, 0, Resources.Unit_MS));
                 return Value;
             }
 
@@ -454,8 +453,8 @@ namespace IxroNix.Dispensing.Dis
                 DJ_Position Pass1 = default;
                 XYZPosition Position = default;
                 XYZCPosition Value = default;
-                Position.X = Pass.X + dis.GetOffsetX() + dis.WorkOffset.X;
-                Position.Y = Pass.Y + dis.GetOffsetY() + dis.WorkOffset.Y;
+                Position.X = Pass.X + dis.GetOffsetX() + dis.CurrOffset.X;
+                Position.Y = Pass.Y + dis.GetOffsetY() + dis.CurrOffset.Y;
                 switch (dis.Mode)
                 {
                     case TableMode.CB:
@@ -463,13 +462,13 @@ namespace IxroNix.Dispensing.Dis
                         {
                             // Same Z rule as the end point: CamPos_Z is added only in CB and BC
                             // modes.
-                            Position.Z = Pass.Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.CamPos_Z + dis.ZOffset; break;
+                            Position.Z = Pass.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset; break;
                         }
                     case TableMode.C:
                     case TableMode.AC:
                     case TableMode.ACB:
                         {
-                            Position.Z = Pass.Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.ZOffset; break;
+                            Position.Z = Pass.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset; break;
                         }
                 }
 
@@ -484,20 +483,20 @@ namespace IxroNix.Dispensing.Dis
                 Pass1.Position.Y = Value.Y;
                 Pass1.Position.Z = Value.Z;
                 Pass1.MoveSelect = dis.MoveOffset.Num;
-                Position.X = X + dis.GetOffsetX() + dis.WorkOffset.X;
-                Position.Y = Y + dis.GetOffsetY() + dis.WorkOffset.Y;
+                Position.X = X + dis.GetOffsetX() + dis.CurrOffset.X;
+                Position.Y = Y + dis.GetOffsetY() + dis.CurrOffset.Y;
                 switch (dis.Mode)
                 {
                     case TableMode.CB:
                     case TableMode.BC:
                         {
-                            Position.Z = Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.CamPos_Z + dis.ZOffset; break;
+                            Position.Z = Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset; break;
                         }
                     case TableMode.C:
                     case TableMode.AC:
                     case TableMode.ACB:
                         {
-                            Position.Z = Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.ZOffset; break;
+                            Position.Z = Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset; break;
                         }
                 }
                 // Value is reused for the end point. Its C is the correction added to the end
@@ -540,7 +539,7 @@ namespace IxroNix.Dispensing.Dis
 
                 // Records the start, pass and end points so the finished arc can be referred to
                 // later.
-                dis.CurrentEndObj = new EndObj(dis.StartDot, Pass1, dis.EndDot, EndObj_Type.Arc);
+                dis.LastSegment = new EndObj(dis.StartDot, Pass1, dis.EndDot, EndObj_Type.Arc);
                 // Three collinear points cannot define an arc, so a straight line to the end is
                 // queued instead. With tolerance 0, only exact collinearity falls back to a line.
                 // Because of the "is true" test, any result other than true is queued as a helix.

@@ -1,10 +1,7 @@
-using netDxf.Header;
-using IxroNix.Comm;
 using IxroNix.Control;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.CCD;
 using IxroNix.DispensingEx;
 using IxroNix.YKM;
 using System;
@@ -251,7 +248,7 @@ namespace IxroNix.Dispensing.Dis
             /// empty Position buffers nothing and leaves EndObj unchanged.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal void AddToBuffer(int Index, Dispensing Dis)
+            internal unsafe void Execute(int Index, Dispensing Dis)
             {
                 Dis.CurrIndex = Index;
                 List<DJ_Position> List_DJPosition;
@@ -271,14 +268,14 @@ namespace IxroNix.Dispensing.Dis
                 {
                     // EndObj starts with the start dot and then gets every curve dot in order, so
                     // it holds the points plus one.
-                    Dis.EndObj = new EndObjData(EndObj_Type.Curve);
-                    Dis.EndObj.Dots.Add(Dis.StartDot);
+                    Dis.LastSegment = new EndObj(EndObj_Type.Curve);
+                    Dis.LastSegment.Positions.Add(Dis.StartDot);
                     for (int count = 0; count < Position.Count; count++)
                     {
                         // Each target is the taught point plus GetOffsetX/Y and PosOffset, in that
                         // order for every point.
-                        XYZPo.X = Position[count].X + Dis.GetOffsetX() + Dis.PosOffset.X;
-                        XYZPo.Y = Position[count].Y + Dis.GetOffsetY() + Dis.PosOffset.Y;
+                        XYZPo.X = Position[count].X + Dis.GetOffsetX() + Dis.CurrOffset.X;
+                        XYZPo.Y = Position[count].Y + Dis.GetOffsetY() + Dis.CurrOffset.Y;
                         switch (Dis.Mode)
                         {
                             case TableMode.TDRX:
@@ -287,10 +284,10 @@ namespace IxroNix.Dispensing.Dis
                                 // Rotary table modes leave out CamPos_Z. Every other mode adds it
                                 // to Z, so the same taught Z gives different heights in different
                                 // modes.
-                                XYZPo.Z = Position[count].Z + Dis.GetOffsetZ() + Dis.PosOffset.Z + Dis.ZOffset;
+                                XYZPo.Z = Position[count].Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.ZOffset;
                                 break;
                             default:
-                                XYZPo.Z = Position[count].Z + Dis.GetOffsetZ() + Dis.PosOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
+                                XYZPo.Z = Position[count].Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
                                 break;
                         }
 
@@ -328,7 +325,7 @@ namespace IxroNix.Dispensing.Dis
                         else { Dis.CurrDot.Vel = Dis.DJINIT.LineSpeedValue; }
                         // Every dot of the curve carries the same MoveOffset.Num.
                         Dis.CurrDot.MoveSelect = Dis.MoveOffset.Num;
-                        Dis.EndObj.Dots.Add(Dis.CurrDot);
+                        Dis.LastSegment.Positions.Add(Dis.CurrDot);
                         List_DJPosition.Add(Dis.CurrDot);
                     }
                     // Type 0 sends the dots as a curve. Any other Type sends them as a space arc.

@@ -1,15 +1,10 @@
 using BrightIdeasSoftware;
 using System;
 using System.Runtime.CompilerServices;
-using System.Windows.Media.Media3D;
 using IxroNix.Control;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.BaseType;
-using IxroNix.Data.Main.External;
-using IxroNix.Data.Main.External.Vision;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Program;
 using IxroNix.YKM;
 
 namespace IxroNix.Dispensing.Dis
@@ -21,9 +16,6 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public readonly TreeListNode ToNode(Dispensing Dis)
 			{
-				ModelVisual3D modelVisual3D = new Vision.LineContour3D();
-				modelVisual3D.Children.Add(new Vision.LineContour3D());
-				modelVisual3D.Children.Add(new Vision.LineContour3D());
 				TreeListNode treeListNode = new TreeListNode("line", $"{"line   "}{Dispensing.CmdMessages.String[7]}    {Math.Round(Start.X, 3)}:{Math.Round(Start.Y, 3)}:{Math.Round(Start.Z, 3)}->{Math.Round(End.X, 3)}:{Math.Round(End.Y, 3)}:{Math.Round(End.Z, 3)}", MyTreeListView.OperationType.None)
 				{
 					ImageIndex = 7,
@@ -290,7 +282,7 @@ namespace IxroNix.Dispensing.Dis
 						};
 						// The compare points are in machine coordinates, so the work and move
 						// offsets are added before the value becomes counts.
-						double num4 = ((!useX) ? (chp.Y + (double)i * num3 + dis.WorkOffset.Y + dis.MoveOffset.CurrentY) : (chp.X + (double)i * num3 + dis.WorkOffset.X + dis.MoveOffset.CurrentX));
+						double num4 = ((!useX) ? (chp.Y + (double)i * num3 + dis.CurrOffset.Y + dis.MoveOffset.CurrentY) : (chp.X + (double)i * num3 + dis.CurrOffset.X + dis.MoveOffset.CurrentX));
 						// Converts a position to encoder counts as position / TurnDistance *
 						// EnCoderSubdivide. With a position of 5, TurnDistance 10 and subdivide
 						// 10000, that is 5000 counts, rounded and then truncated to int.
@@ -310,8 +302,8 @@ namespace IxroNix.Dispensing.Dis
 					{
 						out_bit2 = YKCat2.YKE_BOOL._0
 					};
-					double num5 = chp.X + dis.WorkOffset.X + dis.MoveOffset.CurrentX;
-					double num6 = chp.Y + dis.WorkOffset.Y + dis.MoveOffset.CurrentY;
+					double num5 = chp.X + dis.CurrOffset.X + dis.MoveOffset.CurrentX;
+					double num6 = chp.Y + dis.CurrOffset.Y + dis.MoveOffset.CurrentY;
 					if (useX)
 					{
 						item2.value1 = (int)Math.Round(num5 / dis.AxisX.TurnDistance * (double)dis.AxisX.EnCoderSubdivide);
@@ -320,8 +312,8 @@ namespace IxroNix.Dispensing.Dis
 					{
 						item2.value1 = (int)Math.Round(num6 / dis.AxisY.TurnDistance * (double)dis.AxisY.EnCoderSubdivide);
 					}
-					num5 = dhp.X + dis.WorkOffset.X + dis.MoveOffset.CurrentX;
-					num6 = dhp.Y + dis.WorkOffset.Y + dis.MoveOffset.CurrentY;
+					num5 = dhp.X + dis.CurrOffset.X + dis.MoveOffset.CurrentX;
+					num6 = dhp.Y + dis.CurrOffset.Y + dis.MoveOffset.CurrentY;
 					if (useX)
 					{
 						item3.value1 = (int)Math.Round(num5 / dis.AxisX.TurnDistance * (double)dis.AxisX.EnCoderSubdivide);

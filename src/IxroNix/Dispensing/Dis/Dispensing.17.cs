@@ -1,15 +1,9 @@
 using BrightIdeasSoftware;
-using Garretor.QuintinVision;
 using Garretor.Repository;
-using Garretor.Repository.Utility;
-using PCECat;
 using IxroNix.Control;
-using IxroNix.Control.CCDControl;
 using IxroNix.Data;
-using IxroNix.Data.Helper;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.CustomException;
 using IxroNix.DispensingEx;
 using IxroNix.YKM;
 using System;
@@ -21,7 +15,7 @@ using YKCat2;
 
 namespace IxroNix.Dispensing.Dis
 {
-    public partial class Dispensing : DispensingEx
+    public partial class Dispensing : DispensingEx.DispensingEx
     {
         public partial struct DJ_GroupLine
         {
@@ -31,36 +25,36 @@ namespace IxroNix.Dispensing.Dis
             /// zero-length line, after offsets and camera conversion, queues nothing at all.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly unsafe void Run(int index, Dispensing dis)
+            internal readonly unsafe void Execute(int index, Dispensing dis)
             {
                 dis.CurrIndex = index;
                 XYZPosition position = default(XYZPosition);
-                position.X = this.Start.X + dis.GetOffsetX() + dis.WorkOffset.X;
-                position.Y = this.Start.Y + dis.GetOffsetY() + dis.WorkOffset.Y;
+                position.X = this.Start.X + dis.GetOffsetX() + dis.CurrOffset.X;
+                position.Y = this.Start.Y + dis.GetOffsetY() + dis.CurrOffset.Y;
                 // Z adds CamPos_Z only in modes below C. In modes X and B it is left out, and in
                 // mode C and any other mode at or above it, Z is never set and stays 0 from the
                 // default struct.
-                if (dis.Mode < DispensingEx.TableMode.C)
+                if (dis.Mode < TableMode.C)
                 {
-                    position.Z = this.Start.Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.CamPos_Z + dis.ZOffset;
+                    position.Z = this.Start.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset;
                 }
-                else if (dis.Mode == DispensingEx.TableMode.X || dis.Mode == DispensingEx.TableMode.B)
+                else if (dis.Mode == TableMode.X || dis.Mode == TableMode.B)
                 {
-                    position.Z = this.Start.Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.ZOffset;
+                    position.Z = this.Start.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset;
                 }
                 XYZPosition xyzPosition = default(XYZPosition);
                 // Start and end are each converted through the camera position before use, so the
                 // length check below compares machine coordinates, not the programmed ones.
                 Calculate.OperationPos(position, *dis.CCD_Pos, ref xyzPosition, default(XYPosition));
-                position.X = this.End.X + dis.GetOffsetX() + dis.WorkOffset.X;
-                position.Y = this.End.Y + dis.GetOffsetY() + dis.WorkOffset.Y;
-                if (dis.Mode < DispensingEx.TableMode.C)
+                position.X = this.End.X + dis.GetOffsetX() + dis.CurrOffset.X;
+                position.Y = this.End.Y + dis.GetOffsetY() + dis.CurrOffset.Y;
+                if (dis.Mode < TableMode.C)
                 {
-                    position.Z = this.End.Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.CamPos_Z + dis.ZOffset;
+                    position.Z = this.End.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset;
                 }
-                else if (dis.Mode == DispensingEx.TableMode.X || dis.Mode == DispensingEx.TableMode.B)
+                else if (dis.Mode == TableMode.X || dis.Mode == TableMode.B)
                 {
-                    position.Z = this.End.Z + dis.GetOffsetZ() + dis.WorkOffset.Z + dis.ZOffset;
+                    position.Z = this.End.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset;
                 }
                 XYZPosition xyzPosition2 = default(XYZPosition);
                 Calculate.OperationPos(position, *dis.CCD_Pos, ref xyzPosition2, default(XYPosition));
@@ -79,7 +73,7 @@ namespace IxroNix.Dispensing.Dis
                     // start by Extend_F - Shift. For example, Extend_F 2 and Shift 0.5 give a
                     // target 1.5 beyond the start, away from the end.
                     Dispensing.LineExtend(xyzPosition2, xyzPosition, this.Extend_F - this.Shift, ref dj_Position);
-                    dj_Position.Type = DispensingEx.DJ_Type.L;
+                    dj_Position.Type = DJ_Type.L;
                     dj_Position.Vel = dis.DJINIT.MoveSpeedValue;
                     dj_Position.MoveSelect = dis.MoveOffset.Num;
                     dj_Position.A = this.Start.A;
@@ -97,7 +91,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             Thread.Sleep(1);
                         }
-                        dis.LineStarted?.Invoke(dis, this);
+                        dis.tNsB4I4vbX?.Invoke(dis, this);
                     }
                     // Compare outputs are queued only when the valves are enabled and Value is
                     // positive. A Value of 0 still makes both moves but dispenses nothing.
@@ -115,7 +109,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     // An encoder output is handled separately, by
                                     // LinePWM_OnY_HardVel, from the two converted endpoints.
-                                    LinePWM_OnY_HardVel(dis, xyzPosition, xyzPosition2, yk_YEncoder);
+                                    SetEncoderCompare(dis, xyzPosition, xyzPosition2, yk_YEncoder);
                                 }
                                 else
                                 {
@@ -191,12 +185,12 @@ namespace IxroNix.Dispensing.Dis
                             // The bounds check uses ActuateSelect.Num, but the valve is read at
                             // this.ActuateNum. An ActuateNum at or beyond Valve.Count therefore
                             // still indexes the list.
-                            if (dis.ActuateSelect.Num < dis.Valve.Count)
+                            if (dis.CurrActuate.Num < dis.Valve.Count)
                             {
                                 YK_YEncoder yk_YEncoder2 = dis.Valve[this.ActuateNum] as YK_YEncoder;
                                 if (yk_YEncoder2 != null)
                                 {
-                                    LinePWM_OnY_HardVel(dis, xyzPosition, xyzPosition2, yk_YEncoder2);
+                                    SetEncoderCompare(dis, xyzPosition, xyzPosition2, yk_YEncoder2);
                                 }
                                 else
                                 {
@@ -267,7 +261,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         dis.LastLine.Vel = dis.DJINIT.LineSpeedValue;
                     }
-                    dis.LastLine.Type = DispensingEx.DJ_Type.L;
+                    dis.LastLine.Type = DJ_Type.L;
                     dis.LastLine.MoveSelect = dis.MoveOffset.Num;
                     // The lead-in uses the start's A, B and C, and the dispensing move uses the
                     // end's, so the rotary axes turn during the dispensing move.
@@ -276,7 +270,7 @@ namespace IxroNix.Dispensing.Dis
                     dis.LastLine.C = this.End.C;
                     // LastSegment pairs the lead-in target with the run-out target, not the
                     // programmed endpoints.
-                    dis.LastSegment = new Dispensing.LineSegment(dj_Position, dis.LastLine);
+                    dis.LastSegment = new EndObj(dj_Position, dis.LastLine);
                     // This is queued after the compare outputs, so they belong to the move they
                     // switch on.
                     dis.Conti_Line(dis.LastLine, this.Smooth_R, (uint)index);
@@ -289,7 +283,7 @@ namespace IxroNix.Dispensing.Dis
                         }
                         // LineFinished is raised only when Smooth_R is clear and the buffer has
                         // drained. A smoothed line blends on without this event.
-                        dis.LineFinished?.Invoke(dis, this);
+                        dis.MwfBtjKwli?.Invoke(dis, this);
                     }
                 }
             }
@@ -321,7 +315,7 @@ namespace IxroNix.Dispensing.Dis
                                             // A is read only in modes X and B, B only in mode B,
                                             // and C only in modes at or above C. This matches the
                                             // children that ToNode creates for each mode.
-                                            if (Dis.Mode == DispensingEx.TableMode.X || Dis.Mode == DispensingEx.TableMode.B)
+                                            if (Dis.Mode == TableMode.X || Dis.Mode == TableMode.B)
                                             {
                                                 // The casts assume the child holds a boxed double,
                                                 // or an int for ActuateNum. Any other stored type
@@ -330,13 +324,13 @@ namespace IxroNix.Dispensing.Dis
                                             }
                                             break;
                                         case 'B':
-                                            if (Dis.Mode == DispensingEx.TableMode.B)
+                                            if (Dis.Mode == TableMode.B)
                                             {
                                                 B = (double)treeListNode.Value;
                                             }
                                             break;
                                         case 'C':
-                                            if (Dis.Mode >= DispensingEx.TableMode.C)
+                                            if (Dis.Mode >= TableMode.C)
                                             {
                                                 C = (double)treeListNode.Value;
                                             }
@@ -411,16 +405,16 @@ namespace IxroNix.Dispensing.Dis
                 treeListNode.Nodes.Add(new TreeListNode("Z", "Z", Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, ""));
                 switch (Dis.Mode)
                 {
-                    case DispensingEx.TableMode.C:
+                    case TableMode.C:
                         // C is limited to 0 to 359.999 in every mode that has it, so a full turn
                         // is entered as 0.
                         treeListNode.Nodes.Add(new TreeListNode("C", "C", C, 3, 359.999, 0.0, ""));
                         break;
-                    case DispensingEx.TableMode.X:
+                    case TableMode.X:
                         treeListNode.Nodes.Add(new TreeListNode("A", "A", A, 3, Dis.A_Max, Dis.A_Min, ""));
                         treeListNode.Nodes.Add(new TreeListNode("C", "C", C, 3, 359.999, 0.0, ""));
                         break;
-                    case DispensingEx.TableMode.B:
+                    case TableMode.B:
                         treeListNode.Nodes.Add(new TreeListNode("A", "A", A, 3, Dis.A_Max, Dis.A_Min, ""));
                         treeListNode.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, ""));
                         treeListNode.Nodes.Add(new TreeListNode("C", "C", C, 3, 359.999, 0.0, ""));
@@ -467,11 +461,11 @@ namespace IxroNix.Dispensing.Dis
                 Node.Nodes[2].Value = this.Z;
                 switch (Dis.Mode)
                 {
-                    case DispensingEx.TableMode.C:
+                    case TableMode.C:
                         // C is copied without clamping, unlike the other axes.
                         Node.Nodes[3].Value = this.C;
                         break;
-                    case DispensingEx.TableMode.X:
+                    case TableMode.X:
                         if (this.A > Node.Nodes[3].Maximum)
                         {
                             this.A = Node.Nodes[3].Maximum;
@@ -483,7 +477,7 @@ namespace IxroNix.Dispensing.Dis
                         Node.Nodes[3].Value = this.A;
                         Node.Nodes[4].Value = this.C;
                         break;
-                    case DispensingEx.TableMode.B:
+                    case TableMode.B:
                         if (this.A > Node.Nodes[3].Maximum)
                         {
                             this.A = Node.Nodes[3].Maximum;

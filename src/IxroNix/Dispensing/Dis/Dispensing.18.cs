@@ -1,29 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using IxroNix.YKM.YK_Controler.ACT_MC;
-using IxroNix.YKM.YK_Controler;
+using static IxroNix.YKM.YK_Controler;
 using IxroNix.Control;
 using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.Config;
 using IxroNix.Dispensing.Main;
-using IxroNix.Dispensing.Main.Tools;
-using IxroNix.Dispensing.Main.Tools.General_Operation;
 using IxroNix.YKM;
-using IxroNix.YKM.YK_Controler.DisBase;
 using System.Windows.Forms;
-using IxroNix.Dispensing.Dis.Class1;
-using IxroNix.Dispensing.Dis.Class3;
 using System.Timers;
 using System.Xml.Serialization;
-using IxroNix.Dispensing.Main.Drawing;
 using IxroNix.DispensingEx;
-using IxroNix.Dispensing.Main.DrawingDataStructure;
-using IxroNix.Dispensing.Main.DrawingDataStructure.Motion;
-using IxroNix.Dispensing.Main.DrawingDataStructure.PointLayoutEngine;
-using IxroNix.Dispensing.Main.Tools.Mathematics;
-using LayoutPoint = IxroNix.Dispensing.Main.DrawingDataStructure.PointLayoutEngine.Point;
 namespace IxroNix.Dispensing.Dis
 {
 	/// <summary>
@@ -31,24 +18,24 @@ namespace IxroNix.Dispensing.Dis
 	/// </summary>
 	public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 	{
-        private sealed partial class cRs77lj8u9hVLncyVA
+        internal sealed partial class RunState
         {
-            internal void qHpCylL9et()
+            internal void ShowVisionResults()
             {
                 // The dialog shows found/expected, e.g. "3/4" when three results came back but
                 // FindCount is 4. Only OK takes the saving branch; Cancel or closing the dialog
                 // takes the failure branch.
-                if (MessageBox.Show(owner: IxroNix.Control.Main.Base.MainForm, text: string.Format("{0}/{1}", Main.Camera.Camera.Cam.cloneobject.visionOperates[UusCGgf6KA.CameraNum].VisionResults.Count, fuLCC7g1so.FindCount), caption: "警告订单", buttons: MessageBoxButtons.OKCancel) == DialogResult.OK)
+                if (MessageBox.Show(owner: IxroNix.Control.Main.Base.MainForm, text: string.Format("{0}/{1}", Main.Camera.Camera.Cam.cloneobject.visionOperates[Owner.CameraNum].VisionResults.Count, Vision.FindCount), caption: "警告订单", buttons: MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     List<Main.Camera.Arrangement.Point2f> list = new List<Main.Camera.Arrangement.Point2f>();
-                    for (int i = 0; i < Main.Camera.Camera.Cam.cloneobject.visionOperates[UusCGgf6KA.CameraNum].VisionResults.Count; i++)
+                    for (int i = 0; i < Main.Camera.Camera.Cam.cloneobject.visionOperates[Owner.CameraNum].VisionResults.Count; i++)
                     {
                         // Q_COL and Q_ROW are divided by 1000 before arranging, while Q_Angle is
                         // passed unscaled. Column feeds X and row feeds Y.
-                        list.Add(item: new Main.Camera.Arrangement.Point2f(X: (double)Main.Camera.Camera.Cam.cloneobject.visionOperates[UusCGgf6KA.CameraNum].VisionResults[i].Q_COL / 1000.0, Y: (double)Main.Camera.Camera.Cam.cloneobject.visionOperates[UusCGgf6KA.CameraNum].VisionResults[i].Q_ROW / 1000.0, Angle: Main.Camera.Camera.Cam.cloneobject.visionOperates[UusCGgf6KA.CameraNum].VisionResults[i].Q_Angle));
+                        list.Add(item: new Main.Camera.Arrangement.Point2f(x: (double)Main.Camera.Camera.Cam.cloneobject.visionOperates[Owner.CameraNum].VisionResults[i].Q_COL / 1000.0, y: (double)Main.Camera.Camera.Cam.cloneobject.visionOperates[Owner.CameraNum].VisionResults[i].Q_ROW / 1000.0, angle: Main.Camera.Camera.Cam.cloneobject.visionOperates[Owner.CameraNum].VisionResults[i].Q_Angle));
                     }
                     Main.Camera.Arrangement.Pathpara pathpara;
-                    if (fuLCC7g1so.IsBowShape)
+                    if (Vision.IsBowShape)
                     {
                         pathpara = Main.Camera.Arrangement.Pathpara.BowShape;
                     }
@@ -58,7 +45,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     Main.Camera.Arrangement.Direction direction;
                     // Only a Mode value of 0 sorts along X; every other value sorts along Y.
-                    if ((int)fuLCC7g1so.Mode == 0)
+                    if ((int)Vision.Mode == 0)
                     {
                         direction = Main.Camera.Arrangement.Direction.X;
                     }
@@ -69,118 +56,118 @@ namespace IxroNix.Dispensing.Dis
                     // The list is replaced by the arranged one, and the saving loop indexes into
                     // this result. So the slot order follows the sorted path, not the order in
                     // which the camera found the points.
-                    list = Main.Camera.Arrangement.PointsArrange(points: list, sampleSpacing: fuLCC7g1so.LineSpacing, direction: direction, pathpara: pathpara);
+                    list = Main.Camera.Arrangement.PointsArrange(Points: list, LineSpacing: Vision.LineSpacing, Dir: direction, Pathpara: pathpara);
                     // The same arranged points are written SaveCount times. When SaveCount is 0,
                     // nothing is stored, but the vision event still fires and the sequence still
                     // advances.
-                    for (int i = 0; i < fuLCC7g1so.SaveCount; i++)
+                    for (int i = 0; i < Vision.SaveCount; i++)
                     {
                         for (int j = 0; j < list.Count; j++)
                         {
-                            // Target slot is NQGBCQ6yvS + j + i * FindCount, so each saved copy i
-                            // fills a block of FindCount entries. For example, with NQGBCQ6yvS =
+                            // Target slot is savePosIndex + j + i * FindCount, so each saved copy i
+                            // fills a block of FindCount entries. For example, with savePosIndex =
                             // 10 and FindCount = 4, copy 0 fills 10..13 and copy 1 fills 14..17.
                             // If the arranged list holds more points than FindCount, a copy writes
                             // into the next copy's block.
-                            UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].X = fuLCC7g1so.X + UusCGgf6KA.ldQB1HvR3G() + UusCGgf6KA.yWJBHhPMnX.X;
-                            UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Y = fuLCC7g1so.Y + UusCGgf6KA.t6rBhjxsdE() + UusCGgf6KA.yWJBHhPMnX.Y;
-                            UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Z = fuLCC7g1so.Z;
+                            Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].X = Vision.X + Owner.GetOffsetX() + Owner.CurrOffset.X;
+                            Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Y = Vision.Y + Owner.GetOffsetY() + Owner.CurrOffset.Y;
+                            Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Z = Vision.Z;
                             // X, Y and Z are set on every slot whatever the mode. The mode only
                             // chooses which of Xp, Yp and Cp get a new value; the ones not named
                             // by the mode keep their earlier contents. An unlisted mode changes
                             // none of them, yet the slot is still marked OK.
-                            switch (fuLCC7g1so.SaveMode)
+                            switch (Vision.SaveMode)
                             {
                                 case SaveMode.XYC:
-                                    // The vision offset U7rCIJPTE8 is added to X and Y. The angle
+                                    // The vision offset ResultOffset is added to X and Y. The angle
                                     // is stored without any offset.
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Xp = list[j].X + fuLCC7g1so.U7rCIJPTE8.X;
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Yp = list[j].Y + fuLCC7g1so.U7rCIJPTE8.Y;
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Cp = list[j].Angle;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Xp = list[j].X + Vision.ResultOffset.X;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Yp = list[j].Y + Vision.ResultOffset.Y;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Cp = list[j].Angle;
                                     break;
                                 case SaveMode.XY:
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Xp = list[j].X + fuLCC7g1so.U7rCIJPTE8.X;
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Yp = list[j].Y + fuLCC7g1so.U7rCIJPTE8.Y;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Xp = list[j].X + Vision.ResultOffset.X;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Yp = list[j].Y + Vision.ResultOffset.Y;
                                     break;
                                 case SaveMode.X:
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Xp = list[j].X + fuLCC7g1so.U7rCIJPTE8.X;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Xp = list[j].X + Vision.ResultOffset.X;
                                     break;
                                 case SaveMode.Y:
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Yp = list[j].Y + fuLCC7g1so.U7rCIJPTE8.Y;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Yp = list[j].Y + Vision.ResultOffset.Y;
                                     break;
                                 case SaveMode.C:
-                                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].Cp = list[j].Angle;
+                                    Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].Cp = list[j].Angle;
                                     break;
                             }
-                            UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS + j + i * fuLCC7g1so.FindCount].OK = true;
+                            Owner.CCD_Pos_List[Owner.savePosIndex + j + i * Vision.FindCount].OK = true;
                         }
                     }
                     // This is raised only after every slot is written, so handlers see the
                     // corrected positions. It is skipped when no handler is attached.
-                    UusCGgf6KA.cUlBRZnpOH?.Invoke(Dis: UusCGgf6KA, Vision: fuLCC7g1so);
+                    Owner.VisionComplete?.Invoke(Dis: Owner, Vision: Vision);
                     // S[3] is cleared on both branches, so this confirmation step is not
                     // re-entered.
-                    UusCGgf6KA.S[3] = false;
+                    Owner.S[3] = false;
                     // If this was the last entry of Continue_Obj, the group is released by
                     // clearing Busy. Otherwise the next index is set and S[1] starts the next
                     // step. With an empty Continue_Obj, Count - 1 is -1, so the group is always
                     // released.
-                    if (Ew0CZIEnm5 >= UusCGgf6KA.Continue_Obj.Count - 1)
+                    if (Index >= Owner.Continue_Obj.Count - 1)
                     {
-                        YK_Controler.DisBase.Bit_Base[UusCGgf6KA.GroupIndex].Busy = false;
+                        YK_Controler.DisBase.Bit_Base[Owner.GroupIndex].Busy = false;
                     }
                     else
                     {
-                        Yd0CQIGUWj = Ew0CZIEnm5 + 1;
-                        UusCGgf6KA.S[1] = true;
+                        ResumeIndex = Index + 1;
+                        Owner.S[1] = true;
                     }
                 }
                 else
                 {
                     // On rejection, only the first slot of the block is marked not OK. The alarm
                     // is set before deciding whether to jump.
-                    UusCGgf6KA.CCD_Pos_List[UusCGgf6KA.NQGBCQ6yvS].OK = false;
-                    UusCGgf6KA.ALM_Code = DJ_ALM.CCD2XYCCoordinate;
-                    UusCGgf6KA.S[3] = false;
-                    if (Ew0CZIEnm5 >= UusCGgf6KA.Continue_Obj.Count - 1)
+                    Owner.CCD_Pos_List[Owner.savePosIndex].OK = false;
+                    Owner.ALM_Code = DJ_ALM.CCD2XYCCoordinate;
+                    Owner.S[3] = false;
+                    if (Index >= Owner.Continue_Obj.Count - 1)
                     {
-                        YK_Controler.DisBase.Bit_Base[UusCGgf6KA.GroupIndex].Busy = false;
+                        YK_Controler.DisBase.Bit_Base[Owner.GroupIndex].Busy = false;
                     }
-                    else if (fuLCC7g1so.NG_Goto > 0)
+                    else if (Vision.NG_Goto > 0)
                     {
-                        UusCGgf6KA.ALM_Code = DJ_ALM.Success;
-                        Yd0CQIGUWj = fuLCC7g1so.NG_Goto;
-                        UusCGgf6KA.S[1] = true;
+                        Owner.ALM_Code = DJ_ALM.Success;
+                        ResumeIndex = Vision.NG_Goto;
+                        Owner.S[1] = true;
                     }
                     else
                     {
-                        YK_Controler.DisBase.Bit_Base[UusCGgf6KA.GroupIndex].Busy = false;
+                        YK_Controler.DisBase.Bit_Base[Owner.GroupIndex].Busy = false;
                     }
                 }
             }
         }
-        private sealed class jrgK0oKlDHewEpAtuS
+        internal sealed class VisionArrayMatch
         {
-            public DJ_Vision STVCi7oPmh;
+            public DJ_Vision Vision;
 
             /// <summary>
             /// A predicate matching arrays whose Num equals the vision step's FollowArray.
             /// </summary>
-            internal bool loVCPZSMiL(DJ_Array a)
+            internal bool IsFollowArray(DJ_Array a)
             {
-                return a.Num == STVCi7oPmh.FollowArray;
+                return a.Num == Vision.FollowArray;
             }
         }
-        private sealed class FdH7KvzT2NP2tQv9Hw
+        internal sealed class AltimetryArrayMatch
         {
-            public DJ_Altimetry MNmCHbrPAj;
+            public DJ_Altimetry Altimetry;
 
             /// <summary>
             /// A predicate matching arrays whose Num equals the altimetry step's FollowArray.
             /// </summary>
-            internal bool JadCbP0yT1(DJ_Array a)
+            internal bool IsFollowArray(DJ_Array a)
             {
-                return a.Num == MNmCHbrPAj.FollowArray;
+                return a.Num == Altimetry.FollowArray;
             }
         }
 
@@ -203,6 +190,7 @@ namespace IxroNix.Dispensing.Dis
 	        /// 初始化
 	        /// </summary>
             Init = 0,
+            Clear = Init,
             /// <summary>
             /// 不初始化
             /// </summary>

@@ -1,20 +1,10 @@
 using BaseStructure = IxroNix.Data.Main.BaseStructure;
-using ObjectListView.Rendering;
 using PLC;
-using PLC.Control;
 using IxroNix.Control;
-using IxroNix.Control.Forms;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Group;
-using IxroNix.DispensingEx.Path;
-using IxroNix.DispensingEx.Product;
-using IxroNix.DispensingEx.Resist;
-using IxroNix.DXF;
-using IxroNix.VisionAndPLC;
 using IxroNix.YKM;
-using PLCLib.DB;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -211,13 +201,13 @@ namespace IxroNix.Dispensing.Dis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnPathChange()
 		{
-			XkHBDQFJQJ?.Invoke(this);
+			PathChange?.Invoke(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnMoveOffsetChange()
 		{
-			K8ZBjihXmh?.Invoke(this);
+			MoveOffsetChange?.Invoke(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -225,38 +215,38 @@ namespace IxroNix.Dispensing.Dis
 		{
 			// Altimetry has no fallback value, so a missing GetAltimetry handler stops the run
 			// with an exception instead of dispensing at an unknown height.
-			if (L9qBqLqEPb == null)
+			if (GetAltimetry == null)
 			{
 				throw new ArgumentException("OnGetAltimetry为空，Dispensing无法继续工作。请为Dispensing添加事件 GetAltimetry");
 			}
 			// The handler's return value replaces base.Altimetry on every call.
-			base.Altimetry = L9qBqLqEPb(this);
+			base.Altimetry = GetAltimetry(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnDisStart()
 		{
-			re8BUqetlc?.Invoke(this);
+			DisStart?.Invoke(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnDisComplete()
 		{
-			DD5BYD6u5l?.Invoke(this, base.ALM_Code);
+			DisComplete?.Invoke(this, base.ALM_Code);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnRunStart()
 		{
-			iZ0BdH2s21?.Invoke(this);
+			RunStart?.Invoke(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnRunStop()
 		{
 			// Reset to -1 before stop handlers run, so they already see the cleared state.
-			cAWB70flVE = -1;
-			AyWBWqhmsO?.Invoke(this);
+			_runStartMark = -1;
+			RunStop?.Invoke(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

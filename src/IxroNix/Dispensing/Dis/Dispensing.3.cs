@@ -1,36 +1,15 @@
 using Garretor.DXFParser;
-using Garretor.Motion.CoordCalcu;
-using Garretor.Motion.TrajectoryGeneration;
-using Garretor.Motion.TrajectoryPlanning;
-using Garretor.QuintinVision;
 using Garretor.Repository;
-using Garretor.YKM;
-using Rentetec.Algorithm;
-using Rentetec.Algorithm.Distribution;
-using Rentetec.DXFParser.Dispensing.ShapeObject;
 using IxroNix.Control;
-using IxroNix.CoordinateCalibration;
-using IxroNix.Data.Dispensing.Menu;
 using static IxroNix.Data.PLC;
-using IxroNix.Data.PLC.ValveCtrl;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Dispensing;
-using IxroNix.DispensingEx.Features;
-using IxroNix.DispensingEx.Forms;
-using IxroNix.DispensingEx.GraphicalObject;
-using IxroNix.DispensingEx.Menu;
 using IxroNix.YKM;
-using IxroNix.YKM.ThreeAxisArm;
 using SharpDX.Mathematics;
 using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using YKCat2;
-using static IxroNix.Data.Dispensing.Common;
-using static IxroNix.Data.OtherData;
-using static IxroNix.DispensingEx.Features.Config.Valve;
 using static IxroNix.YKM.YK_Controler;
-using static IxroNix.YKM.YK_Controler.PublicObject.Gantry_Control;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -94,7 +73,7 @@ namespace IxroNix.Dispensing.Dis
             #region 解算工站状态
             // The alive state is copied into the shared bit table every cycle, before the station
             // state is read.
-            YK_Controler.DisBase.Bit_Base[GroupIndex].IsAlive = RuhBcSMXxF.IsAlive;
+            YK_Controler.DisBase.Bit_Base[GroupIndex].IsAlive = _runThread.IsAlive;
             //获取工站状态
             GetState();
             if (Busy)
@@ -124,14 +103,14 @@ namespace IxroNix.Dispensing.Dis
 
             // Only element 1 of each offset array is compared. A change in any one axis copies all
             // three values.
-            if (MoveOffset.X[1] != jb6pOECFRC.X || MoveOffset.Y[1] != jb6pOECFRC.Y || MoveOffset.Z[1] != jb6pOECFRC.Z)
+            if (MoveOffset.X[1] != _initialRunOffset.X || MoveOffset.Y[1] != _initialRunOffset.Y || MoveOffset.Z[1] != _initialRunOffset.Z)
             {
                 // The cached values are updated before the event is raised. The handler then sees
                 // the new offset, and the event fires once per change instead of on every later
                 // call.
-                jb6pOECFRC.X = MoveOffset.X[1];
-                jb6pOECFRC.Y = MoveOffset.Y[1];
-                jb6pOECFRC.Z = MoveOffset.Z[1];
+                _initialRunOffset.X = MoveOffset.X[1];
+                _initialRunOffset.Y = MoveOffset.Y[1];
+                _initialRunOffset.Z = MoveOffset.Z[1];
                 //触发点动坐标变化事件
                 OnMoveOffsetChange();
             }
@@ -142,13 +121,13 @@ namespace IxroNix.Dispensing.Dis
             // change.
             switch (Mode)
             {
-                case DispensingEx.TableMode.IsTWoAxis:
+                case TableMode.IsTWoAxis:
                     {
                         GroupPositionX = AxisX.Position;
                         GroupPositionY = AxisY.Position;
                         break;
                     }
-                case DispensingEx.TableMode.IsThreeAxis:
+                case TableMode.IsThreeAxis:
                     {
                         GroupPositionX = AxisX.Position;
                         GroupPositionY = AxisY.Position;
@@ -186,11 +165,11 @@ namespace IxroNix.Dispensing.Dis
                     if (Valve[i] is YK_Y data)
                     {
                         // The valve state is saved before the output is switched off, so Resume
-                        // can restore the same state. Pl4BxnT54X is indexed like Valve, so it must
+                        // can restore the same state. _outputStates is indexed like Valve, so it must
                         // hold at least Valve.Count entries, and the valve list must not change
                         // between pause and resume. Entries that are not YK_Y are neither saved
                         // nor switched off.
-                        Pl4BxnT54X[i] = data.Out;
+                        _outputStates[i] = data.Out;
                         data.Out = false;
                     }
                 }
@@ -215,7 +194,7 @@ namespace IxroNix.Dispensing.Dis
                         // Restores whatever Pause stored at this index. If Resume runs without an
                         // earlier Pause, it writes the stored values, which may be default or
                         // stale.
-                        data.Out = Pl4BxnT54X[i];
+                        data.Out = _outputStates[i];
                     }
                 }
             }

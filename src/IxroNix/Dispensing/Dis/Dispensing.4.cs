@@ -80,7 +80,7 @@ namespace IxroNix.Dispensing.Dis
 			{
 				// Every database access in this class holds the same mutex; WaitOne sits inside
 				// try, so the finally releases it after an exception too.
-				fuXBwCgDqP.WaitOne();
+				GroupMutex.WaitOne();
 
 				// An empty source leaves the target untouched. Otherwise all target rows are
 				// deleted and replaced with copies of the source rows under the target ID.
@@ -100,7 +100,7 @@ namespace IxroNix.Dispensing.Dis
 			}
 			finally
 			{
-				fuXBwCgDqP.ReleaseMutex();//释放互斥
+				GroupMutex.ReleaseMutex();//释放互斥
 			}
 
 		}
@@ -114,7 +114,7 @@ namespace IxroNix.Dispensing.Dis
 		{
 			try
 			{
-				fuXBwCgDqP.WaitOne();
+				GroupMutex.WaitOne();
 
 				// Data is reloaded only when the base flag or the caller asks; the flag is cleared
 				// only after a load with no exception.
@@ -132,7 +132,7 @@ namespace IxroNix.Dispensing.Dis
 			}
 			finally
 			{
-				fuXBwCgDqP.ReleaseMutex();//释放互斥
+				GroupMutex.ReleaseMutex();//释放互斥
 			}
 		}
 		/// <summary>
@@ -143,7 +143,7 @@ namespace IxroNix.Dispensing.Dis
 		{
 			try
 			{
-				fuXBwCgDqP.WaitOne();
+				GroupMutex.WaitOne();
 				if (base.UpDate | Update)
 				{
 					// UseNum is changed only when a reload happens; otherwise Num is ignored.
@@ -160,7 +160,7 @@ namespace IxroNix.Dispensing.Dis
 			}
 			finally
 			{
-				fuXBwCgDqP.ReleaseMutex();//释放互斥
+				GroupMutex.ReleaseMutex();//释放互斥
 			}
 		}
 		/// <summary>
@@ -174,7 +174,7 @@ namespace IxroNix.Dispensing.Dis
 			var CodeDJ = new List<object>();
 			try
 			{
-				fuXBwCgDqP.WaitOne();
+				GroupMutex.WaitOne();
 				// Only the first matching record is deserialized; any further matches are ignored.
 				var List = Dis_db.Find(Data.PLC.CurrentID, GroupIndex, Num);
 				if (List.Count > 0)
@@ -200,7 +200,7 @@ namespace IxroNix.Dispensing.Dis
 				// The temporary tree is cleared after its child nodes have been converted to
 				// objects.
 				Node.Nodes.Clear();
-				fuXBwCgDqP.ReleaseMutex();//释放互斥
+				GroupMutex.ReleaseMutex();//释放互斥
 			}
 
 			return CodeDJ;
@@ -215,7 +215,7 @@ namespace IxroNix.Dispensing.Dis
 		{
 			try
 			{
-				fuXBwCgDqP.WaitOne();
+				GroupMutex.WaitOne();
 				// Num selects the stored program and also the row within it.
 				var List = Dis_db.Find(Data.PLC.CurrentID, GroupIndex, Num);
 				if (List.Count > 0)
@@ -235,7 +235,7 @@ namespace IxroNix.Dispensing.Dis
 			}
 			finally
 			{
-				fuXBwCgDqP.ReleaseMutex();//释放互斥
+				GroupMutex.ReleaseMutex();//释放互斥
 			}
 		}
 
@@ -244,7 +244,7 @@ namespace IxroNix.Dispensing.Dis
 		{
 			// The mark is reset only while nothing is running.
 			if (!Busy)
-				base.CurMark = -1;
+				CurMark = -1;
 		}
 
 		//运动平台  O23 转换到 膜组标准平台
@@ -464,7 +464,7 @@ namespace IxroNix.Dispensing.Dis
 		/// <param name="SetMoveSelect"></param>
 		/// <returns></returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public YKS_POINT6 Coord_to_Axis(DJ_Position Position, bool SetMoveSelect)
+		public YKS_POINT6 Coord_to_Axis(DJ_Position Position, bool SetMoveSelect = false)
 		{
 			YKS_POINT6 C_JZW;//转换后的 运动平台坐xyzc 
 			C_JZW = new YKS_POINT6();
@@ -519,16 +519,16 @@ namespace IxroNix.Dispensing.Dis
 				return false;
 			// A new run starts only once the previous thread has ended and the controller group no
 			// longer reports Busy.
-			if (!RuhBcSMXxF.IsAlive && !YKM.YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)//线程完全结束再次运行
+			if (!_runThread.IsAlive && !YKM.YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)//线程完全结束再次运行
 			{
 				Read_db();
 
 				// OriginPos is dereferenced without a null check, so it must point to valid memory
 				// before Run is called.
-				l2JBkRsBbr.X = (*OriginPos).X;
-				l2JBkRsBbr.Y = (*OriginPos).Y;
-				l2JBkRsBbr.Z = (*OriginPos).Z;
-				l2JBkRsBbr.C = (*OriginPos).C;
+				CurrentXYZC.X = (*OriginPos).X;
+				CurrentXYZC.Y = (*OriginPos).Y;
+				CurrentXYZC.Z = (*OriginPos).Z;
+				CurrentXYZC.C = (*OriginPos).C;
 
 				if (AxisYx.Count == 2)
 				{
@@ -541,14 +541,14 @@ namespace IxroNix.Dispensing.Dis
 				Data.PLC.ErrProcess("清除膜组报警时出错 请检查错误代码1019!!", rs);
 
 				// Checked again because the thread may have changed state since the first test.
-				if (!RuhBcSMXxF.IsAlive)//容错处理
+				if (!_runThread.IsAlive)//容错处理
 				{
 					// RunEn is cleared and Busy set before the thread starts, so a second Run call
 					// sees Busy and returns false.
 					YKM.YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn = false;
 					YKM.YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = true;
-					RuhBcSMXxF = new Thread(ThreadRun);
-					RuhBcSMXxF.Start();
+					_runThread = new Thread(RunProgram);
+					_runThread.Start();
 				}
 				else
 				{

@@ -1,7 +1,7 @@
 using IxroNix.Control.Main;
-using IxroNix.Data.Main.Camera;
 using IxroNix.Dispensing.Main.Camera;
 using IxroNix.YKM;
+using IxroNix.Data.Main.Camera;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -22,7 +22,7 @@ namespace IxroNix.Dispensing.Dis
         /// exit path clears that bit, and afterwards all valves and outputs are switched off.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-		private void RunProgram()
+		private unsafe void RunProgram()
 		{
 			// Holds the last AOI step taken in S[2]. currentAoi holds the same object and is the
 			// one passed on to the AOI worker.
@@ -98,7 +98,7 @@ namespace IxroNix.Dispensing.Dis
 					{
 						if (Obj_UpdateEN)
 						{
-							if (base.DataRow.Nodes.Count == 0)
+							if (DataRow.Nodes.Count == 0)
 							{
 								throw new ArgumentException(StringTable.Get(47486));
 							}
@@ -106,11 +106,11 @@ namespace IxroNix.Dispensing.Dis
 							// Disabled rows get a null entry rather than being dropped. This keeps
 							// each list index equal to its row number, so jump targets and
 							// messages that use the index still match the rows.
-							for (int i = 0; i < base.DataRow.Nodes.Count; i++)
+							for (int i = 0; i < DataRow.Nodes.Count; i++)
 							{
-								if (base.DataRow.Nodes[i].Enabled)
+								if (DataRow.Nodes[i].Enabled)
 								{
-									Continue_Obj.Add(GetObject(base.DataRow.Nodes[i], this));
+									Continue_Obj.Add(GetObject(DataRow.Nodes[i], this));
 								}
 								else
 								{
@@ -1424,13 +1424,13 @@ namespace IxroNix.Dispensing.Dis
 									DJ_Array visionArray = DJArray.Find(new Predicate<DJ_Array>(visionMatch.IsFollowArray));
 									stride = visionArray.VisionInt;
 									int cellIndex;
-									if (visionArray.Mode == TableMode.XYC)
+									if (visionArray.Mode == ArrayMode.XY_Sort)
 									{
-										cellIndex = visionArray.RowIndex * (visionArray.X_Count + 1) + visionArray.ColumnIndex;
+										cellIndex = visionArray.Y_Index * (visionArray.X_Count + 1) + visionArray.X_Index;
 									}
 									else
 									{
-										cellIndex = visionArray.ColumnIndex * (visionArray.Y_Count + 1) + visionArray.RowIndex;
+										cellIndex = visionArray.X_Index * (visionArray.Y_Count + 1) + visionArray.Y_Index;
 									}
 									arrayOffset = cellIndex;
 								}
@@ -1466,9 +1466,9 @@ namespace IxroNix.Dispensing.Dis
 									// Rotates the search by the C angle already found, only for
 									// follow steps in modes from XYZCs up. The radians are scaled
 									// to degrees, for example 0.5 gives about 28.65.
-									if (runState.Vision.Follow && base.CCD_Pos.IsCalculateComplete && base.CCD_Pos.Mode >= TableMode.XYZCs)
+									if (runState.Vision.Follow && base.CCD_Pos->IsCalculateComplete && base.Mode >= TableMode.XYZCs)
 									{
-										angle = base.CCD_Pos.XYC.C * 57.29577951308232;
+										angle = base.CCD_Pos->XYC.C * 57.29577951308232;
 									}
 									if (Main.Camera.Camera.Cam.SetTrigger(base.CameraNum, this.templateNum, 0.0, 0.0, angle))
 									{
@@ -1529,13 +1529,13 @@ namespace IxroNix.Dispensing.Dis
 											DJ_Array altimetryArray = DJArray.Find(new Predicate<DJ_Array>(altimetryMatch.IsFollowArray));
 											stride2 = altimetryArray.AltimetryInt;
 											int cellIndex2;
-											if (altimetryArray.Mode == TableMode.XYC)
+											if (altimetryArray.Mode == ArrayMode.XY_Sort)
 											{
-												cellIndex2 = altimetryArray.RowIndex * (altimetryArray.X_Count + 1) + altimetryArray.ColumnIndex;
+												cellIndex2 = altimetryArray.Y_Index * (altimetryArray.X_Count + 1) + altimetryArray.X_Index;
 											}
 											else
 											{
-												cellIndex2 = altimetryArray.ColumnIndex * (altimetryArray.Y_Count + 1) + altimetryArray.RowIndex;
+												cellIndex2 = altimetryArray.X_Index * (altimetryArray.Y_Count + 1) + altimetryArray.Y_Index;
 											}
 											arrayOffset2 = cellIndex2;
 										}
@@ -1651,7 +1651,7 @@ namespace IxroNix.Dispensing.Dis
 							{
 								pathpara = Arrangement.Pathpara.Line;
 							}
-							if (runState.Vision.Mode == TableMode.XYC)
+							if (runState.Vision.Mode == ArrayMode.XY_Sort)
 							{
 								xy = Arrangement.Direction.X;
 							}
@@ -1667,8 +1667,8 @@ namespace IxroNix.Dispensing.Dis
 							{
 								for (int p = 0; p < points.Count; p++)
 								{
-									this.CCD_Pos_List[this.savePosIndex + p + s * runState.Vision.FindCount].X = runState.Vision.X + this.GetCameraOffsetX() + this.cameraOffset.X;
-									this.CCD_Pos_List[this.savePosIndex + p + s * runState.Vision.FindCount].Y = runState.Vision.Y + this.GetCameraOffsetY() + this.cameraOffset.Y;
+									this.CCD_Pos_List[this.savePosIndex + p + s * runState.Vision.FindCount].X = runState.Vision.X + this.GetOffsetX() + this.CurrOffset.X;
+									this.CCD_Pos_List[this.savePosIndex + p + s * runState.Vision.FindCount].Y = runState.Vision.Y + this.GetOffsetY() + this.CurrOffset.Y;
 									this.CCD_Pos_List[this.savePosIndex + p + s * runState.Vision.FindCount].Z = runState.Vision.Z;
 									// SaveMode chooses which offsets are overwritten. The others
 									// keep their earlier values.
@@ -1696,7 +1696,7 @@ namespace IxroNix.Dispensing.Dis
 									this.CCD_Pos_List[this.savePosIndex + p + s * runState.Vision.FindCount].OK = true;
 								}
 							}
-							VisionResultEvent?.Invoke(this, runState.Vision);
+							VisionComplete?.Invoke(this, runState.Vision);
 							this.S[3] = false;
 							if (runState.Index >= Continue_Obj.Count - 1)
 							{
@@ -1759,8 +1759,8 @@ namespace IxroNix.Dispensing.Dis
 						{
 							for (int s = 0; s < runState.Vision.SaveCount; s++)
 							{
-								this.CCD_Pos_List[this.savePosIndex + s].X = runState.Vision.X + this.GetCameraOffsetX() + this.cameraOffset.X;
-								this.CCD_Pos_List[this.savePosIndex + s].Y = runState.Vision.Y + this.GetCameraOffsetY() + this.cameraOffset.Y;
+								this.CCD_Pos_List[this.savePosIndex + s].X = runState.Vision.X + this.GetOffsetX() + this.CurrOffset.X;
+								this.CCD_Pos_List[this.savePosIndex + s].Y = runState.Vision.Y + this.GetOffsetY() + this.CurrOffset.Y;
 								this.CCD_Pos_List[this.savePosIndex + s].Z = runState.Vision.Z;
 								switch (runState.Vision.SaveMode)
 								{
@@ -1785,7 +1785,7 @@ namespace IxroNix.Dispensing.Dis
 								}
 								this.CCD_Pos_List[this.savePosIndex + s].OK = true;
 							}
-							VisionResultEvent?.Invoke(this, runState.Vision);
+							VisionComplete?.Invoke(this, runState.Vision);
 							this.S[4] = false;
 							if (runState.Index >= Continue_Obj.Count - 1)
 							{
@@ -1846,9 +1846,9 @@ namespace IxroNix.Dispensing.Dis
 							// with the alarm.
 							if (DJArray.Count > 0)
 							{
-								if (runState.Index > DJArray[(int)this.arrayIndex].StartIndex && runState.Index <= DJArray[(int)this.arrayIndex].EndIndex)
+								if (runState.Index > DJArray[(int)this.arrayIndex].StartRow && runState.Index <= DJArray[(int)this.arrayIndex].EndRow)
 								{
-									runState.ResumeIndex = DJArray[(int)this.arrayIndex].EndIndex;
+									runState.ResumeIndex = DJArray[(int)this.arrayIndex].EndRow;
 									this.S[1] = true;
 								}
 								else
@@ -1913,9 +1913,9 @@ namespace IxroNix.Dispensing.Dis
 							this.S[6] = false;
 							if (DJArray.Count > 0)
 							{
-								if (runState.Index > DJArray[(int)this.arrayIndex].StartIndex && runState.Index <= DJArray[(int)this.arrayIndex].EndIndex)
+								if (runState.Index > DJArray[(int)this.arrayIndex].StartRow && runState.Index <= DJArray[(int)this.arrayIndex].EndRow)
 								{
-									runState.ResumeIndex = DJArray[(int)this.arrayIndex].EndIndex;
+									runState.ResumeIndex = DJArray[(int)this.arrayIndex].EndRow;
 									this.S[1] = true;
 								}
 								else

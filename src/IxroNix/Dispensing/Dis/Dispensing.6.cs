@@ -3,11 +3,11 @@ using System.Runtime.CompilerServices;
 using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.Main;
-using IxroNix.Medium;
 using YKCat2;
 using static IxroNix.Dispensing.Dis.Dispensing;
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
     public partial class Dispensing : DispensingEx.DispensingEx
     {
         /// <summary>
@@ -174,11 +174,11 @@ namespace IxroNix.Dispensing.Dis
                     YKS_MoveLinearAbsoluteConfig group_conti_linear_cfg = new YKS_MoveLinearAbsoluteConfig();
                     group_conti_linear_cfg.mark = mark;
                     group_conti_linear_cfg.axis_mask = AxisMask;
-                    // Only the XY and XYZ modes add l2JBkRsBbr and the selected MoveOffset entry;
+                    // Only the XY and XYZ modes add CurrentXYZC and the selected MoveOffset entry;
                     // EndDot.MoveSelect must be a valid index into MoveOffset.X, MoveOffset.Y and
                     // MoveOffset.Z or this line throws.
-                    group_conti_linear_cfg.position.x = EndDot.Position.X + l2JBkRsBbr.X + MoveOffset.X[EndDot.MoveSelect];
-                    group_conti_linear_cfg.position.y = EndDot.Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[EndDot.MoveSelect];
+                    group_conti_linear_cfg.position.x = EndDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                    group_conti_linear_cfg.position.y = EndDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
                     // With Smooth, the move is queued behind the one running and its corner is
                     // blended over DJINIT.CornerDistance on x, y and z. Without it, the move
                     // aborts any motion in progress and reaches the point before the next one
@@ -221,9 +221,9 @@ namespace IxroNix.Dispensing.Dis
                     YKS_MoveLinearAbsoluteConfig group_conti_linear_cfg2 = new YKS_MoveLinearAbsoluteConfig();
                     group_conti_linear_cfg2.mark = mark;
                     group_conti_linear_cfg2.axis_mask = AxisMask;
-                    group_conti_linear_cfg2.position.x = EndDot.Position.X + l2JBkRsBbr.X + MoveOffset.X[EndDot.MoveSelect];
-                    group_conti_linear_cfg2.position.y = EndDot.Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[EndDot.MoveSelect];
-                    group_conti_linear_cfg2.position.z = EndDot.Position.Z + l2JBkRsBbr.Z + MoveOffset.Z[EndDot.MoveSelect];
+                    group_conti_linear_cfg2.position.x = EndDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                    group_conti_linear_cfg2.position.y = EndDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
+                    group_conti_linear_cfg2.position.z = EndDot.Position.Z + CurrentXYZC.Z + MoveOffset.Z[EndDot.MoveSelect];
                     if (Smooth)
                     {
                         group_conti_linear_cfg2.buffer_mode = YKE_BUFFER_MODE.YKE_BUFFER_MODE_BUFFERED;

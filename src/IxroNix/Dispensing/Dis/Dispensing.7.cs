@@ -2,22 +2,15 @@ using System;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using YKCat2;
-using YKControlBaseCS;
-using IxroNix.Data.Logout;
-using IxroNix.VisComm;
 using IxroNix.DispensingEx;
 using System.Runtime.CompilerServices;
-using IxroNix.Data.Table;
 using IxroNix.Data;
-using static IxroNix.VisComm.TableCalibrationHelper;
-using IxroNix.Vision.Ex.Vis.Tool.VisionCmd;
-using BallFixer.Vision.Vision.ModuleFind_V1;
 using MathNet.Numerics;
 using MathNet.Numerics.Random;
-using IxroNix.Vision.Ex.Dis;
 
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
     /// <summary>
     /// 点胶类
     /// </summary>
@@ -63,12 +56,12 @@ namespace IxroNix.Dispensing.Dis
                     aux_mode = YKE_CIRCULAR_AUX_MODE.YK_CIRCULAR_AUX_MODE_DEFAULT,
                     path_choice= YKE_CIRCULAR_PATH_CHOICE.YK_CIRCULAR_PATH_CHOICE_LT180,
                 };
-                // Position is relative to BaseCoord plus the offset chosen by MoveSelect.
+                // Position is relative to CurrentXYZC plus the offset chosen by MoveSelect.
                 // MoveSelect must be a valid index into MoveOffset.X and MoveOffset.Y.
-                MoveConfig.aux_point.x = PassDot.Position.X + BaseCoord.X + MoveOffset.X[PassDot.MoveSelect];
-                MoveConfig.aux_point.y = PassDot.Position.Y + BaseCoord.Y + MoveOffset.Y[PassDot.MoveSelect];
-                MoveConfig.position.x = EndDot.Position.X + BaseCoord.X + MoveOffset.X[EndDot.MoveSelect];
-                MoveConfig.position.y = EndDot.Position.Y + BaseCoord.Y + MoveOffset.Y[EndDot.MoveSelect];
+                MoveConfig.aux_point.x = PassDot.Position.X + CurrentXYZC.X + MoveOffset.X[PassDot.MoveSelect];
+                MoveConfig.aux_point.y = PassDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[PassDot.MoveSelect];
+                MoveConfig.position.x = EndDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                MoveConfig.position.y = EndDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
                 if (Smooth)
                 {
                     MoveConfig.buffer_mode = YKE_BUFFER_MODE.YK_BUFFER_MODE_NONE;
@@ -112,14 +105,14 @@ namespace IxroNix.Dispensing.Dis
                     aux_mode = YKE_CIRCULAR_AUX_MODE.YK_CIRCULAR_AUX_MODE_DEFAULT,
                     path_choice = YKE_CIRCULAR_PATH_CHOICE.YK_CIRCULAR_PATH_CHOICE_LT180,
                 };
-                MoveConfig.aux_point.x = PassDot.Position.X + BaseCoord.X + MoveOffset.X[PassDot.MoveSelect];
-                MoveConfig.aux_point.y = PassDot.Position.Y + BaseCoord.Y + MoveOffset.Y[PassDot.MoveSelect];
+                MoveConfig.aux_point.x = PassDot.Position.X + CurrentXYZC.X + MoveOffset.X[PassDot.MoveSelect];
+                MoveConfig.aux_point.y = PassDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[PassDot.MoveSelect];
                 // Z follows the same base-plus-offset rule as X and Y, indexed by the point's own
                 // MoveSelect.
-                MoveConfig.aux_point.z = PassDot.Position.Z + BaseCoord.Z + MoveOffset.Z[PassDot.MoveSelect];
-                MoveConfig.position.x = EndDot.Position.X + BaseCoord.X + MoveOffset.X[EndDot.MoveSelect];
-                MoveConfig.position.y = EndDot.Position.Y + BaseCoord.Y + MoveOffset.Y[EndDot.MoveSelect];
-                MoveConfig.position.z = EndDot.Position.Z + BaseCoord.Z + MoveOffset.Z[EndDot.MoveSelect];
+                MoveConfig.aux_point.z = PassDot.Position.Z + CurrentXYZC.Z + MoveOffset.Z[PassDot.MoveSelect];
+                MoveConfig.position.x = EndDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                MoveConfig.position.y = EndDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
+                MoveConfig.position.z = EndDot.Position.Z + CurrentXYZC.Z + MoveOffset.Z[EndDot.MoveSelect];
                 if (Smooth)
                 {
                     MoveConfig.buffer_mode = YKE_BUFFER_MODE.YK_BUFFER_MODE_NONE;
@@ -161,7 +154,7 @@ namespace IxroNix.Dispensing.Dis
                     path_choice = YKE_CIRCULAR_PATH_CHOICE.YK_CIRCULAR_PATH_CHOICE_LT180,
                 };
                 MoveConfig.aux_point.x = PassDot.Position.X;
-                // Gantry and table layouts send raw Y and Z negated. They add no BaseCoord or
+                // Gantry and table layouts send raw Y and Z negated. They add no CurrentXYZC or
                 // MoveOffset, unlike the NXY and NXYZ branches.
                 MoveConfig.aux_point.y = -PassDot.Position.Y;
                 MoveConfig.aux_point.z = -PassDot.Position.Z;

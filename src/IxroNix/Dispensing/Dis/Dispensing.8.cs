@@ -3,24 +3,17 @@ using static IxroNix.Data.PLC;
 using IxroNix.DispensingEx;
 using System;
 using System.Drawing;
-using Garretor.QuintinVision;
 using Garretor.Repository;
-using Garretor.Repository.LogService;
-using Garretor.VisionCore;
-using Garretor.VisionandPlc;
-using Garretor.VisionandPlc.Meas;
 using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
 using System.Runtime.CompilerServices;
-using netDxf.Tables;
 using System.Security.Policy;
 using System.Security.Cryptography;
-using Garretor.Motion.TrajectoryPlanning;
 using System.Windows.Interop;
-using Garretor.Repository.MotionSettingModel;
 using YKCat2;
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
     public partial class Dispensing : DispensingEx.DispensingEx
     {
         /// <summary>
@@ -81,14 +74,14 @@ namespace IxroNix.Dispensing.Dis
                     _point_3_X_K.mark = mark;
                     _point_3_X_K.axis_mask = AxisMask;
                     _point_3_X_K.aux_mode = YKE_CIRCULAR_AUX_MODE.CircularAuxMode_Center;
-                    // The same l2JBkRsBbr and MoveOffset terms are added to the centre and the end
+                    // The same CurrentXYZC and MoveOffset terms are added to the centre and the end
                     // point. The arc shifts as a whole and its radius stays the same. Both use
                     // EndDot.MoveSelect as the offset index.
-                    _point_3_X_K.aux_point.x = CenDot.Position.X + l2JBkRsBbr.X + MoveOffset.X[EndDot.MoveSelect];
-                    _point_3_X_K.aux_point.y = CenDot.Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[EndDot.MoveSelect];
+                    _point_3_X_K.aux_point.x = CenDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                    _point_3_X_K.aux_point.y = CenDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
 
-                    _point_3_X_K.end_point.x = EndDot.Position.X + l2JBkRsBbr.X + MoveOffset.X[EndDot.MoveSelect];
-                    _point_3_X_K.end_point.y = EndDot.Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[EndDot.MoveSelect];
+                    _point_3_X_K.end_point.x = EndDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                    _point_3_X_K.end_point.y = EndDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
                     // In the XY and XYZ layouts, CCW_Helix maps to the shortest path. Any other
                     // direction maps to the longest path.
                     _point_3_X_K.path_choice = Arc_Dir == PLC.Arc_Dir.CCW_Helix ? YKE_CIRCULAR_PATH_CHOICE.CircularPathChoice_ShortestPath : YKE_CIRCULAR_PATH_CHOICE.CircularPathChoice_LongestPath; //圆弧类型
@@ -185,15 +178,15 @@ namespace IxroNix.Dispensing.Dis
                     _point_2_Z_K.mark = mark;
                     _point_2_Z_K.axis_mask = AxisMask;
                     _point_2_Z_K.aux_mode = YKE_CIRCULAR_AUX_MODE.CircularAuxMode_Center;
-                    _point_2_Z_K.aux_point.x = CenDot.Position.X + l2JBkRsBbr.X + MoveOffset.X[EndDot.MoveSelect];
-                    _point_2_Z_K.aux_point.y = CenDot.Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[EndDot.MoveSelect];
+                    _point_2_Z_K.aux_point.x = CenDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                    _point_2_Z_K.aux_point.y = CenDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
                     // The XYZ layout also offsets Z on the centre and the end point, using the
                     // same index as X and Y.
-                    _point_2_Z_K.aux_point.z = CenDot.Position.Z + l2JBkRsBbr.Z + MoveOffset.Z[EndDot.MoveSelect];
+                    _point_2_Z_K.aux_point.z = CenDot.Position.Z + CurrentXYZC.Z + MoveOffset.Z[EndDot.MoveSelect];
 
-                    _point_2_Z_K.end_point.x = EndDot.Position.X + l2JBkRsBbr.X + MoveOffset.X[EndDot.MoveSelect];
-                    _point_2_Z_K.end_point.y = EndDot.Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[EndDot.MoveSelect];
-                    _point_2_Z_K.end_point.z = EndDot.Position.Z + l2JBkRsBbr.Z + MoveOffset.Z[EndDot.MoveSelect];
+                    _point_2_Z_K.end_point.x = EndDot.Position.X + CurrentXYZC.X + MoveOffset.X[EndDot.MoveSelect];
+                    _point_2_Z_K.end_point.y = EndDot.Position.Y + CurrentXYZC.Y + MoveOffset.Y[EndDot.MoveSelect];
+                    _point_2_Z_K.end_point.z = EndDot.Position.Z + CurrentXYZC.Z + MoveOffset.Z[EndDot.MoveSelect];
                     _point_2_Z_K.path_choice = Arc_Dir == PLC.Arc_Dir.CCW_Helix ? YKE_CIRCULAR_PATH_CHOICE.CircularPathChoice_ShortestPath : YKE_CIRCULAR_PATH_CHOICE.CircularPathChoice_LongestPath; //圆弧类型
 
                     // Start and end angles are measured around the centre from the X/Y offsets
@@ -358,7 +351,7 @@ namespace IxroNix.Dispensing.Dis
                     _point_4_XYZC_K.axis_mask = AxisMask;
                     _point_4_XYZC_K.aux_mode = YKE_CIRCULAR_AUX_MODE.CircularAuxMode_Center;
 
-                    // The four- and five-axis layouts add no l2JBkRsBbr or MoveOffset terms.
+                    // The four- and five-axis layouts add no CurrentXYZC or MoveOffset terms.
                     // Points go to the controller as stored, except for the sign flips.
                     _point_4_XYZC_K.aux_point.x = CenDot.Position.X;
                     // Y and Z are negated for these layouts, on the centre and the end point

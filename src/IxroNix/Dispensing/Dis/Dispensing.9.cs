@@ -8,6 +8,7 @@ using YKCat2;
 
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
 	public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,8 +62,8 @@ namespace IxroNix.Dispensing.Dis
 					// MoveOffset is indexed by YTWBy4C4fl.MoveSelect, which holds the
 					// MoveOffset.Num stored by the previous call. The offset chosen now takes
 					// effect on the next path, so keep the update after the switch.
-					yKS_SplinePoint.position.x = Dot[j].Position.X + l2JBkRsBbr.X + MoveOffset.X[YTWBy4C4fl.MoveSelect];
-					yKS_SplinePoint.position.y = Dot[j].Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint.position.x = Dot[j].Position.X + CurrentXYZC.X + MoveOffset.X[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint.position.y = Dot[j].Position.Y + CurrentXYZC.Y + MoveOffset.Y[YTWBy4C4fl.MoveSelect];
 					result = ProCon.YKM_GroupAddAkimaPoint(0, GroupIndex, yKS_SplinePoint);
 					PLC.ErrProcess("添加平滑轨迹点", result, true);
 				}
@@ -105,9 +106,9 @@ namespace IxroNix.Dispensing.Dis
 				};
 				for (int k = 0; k < Dot.Count; k++)
 				{
-					yKS_SplinePoint2.position.x = Dot[k].Position.X + l2JBkRsBbr.X + MoveOffset.X[YTWBy4C4fl.MoveSelect];
-					yKS_SplinePoint2.position.y = Dot[k].Position.Y + l2JBkRsBbr.Y + MoveOffset.Y[YTWBy4C4fl.MoveSelect];
-					yKS_SplinePoint2.position.z = Dot[k].Position.Z + l2JBkRsBbr.Z + MoveOffset.Z[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint2.position.x = Dot[k].Position.X + CurrentXYZC.X + MoveOffset.X[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint2.position.y = Dot[k].Position.Y + CurrentXYZC.Y + MoveOffset.Y[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint2.position.z = Dot[k].Position.Z + CurrentXYZC.Z + MoveOffset.Z[YTWBy4C4fl.MoveSelect];
 					result = ProCon.YKM_GroupAddAkimaPoint(0, GroupIndex, yKS_SplinePoint2);
 					PLC.ErrProcess("添加平滑轨迹点", result, true);
 				}

@@ -1,13 +1,10 @@
 using System;
-using System.Enumerations.Extension;
 using System.Windows.Forms;
 using MathNet.Numerics;
 using IxroNix.Control.Main;
 using IxroNix.Data.Main;
 using IxroNix.DispensingEx;
-using PLC.Viewport.Controls;
-using static Garretor.Utility.IO.UTF7;
-using IxroNix.YKM.Group;
+using static IxroNix.YKM.Group;
 
 namespace IxroNix.Dispensing.Dis
 {

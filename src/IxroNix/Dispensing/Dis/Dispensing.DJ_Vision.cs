@@ -1,12 +1,9 @@
-using LOGICBUS.GALIL_GALILC;
-using Motion_Engine;
 using Net3dBool;
 using IxroNix.Control.Main;
 using static IxroNix.Control.Main.Language;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.Enums;
 using static IxroNix.Data.PLC;
 using IxroNix.DispensingEx;
 using IxroNix.YKM;
@@ -27,14 +24,14 @@ namespace IxroNix.Dispensing.Dis
         public partial struct DJ_Vision
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            unsafe internal void SetData(int Index, Dispensing dis)
+            unsafe internal void Execute(int Index, Dispensing dis)
             {
                 dis.CurrIndex = Index;
                 XYZCPosition Pos1 = new XYZCPosition();
                 XYZPosition Pos = new XYZPosition()
                 {
-                    X = X + OffsetX + dis.GetHomeOffsetX() + dis.OffsetPos.X,
-                    Y = Y + OffsetY + dis.GetHomeOffsetY() + dis.OffsetPos.Y,
+                    X = X + OffsetX + dis.GetOffsetX() + dis.CurrOffset.X,
+                    Y = Y + OffsetY + dis.GetOffsetY() + dis.CurrOffset.Y,
                 };
                 switch (dis.Mode)
                 {
@@ -42,23 +39,23 @@ namespace IxroNix.Dispensing.Dis
                     case DispensingEx.DispensingEx.TableMode.QCQ:
                         // Only CURRENT and QCQ add CamPos_Z. For TableMode values with no case
                         // here, Pos.Z stays zero.
-                        Pos.Z = Z + dis.GetHomeOffsetZ() + dis.OffsetPos.Z + dis.CamPos_Z;
+                        Pos.Z = Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z;
                         break;
                     case DispensingEx.DispensingEx.TableMode.DOUBLE:
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_2:
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_1:
-                        Pos.Z = Z + dis.GetHomeOffsetZ() + dis.OffsetPos.Z;
+                        Pos.Z = Z + dis.GetOffsetZ() + dis.CurrOffset.Z;
                         break;
                 }
 
-                // With Follow set, the target is converted through the camera position. U7rCIJPTE8
+                // With Follow set, the target is converted through the camera position. ResultOffset
                 // keeps the XY shift that conversion produced, and it is zeroed when Follow is off
                 // so a stale shift never carries over.
                 if (Follow)
                 {
                     Calculate.OperationPos(Pos, *dis.CCD_Pos, ref Pos1, dis.DefaultValue.Cen);
-                    U7rCIJPTE8.X = Pos1.X - Pos.X;
-                    U7rCIJPTE8.Y = Pos1.Y - Pos.Y;
+                    ResultOffset.X = Pos1.X - Pos.X;
+                    ResultOffset.Y = Pos1.Y - Pos.Y;
                 }
                 else
                 {
@@ -66,8 +63,8 @@ namespace IxroNix.Dispensing.Dis
                     Pos1.Y = Pos.Y;
                     // Pos1.C stays zero here, so the C sums below reduce to C % 360.
                     Pos1.Z = Pos.Z;
-                    U7rCIJPTE8.X = 0;
-                    U7rCIJPTE8.Y = 0;
+                    ResultOffset.X = 0;
+                    ResultOffset.Y = 0;
                 }
 
                 dis.MoveOffset.Num = 0;
@@ -389,13 +386,13 @@ namespace IxroNix.Dispensing.Dis
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly unsafe void SetData(int Index, Dispensing dis)
+            internal readonly unsafe void Execute(int Index, Dispensing dis)
             {
                 dis.CurrIndex = Index;
                 XYZPosition pos1 = new XYZPosition(), pos2 = new XYZPosition(), pos0 = new XYZPosition();
                 DJ_Position p2 = new DJ_Position();
-                pos1.X = Start.X + dis.GetHomeOffsetX() + dis.OffsetPos.X;
-                pos1.Y = Start.Y + dis.GetHomeOffsetY() + dis.OffsetPos.Y;
+                pos1.X = Start.X + dis.GetOffsetX() + dis.CurrOffset.X;
+                pos1.Y = Start.Y + dis.GetOffsetY() + dis.CurrOffset.Y;
                 // TableMode values with no case here leave pos1.Z at whatever it held before. For
                 // the Start point that is zero from construction. For End it is the value left
                 // from the Start switch, which was also unchanged, so both stay zero.
@@ -405,28 +402,28 @@ namespace IxroNix.Dispensing.Dis
                     case DispensingEx.DispensingEx.TableMode.QCQ:
                         // Only CURRENT and QCQ add CamPos_Z. The DOUBLE modes leave it out, as
                         // DJ_Vision.SetData also does.
-                        pos1.Z = Start.Z + dis.GetHomeOffsetZ() + dis.OffsetPos.Z + dis.CamPos_Z + dis.ZOffset;
+                        pos1.Z = Start.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset;
                         break;
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_2:
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_1:
-                        pos1.Z = Start.Z + dis.GetHomeOffsetZ() + dis.OffsetPos.Z + dis.ZOffset;
+                        pos1.Z = Start.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset;
                         break;
                 }
                 // The default centre argument is passed, unlike DJ_Vision, which passes
                 // dis.DefaultValue.Cen.
                 Calculate.OperationPos(pos1, *dis.CCD_Pos, ref pos0, default);
 
-                pos1.X = End.X + dis.GetHomeOffsetX() + dis.OffsetPos.X;
-                pos1.Y = End.Y + dis.GetHomeOffsetY() + dis.OffsetPos.Y;
+                pos1.X = End.X + dis.GetOffsetX() + dis.CurrOffset.X;
+                pos1.Y = End.Y + dis.GetOffsetY() + dis.CurrOffset.Y;
                 switch (dis.Mode)
                 {
                     case DispensingEx.DispensingEx.TableMode.CURRENT:
                     case DispensingEx.DispensingEx.TableMode.QCQ:
-                        pos1.Z = End.Z + dis.GetHomeOffsetZ() + dis.OffsetPos.Z + dis.CamPos_Z + dis.ZOffset;
+                        pos1.Z = End.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset;
                         break;
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_2:
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_1:
-                        pos1.Z = End.Z + dis.GetHomeOffsetZ() + dis.OffsetPos.Z + dis.ZOffset;
+                        pos1.Z = End.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset;
                         break;
                 }
                 Calculate.OperationPos(pos1, *dis.CCD_Pos, ref pos2, default);
@@ -461,7 +458,7 @@ namespace IxroNix.Dispensing.Dis
 
                     // pos0 and pos2 passed here are the camera-corrected, unextended endpoints,
                     // not the extended ones used for motion.
-                    dis.ContiX_Action?.Invoke(dis, this, pos0, pos2);
+                    dis.SbHBoVZlk0?.Invoke(dis, this, pos0, pos2);
                     dis.CurrentDot.Type = DJ_Type.Vision_L;
                     dis.CurrentDot.Vel = dis.DJINIT.LineSpeedValue;
                     dis.CurrentDot.MoveSelect = dis.MoveOffset.Num;
@@ -470,7 +467,7 @@ namespace IxroNix.Dispensing.Dis
                     dis.CurrentDot.C = 0;
                     // FlyXY records both extended endpoints of the capture line before it is
                     // queued, so whatever reads FlyXY during the move sees this segment.
-                    dis.FlyXY = new FlyPosition(p2, dis.CurrentDot);
+                    dis.FlyXY = new EndObj(p2, dis.CurrentDot);
                     // The capture pass uses LineSpeedValue, while the approach used
                     // MoveSpeedValue.
                     dis.Conti_Line(dis.CurrentDot, false, (uint)Index);
@@ -479,7 +476,7 @@ namespace IxroNix.Dispensing.Dis
                         Thread.Sleep(1);
 
                     // This runs only after the capture line has drained from the buffer.
-                    dis.ContiX_EndAction?.Invoke(dis, this, pos0, pos2);
+                    dis.DpABzNHs4M?.Invoke(dis, this, pos0, pos2);
                 }
             }
         }

@@ -5,22 +5,12 @@ using IxroNix.DispensingEx;
 using IxroNix.Control.Main;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Motion.TrajectoryPlanning;
 using PLC.Viewport;
-using PLC.Viewport.View;
-using PLC.Viewport.Controls;
-using IxroNix.DispensingEx.PathData;
 using HelixToolkit.Wpf.SharpDX;
-using IxroNix.DispensingEx.BuidKS;
-using IxroNix.Data.Dome;
-using IxroNix.Control.Main.Log;
-using IxroNix.Data.Dome.VisionModel;
-using Garretor.MotionCard;
-using static PLC.Viewport.DXYCommonHelper;
-using static Garretor.Utility.IO.UTF7;
 
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
     //延时
     public partial class Dispensing : DispensingEx.DispensingEx
     {

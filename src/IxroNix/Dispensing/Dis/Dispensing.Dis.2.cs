@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using static IxroNix.Data.CoreFunc;
 
 namespace IxroNix.Dispensing.Dis;
 

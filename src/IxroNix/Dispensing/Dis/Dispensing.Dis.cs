@@ -5,17 +5,11 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using HUST.VAS.ML.PointPostProcess.Algorithm;
-using HUST.VAS.ML.PointPostProcess.Process;
 
 using Net3dBool;
-using PlaneAlogrithm;
 using IxroNix.Data;
-using IxroNix.DispensingEx.Smoothing;
 using SharpDX.Win32;
-using static HUST.VAS.ML.PointPostProcess.Algorithm.PointSourceInterpolation;
-using static Garretor.PortalScan.LogBroker;
-using static PlaneAlogrithm.Trajectory;
+using static IxroNix.Dispensing.Main.Trajectory;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -69,7 +63,7 @@ namespace IxroNix.Dispensing.Dis
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ToThis(ref int Index, Dispensing Dis)
+            internal void Execute(ref int Index, Dispensing Dis)
             {
                 Dis.CurrIndex=Index;//设置当前行翻x译对应的索引
                 // The search stops at the first subroutine whose Num matches; if two share a
@@ -82,9 +76,9 @@ namespace IxroNix.Dispensing.Dis
                         Dis.CurrOffset.X = X_Offset + c4DCkrnB8O * X_AddOffset;
                         Dis.CurrOffset.Y = Y_Offset + c4DCkrnB8O * Y_AddOffset;
                         Dis.CurrOffset.Z = Z_Offset + c4DCkrnB8O * Z_AddOffset;
-                        Dis.IndexEnd = Index;
+                        Dis.SubID = Index;
                         //修改子程序的指向行,结束后返回
-                        Index            = Dis.DJSub[i].Index_ReUser;
+                        Index            = Dis.DJSub[i].StartRow;
                         // The increment happens only after a matching subroutine is found, so a
                         // call whose Num matches nothing leaves both the offset and the counter
                         // unchanged.
@@ -131,7 +125,7 @@ namespace IxroNix.Dispensing.Dis
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void ToThis()
+            internal readonly void Execute()
             {
             }
         }
@@ -210,7 +204,7 @@ namespace IxroNix.Dispensing.Dis
             /// point in the program's sequence.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void ToThis(Dispensing Dis)
+            internal readonly void Execute(Dispensing Dis)
             {
                 //是否清胶 直接提前计算了,因为需要按指定的方式进行清胶，调用工位置的时候也需要考虑时序
                 Dis.ClearCount++;
@@ -350,7 +344,7 @@ namespace IxroNix.Dispensing.Dis
             /// to every later command until another parameter command changes them.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void ToThis(Dispensing Dis)
+            internal readonly void Execute(Dispensing Dis)
             {
                 Dis.DJINIT.OnTime = OnTime;
                 Dis.DJINIT.OffTime = OffTime;
@@ -385,7 +379,7 @@ namespace IxroNix.Dispensing.Dis
             /// <summary>
             /// 回退模式
             /// </summary>
-            public PlaneAlogrithm.Trajectory.BacktrackType BacktrackType;
+            public BacktrackType BacktrackType;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node)
@@ -412,7 +406,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             // The node stores the type as an int, which this cast turns back into
                             // the enum without checking its range.
-                            BacktrackType = (PlaneAlogrithm.Trajectory.BacktrackType)Node2.Value;
+                            BacktrackType = (BacktrackType)Node2.Value;
                         }
                     }
                     return true;
@@ -453,7 +447,7 @@ namespace IxroNix.Dispensing.Dis
             /// settings as they are.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void ToThis(Dispensing  Dis)
+            internal readonly void Execute(Dispensing  Dis)
             {
                 Dis.DJINIT.BacktrackLength = BacktrackLength;
                 Dis.DJINIT.BacktrackGap = BacktrackGap;
@@ -518,7 +512,7 @@ namespace IxroNix.Dispensing.Dis
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void ToThis(Dispensing Dis)
+            internal readonly void Execute(Dispensing Dis)
             {
                 Dis.DJINIT.LineSpeed = LineSpeed;
             }

@@ -1,9 +1,7 @@
 using System.Numerics;
 using IxroNix.DispensingEx;
-using PLC.Viewport.Controls;
 using System;
 using YKCat2;
-using static Garretor.Utility.IO.UTF7;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 
@@ -37,8 +35,8 @@ namespace IxroNix.Dispensing.Dis
 
                 // The target is the node's own X and Y plus the current axis position plus the
                 // table offset, so X and Y in the node are relative to where the head is now.
-                PO.X = X + dis.Ax_Xpos() + dis.Offset.X;
-                PO.Y = Y + dis.Ax_Ypos() + dis.Offset.Y;
+                PO.X = X + dis.GetOffsetX() + dis.CurrOffset.X;
+                PO.Y = Y + dis.GetOffsetY() + dis.CurrOffset.Y;
 
                 // Only the Equipment and EquipmentCycle modes add CamPos_Z, so in the other three
                 // modes Z is not shifted by the camera height. Any mode not listed leaves PO.Z at
@@ -47,12 +45,12 @@ namespace IxroNix.Dispensing.Dis
                 {
                     case TableMode.Equipment:
                     case TableMode.EquipmentCycle:
-                        PO.Z = Z + dis.Ax_Zpos() + dis.Offset.Z + dis.CamPos_Z + dis.ZOffset;
+                        PO.Z = Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset;
                         break;
                     case TableMode.EquipmentStack:
                     case TableMode.DoubleHeadCycle:
                     case TableMode.DoubleHeadStack:
-                        PO.Z = Z + dis.Ax_Zpos() + dis.Offset.Z + dis.ZOffset;
+                        PO.Z = Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.ZOffset;
                         break;
                 }
 
@@ -103,7 +101,7 @@ namespace IxroNix.Dispensing.Dis
                     // The approach uses MoveSpeedValue, while the descent and lift use
                     // AxixZSpeedValue.
                     dis.CurrPosition.Vel = dis.DJINIT.MoveSpeedValue;
-                    dis.Conti_PTP(dis.CurrPosition, ContiDelete: false, (uint)index);
+                    dis.Conti_PTP(dis.CurrPosition, Smooth: false, (uint)index);
 
 
                     // Only X, Y and Z are replaced here. A, B and C stay as set by the approach
@@ -124,7 +122,7 @@ namespace IxroNix.Dispensing.Dis
                     }
 
                     dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
-                    dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                    dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                     // ON_Delay holds the head at the dot before the first shot, so the move can
                     // settle.
                     dis.BufDelay(dis.DJINIT.ON_Delay, (uint)index);
@@ -175,7 +173,7 @@ namespace IxroNix.Dispensing.Dis
                         dis.CurrPosition.B = PS.b;
                         dis.CurrPosition.C = PS.c;
                         dis.CurrPosition.Vel = dis.DJINIT.Slow;
-                        dis.Conti_Line(dis.CurrPosition, ContiDelete: true, (uint)index);
+                        dis.Conti_Line(dis.CurrPosition, Smooth: true, (uint)index);
                         var AXS_Temp = dis.AxisZ_ArriveTo(AXS_Start, dis.DJINIT.WaitPosZ);
                         dis.CurrPosition.Position.X = AXS_Temp.x;
                         dis.CurrPosition.Position.Y = AXS_Temp.y;
@@ -184,7 +182,7 @@ namespace IxroNix.Dispensing.Dis
                         dis.CurrPosition.B = AXS_Temp.b;
                         dis.CurrPosition.C = AXS_Temp.c;
                         dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
-                        dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                        dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                     }
                     else
                     {
@@ -196,7 +194,7 @@ namespace IxroNix.Dispensing.Dis
                         dis.CurrPosition.B = AXS_Temp.b;
                         dis.CurrPosition.C = AXS_Temp.c;
                         dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
-                        dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                        dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                     }
                 }
                 else
@@ -221,7 +219,7 @@ namespace IxroNix.Dispensing.Dis
 
                     P.Vel = dis.DJINIT.MoveSpeedValue;
                     P.MoveSelect = dis.MoveOffset.Num;
-                    dis.Conti_Line(P, ContiDelete: false, (uint)index);
+                    dis.Conti_Line(P, Smooth: false, (uint)index);
                     dis.CurrPosition.Type = DJ_Type.MoveRelativeLine;
                     dis.CurrPosition.Position.X = PC.X;
                     dis.CurrPosition.Position.Y = PC.Y;
@@ -233,7 +231,7 @@ namespace IxroNix.Dispensing.Dis
                     dis.CurrPosition.C = 0;
                     dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
                     dis.CurrPosition.MoveSelect = dis.MoveOffset.Num;
-                    dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                    dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                     dis.BufDelay(dis.DJINIT.ON_Delay, (uint)index);
                     for (int i = 0; i < dis.DJINIT.DotCount; i++)
                     {
@@ -264,28 +262,28 @@ namespace IxroNix.Dispensing.Dis
                             // then to 15.
                             dis.CurrPosition.Position.Z -= dis.DJINIT.Slow_L;
                             dis.CurrPosition.Vel = dis.DJINIT.Slow;
-                            dis.Conti_Line(dis.CurrPosition, ContiDelete: true, (uint)index);
+                            dis.Conti_Line(dis.CurrPosition, Smooth: true, (uint)index);
                             //目标提起
                             dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
                             dis.CurrPosition.Position.Z += dis.DJINIT.WaitPosZ + dis.DJINIT.Slow_L;
-                            dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                            dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                         }
                         else
                         {
                             dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
-                            dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                            dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                         }
                     }
                     else
                     {
                         dis.CurrPosition.Vel = dis.DJINIT.AxixZSpeedValue;
                         dis.CurrPosition.Position.Z += dis.DJINIT.WaitPosZ;
-                        dis.Conti_Line(dis.CurrPosition, ContiDelete: false, (uint)index);
+                        dis.Conti_Line(dis.CurrPosition, Smooth: false, (uint)index);
                     }
                 }
 
                 // Marks that the last executed command was a dot, for whatever command follows.
-                dis.vDotDj = new DJ_EndObj(EndObj_Type.Dot);
+                dis.LastSegment = new EndObj(EndObj_Type.Dot);
             }
         }
 

@@ -1,12 +1,8 @@
-using Garretor.DXFParser.BlockGraphics;
-using Garretor.DXFParser.Vectors;
 using Garretor.Repository;
-using IxroNix.Control.Myc;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Main.Messages;
 using IxroNix.Data;
 using IxroNix.DispensingEx;
-using IxroNix.YKM.Group;
+using static IxroNix.YKM.Group;
 using System;
 using static IxroNix.Dispensing._Common;
 

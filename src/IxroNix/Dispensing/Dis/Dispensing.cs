@@ -7,12 +7,7 @@ using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Dispensing;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Main.Camera;
-using IxroNix.Dispensing.Main.DraggablePath;
-using IxroNix.Dispensing.Main.Vision;
-using IxroNix.Dispensing.System;
-using IxroNix.Dispensing.Tool;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Tool;
 using IxroNix.YKM;
 using YKCat2;
 
@@ -23,10 +18,6 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 	public static IxroNix.Dispensing.Main.Dis_db Dis_db;
 
 	public static List<Dispensing> Dis;
-
-	public DisForm DisForm;
-
-	public DisTreeListView TreeView;
 
 	private int _runStartMark = -1;
 
@@ -146,13 +137,13 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 
 	internal DJ_Position CurrentDot;
 
-	internal RunContextData RunContext;
+	internal RunState RunContext;
 
 	private int _dotIndex;
 
-	private readonly List<DJ_ArrayEnd> _arrayEnds = new List<DJ_ArrayEnd>();
+	internal readonly List<DJ_ArrayEnd> _arrayEnds = new List<DJ_ArrayEnd>();
 
-	private readonly List<DJ_SubEnd> _subEnds = new List<DJ_SubEnd>();
+	internal readonly List<DJ_SubEnd> _subEnds = new List<DJ_SubEnd>();
 
 	internal readonly int[] LoopCounts = new int[100];
 
@@ -170,7 +161,7 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 
 	private DJ_Actuate _actuate;
 
-	private Thread _runThread = new Thread(RunThreadProc);
+	private Thread _runThread;
 
 	public TreeListNode DataRow = new TreeListNode();
 
@@ -178,7 +169,7 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 
 	public XYPosition RotateCenPos;
 
-	private bool[] _outputStates;
+	internal bool[] _outputStates;
 
 	public int CurrIndex;
 
@@ -377,7 +368,7 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 			// Totals are the plain sum of all array offsets; an empty list gives 0.
 			for (int i = 0; i < DJArray.Count; i++)
 			{
-				num += DJArray[i].Offset.X;
+				num += DJArray[i].CurrOffset.X;
 			}
 		}
 		return num;
@@ -390,7 +381,7 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 		{
 			for (int i = 0; i < DJArray.Count; i++)
 			{
-				num += DJArray[i].Offset.Y;
+				num += DJArray[i].CurrOffset.Y;
 			}
 		}
 		return num;
@@ -403,7 +394,7 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 		{
 			for (int i = 0; i < DJArray.Count; i++)
 			{
-				num += DJArray[i].Offset.Z;
+				num += DJArray[i].CurrOffset.Z;
 			}
 		}
 		return num;
@@ -454,6 +445,7 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 		// Group index depends on how many groups already exist in Dis, so Dis must be initialised
 		// and each new group added to it before the next one is constructed.
 		base.GroupIndex = (uint)(Dis.Count + StartNum);
+		_runThread = new Thread(RunProgram);
 		MoveOffset = new MoveOffsetPosition((IxroNix.DispensingEx.DispensingEx)this, 2);
 		// A named system mutex per group index is shared across processes; it is reused if it
 		// already exists and only created otherwise. The static field holds the mutex of the most

@@ -1,13 +1,7 @@
-using Garretor.DXFParser.Dxf;
-using Garretor.Motion.CorrecterTransform.Models;
 using Garretor.Motion.TrajectoryPlannings;
 using Garretor.Repository;
-using Garretor.VisionandPlc;
-using Garretor.VisionandPlc.Reg;
-using IxroNix.Control.Tools;
 using IxroNix.Data;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Utility;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Xml.Serialization;
@@ -24,7 +18,7 @@ namespace IxroNix.Dispensing.Dis
 			/// point. The list holds structs, so the copy is edited and stored back by index at the
 			/// end.
 			/// </summary>
-			internal void Run(ref int a, Dispensing b)
+			internal void Execute(ref int a, Dispensing b)
 			{
 				b.CurrIndex = a;
 				int followNum = FollowNum;
@@ -60,15 +54,15 @@ namespace IxroNix.Dispensing.Dis
 						int num4;
 						// In bow shape, odd rows run right to left, so the column is mirrored.
 						// With X_Count 4, CurrX 1 on row 1 checks column 3.
-						if (dJ_Array2.CurrY % 2 != 0 && dJ_Array2.IsBowShape)
+						if (dJ_Array2.Y_Index % 2 != 0 && dJ_Array2.IsBowShape)
 						{
-							num4 = dJ_Array2.X_Count - dJ_Array2.CurrX;
+							num4 = dJ_Array2.X_Count - dJ_Array2.X_Index;
 						}
 						else
 						{
-							num4 = dJ_Array2.CurrX;
+							num4 = dJ_Array2.X_Index;
 						}
-						int currY = dJ_Array2.CurrY;
+						int currY = dJ_Array2.Y_Index;
 						// Enables is indexed inclusively up to X_Count and Y_Count, so it must be
 						// at least (X_Count+1) by (Y_Count+1).
 						if (!dJ_Array2.Enables[num4, currY])
@@ -76,14 +70,14 @@ namespace IxroNix.Dispensing.Dis
 							// A disabled point moves on along the row, wrapping to the next row
 							// past X_Count; running off the last row leaves CurrY above Y_Count,
 							// which the end check below reads as done.
-							dJ_Array2.CurrX++;
-							if (dJ_Array2.CurrX <= dJ_Array2.X_Count)
+							dJ_Array2.X_Index++;
+							if (dJ_Array2.X_Index <= dJ_Array2.X_Count)
 							{
 								continue;
 							}
-							dJ_Array2.CurrX = 0;
-							dJ_Array2.CurrY++;
-							if (dJ_Array2.CurrY <= dJ_Array2.Y_Count)
+							dJ_Array2.X_Index = 0;
+							dJ_Array2.Y_Index++;
+							if (dJ_Array2.Y_Index <= dJ_Array2.Y_Count)
 							{
 								continue;
 							}
@@ -92,10 +86,10 @@ namespace IxroNix.Dispensing.Dis
 						{
 							// The first enabled point uses FirstDelay and every later one uses
 							// Delay; IsFirstDelay is not cleared here.
-							if (!dJ_Array2.IsFirstDelay)
+							if (!dJ_Array2.IsFirst)
 							{
 								b.BufDelay(dJ_Array2.FirstDelay, (uint)a);
-								dJ_Array2.IsFirstDelay = true;
+								dJ_Array2.IsFirst = true;
 							}
 							else
 							{
@@ -110,37 +104,37 @@ namespace IxroNix.Dispensing.Dis
 				{
 					while (true)
 					{
-						int num2 = dJ_Array2.CurrX;
+						int num2 = dJ_Array2.X_Index;
 						int num3;
 						// Column-first order: odd columns run top to bottom reversed in bow shape.
-						if (!(dJ_Array2.CurrX % 2 == 0 || !dJ_Array2.IsBowShape))
+						if (!(dJ_Array2.X_Index % 2 == 0 || !dJ_Array2.IsBowShape))
 						{
-							num3 = dJ_Array2.Y_Count - dJ_Array2.CurrY;
+							num3 = dJ_Array2.Y_Count - dJ_Array2.Y_Index;
 						}
 						else
 						{
-							num3 = dJ_Array2.CurrY;
+							num3 = dJ_Array2.Y_Index;
 						}
 						if (!dJ_Array2.Enables[num2, num3])
 						{
-							dJ_Array2.CurrY++;
-							if (dJ_Array2.CurrY <= dJ_Array2.Y_Count)
+							dJ_Array2.Y_Index++;
+							if (dJ_Array2.Y_Index <= dJ_Array2.Y_Count)
 							{
 								continue;
 							}
-							dJ_Array2.CurrY = 0;
-							dJ_Array2.CurrX++;
-							if (dJ_Array2.CurrX <= dJ_Array2.X_Count)
+							dJ_Array2.Y_Index = 0;
+							dJ_Array2.X_Index++;
+							if (dJ_Array2.X_Index <= dJ_Array2.X_Count)
 							{
 								continue;
 							}
 						}
 						else
 						{
-							if (!dJ_Array2.IsFirstDelay)
+							if (!dJ_Array2.IsFirst)
 							{
 								b.BufDelay(dJ_Array2.FirstDelay, (uint)a);
-								dJ_Array2.IsFirstDelay = true;
+								dJ_Array2.IsFirst = true;
 							}
 							else
 							{
@@ -154,46 +148,46 @@ namespace IxroNix.Dispensing.Dis
 				}
 				// Past the grid, Pos returns to the origin and execution jumps to End_ID, skipping
 				// the array's body.
-				if (dJ_Array2.CurrX > dJ_Array2.X_Count || dJ_Array2.CurrY > dJ_Array2.Y_Count)
+				if (dJ_Array2.X_Index > dJ_Array2.X_Count || dJ_Array2.Y_Index > dJ_Array2.Y_Count)
 				{
-					dJ_Array2.Pos.X = 0.0;
-					dJ_Array2.Pos.Y = 0.0;
-					a = dJ_Array2.End_ID;
+					dJ_Array2.CurrOffset.X = 0.0;
+					dJ_Array2.CurrOffset.Y = 0.0;
+					a = dJ_Array2.EndRow - 1;
 				}
 				else
 				{
 					switch (dJ_Array2.Mode)
 					{
 					case ArrayMode.XY_Sort:
-						if (dJ_Array2.CurrY % 2 == 0 || !dJ_Array2.IsBowShape)
+						if (dJ_Array2.Y_Index % 2 == 0 || !dJ_Array2.IsBowShape)
 						{
 							// Pos is a skewed grid: each column step adds X_Offset and each row
 							// step adds Y_Offset, both as vectors. With X_Offset (2,0.1), Y_Offset
 							// (0,3), CurrX 2 and CurrY 1, Pos is (4, 3.2).
-							dJ_Array2.Pos.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.CurrX + dJ_Array2.Y_Offset.X * (double)dJ_Array2.CurrY;
-							dJ_Array2.Pos.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.CurrY + dJ_Array2.X_Offset.Y * (double)dJ_Array2.CurrX;
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
 						}
 						else
 						{
-							dJ_Array2.Pos.X = dJ_Array2.X_Offset.X * (double)(dJ_Array2.X_Count - dJ_Array2.CurrX) + dJ_Array2.Y_Offset.X * (double)dJ_Array2.CurrY;
-							dJ_Array2.Pos.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.CurrY + dJ_Array2.X_Offset.Y * (double)(dJ_Array2.X_Count - dJ_Array2.CurrX);
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)(dJ_Array2.X_Count - dJ_Array2.X_Index) + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)(dJ_Array2.X_Count - dJ_Array2.X_Index);
 						}
 						// Z steps by Z_Offset per layer. CurrZ is advanced by DJ_ArrayEnd, not
 						// here.
-						dJ_Array2.Pos.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.CurrZ;
+						dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index;
 						break;
 					case ArrayMode.YX_Sort:
-						if (dJ_Array2.CurrX % 2 == 0 || !dJ_Array2.IsBowShape)
+						if (dJ_Array2.X_Index % 2 == 0 || !dJ_Array2.IsBowShape)
 						{
-							dJ_Array2.Pos.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.CurrY + dJ_Array2.X_Offset.Y * (double)dJ_Array2.CurrX;
-							dJ_Array2.Pos.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.CurrX + dJ_Array2.Y_Offset.X * (double)dJ_Array2.CurrY;
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
 						}
 						else
 						{
-							dJ_Array2.Pos.Y = dJ_Array2.Y_Offset.Y * (double)(dJ_Array2.Y_Count - dJ_Array2.CurrY) + dJ_Array2.X_Offset.Y * (double)dJ_Array2.CurrX;
-							dJ_Array2.Pos.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.CurrX + dJ_Array2.Y_Offset.X * (double)(dJ_Array2.Y_Count - dJ_Array2.CurrY);
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)(dJ_Array2.Y_Count - dJ_Array2.Y_Index) + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)(dJ_Array2.Y_Count - dJ_Array2.Y_Index);
 						}
-						dJ_Array2.Pos.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.CurrZ;
+						dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index;
 						break;
 					}
 				}
@@ -205,7 +199,7 @@ namespace IxroNix.Dispensing.Dis
 		{
 			public int Num;
 
-			internal int ID;
+			internal int EndRow;
 
 			/// <summary>
 			/// Loads Num from the child node and rewrites the node's caption; it returns false when
@@ -256,7 +250,7 @@ namespace IxroNix.Dispensing.Dis
 			/// caller presumably increments a after each command. When the whole grid is done, the
 			/// cursor and Pos reset and execution falls through.
 			/// </summary>
-			internal void Run(ref int a, Dispensing b)
+			internal void Execute(ref int a, Dispensing b)
 			{
 				b.CurrIndex = a;
 				int arrayNum = Num;
@@ -265,70 +259,70 @@ namespace IxroNix.Dispensing.Dis
 				// This branch is taken when DJ_ArrayFollow already ran past the grid and jumped
 				// here. X and Y restart while Z layers still count, so each layer walks the grid
 				// again.
-				if (dJ_Array.CurrX <= dJ_Array.X_Count && dJ_Array.CurrY <= dJ_Array.Y_Count)
+				if (dJ_Array.X_Index <= dJ_Array.X_Count && dJ_Array.Y_Index <= dJ_Array.Y_Count)
 				{
 					switch (dJ_Array.Mode)
 					{
 					case ArrayMode.XY_Sort:
-						if (dJ_Array.CurrZ < dJ_Array.Z_Count)
+						if (dJ_Array.Z_Index < dJ_Array.Z_Count)
 						{
-							dJ_Array.CurrZ++;
-							a = dJ_Array.Start_ID - 1;
+							dJ_Array.Z_Index++;
+							a = dJ_Array.StartRow - 1;
 						}
 						else
 						{
-							dJ_Array.CurrZ = 0;
-							if (dJ_Array.CurrX < dJ_Array.X_Count)
+							dJ_Array.Z_Index = 0;
+							if (dJ_Array.X_Index < dJ_Array.X_Count)
 							{
-								dJ_Array.CurrX++;
-								a = dJ_Array.Start_ID - 1;
+								dJ_Array.X_Index++;
+								a = dJ_Array.StartRow - 1;
 							}
 							else
 							{
-								dJ_Array.CurrX = 0;
-								if (dJ_Array.CurrY < dJ_Array.Y_Count)
+								dJ_Array.X_Index = 0;
+								if (dJ_Array.Y_Index < dJ_Array.Y_Count)
 								{
-									dJ_Array.CurrY++;
-									a = dJ_Array.Start_ID - 1;
+									dJ_Array.Y_Index++;
+									a = dJ_Array.StartRow - 1;
 								}
 								else
 								{
-									dJ_Array.CurrY = 0;
-									dJ_Array.Pos.X = 0.0;
-									dJ_Array.Pos.Y = 0.0;
-									dJ_Array.Pos.Z = 0.0;
+									dJ_Array.Y_Index = 0;
+									dJ_Array.CurrOffset.X = 0.0;
+									dJ_Array.CurrOffset.Y = 0.0;
+									dJ_Array.CurrOffset.Z = 0.0;
 								}
 							}
 						}
 						break;
 					case ArrayMode.YX_Sort:
-						if (dJ_Array.CurrZ < dJ_Array.Z_Count)
+						if (dJ_Array.Z_Index < dJ_Array.Z_Count)
 						{
-							dJ_Array.CurrZ++;
-							a = dJ_Array.Start_ID - 1;
+							dJ_Array.Z_Index++;
+							a = dJ_Array.StartRow - 1;
 						}
 						else
 						{
-							dJ_Array.CurrZ = 0;
-							if (dJ_Array.CurrY < dJ_Array.Y_Count)
+							dJ_Array.Z_Index = 0;
+							if (dJ_Array.Y_Index < dJ_Array.Y_Count)
 							{
-								dJ_Array.CurrY++;
-								a = dJ_Array.Start_ID - 1;
+								dJ_Array.Y_Index++;
+								a = dJ_Array.StartRow - 1;
 							}
 							else
 							{
-								dJ_Array.CurrY = 0;
-								if (dJ_Array.CurrX < dJ_Array.X_Count)
+								dJ_Array.Y_Index = 0;
+								if (dJ_Array.X_Index < dJ_Array.X_Count)
 								{
-									dJ_Array.CurrX++;
-									a = dJ_Array.Start_ID - 1;
+									dJ_Array.X_Index++;
+									a = dJ_Array.StartRow - 1;
 								}
 								else
 								{
-									dJ_Array.CurrX = 0;
-									dJ_Array.Pos.X = 0.0;
-									dJ_Array.Pos.Y = 0.0;
-									dJ_Array.Pos.Z = 0.0;
+									dJ_Array.X_Index = 0;
+									dJ_Array.CurrOffset.X = 0.0;
+									dJ_Array.CurrOffset.Y = 0.0;
+									dJ_Array.CurrOffset.Z = 0.0;
 								}
 							}
 						}
@@ -337,21 +331,21 @@ namespace IxroNix.Dispensing.Dis
 				}
 				else
 				{
-					dJ_Array.CurrX = 0;
-					dJ_Array.CurrY = 0;
+					dJ_Array.X_Index = 0;
+					dJ_Array.Y_Index = 0;
 					// Once the last layer is finished, all counters reset so the array can run
 					// again from the start.
-					if (dJ_Array.CurrZ >= dJ_Array.Z_Count)
+					if (dJ_Array.Z_Index >= dJ_Array.Z_Count)
 					{
-						dJ_Array.CurrZ = 0;
-						dJ_Array.Pos.X = 0.0;
-						dJ_Array.Pos.Y = 0.0;
-						dJ_Array.Pos.Z = 0.0;
+						dJ_Array.Z_Index = 0;
+						dJ_Array.CurrOffset.X = 0.0;
+						dJ_Array.CurrOffset.Y = 0.0;
+						dJ_Array.CurrOffset.Z = 0.0;
 					}
 					else
 					{
-						dJ_Array.CurrZ++;
-						a = dJ_Array.Start_ID - 1;
+						dJ_Array.Z_Index++;
+						a = dJ_Array.StartRow - 1;
 					}
 				}
 				b.DJArray[num] = dJ_Array;
@@ -403,7 +397,7 @@ namespace IxroNix.Dispensing.Dis
 			/// A Goto of 0 means no jump. Otherwise a is set one below the target because the
 			/// caller advances it.
 			/// </summary>
-			internal void Run(ref int a)
+			internal void Execute(ref int a)
 			{
 				if (Goto > 0)
 				{
@@ -453,7 +447,7 @@ namespace IxroNix.Dispensing.Dis
 			/// It blocks until the buffered motion has drained, or the axis group is no longer
 			/// busy, so the message appears only after the preceding moves. It always returns true.
 			/// </summary>
-			internal unsafe bool Run(int a, Dispensing b)
+			internal unsafe bool Execute(int a, Dispensing b)
 			{
 				b.CurrIndex = a;
 				if (EN)
@@ -481,9 +475,9 @@ namespace IxroNix.Dispensing.Dis
 		{
 			public int Num;
 
-			internal int Start_ID;
+			internal int StartRow;
 
-			internal int End_ID;
+			internal int EndRow;
 
 			public bool ToObj(TreeListNode Node)
 			{
@@ -525,26 +519,26 @@ namespace IxroNix.Dispensing.Dis
 			/// Reaching a subroutine body in normal flow, with no active call (SubID below 0),
 			/// skips to End_ID so the body runs only when called.
 			/// </summary>
-			internal void Run(ref int a, Dispensing b)
+			internal void Execute(ref int a, Dispensing b)
 			{
 				b.CurrIndex = a;
 				if (b.SubID < 0)
 				{
-					a = End_ID - 1;
+					a = EndRow - 1;
 				}
 			}
 
 			internal DJ_Sub(DJ_Sub source)
 			{
 				Num = source.Num;
-				Start_ID = source.Start_ID;
-				End_ID = source.End_ID;
+				StartRow = source.StartRow;
+				EndRow = source.EndRow;
 			}
 		}
 
 		public struct DJ_SubEnd
 		{
-			internal int ID;
+			internal int EndRow;
 
 			public bool ToObj(TreeListNode Node)
 			{
@@ -571,14 +565,14 @@ namespace IxroNix.Dispensing.Dis
 			/// the stored SubID, and SubID is set to -1 so the next straight-through pass is
 			/// skipped. A SubID of exactly 0 is not treated as a return.
 			/// </summary>
-			internal void Run(ref int a, Dispensing b)
+			internal void Execute(ref int a, Dispensing b)
 			{
 				b.CurrIndex = a;
 				if (b.SubID > 0)
 				{
-					b.Jg.X = 0.0;
-					b.Jg.Y = 0.0;
-					b.Jg.Z = 0.0;
+					b.CurrOffset.X = 0.0;
+					b.CurrOffset.Y = 0.0;
+					b.CurrOffset.Z = 0.0;
 					a = b.SubID;
 					b.SubID = -1;
 				}

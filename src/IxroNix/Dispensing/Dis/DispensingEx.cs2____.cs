@@ -28,7 +28,7 @@ namespace IxroNix.Dispensing.Dis {
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal readonly void Run(int index, Dispensing dis) {
+			internal readonly void Execute(int index, Dispensing dis) {
 				// CurrIndex is set even when no move is sent.
 				dis.CurrIndex = index;
 				if (dis.AxisExt.Count > 0) {

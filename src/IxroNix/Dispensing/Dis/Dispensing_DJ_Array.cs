@@ -241,10 +241,10 @@ namespace IxroNix.Dispensing.Dis
             /// <param name="index">点位下标</param>
             /// <param name="dis">点胶对象</param>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void CalcArrayPoint(ref int index, Dispensing dis)
+            internal readonly void Execute(ref int index, Dispensing dis)
             {
                 // Finds the next enabled point of the array whose Num matches this one. It queues
-                // that point's delay at index and stores the point's offset in ht7Cltv50p. When
+                // that point's delay at index and stores the point's offset in CurrOffset. When
                 // the array runs out, it moves index to R92CTVC7WH.
                 dis.CurrIndex = index;
                 var num = Num;
@@ -261,24 +261,24 @@ namespace IxroNix.Dispensing.Dis
                                 int xIndex;
                                 // In serpentine mode the odd rows run backwards. With X_Count=3,
                                 // row 1 and cursor 0 give column 3.
-                                if (array.RTuCFATXtM % 2 == 0 || !array.IsBowShape)
+                                if (array.Y_Index % 2 == 0 || !array.IsBowShape)
                                 {
-                                    xIndex = array.l4QC3GFaEb;
+                                    xIndex = array.X_Index;
                                 }
                                 else
                                 {
-                                    xIndex = array.X_Count - array.l4QC3GFaEb;
+                                    xIndex = array.X_Count - array.X_Index;
                                 }
-                                int yIndex = array.RTuCFATXtM;
+                                int yIndex = array.Y_Index;
                                 if (array.Enables[xIndex, yIndex])
                                 {
                                     // Only the first enabled point found after the flag is cleared
                                     // gets FirstDelay; every later point gets Delay.
-                                    if (!array.FZcCedWn8a)
+                                    if (!array.IsFirst)
                                     {
                                         //首次阵列延时
                                         dis.BufDelay(array.FirstDelay, (uint)index);
-                                        array.FZcCedWn8a = true;
+                                        array.IsFirst = true;
                                         break;
                                     }
                                     else
@@ -290,14 +290,14 @@ namespace IxroNix.Dispensing.Dis
                                 // A disabled point is skipped by advancing the column cursor.
                                 // Passing the end of a row resets the cursor to 0 and moves to the
                                 // next row.
-                                array.l4QC3GFaEb++;
-                                if (array.l4QC3GFaEb > array.X_Count)//一排阵列空了换下一个
+                                array.X_Index++;
+                                if (array.X_Index > array.X_Count)//一排阵列空了换下一个
                                 {
-                                    array.l4QC3GFaEb = 0;
-                                    array.RTuCFATXtM++;
+                                    array.X_Index = 0;
+                                    array.Y_Index++;
                                     // When the row cursor passes Y_Count, no enabled point is left
                                     // and the loop ends with the cursors past the grid.
-                                    if (array.RTuCFATXtM > array.Y_Count)//空了。。。
+                                    if (array.Y_Index > array.Y_Count)//空了。。。
                                     {
                                         break;
                                     }
@@ -309,25 +309,25 @@ namespace IxroNix.Dispensing.Dis
                         {
                             while (true)
                             {
-                                int xIndex = array.l4QC3GFaEb;
+                                int xIndex = array.X_Index;
                                 int yIndex;
                                 // The YX order mirrors the XY order: the columns are the outer
                                 // loop, and odd columns run their rows backwards.
-                                if (array.l4QC3GFaEb % 2 == 0 || !array.IsBowShape)
+                                if (array.X_Index % 2 == 0 || !array.IsBowShape)
                                 {
-                                    yIndex = array.RTuCFATXtM;
+                                    yIndex = array.Y_Index;
                                 }
                                 else
                                 {
-                                    yIndex = array.Y_Count - array.RTuCFATXtM;
+                                    yIndex = array.Y_Count - array.Y_Index;
                                 }
                                 if (array.Enables[xIndex, yIndex])
                                 {
-                                    if (!array.FZcCedWn8a)
+                                    if (!array.IsFirst)
                                     {
                                         //首次阵列延时
                                         dis.BufDelay(array.FirstDelay, (uint)index);
-                                        array.FZcCedWn8a = true;
+                                        array.IsFirst = true;
                                         break;
                                     }
                                     else
@@ -336,12 +336,12 @@ namespace IxroNix.Dispensing.Dis
                                         break;
                                     }
                                 }
-                                array.RTuCFATXtM++;
-                                if (array.RTuCFATXtM > array.Y_Count)//一列空了换下一个
+                                array.Y_Index++;
+                                if (array.Y_Index > array.Y_Count)//一列空了换下一个
                                 {
-                                    array.RTuCFATXtM = 0;
-                                    array.l4QC3GFaEb++;
-                                    if (array.l4QC3GFaEb > array.X_Count)//空了。。。
+                                    array.Y_Index = 0;
+                                    array.X_Index++;
+                                    if (array.X_Index > array.X_Count)//空了。。。
                                     {
                                         break;
                                     }
@@ -353,51 +353,51 @@ namespace IxroNix.Dispensing.Dis
 
                 // Cursors past the grid mean the array is finished. The offset is cleared and
                 // execution jumps to the stored return index.
-                if (array.l4QC3GFaEb > array.X_Count || array.RTuCFATXtM > array.Y_Count)
+                if (array.X_Index > array.X_Count || array.Y_Index > array.Y_Count)
                 {
-                    array.ht7Cltv50p.X = 0;
-                    array.ht7Cltv50p.Y = 0;
-                    index = array.R92CTVC7WH;
+                    array.CurrOffset.X = 0;
+                    array.CurrOffset.Y = 0;
+                    index = array.EndRow - 1;
                 }
                 else
                 {
                     switch (Mode)
                     {
                         case ArrayMode.XY_Sort:
-                            if (array.RTuCFATXtM % 2 == 0 || !IsBowShape)
+                            if (array.Y_Index % 2 == 0 || !IsBowShape)
                             {
                                 // Offset = column step * column + row step * row + the per-point
                                 // correction. For example, X_Offset.X=2, column 3, Y_Offset.X=0
                                 // and correction 0.1 give X=6.1. Z steps by Z_Offset per
-                                // lt5CrYL6aB.
-                                array.ht7Cltv50p.X = array.X_Offset.X * array.l4QC3GFaEb + array.Y_Offset.X * array.RTuCFATXtM + array.Offset[array.l4QC3GFaEb, array.RTuCFATXtM].X;
-                                array.ht7Cltv50p.Y = array.Y_Offset.Y * array.RTuCFATXtM + array.X_Offset.Y * array.l4QC3GFaEb + array.Offset[array.l4QC3GFaEb, array.RTuCFATXtM].Y;
-                                array.ht7Cltv50p.Z = array.Z_Offset * array.lt5CrYL6aB + array.Offset[array.l4QC3GFaEb, array.RTuCFATXtM].Z;
+                                // Z_Index.
+                                array.CurrOffset.X = array.X_Offset.X * array.X_Index + array.Y_Offset.X * array.Y_Index + array.Offset[array.X_Index, array.Y_Index].X;
+                                array.CurrOffset.Y = array.Y_Offset.Y * array.Y_Index + array.X_Offset.Y * array.X_Index + array.Offset[array.X_Index, array.Y_Index].Y;
+                                array.CurrOffset.Z = array.Z_Offset * array.Z_Index + array.Offset[array.X_Index, array.Y_Index].Z;
                             }
                             else
                             {
                                 // In reversed rows the mirrored column is used both for the step
                                 // and for the correction lookup, so the offset matches the point
                                 // that was checked for Enables.
-                                array.ht7Cltv50p.X = array.X_Offset.X * (array.X_Count - array.l4QC3GFaEb) + array.Y_Offset.X * array.RTuCFATXtM + array.Offset[array.X_Count - array.l4QC3GFaEb, array.RTuCFATXtM].X;
-                                array.ht7Cltv50p.Y = array.Y_Offset.Y * array.RTuCFATXtM + array.X_Offset.Y * (array.X_Count - array.l4QC3GFaEb) + array.Offset[array.X_Count - array.l4QC3GFaEb, array.RTuCFATXtM].Y;
-                                array.ht7Cltv50p.Z = array.Z_Offset * array.lt5CrYL6aB + array.Offset[array.X_Count - array.l4QC3GFaEb, array.RTuCFATXtM].Z;
+                                array.CurrOffset.X = array.X_Offset.X * (array.X_Count - array.X_Index) + array.Y_Offset.X * array.Y_Index + array.Offset[array.X_Count - array.X_Index, array.Y_Index].X;
+                                array.CurrOffset.Y = array.Y_Offset.Y * array.Y_Index + array.X_Offset.Y * (array.X_Count - array.X_Index) + array.Offset[array.X_Count - array.X_Index, array.Y_Index].Y;
+                                array.CurrOffset.Z = array.Z_Offset * array.Z_Index + array.Offset[array.X_Count - array.X_Index, array.Y_Index].Z;
                             }
                             break;
                         case ArrayMode.YX_Sort:
-                            if (array.l4QC3GFaEb % 2 == 0 || !IsBowShape)
+                            if (array.X_Index % 2 == 0 || !IsBowShape)
                             {
-                                array.ht7Cltv50p.Y = array.Y_Offset.Y * array.RTuCFATXtM + array.X_Offset.Y * array.l4QC3GFaEb + array.Offset[array.l4QC3GFaEb, array.RTuCFATXtM].Y;
-                                array.ht7Cltv50p.X = array.X_Offset.X * array.l4QC3GFaEb + array.Y_Offset.X * array.RTuCFATXtM + array.Offset[array.l4QC3GFaEb, array.RTuCFATXtM].X;
-                                array.ht7Cltv50p.Z = array.Z_Offset * array.lt5CrYL6aB + array.Offset[array.l4QC3GFaEb, array.RTuCFATXtM].Z;
+                                array.CurrOffset.Y = array.Y_Offset.Y * array.Y_Index + array.X_Offset.Y * array.X_Index + array.Offset[array.X_Index, array.Y_Index].Y;
+                                array.CurrOffset.X = array.X_Offset.X * array.X_Index + array.Y_Offset.X * array.Y_Index + array.Offset[array.X_Index, array.Y_Index].X;
+                                array.CurrOffset.Z = array.Z_Offset * array.Z_Index + array.Offset[array.X_Index, array.Y_Index].Z;
                             }
                             else
                             {
                                 // In reversed columns the mirrored row index is used both for the
                                 // step and for the correction.
-                                array.ht7Cltv50p.Y = array.Y_Offset.Y * (array.Y_Count - array.RTuCFATXtM) + array.X_Offset.Y * array.l4QC3GFaEb + array.Offset[array.l4QC3GFaEb, array.Y_Count - array.RTuCFATXtM].Y;
-                                array.ht7Cltv50p.X = array.X_Offset.X * array.l4QC3GFaEb + array.Y_Offset.X * (array.Y_Count - array.RTuCFATXtM) + array.Offset[array.l4QC3GFaEb, array.Y_Count - array.RTuCFATXtM].X;
-                                array.ht7Cltv50p.Z = array.Z_Offset * array.lt5CrYL6aB + array.Offset[array.l4QC3GFaEb, array.Y_Count - array.RTuCFATXtM].Z;
+                                array.CurrOffset.Y = array.Y_Offset.Y * (array.Y_Count - array.Y_Index) + array.X_Offset.Y * array.X_Index + array.Offset[array.X_Index, array.Y_Count - array.Y_Index].Y;
+                                array.CurrOffset.X = array.X_Offset.X * array.X_Index + array.Y_Offset.X * (array.Y_Count - array.Y_Index) + array.Offset[array.X_Index, array.Y_Count - array.Y_Index].X;
+                                array.CurrOffset.Z = array.Z_Offset * array.Z_Index + array.Offset[array.X_Index, array.Y_Count - array.Y_Index].Z;
                             }
                             break;
                     }

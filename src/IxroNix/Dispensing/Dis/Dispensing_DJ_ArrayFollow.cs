@@ -29,8 +29,8 @@ namespace IxroNix.Dispensing.Dis
             /// These three run-time fields are not written to the tree, and Init does not reset
             /// them.
             /// </summary>
-            internal int ReturnIndex;
-            internal int PointIndex;
+            internal int EndRow;
+            internal int StartRow;
             internal bool FirstDelayDone;
 
             /// <summary>

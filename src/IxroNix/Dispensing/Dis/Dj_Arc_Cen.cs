@@ -5,6 +5,9 @@ namespace IxroNix.Dispensing.Dis
     using System;
     using System.Runtime.CompilerServices;
     using YKCat2;
+    using static IxroNix.Dispensing._Common;
+    using static IxroNix.Dispensing.MyTreeListView;
+    using IxroNix.Data.Main.BaseStructure;
 
     public partial class Dispensing
     {
@@ -297,8 +300,8 @@ namespace IxroNix.Dispensing.Dis
                 OpPos = new XYZCPosition();
                 // The centre goes through the same offsets and the same OperationPos conversion as
                 // the end point. This keeps both in one machine frame.
-                Pos.X = Cen.X + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetX() + Dis.BaseOffset.X;
-                Pos.Y = Cen.Y + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetY() + Dis.BaseOffset.Y;
+                Pos.X = Cen.X + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetX() + Dis.CurrOffset.X;
+                Pos.Y = Cen.Y + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetY() + Dis.CurrOffset.Y;
 
                 YKS_POINT3 StartPt, EndPt, CenPt;
 
@@ -308,12 +311,12 @@ namespace IxroNix.Dispensing.Dis
                     // centre's Z and never to the end point's Z.
                     case TableMode.XYZA:
                     case TableMode.XYZABC:
-                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.BaseOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
+                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
                         break;
                     case TableMode.XYZC:
                     case TableMode.XYZAC:
                     case TableMode.XYZAB:
-                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.BaseOffset.Z + Dis.ZOffset;
+                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.ZOffset;
                         break;
                 }
 
@@ -327,19 +330,19 @@ namespace IxroNix.Dispensing.Dis
                 CenDot.Position.Z = OpPos.Z;
                 CenDot.MoveSelect = Dis.MoveOffset.Num;
 
-                Pos.X = X + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetX() + Dis.BaseOffset.X;
-                Pos.Y = Y + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetY() + Dis.BaseOffset.Y;
+                Pos.X = X + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetX() + Dis.CurrOffset.X;
+                Pos.Y = Y + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetY() + Dis.CurrOffset.Y;
 
                 switch (Dis.Mode)
                 {
                     case TableMode.XYZA:
                     case TableMode.XYZABC:
-                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.BaseOffset.Z + Dis.CamPos_Z;
+                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z;
                         break;
                     case TableMode.XYZC:
                     case TableMode.XYZAC:
                     case TableMode.XYZAB:
-                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.BaseOffset.Z;
+                        Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z;
                         break;
                 }
 
@@ -383,7 +386,7 @@ namespace IxroNix.Dispensing.Dis
 
                 // EndObj is built from StartDot before the collinearity check. It is still
                 // replaced if the check then throws.
-                Dis.EndObj = new(Dis.StartDot, Dis.EndDot, CenDot, EndObj_Type.ArcCen);
+                Dis.LastSegment = new(Dis.StartDot, Dis.EndDot, CenDot, EndObj_Type.ArcCen);
 
                 // The check looks only at the XY plane, with Z forced to 0. Points that differ
                 // only in Z count as the same point.

@@ -10,11 +10,11 @@ using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.DispensingEx;
 using YKCat2;
-using YKCat2.Log;
 using HelixToolkit.Wpf.SharpDX;
 
 namespace IxroNix.Dispensing.Dis
 {
+	using PLC = IxroNix.Data.PLC;
     public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
     {
         #region 补偿参数结构体
@@ -457,7 +457,7 @@ namespace IxroNix.Dispensing.Dis
             /// <summary>
             /// 指令执行
             /// </summary>
-            internal readonly bool Run(int Line, Dispensing Dis)
+            internal readonly unsafe bool Execute(int Line, Dispensing Dis)
             {
                 // The line number tags every queued move and the pause, and it is recorded as the
                 // current index.
@@ -477,22 +477,22 @@ namespace IxroNix.Dispensing.Dis
                     }
                     XYZPosition Goal = new XYZPosition();
                     XYZCPosition Pos_Cal = new XYZCPosition();
-                    Dis.AOI_SelectNum = Num;
-                    Dis.AOI[Dis.AOI_SelectNum].Flag = State.执行;
-                    Goal.X = X + Dis.OffsetX() + Dis.CommandOffset.X;
-                    Goal.Y = Y + Dis.OffsetY() + Dis.CommandOffset.Y;
+                    Dis.taskIndex = Num;
+                    Dis.AOI[Dis.taskIndex].Flag = State.执行;
+                    Goal.X = X + Dis.GetOffsetX() + Dis.CurrOffset.X;
+                    Goal.Y = Y + Dis.GetOffsetY() + Dis.CurrOffset.Y;
                     // Below flat mode, the camera Z offset CamPos_Z is added to the goal. In the
                     // flat and focal-plane modes it is not added. Above Y focal-plane mode, Goal.Z
                     // keeps its default value.
                     if (Dis.Mode < TableMode.平面)
                     {
-                        Goal.Z = Z + Dis.OffsetZ() + Dis.CommandOffset.Z + Dis.CamPos_Z;
+                        Goal.Z = Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z;
                     }
                     else if (Dis.Mode <= TableMode.Y轴焦平面)
                     {
-                        Goal.Z = Z + Dis.OffsetZ() + Dis.CommandOffset.Z;
+                        Goal.Z = Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z;
                     }
-                    Calculate.OperationPos(Goal, Dis.CCD_Pos, ref Pos_Cal);
+                    Calculate.OperationPos(Goal, *Dis.CCD_Pos, ref Pos_Cal);
                     Dis.MoveDot.Type = DJ_Type.M模组1d;
                     switch (Dis.Mode)
                     {

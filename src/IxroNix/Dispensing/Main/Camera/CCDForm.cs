@@ -8,15 +8,14 @@ using IxroNix.Control.Forms;
 using IxroNix.Control.Main;
 using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.Data_Class;
 using static IxroNix.Data.PLC;
-using IxroNix.Dispensing.Properties;
 using IxroNix.YKM;
 using Vision;
 
 namespace IxroNix.Dispensing.Main.Camera
 {
 	using Control = System.Windows.Forms.Control;
+	using IxroNix.Dispensing.Properties;
 
 	/// <summary>
 	/// Dialog for lining up a camera image with a reference point. Pos holds the X/Y/angle offset

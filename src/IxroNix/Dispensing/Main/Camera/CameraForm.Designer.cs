@@ -1,6 +1,5 @@
 using IxroNix.Control.Main;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Properties;
 using IxroNix.Data.Main;
 using System;
 using System.ComponentModel;

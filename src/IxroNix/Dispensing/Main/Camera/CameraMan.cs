@@ -6,6 +6,7 @@ using QuintinAvision;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Message = IxroNix.Control.Main.Language.Message;
 
 namespace IxroNix.Dispensing.Main.Camera
 {

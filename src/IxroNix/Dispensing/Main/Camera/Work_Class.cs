@@ -6,6 +6,8 @@ using System.Collections.Generic;
 
 namespace IxroNix.Dispensing.Main.Camera
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>
     /// 作業を表すクラス
     /// </summary>

@@ -1,0 +1,75 @@
+using System;
+using System.Windows.Forms;
+using IxroNix.Control.Main;
+using IxroNix.Data.Main.BaseStructure;
+
+namespace IxroNix.Dispensing.Dis
+{
+	public partial class Dispensing
+	{
+		/// <summary>指令标题的前缀与后缀（与 CmdMessages 组成指令的显示文字）。</summary>
+		internal static readonly string Commandpre = App.PexiJkYfUT(101924);
+		internal static readonly string CommandTail = App.PexiJkYfUT(31800);
+
+		/// <summary>参数节点的名称与空单位。</summary>
+		internal const string DataMessage = "Data";
+		internal const string None = "";
+
+		// 运行状态：路径已开始（DJ_Start 到 DJ_End 之间）、上一段为平滑段、已到主程序结束、路径开始行
+		internal bool pathStarted, smoothMotion, programEndReached;
+		internal int pathStartIndex = -1;
+
+		// 视觉、测高结果的保存位置，AOI/动作的序号与视觉模板号，出错时所在的阵列
+		internal int savePosIndex, taskIndex, templateNum, arrayIndex;
+
+		/// <summary>子程序调用的偏移（DJ_CallSub 设定，DJ_SubEnd 清除）。</summary>
+		internal XYZPosition CurrOffset;
+
+		/// <summary>调用子程序的行，子程序结束后从其下一行继续；-1 为没有调用。</summary>
+		internal int SubID = -1;
+
+		internal int ContinueIndex, IsStop, D_S_P_Index;
+
+		internal bool IsStepping;
+
+		internal DJ_Position StepState;
+
+		// 各指令计算目标点时使用的点位
+		internal DJ_Position MoveDot, CurrPosition, EndDot, MoveParam, DJ, CurrDot, LastLine, YTWBy4C4fl;
+
+		/// <summary>当前胶阀指令（GroupLine 取其胶阀）。</summary>
+		internal DJ_Actuate CurrActuate;
+
+		/// <summary>最后一段路径（DJ_End 的回拉沿此路径），与飞拍的拍照线段。</summary>
+		internal EndObj LastSegment, FlyXY;
+
+		// 事件 MarkChange、GroupLineStart、GroupLineEnd、FlyVisionStart、FlyVisionEnd、CalculateComplete 的委托
+		private MarkChangeEventHandler nZvBanKnCP;
+		internal GroupLineStartEventHandler tNsB4I4vbX;
+		internal GroupLineEndEventHandler MwfBtjKwli;
+		internal FlyVisionStartEventHandler SbHBoVZlk0;
+		internal FlyVisionEndEventHandler DpABzNHs4M;
+		internal CalculateCompleteEventHandler Ds2pI1deh0;
+
+		/// <summary>阵列的当前偏移之和。</summary>
+		public override double GetOffsetX() => SumArrayOffsetX();
+
+		public override double GetOffsetY() => SumArrayOffsetY();
+
+		public override double GetOffsetZ() => SumArrayOffsetZ();
+
+		/// <summary>
+		/// 运行中的位置：当前行 Index、S[1] 从其继续的行 ResumeIndex、正在处理的视觉指令 Vision。
+		/// </summary>
+		internal sealed partial class RunState
+		{
+			public Dispensing Owner;
+
+			public int Index;
+
+			public int ResumeIndex;
+
+			public DJ_Vision Vision;
+		}
+	}
+}

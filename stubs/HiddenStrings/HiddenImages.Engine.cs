@@ -1,0 +1,28 @@
+// Stand-in for the program's hidden image resources (IxroNix.Dispensing.Properties.Resources): the images
+// are not in this build, so each answers a blank 16x16 image. Other areas add their images in their own file.
+using System.Drawing;
+
+namespace IxroNix.Dispensing.Properties
+{
+    public static partial class Resources
+    {
+        public static Bitmap 抓手 => new Bitmap(16, 16);
+        public static Bitmap 放大 => new Bitmap(16, 16);
+        public static Bitmap 放大镜1 => new Bitmap(16, 16);
+        public static Bitmap 缩小 => new Bitmap(16, 16);
+        public static Bitmap 自适应 => new Bitmap(16, 16);
+        public static Bitmap 选择框 => new Bitmap(16, 16);
+    }
+}
+
+namespace IxroNix.Dispensing.Properties
+{
+    /// <summary>Hidden unit captions: placeholders made from the key.</summary>
+    public static partial class Resources
+    {
+        public static string Unit_mm => "#Unit_mm";
+        public static string Unit_Angle => "#Unit_Angle";
+        public static string Unit_Percent => "#Unit_Percent";
+        public static string Unit_MS => "#Unit_MS";
+    }
+}
