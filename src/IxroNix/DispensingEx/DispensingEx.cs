@@ -105,6 +105,19 @@ namespace IxroNix.DispensingEx
             MoveRelativeLine = 102,
             MOVEDOTCAM = 103,
             M模组1d = 104,
+            // 手动移动到选中点的方式（Go_Type）
+            MOVEUP = 105, MOVETOOL = 106, MOVETO = 107, MOVES = 108, MOVETODROP = 109, FLOCATING = 110, MOVETORETRACT = 111,
+            // 编辑界面按 EditStr 显示的指令项
+            G1 = 200, G2, G3, G4, G5, G6, G11, G17, G18, CustomATY, CustomTb, CustomDo, CustomDelay, CustomAxisP, CustomC, CustomR,
+            CustomG, CustomIU, CustomValueEx, CustomCmdEx, CustomWayMp, CustomCs, CustomOb, TravelCompensation, GeometricCalibration,
+            DynamicZCompensation, CoolAcoustic, StaticZCompensation, ExternalTable, VisionCompensation, AbsoluteG5, MultiDispensingTask, Stable, Shine,
+            // 编辑界面的工艺按钮
+            DJ_DispensingTracks = 300, DJ_DispensingCircle, DJ_InWallTracks, DJ_DisDot, DJ_OutWallDirection, DJ_OutWallVerticalLines,
+            DJ_OutWallHorizontalLines, DJ_OutWallYLines, DJ_OutWallTrack, DJ_DropCrossLine, DJ_DropStar, DJ_AddHLines, DJ_AddHYLines, DJ_AddVLines,
+            DJ_DisUShapeDot, DJ_DisShapeDot, DJ_SpotTrans, DJ_XSpotTrans, DJ_WaveTrans, DJ_XWaveTrans, DJ_DispensingHole, DJ_XDJsCombineOneDJ,
+            DJ_TrackOffset, DJ_TrackReverse, DJ_DispensingRect, DJ_AddVYLines, DJ_AddGridLines, DJ_DispensingArc, DJ_InWallCircle, DJ_InWallDirection,
+            DJ_JumpCoordination2, DJ_DefocusingTrack, DJ_SpotJump, DJ_FillingShape, DJ_FillingShape2, DJ_RemainingAndTailing, DJ_DJsCombineOneDJ,
+            DJ_JumpCoordination,
         }
 
         /// <summary>工站报警码。Ready（无报警）与 NULL、Success 同值。</summary>

@@ -30,7 +30,7 @@ namespace IxroNix.Dispensing.Dis
         #region 窗体加载/释放
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RefreshEnabled_Tick(object a, EventArgs b)
+        private unsafe void RefreshEnabled_Tick(object a, EventArgs b)
         {
             // Commands that edit the program need a user level of at least UserDJ; the other flags
             // are read for this program's station only.
@@ -202,11 +202,11 @@ namespace IxroNix.Dispensing.Dis
                 // The overlay is placed only once per run, when its centre is still zero and the
                 // camera position has finished calculating; it is shifted by the negated XY offset
                 // and rotated by C converted from radians, for example π/2 gives -90 degrees.
-                if (View3D.Overlays["Imag"].Center.Length <= 0 && Dis.Busy && ShowRunCurve && Dis.CCD_Pos.IsCalculateComplete && View3D.Overlays.Children.Count > 0)
+                if (View3D.Overlays["Imag"].Center.Length <= 0 && Dis.Busy && ShowRunCurve && Dis.CCD_Pos->IsCalculateComplete && View3D.Overlays.Children.Count > 0)
                 {
                     XYZPosition XYZ = new XYZPosition();
-                    Calculate.OperationPos(new XYZPosition(), Dis.CCD_Pos, ref XYZ);
-                    View3D.Overlays["Imag"].Center.UpdataPosition(-XYZ.X, -XYZ.Y, 0, 0, 0, -Dis.CCD_Pos.XYC.C * 180 / Math.PI);
+                    Calculate.OperationPos(new XYZPosition(), *Dis.CCD_Pos, ref XYZ);
+                    View3D.Overlays["Imag"].Center.UpdataPosition(-XYZ.X, -XYZ.Y, 0, 0, 0, -Dis.CCD_Pos->XYC.C * 180 / Math.PI);
                 }
             }
             // Starts the position sampling timer once when live display is active in a

@@ -180,11 +180,11 @@ namespace IxroNix.Dispensing.Dis
                                     S = Sub;
                                     // The call jumps to this index. After the loop increment,
                                     // execution begins with the step right after the DJ_Sub.
-                                    S.SubStartPosition = j;
+                                    S.StartRow = j;
                                 }
                                 else if (ProgList[j] is DJ_SubEnd)
                                 {
-                                    S.SubEndPosition = j;
+                                    S.EndRow = j;
                                     DJ_SubPositons.Add(S);
                                 }
                             }
@@ -198,7 +198,7 @@ namespace IxroNix.Dispensing.Dis
                                     DJ_ArrayEnd AE = (Dispensing.DJ_ArrayEnd)I;
                                     // Recorded so the array can leave its loop by jumping here
                                     // once all cells are done.
-                                    AE.NumPosition = j;
+                                    AE.EndRow = j;
                                     DJ_ArraysEnd.Add(AE);
                                 }
                             }
@@ -209,7 +209,7 @@ namespace IxroNix.Dispensing.Dis
                                 if (I is DJ_Array)
                                 {
                                     DJ_Array DArray = (Dispensing.DJ_Array)I;
-                                    // If no end with the same Num exists, RowPosition keeps the
+                                    // If no end with the same Num exists, EndRow keeps the
                                     // value it already had.
                                     if (DJ_ArraysEnd.Count > 0)
                                     {
@@ -217,15 +217,15 @@ namespace IxroNix.Dispensing.Dis
                                         {
                                             if (DJ_ArraysEnd[k].Num == DArray.Num)
                                             {
-                                                DArray.RowPosition = DJ_ArraysEnd[k].NumPosition;
+                                                DArray.EndRow = DJ_ArraysEnd[k].EndRow;
                                                 break;
                                             }
                                         }
                                     }
-                                    // Loop target for DJ_ArrayEnd. Jumping to NumPosition - 1
+                                    // Loop target for DJ_ArrayEnd. Jumping to StartRow - 1
                                     // re-runs the DJ_Array step itself, which picks the next
                                     // enabled cell.
-                                    DArray.NumPosition = j;
+                                    DArray.StartRow = j;
                                     // Counts become last indices, so counters run from 0 to
                                     // X_Count inclusive. For example, 3 columns give X_Count 2 and
                                     // CntX values 0, 1 and 2. These decrements happen each time an
@@ -248,13 +248,13 @@ namespace IxroNix.Dispensing.Dis
                                         {
                                             if (DJ_ArraysEnd[k].Num == DFollow.Num)
                                             {
-                                                DFollow.RowPosition = DJ_ArraysEnd[k].NumPosition;
+                                                DFollow.EndRow = DJ_ArraysEnd[k].EndRow;
                                                 break;
                                             }
                                         }
                                     }
-                                    DFollow.NumPosition = j;
-                                    DJ_ArrayOffsets.Add(new DJ_Array() { Num = DFollow.Num, NumPosition = DFollow.NumPosition, RowPosition = DFollow.RowPosition });
+                                    DFollow.StartRow = j;
+                                    DJ_ArrayOffsets.Add(new DJ_Array() { Num = DFollow.Num, StartRow = DFollow.StartRow, EndRow = DFollow.EndRow });
                                 }
                             }
                         }
@@ -589,7 +589,7 @@ namespace IxroNix.Dispensing.Dis
                                 if (actuate.Num <= 0)
                                 {
                                     actuate.InitialState = timeCount.remain; //获取点胶阀初始状态
-                                    actuate.StartTime = actuate.TimeDistRate;
+                                    actuate.Period = actuate.TimeDistRate;
                                     timeCount.actions.Add(actuate);
                                 }
                             }
@@ -867,19 +867,19 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.XY_Sort:
                                         while (true)
                                         {
-                                            int x = Array.CntX;
-                                            int y = Array.CntY;
+                                            int x = Array.X_Index;
+                                            int y = Array.Y_Index;
                                             // Enables is indexed [x, y] with bounds X_Count and
                                             // Y_Count, which are already last indices.
                                             if (Array.Enables[x, y] == true)
                                                 break;
 
-                                            Array.CntX++;
-                                            if (Array.CntX > Array.X_Count)
+                                            Array.X_Index++;
+                                            if (Array.X_Index > Array.X_Count)
                                             {
-                                                Array.CntX = 0;
-                                                Array.CntY++;
-                                                if (Array.CntY > Array.Y_Count)
+                                                Array.X_Index = 0;
+                                                Array.Y_Index++;
+                                                if (Array.Y_Index > Array.Y_Count)
                                                     break;
                                             }
                                         }
@@ -888,17 +888,17 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.YX_Sort:
                                         while (true)
                                         {
-                                            int x = Array.CntX;
-                                            int y = Array.CntY;
+                                            int x = Array.X_Index;
+                                            int y = Array.Y_Index;
                                             if (Array.Enables[x, y] == true)
                                                 break;
 
-                                            Array.CntY++;
-                                            if (Array.CntY > Array.Y_Count)
+                                            Array.Y_Index++;
+                                            if (Array.Y_Index > Array.Y_Count)
                                             {
-                                                Array.CntY = 0;
-                                                Array.CntX++;
-                                                if (Array.CntX > Array.X_Count)
+                                                Array.Y_Index = 0;
+                                                Array.X_Index++;
+                                                if (Array.X_Index > Array.X_Count)
                                                     break;
                                             }
                                         }
@@ -908,12 +908,12 @@ namespace IxroNix.Dispensing.Dis
                                 // the two step vectors, so a skewed grid works. For example,
                                 // X_Offset.X = 5, Y_Offset.X = 1, CntX = 2 and CntY = 3 give
                                 // OFFSET.X = 13.
-                                if (Array.CntX <= Array.X_Count && Array.CntY <= Array.Y_Count)
+                                if (Array.X_Index <= Array.X_Count && Array.Y_Index <= Array.Y_Count)
                                 {
-                                    Array.OFFSET.X = Array.X_Offset.X * Array.CntX + Array.Y_Offset.X * Array.CntY;
-                                    Array.OFFSET.Y = Array.Y_Offset.Y * Array.CntY + Array.X_Offset.Y * Array.CntX;
+                                    Array.CurrOffset.X = Array.X_Offset.X * Array.X_Index + Array.Y_Offset.X * Array.Y_Index;
+                                    Array.CurrOffset.Y = Array.Y_Offset.Y * Array.Y_Index + Array.X_Offset.Y * Array.X_Index;
                                     // Z depends only on the layer count CntZ times a single step.
-                                    Array.OFFSET.Z = Array.Z_Offset * Array.CntZ;
+                                    Array.CurrOffset.Z = Array.Z_Offset * Array.Z_Index;
 
                                 }
                                 else
@@ -921,7 +921,7 @@ namespace IxroNix.Dispensing.Dis
                                     // No enabled cell is left. Execution jumps to the matching
                                     // DJ_ArrayEnd, which resets the counters and decides on the
                                     // next layer.
-                                    i = Array.RowPosition - 1;
+                                    i = Array.EndRow - 1;
                                 }
                                 // Stores the updated counters and offset back into the list,
                                 // because the counters are read from this list on the next visit.
@@ -933,9 +933,9 @@ namespace IxroNix.Dispensing.Dis
                                 I = ProgList[i];
                                 ArrayFollow = (Dispensing.DJ_ArrayFollow)I;
                                 // A following array copies its grid shape, Enables, A, B, C and Z
-                                // step from the source array looked up by SourceNum. It keeps its
+                                // step from the source array looked up by FollowNum. It keeps its
                                 // own X and Y step vectors, mode and counters.
-                                DJ_Array Array = DJ_ArrayOffsets.Find(x => x.Num == ArrayFollow.SourceNum);
+                                DJ_Array Array = DJ_ArrayOffsets.Find(x => x.Num == ArrayFollow.FollowNum);
                                 DJ_Array ArrayFollowValue = DJ_ArrayOffsets.Find(x => x.Num == ArrayFollow.Num);
                                 int Pos = DJ_ArrayOffsets.IndexOf(ArrayFollowValue);
                                 // Before the source has Enables, nothing is copied and the
@@ -960,16 +960,16 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.XY_Sort:
                                         while (true)
                                         {
-                                            int x = ArrayFollowValue.CntX;
-                                            int y = ArrayFollowValue.CntY;
+                                            int x = ArrayFollowValue.X_Index;
+                                            int y = ArrayFollowValue.Y_Index;
                                             if (ArrayFollowValue.Enables[x, y] == true)
                                                 break;
-                                            ArrayFollowValue.CntX++;
-                                            if (ArrayFollowValue.CntX > ArrayFollowValue.X_Count)
+                                            ArrayFollowValue.X_Index++;
+                                            if (ArrayFollowValue.X_Index > ArrayFollowValue.X_Count)
                                             {
-                                                ArrayFollowValue.CntX = 0;
-                                                ArrayFollowValue.CntY++;
-                                                if (ArrayFollowValue.CntY > ArrayFollowValue.Y_Count)
+                                                ArrayFollowValue.X_Index = 0;
+                                                ArrayFollowValue.Y_Index++;
+                                                if (ArrayFollowValue.Y_Index > ArrayFollowValue.Y_Count)
                                                     break;
                                             }
                                         }
@@ -977,32 +977,32 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.YX_Sort:
                                         while (true)
                                         {
-                                            int x = ArrayFollowValue.CntX;
-                                            int y = ArrayFollowValue.CntY;
+                                            int x = ArrayFollowValue.X_Index;
+                                            int y = ArrayFollowValue.Y_Index;
                                             if (ArrayFollowValue.Enables[x, y] == true)
                                                 break;
-                                            ArrayFollowValue.CntY++;
-                                            if (ArrayFollowValue.CntY > ArrayFollowValue.Y_Count)
+                                            ArrayFollowValue.Y_Index++;
+                                            if (ArrayFollowValue.Y_Index > ArrayFollowValue.Y_Count)
                                             {
-                                                ArrayFollowValue.CntY = 0;
-                                                ArrayFollowValue.CntX++;
-                                                if (ArrayFollowValue.CntX > ArrayFollowValue.X_Count)
+                                                ArrayFollowValue.Y_Index = 0;
+                                                ArrayFollowValue.X_Index++;
+                                                if (ArrayFollowValue.X_Index > ArrayFollowValue.X_Count)
                                                     break;
                                             }
                                         }
                                         break;
                                 }
-                                if (ArrayFollowValue.CntX <= ArrayFollowValue.X_Count && ArrayFollowValue.CntY <= ArrayFollowValue.Y_Count)
+                                if (ArrayFollowValue.X_Index <= ArrayFollowValue.X_Count && ArrayFollowValue.Y_Index <= ArrayFollowValue.Y_Count)
                                 {
-                                    ArrayFollowValue.OFFSET.X = ArrayFollowValue.X_Offset.X * ArrayFollowValue.CntX + ArrayFollowValue.Y_Offset.X * ArrayFollowValue.CntY;
-                                    ArrayFollowValue.OFFSET.Y = ArrayFollowValue.Y_Offset.Y * ArrayFollowValue.CntY + ArrayFollowValue.X_Offset.Y * ArrayFollowValue.CntX;
-                                    ArrayFollowValue.OFFSET.Z = ArrayFollowValue.Z_Offset * ArrayFollowValue.CntZ;
+                                    ArrayFollowValue.CurrOffset.X = ArrayFollowValue.X_Offset.X * ArrayFollowValue.X_Index + ArrayFollowValue.Y_Offset.X * ArrayFollowValue.Y_Index;
+                                    ArrayFollowValue.CurrOffset.Y = ArrayFollowValue.Y_Offset.Y * ArrayFollowValue.Y_Index + ArrayFollowValue.X_Offset.Y * ArrayFollowValue.X_Index;
+                                    ArrayFollowValue.CurrOffset.Z = ArrayFollowValue.Z_Offset * ArrayFollowValue.Z_Index;
                                 }
                                 else
                                 {
                                     // The follower is exhausted, so execution jumps to its
                                     // matching end.
-                                    i = ArrayFollowValue.RowPosition - 1;
+                                    i = ArrayFollowValue.EndRow - 1;
                                 }
                                 // Stores the follower back so its counters persist.
                                 DJ_ArrayOffsets[Pos] = ArrayFollowValue;
@@ -1019,7 +1019,7 @@ namespace IxroNix.Dispensing.Dis
                                     {
                                         DJ_Array Array = DJ_ArrayOffsets[j];
                                         // The array still points at a valid cell.
-                                        if (Array.CntX <= Array.X_Count && Array.CntY <= Array.Y_Count)
+                                        if (Array.X_Index <= Array.X_Count && Array.Y_Index <= Array.Y_Count)
                                         {
                                             switch (Array.Mode)
                                             {
@@ -1029,74 +1029,74 @@ namespace IxroNix.Dispensing.Dis
                                                     // and Z increments. For example, with X_Count 1 and
                                                     // Y_Count 1 the cells visited are (0,0), (1,0),
                                                     // (0,1) and (1,1).
-                                                    if (Array.CntX >= Array.X_Count)
+                                                    if (Array.X_Index >= Array.X_Count)
                                                     {
-                                                        Array.CntX = 0;
-                                                        if (Array.CntY >= Array.Y_Count)
+                                                        Array.X_Index = 0;
+                                                        if (Array.Y_Index >= Array.Y_Count)
                                                         {
-                                                            Array.CntY = 0;
+                                                            Array.Y_Index = 0;
                                                             // The last layer is done. Counters and offset return
                                                             // to zero so the next pass through this array starts
                                                             // fresh, and execution continues after the end.
-                                                            if (Array.CntZ >= Array.Z_Count)
+                                                            if (Array.Z_Index >= Array.Z_Count)
                                                             {
-                                                                Array.CntZ = 0;
-                                                                Array.OFFSET.X = 0;
-                                                                Array.OFFSET.Y = 0;
-                                                                Array.OFFSET.Z = 0;
+                                                                Array.Z_Index = 0;
+                                                                Array.CurrOffset.X = 0;
+                                                                Array.CurrOffset.Y = 0;
+                                                                Array.CurrOffset.Z = 0;
                                                             }
                                                             else
                                                             {
-                                                                Array.CntZ++;
-                                                                // Jumping to NumPosition - 1 re-runs the DJ_Array
+                                                                Array.Z_Index++;
+                                                                // Jumping to StartRow - 1 re-runs the DJ_Array
                                                                 // step for the new cell.
-                                                                i = Array.NumPosition - 1;
+                                                                i = Array.StartRow - 1;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            Array.CntY++;
-                                                            i = Array.NumPosition - 1;
+                                                            Array.Y_Index++;
+                                                            i = Array.StartRow - 1;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        Array.CntX++;
-                                                        i = Array.NumPosition - 1;
+                                                        Array.X_Index++;
+                                                        i = Array.StartRow - 1;
                                                     }
                                                     break;
                                                 // Column order: the same as row order with the roles
                                                 // of X and Y swapped.
                                                 case ArrayMode.YX_Sort:
-                                                    if (Array.CntY >= Array.Y_Count)
+                                                    if (Array.Y_Index >= Array.Y_Count)
                                                     {
-                                                        Array.CntY = 0;
-                                                        if (Array.CntX >= Array.X_Count)
+                                                        Array.Y_Index = 0;
+                                                        if (Array.X_Index >= Array.X_Count)
                                                         {
-                                                            Array.CntX = 0;
-                                                            if (Array.CntZ >= Array.Z_Count)
+                                                            Array.X_Index = 0;
+                                                            if (Array.Z_Index >= Array.Z_Count)
                                                             {
-                                                                Array.CntZ = 0;
-                                                                Array.OFFSET.X = 0;
-                                                                Array.OFFSET.Y = 0;
-                                                                Array.OFFSET.Z = 0;
+                                                                Array.Z_Index = 0;
+                                                                Array.CurrOffset.X = 0;
+                                                                Array.CurrOffset.Y = 0;
+                                                                Array.CurrOffset.Z = 0;
                                                             }
                                                             else
                                                             {
-                                                                Array.CntZ++;
-                                                                i = Array.NumPosition - 1;
+                                                                Array.Z_Index++;
+                                                                i = Array.StartRow - 1;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            Array.CntX++;
-                                                            i = Array.NumPosition - 1;
+                                                            Array.X_Index++;
+                                                            i = Array.StartRow - 1;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        Array.CntY++;
-                                                        i = Array.NumPosition - 1;
+                                                        Array.Y_Index++;
+                                                        i = Array.StartRow - 1;
                                                     }
                                                     break;
                                             }
@@ -1106,19 +1106,19 @@ namespace IxroNix.Dispensing.Dis
                                             // The cell search ran out before reaching the end. The
                                             // X and Y counters reset, and only the layer decides
                                             // whether to loop again.
-                                            Array.CntX = 0;
-                                            Array.CntY = 0;
-                                            if (Array.CntZ >= Array.Z_Count)
+                                            Array.X_Index = 0;
+                                            Array.Y_Index = 0;
+                                            if (Array.Z_Index >= Array.Z_Count)
                                             {
-                                                Array.CntZ = 0;
-                                                Array.OFFSET.X = 0;
-                                                Array.OFFSET.Y = 0;
-                                                Array.OFFSET.Z = 0;
+                                                Array.Z_Index = 0;
+                                                Array.CurrOffset.X = 0;
+                                                Array.CurrOffset.Y = 0;
+                                                Array.CurrOffset.Z = 0;
                                             }
                                             else
                                             {
-                                                Array.CntZ++;
-                                                i = Array.NumPosition - 1;
+                                                Array.Z_Index++;
+                                                i = Array.StartRow - 1;
                                             }
                                         }
                                         // Stores the advanced counters back into the list.
@@ -1161,16 +1161,16 @@ namespace IxroNix.Dispensing.Dis
                                     // and OFFSET counts the calls made. For example, X_Offset 10,
                                     // X_AddOffset 5 and OFFSET 2 give an X shift of 20 on the
                                     // third call.
-                                    ArrayOffset.X = CurCallSub.X_Offset + CurCallSub.OFFSET * CurCallSub.X_AddOffset;
-                                    ArrayOffset.Y = CurCallSub.Y_Offset + CurCallSub.OFFSET * CurCallSub.Y_AddOffset;
-                                    ArrayOffset.Z = CurCallSub.Z_Offset + CurCallSub.OFFSET * CurCallSub.Z_AddOffset;
+                                    ArrayOffset.X = CurCallSub.X_Offset + CurCallSub.ID * CurCallSub.X_AddOffset;
+                                    ArrayOffset.Y = CurCallSub.Y_Offset + CurCallSub.ID * CurCallSub.Y_AddOffset;
+                                    ArrayOffset.Z = CurCallSub.Z_Offset + CurCallSub.ID * CurCallSub.Z_AddOffset;
                                     // Incremented on this step object, so later calls of the same
                                     // step shift further.
-                                    CurCallSub.OFFSET++;
+                                    CurCallSub.ID++;
                                     CallBack = i;
                                     // Jumps to the DJ_Sub line. The loop increment moves on to its
                                     // first body step. A Num with no subroutine found is ignored.
-                                    i = DJ_SubPositons[Pos].SubStartPosition;
+                                    i = DJ_SubPositons[Pos].StartRow;
 
                                     // Records the called subroutine so the second pass visits its
                                     // body.
@@ -1388,7 +1388,7 @@ namespace IxroNix.Dispensing.Dis
                                 if (ReadActuated.Contains(CSub.Num))
                                 {
                                     CallBack = i;
-                                    i = DJ_SubPositons[Pos].SubStartPosition;
+                                    i = DJ_SubPositons[Pos].StartRow;
                                     ReadActuated.Remove(CSub.Num);
                                 }
                             }

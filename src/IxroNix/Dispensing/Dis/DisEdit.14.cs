@@ -101,7 +101,7 @@ namespace IxroNix.Dispensing.Dis
                                                 // The line number is stored on the command object
                                                 // itself, for the start matching that follows and
                                                 // for use after the check.
-                                                item.Line_Num = j;
+                                                item.EndRow = j;
                                                 text4.Add(item);
                                                 break;
                                             }
@@ -140,7 +140,7 @@ namespace IxroNix.Dispensing.Dis
                                                     {
                                                         if (text4[n].Num == dJ_Array.Num)
                                                         {
-                                                            dJ_Array.LastEndLine = text4[n].Line_Num;
+                                                            dJ_Array.EndRow = text4[n].EndRow;
                                                             break;
                                                         }
 
@@ -155,7 +155,7 @@ namespace IxroNix.Dispensing.Dis
                                                     throw new ArgumentException(new Message($"机程行号：{l}，指令：表格说明，阵列起点的编号没有设置阵列终点编号使用。", $"Line: {l},Cmd: Array Start,No Array end №setup.", $"机程行号：{l}，指令：阵列起点，阵列起点的编号没有设置阵列终点编号使用。").String);
                                                 }
 
-                                                dJ_Array.Line_Start = l;
+                                                dJ_Array.StartRow = l;
                                                 // These counts are reduced by one on the command
                                                 // object itself. After each check, the stored value
                                                 // is one less than before.
@@ -164,7 +164,7 @@ namespace IxroNix.Dispensing.Dis
                                                 dJ_Array.Z_Count--;
                                                 // An array's end must come after its start, so that
                                                 // the pair encloses a block of lines.
-                                                if (dJ_Array.LastEndLine < dJ_Array.Line_Start)
+                                                if (dJ_Array.EndRow < dJ_Array.StartRow)
                                                 {
                                                     throw new ArgumentException(new Message($"机程行号：{l}，指令：表格说明，阵列起点的阵列终点序号必须在阵列起点之后。", $"Line: {l},Cmd: Array Start,Array end №must be after Array Start.", $"机程行号：{l}，指令：阵列起点，阵列起点的阵列终点序号必须在阵列起点之后。").String);
                                                 }
@@ -193,7 +193,7 @@ namespace IxroNix.Dispensing.Dis
                                                     {
                                                         if (text4[num2].Num == dJ_ArrayFollow.Num)
                                                         {
-                                                            dJ_ArrayFollow.Line_End = text4[num2].Line_Num;
+                                                            dJ_ArrayFollow.EndRow = text4[num2].EndRow;
                                                             break;
                                                         }
 
@@ -208,8 +208,8 @@ namespace IxroNix.Dispensing.Dis
                                                     throw new ArgumentException(new Message($"机程行号：{l}，指令：表格说明，阵列起点的编号没有设置阵列终点编号使用。", $"Line: {l},Cmd: Array Start,No Array end №setup.", $"机程行号：{l}，指令：阵列起点，阵列起点的编号没有设置阵列终点编号使用。").String);
                                                 }
 
-                                                dJ_ArrayFollow.Line_Start = l;
-                                                if (dJ_ArrayFollow.Line_End < dJ_ArrayFollow.Line_Start)
+                                                dJ_ArrayFollow.StartRow = l;
+                                                if (dJ_ArrayFollow.EndRow < dJ_ArrayFollow.StartRow)
                                                 {
                                                     throw new ArgumentException(new Message($"机程行号：{l}，指令：表格说明，阵列跟随起点的阵列终点序号必须在阵列起点之后。", $"Line: {l},Cmd: Array Follow Start,Array Follow end №must be after Array Follow Start.", $"机程行号：{l}，指令：阵列起点，阵列起点的阵列终点序号必须在阵列起点之后。").String);
                                                 }
@@ -221,8 +221,8 @@ namespace IxroNix.Dispensing.Dis
                                                 text3.Add(new DJ_Array
                                                 {
                                                     Num = dJ_ArrayFollow.Num,
-                                                    Line_Start = dJ_ArrayFollow.Line_Start,
-                                                    LastEndLine = dJ_ArrayFollow.Line_End
+                                                    StartRow = dJ_ArrayFollow.StartRow,
+                                                    EndRow = dJ_ArrayFollow.EndRow
                                                 });
                                                 break;
                                             }
@@ -249,17 +249,17 @@ namespace IxroNix.Dispensing.Dis
                                         {
                                             for (int num4 = 0; num4 < num3; num4++)
                                             {
-                                                if (text3[num3].Line_Start < text3[num4].Line_Start)
+                                                if (text3[num3].StartRow < text3[num4].StartRow)
                                                 {
-                                                    if (!((text3[num3].LastEndLine < text3[num4].Line_Start && text3[num3].LastEndLine < text3[num4].LastEndLine) || (text3[num3].LastEndLine > text3[num4].Line_Start && text3[num3].LastEndLine > text3[num4].LastEndLine)))
+                                                    if (!((text3[num3].EndRow < text3[num4].StartRow && text3[num3].EndRow < text3[num4].EndRow) || (text3[num3].EndRow > text3[num4].StartRow && text3[num3].EndRow > text3[num4].EndRow)))
                                                     {
-                                                        throw new ArgumentException(new Message($"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num4].Line_Start}-{text3[num4].LastEndLine}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].Line_Start}-{text3[num3].LastEndLine} and {text3[num4].Line_Start}-{text3[num4].LastEndLine} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num4].Line_Start}-{text3[num4].LastEndLine}存在重叠，机程行号：{num3}。").String);
+                                                        throw new ArgumentException(new Message($"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num4].StartRow}-{text3[num4].EndRow}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].StartRow}-{text3[num3].EndRow} and {text3[num4].StartRow}-{text3[num4].EndRow} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num4].StartRow}-{text3[num4].EndRow}存在重叠，机程行号：{num3}。").String);
                                                     }
                                                 }
 
-                                                if (text3[num3].Line_Start > text3[num4].Line_Start && !((text3[num3].LastEndLine > text3[num4].Line_Start && text3[num3].LastEndLine > text3[num4].LastEndLine) || (text3[num3].LastEndLine > text3[num4].Line_Start && text3[num3].LastEndLine < text3[num4].LastEndLine)))
+                                                if (text3[num3].StartRow > text3[num4].StartRow && !((text3[num3].EndRow > text3[num4].StartRow && text3[num3].EndRow > text3[num4].EndRow) || (text3[num3].EndRow > text3[num4].StartRow && text3[num3].EndRow < text3[num4].EndRow)))
                                                 {
-                                                    throw new ArgumentException(new Message($"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num4].Line_Start}-{text3[num4].LastEndLine}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].Line_Start}-{text3[num3].LastEndLine} and {text3[num4].Line_Start}-{text3[num4].LastEndLine} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num4].Line_Start}-{text3[num4].LastEndLine}存在重叠，机程行号：{num3}。").String);
+                                                    throw new ArgumentException(new Message($"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num4].StartRow}-{text3[num4].EndRow}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].StartRow}-{text3[num3].EndRow} and {text3[num4].StartRow}-{text3[num4].EndRow} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num4].StartRow}-{text3[num4].EndRow}存在重叠，机程行号：{num3}。").String);
                                                 }
                                             }
                                         }
@@ -272,19 +272,19 @@ namespace IxroNix.Dispensing.Dis
 
                                         for (int num5 = num3 + 1; num5 < text3.Count; num5++)
                                         {
-                                            if (text3[num3].Line_Start < text3[num5].Line_Start)
+                                            if (text3[num3].StartRow < text3[num5].StartRow)
                                             {
-                                                if (!((text3[num3].LastEndLine < text3[num5].Line_Start && text3[num3].LastEndLine < text3[num5].LastEndLine) || (text3[num3].LastEndLine > text3[num5].Line_Start && text3[num3].LastEndLine > text3[num5].LastEndLine)))
+                                                if (!((text3[num3].EndRow < text3[num5].StartRow && text3[num3].EndRow < text3[num5].EndRow) || (text3[num3].EndRow > text3[num5].StartRow && text3[num3].EndRow > text3[num5].EndRow)))
                                                 {
-                                                    throw new ArgumentException(new Message($"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num5].Line_Start}-{text3[num5].LastEndLine}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].Line_Start}-{text3[num3].LastEndLine} and {text3[num5].Line_Start}-{text3[num5].LastEndLine} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num5].Line_Start}-{text3[num5].LastEndLine}存在重叠，机程行号：{num3}。").String);
+                                                    throw new ArgumentException(new Message($"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num5].StartRow}-{text3[num5].EndRow}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].StartRow}-{text3[num3].EndRow} and {text3[num5].StartRow}-{text3[num5].EndRow} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num5].StartRow}-{text3[num5].EndRow}存在重叠，机程行号：{num3}。").String);
                                                 }
                                             }
 
-                                            if (text3[num3].Line_Start > text3[num5].Line_Start)
+                                            if (text3[num3].StartRow > text3[num5].StartRow)
                                             {
-                                                if (!((text3[num3].LastEndLine > text3[num5].Line_Start && text3[num3].LastEndLine > text3[num5].LastEndLine) || (text3[num3].LastEndLine > text3[num5].Line_Start && text3[num3].LastEndLine < text3[num5].LastEndLine)))
+                                                if (!((text3[num3].EndRow > text3[num5].StartRow && text3[num3].EndRow > text3[num5].EndRow) || (text3[num3].EndRow > text3[num5].StartRow && text3[num3].EndRow < text3[num5].EndRow)))
                                                 {
-                                                    throw new ArgumentException(new Message($"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num5].Line_Start}-{text3[num5].LastEndLine}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].Line_Start}-{text3[num3].LastEndLine} and {text3[num5].Line_Start}-{text3[num5].LastEndLine} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].Line_Start}-{text3[num3].LastEndLine}，于{text3[num5].Line_Start}-{text3[num5].LastEndLine}存在重叠，机程行号：{num3}。").String);
+                                                    throw new ArgumentException(new Message($"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num5].StartRow}-{text3[num5].EndRow}存在重叠，机程行号：{num3}。", $"In the program, array {text3[num3].StartRow}-{text3[num3].EndRow} and {text3[num5].StartRow}-{text3[num5].EndRow} exist overlap, Line is {num3}.", $"机程中数组，{text3[num3].StartRow}-{text3[num3].EndRow}，于{text3[num5].StartRow}-{text3[num5].EndRow}存在重叠，机程行号：{num3}。").String);
                                                 }
                                             }
                                         }
@@ -305,7 +305,7 @@ namespace IxroNix.Dispensing.Dis
                                     switch (commands[num7])
                                     {
                                         case DJ_SubEnd dJ_SubEnd2:
-                                            dJ_SubEnd2.Line_Num = num7;
+                                            dJ_SubEnd2.EndRow = num7;
                                             text6.Add(dJ_SubEnd2);
                                             break;
                                         case DJ_ProEnd _:
@@ -352,7 +352,7 @@ namespace IxroNix.Dispensing.Dis
                                                     throw new ArgumentException(new Message($"机程行号：{num8}，指令：子程序开始，出现子程序开始的数量大于子程序结尾的数量。", $"Line: {num8},Cmd: Sub Start,The quantity of subroutine start is greater than the quantity of subroutine ending", $"机程行号：{num8}，指令：子程序开始，出现子程序开始的数量大于子程序结尾的数量。").String);
                                                 }
 
-                                                dJ_Sub.Line_Start = num8;
+                                                dJ_Sub.StartRow = num8;
                                                 text5.Add(dJ_Sub);
                                                 break;
                                             }
@@ -381,12 +381,12 @@ namespace IxroNix.Dispensing.Dis
 
                                         // A call must name a subroutine number that was recorded
                                         // among the starts above.
-                                        if (text5.FindAll(x => x.Num == dj_CallSub.Sub).Count == 0)
+                                        if (text5.FindAll(x => x.Num == dj_CallSub.Num).Count == 0)
                                         {
                                             throw new ArgumentException(new Message($"机程行号：{num10}，指令：子程序调用，所调用的子程序不存在。", $"Line: {num10},Cmd: Sub Call,Subroutine does not exist.", $"机程行号：{num10}，指令：子程序调用，所调用的子程序不存在。").String);
                                         }
 
-                                        if (text5.FindAll(x => x.Num == dj_CallSub.Sub).Count > 0)
+                                        if (text5.FindAll(x => x.Num == dj_CallSub.Num).Count > 0)
                                         {
                                             throw new ArgumentException(new Message($"机程行号：{num10}，指令：子程序调用，所调用的子程序编号存在重复。", $"Line: {num10},Cmd: Sub Call,Subroutine №repeat exists.", $"机程行号：{num10}，指令：子程序调用，所调用的子程序编号存在重复。").String);
                                         }

@@ -195,7 +195,7 @@ namespace IxroNix.Dispensing.Dis
                                     // With By_Length, On and Off are given in milliseconds and
                                     // converted to distance at the current speed. Otherwise they
                                     // are used as they are.
-                                    if (action.AlternateType == DJ_Actuate.ALTERNATE_TYPE.By_Length)
+                                    if (action.AlternateType == Dispensing.AlternateType.Dist)
                                     {
                                         double sp = speed;
                                         if (sp > 0)
@@ -430,7 +430,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     DJ_Actuate action = actions[acn];
                                     double on, off;
-                                    if (action.AlternateType == DJ_Actuate.ALTERNATE_TYPE.By_Length)
+                                    if (action.AlternateType == Dispensing.AlternateType.Dist)
                                     {
                                         double sp = speed;
                                         if (sp > 0)

@@ -154,7 +154,7 @@ namespace IxroNix.Dispensing.Dis
                 treeView1.ExpandAll();
                 if (buffer != null && buffer.Length > 0)
                 {
-                    SaveNode saveNode = SerializerTool.BinarySerializer.Deserialize<SaveNode>(buffer);
+                    SaveNode saveNode = IxroNix.Data.SerializerTool.BinarySerializer.Deserialize<SaveNode>(buffer);
                     if ((object)saveNode != null)
                     {
                         foreach (var item in saveNode.Nodes)
@@ -203,7 +203,7 @@ namespace IxroNix.Dispensing.Dis
                 byte[] buffer = new byte[0];
                 if (treeView1.Nodes.Count > 0)
                 {
-                    buffer = SerializerTool.BinarySerializer.Serialize((object)treeView1.Nodes[0].ToSaveNode());
+                    buffer = IxroNix.Data.SerializerTool.BinarySerializer.Serialize((object)treeView1.Nodes[0].ToSaveNode());
                     File.WriteAllBytes(filepath, buffer);
                 }
 
@@ -232,7 +232,7 @@ namespace IxroNix.Dispensing.Dis
                 treeView1.ExpandAll();
                 if (dis_Rows.Count > 0)
                 {
-                    SaveNode saveNode = SerializerTool.BinarySerializer.Deserialize<SaveNode>(dis_Rows[0].Command);
+                    SaveNode saveNode = IxroNix.Data.SerializerTool.BinarySerializer.Deserialize<SaveNode>(dis_Rows[0].Command);
                     if ((object)saveNode != null)
                     {
                         foreach (var item in saveNode.Nodes)
@@ -288,7 +288,7 @@ namespace IxroNix.Dispensing.Dis
                 }
                 if (treeView1.Nodes.Count > 0)
                 {
-                    buffer = SerializerTool.BinarySerializer.Serialize((object)treeView1.Nodes[0].ToSaveNode());
+                    buffer = IxroNix.Data.SerializerTool.BinarySerializer.Serialize((object)treeView1.Nodes[0].ToSaveNode());
                 }
                 Dispensing.Dis_db.Add(IxroNix.Data.PLC.CurrentID, Dis.GroupIndex, Dis.EditNum, buffer);
                 if (Dis.FollowDis.Count > 0)
@@ -346,7 +346,7 @@ namespace IxroNix.Dispensing.Dis
                 }
                 if (treeView1.Nodes.Count > 0)
                 {
-                    buffer = SerializerTool.BinarySerializer.Serialize((object)treeView1.Nodes[0].ToSaveNode());
+                    buffer = IxroNix.Data.SerializerTool.BinarySerializer.Serialize((object)treeView1.Nodes[0].ToSaveNode());
                 }
                 Dispensing.Dis_db.Add(IxroNix.Data.PLC.CurrentID, GroupIndex, Dis.EditNum, buffer);
             }
@@ -388,7 +388,7 @@ namespace IxroNix.Dispensing.Dis
                 }
                 if (treeView.Nodes.Count > 0)
                 {
-                    buffer = SerializerTool.BinarySerializer.Serialize((object)treeView.Nodes[0].ToSaveNode());
+                    buffer = IxroNix.Data.SerializerTool.BinarySerializer.Serialize((object)treeView.Nodes[0].ToSaveNode());
                 }
                 Dispensing.Dis_db.Add(IxroNix.Data.PLC.CurrentID, Dis.GroupIndex, Dis.EditNum, buffer);
                 if (Dis.FollowDis.Count > 0)

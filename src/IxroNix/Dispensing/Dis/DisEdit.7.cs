@@ -28,7 +28,7 @@ namespace IxroNix.Dispensing.Dis
         /// up under this method in the trace.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddCommand(DJ_Type Type)
+        private unsafe void AddCommand(DJ_Type Type)
         {
             // Each case follows the same order: create the command, Init it, fill in positions if
             // it has any, recolour, append the node, then log. Logging reads the tree after the
@@ -81,17 +81,17 @@ namespace IxroNix.Dispensing.Dis
                                 // Position minus origin gives coordinates relative to the program
                                 // origin. For example, axis X at 250 with origin X at 200 stores X
                                 // = 50.
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 // Z is offset by CamPos_Z as well as the origin, while X and Y are
                                 // not. For example, axis Z at 50, origin Z at 10 and CamPos_Z at 5
                                 // store Z = 35. Every XYZTheta branch below uses the same formula,
                                 // so a change here has to be made in all of them.
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -125,13 +125,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -170,13 +170,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -208,15 +208,15 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 // The same Z rule as the single-point steps applies: origin Z and
                                 // CamPos_Z are both subtracted.
-                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -253,8 +253,8 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                pos1.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos1.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 // The end point is placed 10 units further along +X with the same
                                 // Y (and Z), so a new group line never has zero length. For
                                 // example, a start at X = 120, Y = 40 gives an end at X = 130, Y =
@@ -263,9 +263,9 @@ namespace IxroNix.Dispensing.Dis
                                 pos2.Y = pos1.Y;
                                 break;
                             case TableMode.XYZTheta:
-                                pos1.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                pos1.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                pos1.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                pos1.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
 
                                 pos2.X = pos1.X + 10;
                                 pos2.Y = pos1.Y;
@@ -307,13 +307,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -391,13 +391,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -426,13 +426,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -463,13 +463,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -511,13 +511,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -557,13 +557,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -592,13 +592,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:

@@ -17,7 +17,7 @@ namespace IxroNix.Dispensing.Dis
         internal void UpdateDebugSelection(TreeListNode n)
         {
             //取消所有调试状态
-            Dispensing.DJ_Position jobj = new IxroNix.Dispensing.Dispensing.DJ_Position();
+            Dispensing.DJ_Position jobj = new IxroNix.Dispensing.Dis.Dispensing.DJ_Position();
             // boolInited is held false for the whole update and set back to true in the finally
             // block, even when an exception is caught. Any handler that tests this flag sees the
             // marker and Go_ changes below as one batch.

@@ -316,7 +316,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Dis.Mode >= Main.Dispensing.PointMode.Y;
+                return Dis.Mode >= Dispensing.PointMode.Y;
             }
         }
 
@@ -329,7 +329,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Dis.Mode >= Main.Dispensing.PointMode.Z;
+                return Dis.Mode >= Dispensing.PointMode.Z;
             }
         }
 
@@ -338,7 +338,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Dis.Mode >= Main.Dispensing.PointMode.Z;
+                return Dis.Mode >= Dispensing.PointMode.Z;
             }
         }
 

@@ -385,7 +385,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 for (int i = 0; i < DJ_ArrayOffsets.Count; i++)
                 {
-                    dMeanX += DJ_ArrayOffsets[i].ht7Cltv50p.X;
+                    dMeanX += DJ_ArrayOffsets[i].CurrOffset.X;
                 }
             }
             return dMeanX;
@@ -400,7 +400,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 for (int i = 0; i < DJ_ArrayOffsets.Count; i++)
                 {
-                    dMeanY += DJ_ArrayOffsets[i].ht7Cltv50p.Y;
+                    dMeanY += DJ_ArrayOffsets[i].CurrOffset.Y;
                 }
             }
             return dMeanY;
@@ -415,7 +415,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 for (int i = 0; i < DJ_ArrayOffsets.Count; i++)
                 {
-                    dMeanZ += DJ_ArrayOffsets[i].ht7Cltv50p.Z;
+                    dMeanZ += DJ_ArrayOffsets[i].CurrOffset.Z;
                 }
             }
             return dMeanZ;

@@ -15,7 +15,7 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// 喷胶  
         /// </summary>
-        public struct DJ_Actuate
+        public partial struct DJ_Actuate
         {
             /// <summary>
             /// 喷胶数量

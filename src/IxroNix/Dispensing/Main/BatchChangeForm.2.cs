@@ -43,7 +43,8 @@ public partial class BatchChangeForm : IxroNix.Control.Forms.PLCForm
         B偏移,
         C偏移,
         速度,
-        阀值
+        阀值,
+        None = -1
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
