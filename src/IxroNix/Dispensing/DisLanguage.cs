@@ -7,7 +7,7 @@ namespace IxroNix.Dispensing;
 /// built from six positional strings, one per language slot. The slot order must match the Message
 /// constructor, so a string placed in the wrong position shows up under the wrong language.
 /// </summary>
-public static class DisLanguage
+public static partial class DisLanguage
 {
 	/// <summary>
 	/// Units are part of the label text, not added by code. Changing a unit here changes only what

@@ -8,7 +8,6 @@ using static IxroNix.Control.Main.Language;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Dispensing.Main;
-using IxroNix.Dispensing.Main.GA;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

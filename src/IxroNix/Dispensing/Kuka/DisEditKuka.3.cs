@@ -7,22 +7,16 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 
 using IxroNix.Control.Main;
-using IxroNix.Control.Select;
-using IxroNix.Control.Select2;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.DataFormat;
-using IxroNix.Data.Main.Message;
-using IxroNix.Data.Main.Symbol;
-using IxroNix.Data.Main.Symbol.Range;
-using IxroNix.Data.Main.System;
 using IxroNix.Data.SerializerTool;
 using IxroNix.Dispensing.Main;
 using IxroNix.DispensingEx;
 
 namespace IxroNix.Dispensing.Kuka
 {
+    using PLC = IxroNix.Data.PLC;
     using IxroNix.Data;
     using System.Runtime.CompilerServices;
 

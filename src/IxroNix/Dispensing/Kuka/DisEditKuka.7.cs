@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PLC.Viewport.Overlay;
-using IxroNix.Data.Dispensing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using IxroNix.Data.Main;

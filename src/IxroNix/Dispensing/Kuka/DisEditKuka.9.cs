@@ -1,12 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using DispensingKuka;
-using GarretorModBusClient;
-using PLC.Viewport.Editor;
+using static IxroNix.Dispensing.Kuka.DispensingKuka;
 using PLC.Viewport.Main;
 using IxroNix.Data;
-using IxroNix.Data.Models;
 
 namespace IxroNix.Dispensing.Kuka
 {

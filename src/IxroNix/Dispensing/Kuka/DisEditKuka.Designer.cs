@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using DispensingKuka;
-using GarretorModBusClient;
-using PLC.Viewport.Editor;
+using static IxroNix.Dispensing.Kuka.DispensingKuka;
 using PLC.Viewport.Main;
 using IxroNix.Data;
-using IxroNix.Data.Models;
 
 
 namespace IxroNix.Dispensing.Kuka

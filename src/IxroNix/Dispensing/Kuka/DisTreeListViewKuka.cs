@@ -1,16 +1,10 @@
 using System;
 using System.Windows.Forms;
-using IxroNix.Data.Motion;
-using IxroNix.Dispensing.Base;
-using IxroNix.Dispensing.Views;
 using IxroNix.Data;
-using IxroNix.Data.Motion.Collection;
 using System.Drawing;
-using IxroNix.Control.Main.RegistryTool;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Dis;
 using Garretor.Motion.TrajectoryPlannings;
-using IxroNix.Data.Collection;
 
 namespace IxroNix.Dispensing.Kuka
 {

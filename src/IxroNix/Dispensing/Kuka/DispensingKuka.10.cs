@@ -1,8 +1,6 @@
 using Garretor.Motion.TrajectoryPlannings;
 using IxroNix.Control;
-using IxroNix.DevCtrl;
 using IxroNix.DispensingEx;
-using IxroNix.Function;
 using IxroNix.YKM;
 using System;
 using System.Drawing;
@@ -10,8 +8,6 @@ using System.Linq;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static IxroNix.Data.Main.FunctionForm;
-using static IxroNix.DispensingEx.DXFTest;
 
 namespace IxroNix.Dispensing.Kuka
 {
@@ -29,8 +25,8 @@ namespace IxroNix.Dispensing.Kuka
 				Delay = 0;
 				AQA = false;
 				AQA_MaxDiff = 20.0;
-				DrCmDqno2L = 0;
-				RrNmjA2Bj6 = 0.0;
+				WorkNum = 0;
+				WorkValue = 0.0;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,35 +36,35 @@ namespace IxroNix.Dispensing.Kuka
 				{
 					return;
 				}
-				if (master.GTC_EN && master.DJINIT.qclmmK6lZG)
+				if (master.GTC_EN && master.DJINIT.IsActuate)
 				{
-					master.DJINIT.bCDmGwk48e++;
+					master.DJINIT.ActuateIndex++;
 				}
-				master.bVT1q4vCsC.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104370), ActuateID));
-				master.DJINIT.aIvmyvEPwu.Num = Num;
-				master.DJINIT.aIvmyvEPwu.Dist = Dist;
-				master.DJINIT.aIvmyvEPwu.Delay = Delay;
+				master.CommandList.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104370), ActuateID));
+				master.DJINIT.Actuate.Num = Num;
+				master.DJINIT.Actuate.Dist = Dist;
+				master.DJINIT.Actuate.Delay = Delay;
 				// Scaling is applied only when Value is positive.
-				master.DJINIT.aIvmyvEPwu.AQA = AQA && Value > 0.0;
-				master.DJINIT.aIvmyvEPwu.AQA_MaxDiff = AQA_MaxDiff;
-				master.DJINIT.aIvmyvEPwu.Value = Value;
+				master.DJINIT.Actuate.AQA = AQA && Value > 0.0;
+				master.DJINIT.Actuate.AQA_MaxDiff = AQA_MaxDiff;
+				master.DJINIT.Actuate.Value = Value;
 				if (AQA)
 				{
-					master.DJINIT.aIvmyvEPwu.DrCmDqno2L = ActuateID;
-					master.DJINIT.aIvmyvEPwu.RrNmjA2Bj6 = Value;
-					if (K8K1nLH6aC(master, ref master.DJINIT.aIvmyvEPwu.DrCmDqno2L, out double Real) && K8K1nLH6aC(master, ref master.DJINIT.aIvmyvEPwu.DrCmDqno2L, out double Cur))
+					master.DJINIT.Actuate.WorkNum = ActuateID;
+					master.DJINIT.Actuate.WorkValue = Value;
+					if (TryGetNextSpeed(master, ref master.DJINIT.Actuate.WorkNum, out double Real) && TryGetNextSpeed(master, ref master.DJINIT.Actuate.WorkNum, out double Cur))
 					{
 						// Flow follows speed as Cur / LineSpeed × Value. With Cur 50, LineSpeed
 						// 100 and Value 80 this gives 40. LineSpeed must be non-zero.
-						master.DJINIT.aIvmyvEPwu.Value = Cur / master.DJINIT.LineSpeed * Value;
+						master.DJINIT.Actuate.Value = Cur / master.DJINIT.LineSpeed * Value;
 					}
 				}
-				master.Output_Valve(master.DJINIT.aIvmyvEPwu, type2);
+				master.Output_Valve(master.DJINIT.Actuate, type2);
 				// Dist and Delay are cleared after output so they apply only to this actuation and
 				// not to later valve outputs that reuse the shared settings.
-				master.DJINIT.aIvmyvEPwu.Dist = 0.0;
-				master.DJINIT.aIvmyvEPwu.Delay = 0;
-				master.bVT1q4vCsC.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
+				master.DJINIT.Actuate.Dist = 0.0;
+				master.DJINIT.Actuate.Delay = 0;
+				master.CommandList.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
 			}
 		}
 
@@ -100,9 +96,9 @@ namespace IxroNix.Dispensing.Kuka
 
 			public IxroNix.Data.Main.BaseStructure.XYPosition C;
 
-			internal int StartPointId;
+			internal int StartIndex;
 
-			internal int EndPointId;
+			internal int EndIndex;
 
 			internal int XIndex;
 
@@ -332,21 +328,21 @@ namespace IxroNix.Dispensing.Kuka
 						new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3726), DisLanguage.DelayMessage.String, Delay, 0, 1000000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92036))
 					}
 				};
-				TreeListNode treeListNode2 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), MyTreeListView.OperationType.CanImport)
+				TreeListNode treeListNode2 = new TreeListNode("A", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), MyTreeListView.OperationType.CanImport)
 				{
 					IsNotData = true
 				};
 				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), A.X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), A.Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				treeListNode.Nodes.Add(treeListNode2);
-				TreeListNode treeListNode3 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), MyTreeListView.OperationType.CanImport)
+				TreeListNode treeListNode3 = new TreeListNode("B", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), MyTreeListView.OperationType.CanImport)
 				{
 					IsNotData = true
 				};
 				treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), B.X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), B.Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				treeListNode.Nodes.Add(treeListNode3);
-				TreeListNode treeListNode4 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), MyTreeListView.OperationType.CanImport)
+				TreeListNode treeListNode4 = new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), MyTreeListView.OperationType.CanImport)
 				{
 					IsNotData = true
 				};
@@ -483,7 +479,7 @@ namespace IxroNix.Dispensing.Kuka
 				{
 					array.CurrentOffset.X = 0.0;
 					array.CurrentOffset.Y = 0.0;
-					ActuatePointID = array.EndPointId;
+					ActuatePointID = array.EndIndex;
 				}
 				else
 				{
@@ -543,34 +539,34 @@ namespace IxroNix.Dispensing.Kuka
 
 			public int Delay;
 
-			internal int Index;
+			internal int StartIndex;
 
-			internal int PointId;
+			internal int EndIndex;
 
 			internal bool FirstDelayDone;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool ToObj(TreeListNode Node)
 			{
-				if (Node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47410) && Node.Nodes.Count > 0)
+				if (Node.Name == FieldName.DJ_ArrayFollow && Node.Nodes.Count > 0)
 				{
 					Init();
 					foreach (TreeListNode node in Node.Nodes)
 					{
 						string name = node.Name;
-						if (name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5440))
+						if (name == KCK.Num)
 						{
 							Num = (int)node.Value;
 						}
-						else if (name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104504))
+						else if (name == KCK.FollowNum)
 						{
 							FollowNum = (int)node.Value;
 						}
-						else if (name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104430))
+						else if (name == KCK.FirstDelay)
 						{
 							FirstDelay = (int)node.Value;
 						}
-						else if (name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3726))
+						else if (name == KCK.Delay)
 						{
 							Delay = (int)node.Value;
 						}

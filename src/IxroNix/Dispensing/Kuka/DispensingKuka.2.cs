@@ -1,24 +1,20 @@
 using IxroNix.Control;
-using IxroNix.Control.Interface;
-using IxroNix.Control.WpfInterface;
 using IxroNix.Data;
 using IxroNix.Data.SerializerTool;
-using IxroNix.Data.SerializerTool.JsonHandle;
 using IxroNix.Dispensing.Main;
 using IxroNix.DispensingEx;
-using IxroNix.SYTARIX.TucodeParser.Axispoint;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
-using IxroNix.KTFile;
 
 
 
 namespace IxroNix.Dispensing.Kuka
 {
+    using PLC = IxroNix.Data.PLC;
     public partial class DispensingKuka
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -28,27 +24,27 @@ namespace IxroNix.Dispensing.Kuka
             // returns false, gives null, so callers must expect null.
             switch (Node.Name)
             {
-                case nameof(DJ_Init): { DJ_Init mbold = new DJ_Init(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_SetMoveSelect): { DJ_SetMoveSelect mbold = new DJ_SetMoveSelect(); if (mbold.ToObj(Node, Dis)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Move): { DJ_Move mbold = new DJ_Move(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "m": { DJ_Init mbold = new DJ_Init(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case string n when n == DisLanguage.JogMove.DisLanguage: { DJ_SetMoveSelect mbold = new DJ_SetMoveSelect(); if (mbold.ToObj(Node, Dis)) {  return mbold; } else { return null; } }
+                case string n when n == DisLanguage.Move.DisLanguage: { DJ_Move mbold = new DJ_Move(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 case nameof(DJ_Start): { DJ_Start mbold = new DJ_Start(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 case nameof(DJ_End): { DJ_End mbold = new DJ_End(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Line): { DJ_Line mbold = new DJ_Line(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Lines): { DJ_Lines mbold = new DJ_Lines(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Dot): { DJ_Dot mbold = new DJ_Dot(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Delay): { DJ_Delay mbold = new DJ_Delay(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Actuate): { DJ_Actuate mbold = new DJ_Actuate(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Arc_Pass): { DJ_Arc_Pass mbold = new DJ_Arc_Pass(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Curve): { DJ_Curve mbold = new DJ_Curve(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_Array): { DJ_Array mbold = new DJ_Array(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "Line": { DJ_Line mbold = new DJ_Line(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "DJ Line": { DJ_Lines mbold = new DJ_Lines(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case string n when n == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30332): { DJ_Dot mbold = new DJ_Dot(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case string n when n == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3726): { DJ_Delay mbold = new DJ_Delay(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case string n when n == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47372): { DJ_Actuate mbold = new DJ_Actuate(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "DJ Arc": { DJ_Arc_Pass mbold = new DJ_Arc_Pass(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "Curve": { DJ_Curve mbold = new DJ_Curve(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case string n when n == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760): { DJ_Array mbold = new DJ_Array(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 case nameof(DJ_ArrayFollow): { DJ_ArrayFollow mbold = new DJ_ArrayFollow(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 case nameof(DJ_ArrayEnd): { DJ_ArrayEnd mbold = new DJ_ArrayEnd(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 case nameof(DJ_DotParameter): { DJ_DotParameter mbold = new DJ_DotParameter(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 case nameof(DJ_BackParameter): { DJ_BackParameter mbold = new DJ_BackParameter(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
-                case nameof(DJ_LineSpeed): { DJ_LineSpeed mbold = new DJ_LineSpeed(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "LineStart": { DJ_LineSpeed mbold = new DJ_LineSpeed(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
                 // DJ_Label is written fully qualified here, unlike the other cases, so it resolves
                 // to this class's nested type.
-                case nameof(DJ_Label): { IxroNix.Dispensing.Kuka.DispensingKuka.DJ_Label mbold = new IxroNix.Dispensing.Kuka.DispensingKuka.DJ_Label(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
+                case "LABLE": { IxroNix.Dispensing.Kuka.DispensingKuka.DJ_Label mbold = new IxroNix.Dispensing.Kuka.DispensingKuka.DJ_Label(); if (mbold.ToObj(Node)) {  return mbold; } else { return null; } }
 
             }
             return null;
@@ -114,7 +110,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // All database access in this class goes through this mutex, so copying cannot
                 // interleave with a reader loading the same rows.
-                kbi1aCDNGy.WaitOne();
+                GroupMutex.WaitOne();
                 List<Dis_row> dis_Rows = Dis_db.Find(SourceProductID);
                 // When the source has no rows, the target is left untouched rather than being
                 // emptied.
@@ -136,7 +132,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             finally
             {
-                kbi1aCDNGy.ReleaseMutex();
+                GroupMutex.ReleaseMutex();
             }
 
         }
@@ -147,7 +143,7 @@ namespace IxroNix.Dispensing.Kuka
         {
             try
             {
-                kbi1aCDNGy.WaitOne();
+                GroupMutex.WaitOne();
                 // This is a non-short-circuit OR. Either the pending flag or the argument triggers
                 // a reload.
                 if (this.UpDate | UpDate)
@@ -175,7 +171,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             finally
             {
-                kbi1aCDNGy.ReleaseMutex();
+                GroupMutex.ReleaseMutex();
             }
         }
 
@@ -185,7 +181,7 @@ namespace IxroNix.Dispensing.Kuka
         {
             try
             {
-                kbi1aCDNGy.WaitOne();
+                GroupMutex.WaitOne();
                 if (this.UpDate | Update)
                 {
                     // UseNum is replaced only when a reload actually happens. If neither flag is
@@ -208,7 +204,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             finally
             {
-                kbi1aCDNGy.ReleaseMutex();
+                GroupMutex.ReleaseMutex();
             }
         }
 
@@ -220,7 +216,7 @@ namespace IxroNix.Dispensing.Kuka
             List<object> obj = new List<object>();
             try
             {
-                kbi1aCDNGy.WaitOne();
+                GroupMutex.WaitOne();
 
 
                 List<Dis_row> dis_Rows = Dis_db.Find(PLC.CurrentID, this.GroupIndex, Num);
@@ -252,7 +248,7 @@ namespace IxroNix.Dispensing.Kuka
                 // caller receives whatever commands were collected before the failure, possibly
                 // none.
                 pDataRow.Nodes.Clear();
-                kbi1aCDNGy.ReleaseMutex();
+                GroupMutex.ReleaseMutex();
             }
             return obj;
         }
@@ -262,7 +258,7 @@ namespace IxroNix.Dispensing.Kuka
 
             try
             {
-                kbi1aCDNGy.WaitOne();
+                GroupMutex.WaitOne();
 
                 List<Dis_row> dis_Rows = Dis_db.Find(PLC.CurrentID, this.GroupIndex, Num);
                 if (dis_Rows.Count > 0)
@@ -295,7 +291,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             finally
             {
-                kbi1aCDNGy.ReleaseMutex();
+                GroupMutex.ReleaseMutex();
             }
         }
 

@@ -1,14 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using IxroNix.Control.Main.General;
-using IxroNix.Control.StaticParameter;
 
 namespace IxroNix.Dispensing.Kuka
 {
     public partial class DispensingKuka
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        bool Continue_Init(FileType Ex_Model)
+        bool Tucode(FileType Ex_Model)
         {
             try
             {
@@ -22,7 +20,7 @@ namespace IxroNix.Dispensing.Kuka
                 // Both lists are cleared first so that a second compile never keeps commands or
                 // program lines from an earlier run.
                 Continue_Obj.Clear();
-                bVT1q4vCsC.Clear();
+                CommandList.Clear();
                 // Disabled nodes are skipped, so every index i below counts enabled commands only
                 // and is not a row number in DataRow.
                 for (int i = 0; i < DataRow.Nodes.Count; i++)
@@ -36,7 +34,7 @@ namespace IxroNix.Dispensing.Kuka
                 // This flag is true between a DJ_Start and the next DJ_End. Path commands
                 // (DJ_Line, DJ_Lines, DJ_Arc_Pass, DJ_Curve) need it set. DJ_Move, DJ_Dot, the
                 // array commands and the parameter commands are rejected while it is set.
-                QVv14FEseS = false;
+                stateFlag = false;
                 for (int i = 0; i < Continue_Obj.Count; i++)
                 {
                     // The first enabled command must be DJ_Init. That rule also guarantees i > 0
@@ -55,45 +53,45 @@ namespace IxroNix.Dispensing.Kuka
                         DJINIT = obj_djinit;
                         // DJINIT is assigned here before any later command's Init runs, so those
                         // Init calls can rely on it.
-                        DJINIT.Init(this, Ex_Model, i);
+                        DJINIT.Execute(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_SetMoveSelect dJ_SetMoveSelect)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_Init line " + Convert.ToString(i) + @" not follow the command format");
                         }
-                        dJ_SetMoveSelect.Init(this, Ex_Model, i);
+                        dJ_SetMoveSelect.Execute(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Move dj_move)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_Move line " + Convert.ToString(i) + @" not follow the command format");
                         }
-                        dj_move.Init(this, Ex_Model, i);
+                        dj_move.Generate(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Start dj_start)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_Start line " + Convert.ToString(i) + @" not follow the command format");
                         }
                         // A second DJ_Start before a DJ_End is rejected above, so start blocks
                         // never nest.
-                        QVv14FEseS = true;
-                        dj_start.Init(this, Ex_Model, i);
+                        stateFlag = true;
+                        dj_start.Generate(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_End dj_end)
                     {
                         // DJ_End is accepted even when no DJ_Start is open. It only clears the
                         // flag.
-                        QVv14FEseS = false;
-                        dj_end.Init(this, Ex_Model, i);
+                        stateFlag = false;
+                        dj_end.WriteEnd(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Line dj_line)
                     {
-                        if (!QVv14FEseS)
+                        if (!stateFlag)
                         {
                             throw new ArgumentException("DJ_Line line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -103,11 +101,11 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_Line Number " + Convert.ToString(i) + @" Line Command, not complete command");
                         }
-                        dj_line.Init(this, Ex_Model, i);
+                        dj_line.ToFile(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Lines dj_lines)
                     {
-                        if (!QVv14FEseS)
+                        if (!stateFlag)
                         {
                             throw new ArgumentException("DJ_Lines line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -115,19 +113,19 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_Lines Number " + Convert.ToString(i) + @" Line Command, not complete command");
                         }
-                        dj_lines.Init(this, Ex_Model, i);
+                        dj_lines.ToFile(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Dot dj_dot)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_Dot line " + Convert.ToString(i) + @" not follow the command format");
                         }
-                        dj_dot.Init(this, Ex_Model, i);
+                        dj_dot.Generate(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Delay dj_delay)
                     {
-                        dj_delay.Init(this, Ex_Model, i);
+                        dj_delay.Generate(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Actuate dj_actuate)
                     {
@@ -137,11 +135,11 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_Actuate line " + Convert.ToString(i) + @" Line select Valve = 0");
                         }
-                        dj_actuate.Init(this, Ex_Model, i);
+                        dj_actuate.Run(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Arc_Pass dj_arc_pass)
                     {
-                        if (!QVv14FEseS)
+                        if (!stateFlag)
                         {
                             throw new ArgumentException("DJ_Arc_Pass line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -149,11 +147,11 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_Arc_Pass line " + Convert.ToString(i) + @" Lack of curve Command");
                         }
-                        dj_arc_pass.Init(this, Ex_Model, i);
+                        dj_arc_pass.WriteCommand(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Curve dj_curve)
                     {
-                        if (!QVv14FEseS)
+                        if (!stateFlag)
                         {
                             throw new ArgumentException("DJ_Curve line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -161,11 +159,11 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_Curve line " + Convert.ToString(i) + @" Lack of curve Command");
                         }
-                        dj_curve.Init(this, Ex_Model, i);
+                        dj_curve.Generate(this, Ex_Model, i);
                     }
                     else if (Continue_Obj[i] is DJ_Array)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_Array line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -210,11 +208,11 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_Array line " + Convert.ToString(i) + @": the next line type is DJ_ArrayEnd.");
                         }
-                        ((DJ_Array)Continue_Obj[i]).Init(ref i, this, Ex_Model);
+                        ((DJ_Array)Continue_Obj[i]).NextPosition(ref i, this, Ex_Model);
                     }
                     else if (Continue_Obj[i] is DJ_ArrayFollow)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_ArrayFollow line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -254,11 +252,11 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             throw new ArgumentException("DJ_ArrayFollow line " + Convert.ToString(i) + @": the next line type is DJ_ArrayEnd.");
                         }
-                        ((DJ_ArrayFollow)Continue_Obj[i]).Init(ref i, this, Ex_Model);
+                        ((DJ_ArrayFollow)Continue_Obj[i]).Run(ref i, this, Ex_Model);
                     }
                     else if (Continue_Obj[i] is DJ_ArrayEnd dj_arrayend)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_ArrayEnd line " + Convert.ToString(i) + @" not follow the command format");
                         }
@@ -297,27 +295,27 @@ namespace IxroNix.Dispensing.Kuka
                         }
                         // i is passed by ref here too, so this Init may change where the loop
                         // continues.
-                        dj_arrayend.Init(ref i, this);
+                        dj_arrayend.Run(ref i, this);
                     }
                     else if (Continue_Obj[i] is DJ_DotParameter dj_dot_param)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_DotParameter line " + Convert.ToString(i) + @" not follow the command format");
                         }
-                        dj_dot_param.Init(this);
+                        dj_dot_param.Run(this);
                     }
                     else if (Continue_Obj[i] is DJ_BackParameter dj_back_param)
                     {
-                        if (QVv14FEseS)
+                        if (stateFlag)
                         {
                             throw new ArgumentException("DJ_BackParameter line " + Convert.ToString(i) + @" not follow the command format");
                         }
-                        dj_back_param.Init(this);
+                        dj_back_param.ApplyTo(this);
                     }
                     else if (Continue_Obj[i] is DJ_LineSpeed dj_line_speed)
                     {
-                        dj_line_speed.Init(this);
+                        dj_line_speed.ApplyTo(this);
                     }
                 }
                 // Only the Dis model writes a file. Any other FileType runs the same order checks
@@ -325,7 +323,7 @@ namespace IxroNix.Dispensing.Kuka
                 if (Ex_Model == FileType.Dis)
                 {
                     // The program text ends with END; after every command has added its lines.
-                    bVT1q4vCsC.Add("END;");
+                    CommandList.Add("END;");
                     // The old file is deleted first because AppendAllLines would otherwise add the
                     // new program after the previous one.
                     if (System.IO.File.Exists(DisPath + "\\Dispense.src"))
@@ -333,7 +331,7 @@ namespace IxroNix.Dispensing.Kuka
                         System.IO.File.Delete(DisPath + "\\Dispense.src");
                     }
                     System.IO.File.AppendAllLines(DisPath + "\\Dispense.src",
-                        bVT1q4vCsC.ToArray());
+                        CommandList.ToArray());
                 }
                 return true;
             }
@@ -389,25 +387,25 @@ namespace IxroNix.Dispensing.Kuka
                 // The speed line is written only when the speed changes. The cached value carries
                 // over between calls, so repeated moves at the same speed add no extra $VEL.CP
                 // lines.
-                if (MQ11UBC0aX != EndDot.Vel)
+                if (SpeedBuf != EndDot.Vel)
                 {
-                    MQ11UBC0aX = EndDot.Vel;
+                    SpeedBuf = EndDot.Vel;
                     // Vel is divided by 1000 before it is written to $VEL.CP.
-                    bVT1q4vCsC.Add("$VEL.CP = " + Convert.ToString(MQ11UBC0aX / 1000) + ";");
+                    CommandList.Add("$VEL.CP = " + Convert.ToString(SpeedBuf / 1000) + ";");
                 }
                 // With a delay, the move is written without approximation so the robot reaches the
                 // point and then waits. Without a delay, C_DIS lets the robot blend into the next
                 // motion.
                 if (EndDelay > 0)
                 {
-                    bVT1q4vCsC.Add("PTP " + EndDot.XYZABC_ToString(this, ReverseAB));
+                    CommandList.Add("PTP " + EndDot.XYZABC_ToString(this, ReverseAB));
                     // EndDelay is in milliseconds and uses double division, so 1500 is written as
                     // WAIT SEC 1.5.
-                    bVT1q4vCsC.Add("WAIT SEC " + Convert.ToString(EndDelay / 1000d) + @";");
+                    CommandList.Add("WAIT SEC " + Convert.ToString(EndDelay / 1000d) + @";");
                 }
                 else
                 {
-                    bVT1q4vCsC.Add("PTP " + EndDot.XYZABC_ToString(this, ReverseAB) + " C_DIS;");
+                    CommandList.Add("PTP " + EndDot.XYZABC_ToString(this, ReverseAB) + " C_DIS;");
                 }
             }
             // StartDot is updated for every FileType, so validation passes track positions the

@@ -1,16 +1,13 @@
 using HelixToolkit.Wpf.SharpDX;
-using Kintai.Motion.TrajectoryPlannings;
+using Garretor.Motion.TrajectoryPlannings;
 using Microsoft.Win32;
 using IxroNix.Dispensing.Main;
-using IxroNix.Data.Model;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
-using static Kintai.Motion.TrajectoryPlannings.TrajectoryPlanning;
-using static Kintai.QuintinVision.QV_CameraDevice;
-using static Kintai.QuintinVision.QV_VisionESO;
+using static Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning;
 using System.Numerics;
 using Vector3D = System.Windows.Media.Media3D.Vector3D;
 using Quaternion = System.Windows.Media.Media3D.Quaternion;
@@ -41,51 +38,51 @@ namespace IxroNix.Dispensing.Kuka
 
             // Dist runs from the current StartDot, which is the end of the previous segment. A
             // sequence of calls therefore forms one continuous path.
-            double Dist = XY_Dist(StartDot, EndDot);
+            double Dist = Distance(StartDot, EndDot);
             if (ExType == FileType.Dis)
             {
                 // The segment length goes out first as an x value, ahead of any valve or dot lines
                 // that belong to this segment.
-                AllLine.Add($@"0 SLIN {{POINT1[x {Dist}, y 0, z 0, a 0, b 0, c 0]}}..., CONT");
+                CommandList.Add($@"0 SLIN {{POINT1[x {Dist}, y 0, z 0, a 0, b 0, c 0]}}..., CONT");
                 // The valve value scales with speed relative to the base line speed. For example,
                 // Vel 50, LineSpeed 100 and BaseValue 4 give 2.
-                double NewValve = EndDot.Vel / DJINIT.LineSpeed * DJINIT.Valve.BaseValue;
+                double NewValve = EndDot.Vel / DJINIT.LineSpeed * DJINIT.Actuate.WorkValue;
                 // A change is emitted only when AQA is on, the line is past the last changed line,
                 // and the value really differs. Repeated calls for the same line emit nothing.
-                if (DJINIT.Valve.AQA && LineNum > DJINIT.Valve.InDex && DJINIT.Valve.Value != NewValve)
+                if (DJINIT.Actuate.AQA && LineNum > DJINIT.Actuate.WorkNum && DJINIT.Actuate.Value != NewValve)
                 {
                     // A jump larger than AQA_MaxDiff aborts generation, and no valve state has
                     // changed yet at this point.
-                    if (Math.Abs(DJINIT.Valve.Value - NewValve) > DJINIT.Valve.AQA_MaxDiff)
+                    if (Math.Abs(DJINIT.Actuate.Value - NewValve) > DJINIT.Actuate.AQA_MaxDiff)
                     {
                         throw new ArgumentException($"第 {LineNum} 行出膠值變化超過上限");
                     }
-                    DJINIT.Valve.InDex = LineNum;
+                    DJINIT.Actuate.WorkNum = LineNum;
                     // The change is tagged with the negative segment length, so it lands at the
                     // segment start. Dist is reset to 0 right after writing, so the shared Valve
                     // object does not carry this offset into later outputs.
-                    DJINIT.Valve.Dist = -Math.Round(Dist, 2);
-                    DJINIT.Valve.Value = NewValve;
-                    Output_Valve(DJINIT.Valve, ExType);
-                    DJINIT.Valve.Dist = 0;
+                    DJINIT.Actuate.Dist = -Math.Round(Dist, 2);
+                    DJINIT.Actuate.Value = NewValve;
+                    Output_Valve(DJINIT.Actuate, ExType);
+                    DJINIT.Actuate.Dist = 0;
                     // Changes are counted only when dot spacing is active.
-                    if (GTC_EN && DJINIT.UseGTC)
+                    if (GTC_EN && DJINIT.IsActuate)
                     {
-                        DJINIT.ValveChangeCount++;
+                        DJINIT.ActuateIndex++;
                     }
                 }
             }
 
             int GTC_Count = 0;
-            if (GTC_EN && DJINIT.UseGTC)
+            if (GTC_EN && DJINIT.IsActuate)
             {
                 // A positive Surplus means the previous segment ended partway between two dots.
                 // The first dot here must complete that gap, not start a fresh one.
-                if (DJINIT.Surplus > 0)
+                if (DJINIT.ActuateValue > 0)
                 {
                     // For example, with DotDistance 2 and Surplus 0.5, the first dot falls 1.5
                     // into this segment.
-                    double joinDistance = DJINIT.DotDistance - DJINIT.Surplus;
+                    double joinDistance = DJINIT.DotDistance - DJINIT.ActuateValue;
                     // If the segment is shorter than the gap, no dot is placed and the leftover
                     // keeps growing (line 114).
                     if (Dist >= joinDistance)
@@ -93,7 +90,7 @@ namespace IxroNix.Dispensing.Kuka
                         // Continuing the example, Dist 5 becomes 3.5, Surplus becomes 1.5, and
                         // floor(3.5/2)+1 gives 2 dots, at 1.5 and 3.5 along the segment.
                         Dist = Dist - joinDistance;
-                        DJINIT.Surplus = Dist % DJINIT.DotDistance;
+                        DJINIT.ActuateValue = Dist % DJINIT.DotDistance;
                         GTC_Count = (int)Math.Floor(Dist / DJINIT.DotDistance);
                         // The extra count covers the dot at joinDistance itself, which the floor
                         // does not include.
@@ -106,7 +103,7 @@ namespace IxroNix.Dispensing.Kuka
                                     // The GTC output only collects 3D dot positions measured along
                                     // the segment from StartDot. No program text is written for
                                     // them.
-                                    Vector3D pointOnLine = CalculatePointOnLine(StartDot, EndDot, joinDistance + (i * DJINIT.DotDistance));
+                                    Vector3D pointOnLine = PointAlong(StartDot, EndDot, joinDistance + (i * DJINIT.DotDistance));
                                     GTC_Obj.Add(pointOnLine);
                                     break;
                                 case FileType.Dis:
@@ -132,13 +129,13 @@ namespace IxroNix.Dispensing.Kuka
                                             Output_Valve(NULL, ExType);
                                         }
                                     }
-                                    else if (Valve_AQA(DJINIT, runValve, ValveBuf))
+                                    else if (Move_CheckRange(DJINIT, runValve, ValveBuf))
                                     {
                                         ValveBuf = runValve;
                                         // The x value is the dot's distance back from the segment
                                         // end, written as a negative number. The y value carries
                                         // Lead and the z value carries the valve value.
-                                        AllLine.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
+                                        CommandList.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
                                     }
                                     break;
                             }
@@ -148,14 +145,14 @@ namespace IxroNix.Dispensing.Kuka
                     {
                         // The whole segment is carried into Surplus, so later segments still keep
                         // the same spacing.
-                        DJINIT.Surplus = DJINIT.Surplus + Dist;
+                        DJINIT.ActuateValue = DJINIT.ActuateValue + Dist;
                     }
                 }
                 else
                 {
                     // Starting fresh, dots begin at StartDot. For example, Dist 5 with DotDistance
                     // 2 gives Surplus 1 and 3 dots, at 0, 2 and 4.
-                    DJINIT.Surplus = Dist % DJINIT.DotDistance;
+                    DJINIT.ActuateValue = Dist % DJINIT.DotDistance;
                     GTC_Count = (int)Math.Floor(Dist / DJINIT.DotDistance);
                     // A segment shorter than DotDistance gets no dots and only sets Surplus.
                     if (GTC_Count > 0)
@@ -166,7 +163,7 @@ namespace IxroNix.Dispensing.Kuka
                             switch (ExType)
                             {
                                 case FileType.GTC:
-                                    Vector3D pointOnLine = CalculatePointOnLine(StartDot, EndDot, i * DJINIT.DotDistance);
+                                    Vector3D pointOnLine = PointAlong(StartDot, EndDot, i * DJINIT.DotDistance);
                                     GTC_Obj.Add(pointOnLine);
                                     break;
                                 case FileType.Dis:
@@ -185,10 +182,10 @@ namespace IxroNix.Dispensing.Kuka
                                             Output_Valve(NULL, ExType);
                                         }
                                     }
-                                    else if (Valve_AQA(DJINIT, runValve, ValveBuf))
+                                    else if (Move_CheckRange(DJINIT, runValve, ValveBuf))
                                     {
                                         ValveBuf = runValve;
-                                        AllLine.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
+                                        CommandList.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
                                     }
                                     break;
                             }
@@ -217,25 +214,25 @@ namespace IxroNix.Dispensing.Kuka
                 if (SpeedBuf != EndDot.Vel)
                 {
                     SpeedBuf = EndDot.Vel;
-                    AllLine.Add($@"$VEL.CP = {SpeedBuf / 1000.0}");
+                    CommandList.Add($@"$VEL.CP = {SpeedBuf / 1000.0}");
                 }
 
                 // The GTC stop line reports this segment's dot count and the running dot index.
                 if (GTC_Count > 0)
                 {
-                    AllLine.Add($@"SREADY (#STOP_GTC_EDGE) = G0 | {GTC_Count},{GTC_index} GTC StopGTCEdge {GTC_Count}");
+                    CommandList.Add($@"SREADY (#STOP_GTC_EDGE) = G0 | {GTC_Count},{GTC_index} GTC StopGTCEdge {GTC_Count}");
                 }
 
                 // With a delay the move ends exactly and the robot waits. Without one the move
                 // blends into the next motion with CONT.
                 if (EndDelay > 0)
                 {
-                    AllLine.Add("0 SLIN " + EndDot.XYZABC_ToString(this, ReverseAB));
-                    AllLine.Add($@"WAIT sec {EndDelay / 1000.0}");
+                    CommandList.Add("0 SLIN " + EndDot.XYZABC_ToString(this, ReverseAB));
+                    CommandList.Add($@"WAIT sec {EndDelay / 1000.0}");
                 }
                 else
                 {
-                    AllLine.Add("0 SLIN " + EndDot.XYZABC_ToString(this, ReverseAB) + ", CONT");
+                    CommandList.Add("0 SLIN " + EndDot.XYZABC_ToString(this, ReverseAB) + ", CONT");
                 }
             }
 
@@ -277,36 +274,36 @@ namespace IxroNix.Dispensing.Kuka
 
             if (ExType == FileType.Dis)
             {
-                AllLine.Add($@"0 SLIN {{POINT1[x {Dist}, y 0, z 0, a 0, b 0, c 0]}}..., CONT");
-                double NewValve = EndDot.Vel / DJINIT.LineSpeed * DJINIT.Valve.BaseValue;
-                if (DJINIT.Valve.AQA && LineNum > DJINIT.Valve.InDex && DJINIT.Valve.Value != NewValve)
+                CommandList.Add($@"0 SLIN {{POINT1[x {Dist}, y 0, z 0, a 0, b 0, c 0]}}..., CONT");
+                double NewValve = EndDot.Vel / DJINIT.LineSpeed * DJINIT.Actuate.WorkValue;
+                if (DJINIT.Actuate.AQA && LineNum > DJINIT.Actuate.WorkNum && DJINIT.Actuate.Value != NewValve)
                 {
-                    if (Math.Abs(DJINIT.Valve.Value - NewValve) > DJINIT.Valve.AQA_MaxDiff)
+                    if (Math.Abs(DJINIT.Actuate.Value - NewValve) > DJINIT.Actuate.AQA_MaxDiff)
                     {
                         throw new ArgumentException($"第 {LineNum} 行出膠值變化超過上限");
                     }
-                    DJINIT.Valve.InDex = LineNum;
-                    DJINIT.Valve.Dist = -Math.Round(Dist, 2);
-                    DJINIT.Valve.Value = NewValve;
-                    Output_Valve(DJINIT.Valve, ExType);
-                    DJINIT.Valve.Dist = 0;
-                    if (GTC_EN && DJINIT.UseGTC)
+                    DJINIT.Actuate.WorkNum = LineNum;
+                    DJINIT.Actuate.Dist = -Math.Round(Dist, 2);
+                    DJINIT.Actuate.Value = NewValve;
+                    Output_Valve(DJINIT.Actuate, ExType);
+                    DJINIT.Actuate.Dist = 0;
+                    if (GTC_EN && DJINIT.IsActuate)
                     {
-                        DJINIT.ValveChangeCount++;
+                        DJINIT.ActuateIndex++;
                     }
                 }
             }
 
             int GTC_Count = 0;
-            if (GTC_EN && DJINIT.UseGTC)
+            if (GTC_EN && DJINIT.IsActuate)
             {
-                if (DJINIT.Surplus > 0)
+                if (DJINIT.ActuateValue > 0)
                 {
-                    double joinDistance = DJINIT.DotDistance - DJINIT.Surplus;
+                    double joinDistance = DJINIT.DotDistance - DJINIT.ActuateValue;
                     if (Dist >= joinDistance)
                     {
                         Dist = Dist - joinDistance;
-                        DJINIT.Surplus = Dist % DJINIT.DotDistance;
+                        DJINIT.ActuateValue = Dist % DJINIT.DotDistance;
                         GTC_Count = (int)Math.Floor(Dist / DJINIT.DotDistance);
                         GTC_Count++;
                         for (int i = 0; i < GTC_Count; i++)
@@ -335,10 +332,10 @@ namespace IxroNix.Dispensing.Kuka
                                             Output_Valve(NULL, ExType);
                                         }
                                     }
-                                    else if (Valve_AQA(DJINIT, runValve, ValveBuf))
+                                    else if (Move_CheckRange(DJINIT, runValve, ValveBuf))
                                     {
                                         ValveBuf = runValve;
-                                        AllLine.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
+                                        CommandList.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
                                     }
                                     break;
                             }
@@ -346,12 +343,12 @@ namespace IxroNix.Dispensing.Kuka
                     }
                     else
                     {
-                        DJINIT.Surplus = DJINIT.Surplus + Dist;
+                        DJINIT.ActuateValue = DJINIT.ActuateValue + Dist;
                     }
                 }
                 else
                 {
-                    DJINIT.Surplus = Dist % DJINIT.DotDistance;
+                    DJINIT.ActuateValue = Dist % DJINIT.DotDistance;
                     GTC_Count = (int)Math.Floor(Dist / DJINIT.DotDistance);
                     if (GTC_Count > 0)
                     {
@@ -380,10 +377,10 @@ namespace IxroNix.Dispensing.Kuka
                                             Output_Valve(NULL, ExType);
                                         }
                                     }
-                                    else if (Valve_AQA(DJINIT, runValve, ValveBuf))
+                                    else if (Move_CheckRange(DJINIT, runValve, ValveBuf))
                                     {
                                         ValveBuf = runValve;
-                                        AllLine.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
+                                        CommandList.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
                                     }
                                     break;
                             }
@@ -410,24 +407,24 @@ namespace IxroNix.Dispensing.Kuka
                 if (SpeedBuf != EndDot.Vel)
                 {
                     SpeedBuf = EndDot.Vel;
-                    AllLine.Add($@"$VEL.CP = {SpeedBuf / 1000.0}");
+                    CommandList.Add($@"$VEL.CP = {SpeedBuf / 1000.0}");
                 }
 
                 if (GTC_Count > 0)
                 {
-                    AllLine.Add($@"SREADY (#STOP_GTC_EDGE) = G0 | {GTC_Count},{GTC_index} GTC StopGTCEdge {GTC_Count}");
+                    CommandList.Add($@"SREADY (#STOP_GTC_EDGE) = G0 | {GTC_Count},{GTC_index} GTC StopGTCEdge {GTC_Count}");
                 }
 
                 if (EndDelay > 0)
                 {
                     // The arc is written with the pass point as XYZ only and the end point with
                     // orientation.
-                    AllLine.Add("0 SCIRC " + PassDot.XYZ_ToString() + ", " + EndDot.XYZABC_ToString(this, ReverseAB));
-                    AllLine.Add($@"WAIT sec {EndDelay / 1000.0}");
+                    CommandList.Add("0 SCIRC " + PassDot.XYZ_ToString() + ", " + EndDot.XYZABC_ToString(this, ReverseAB));
+                    CommandList.Add($@"WAIT sec {EndDelay / 1000.0}");
                 }
                 else
                 {
-                    AllLine.Add("0 SCIRC " + PassDot.XYZ_ToString() + ", " + EndDot.XYZABC_ToString(this, ReverseAB) + ", CONT");
+                    CommandList.Add("0 SCIRC " + PassDot.XYZ_ToString() + ", " + EndDot.XYZABC_ToString(this, ReverseAB) + ", CONT");
                 }
             }
 
@@ -487,33 +484,33 @@ namespace IxroNix.Dispensing.Kuka
 
             if (ExType == FileType.Dis)
             {
-                AllLine.Add($@"0 SLIN {{POINT1[x {Dist}, y 0, z 0, a 0, b 0, c 0]}}..., CONT");
-                double NewValve = LineStartDot.Vel / DJINIT.LineSpeed * DJINIT.Valve.BaseValue;
-                if (DJINIT.Valve.AQA && LineNum > DJINIT.Valve.InDex && DJINIT.Valve.Value != NewValve)
+                CommandList.Add($@"0 SLIN {{POINT1[x {Dist}, y 0, z 0, a 0, b 0, c 0]}}..., CONT");
+                double NewValve = StartDot.Vel / DJINIT.LineSpeed * DJINIT.Actuate.WorkValue;
+                if (DJINIT.Actuate.AQA && LineNum > DJINIT.Actuate.WorkNum && DJINIT.Actuate.Value != NewValve)
                 {
-                    if (Math.Abs(DJINIT.Valve.Value - NewValve) > DJINIT.Valve.AQA_MaxDiff)
+                    if (Math.Abs(DJINIT.Actuate.Value - NewValve) > DJINIT.Actuate.AQA_MaxDiff)
                     {
                         throw new ArgumentException($"第 {LineNum} 行出膠值變化超過上限");
                     }
-                    DJINIT.Valve.InDex = LineNum;
+                    DJINIT.Actuate.WorkNum = LineNum;
                     // Unlike the line and arc versions, the curve length is not rounded here.
-                    DJINIT.Valve.Dist = -Dist;
-                    DJINIT.Valve.Value = NewValve;
-                    Output_Valve(DJINIT.Valve, ExType);
-                    DJINIT.Valve.Dist = 0;
+                    DJINIT.Actuate.Dist = -Dist;
+                    DJINIT.Actuate.Value = NewValve;
+                    Output_Valve(DJINIT.Actuate, ExType);
+                    DJINIT.Actuate.Dist = 0;
                 }
             }
 
             int GTC_Count = 0;
-            if (GTC_EN && DJINIT.UseGTC)
+            if (GTC_EN && DJINIT.IsActuate)
             {
-                if (DJINIT.Surplus > 0)
+                if (DJINIT.ActuateValue > 0)
                 {
-                    double joinDistance = DJINIT.DotDistance - DJINIT.Surplus;
+                    double joinDistance = DJINIT.DotDistance - DJINIT.ActuateValue;
                     if (Dist >= joinDistance)
                     {
                         Dist = Dist - joinDistance;
-                        DJINIT.Surplus = Dist % DJINIT.DotDistance;
+                        DJINIT.ActuateValue = Dist % DJINIT.DotDistance;
                         GTC_Count = (int)Math.Floor(Dist / DJINIT.DotDistance);
                         GTC_Count++;
                         for (int i = 0; i < GTC_Count; i++)
@@ -523,7 +520,7 @@ namespace IxroNix.Dispensing.Kuka
                                 case FileType.GTC:
                                     // Curve dots are taken from the planned trajectory at the
                                     // given distance along it.
-                                    Vector3D pointOnLine = CalculatePointOnCurve(_data, (float)(joinDistance + (i * DJINIT.DotDistance))).ToVector3D();
+                                    Vector3D pointOnLine = MotionPointAt(_data, (float)(joinDistance + (i * DJINIT.DotDistance))).ToVector3D();
                                     GTC_Obj.Add(pointOnLine);
                                     break;
                                 case FileType.Dis:
@@ -542,10 +539,10 @@ namespace IxroNix.Dispensing.Kuka
                                             Output_Valve(NULL, ExType);
                                         }
                                     }
-                                    else if (Valve_AQA(DJINIT, runValve, ValveBuf))
+                                    else if (Move_CheckRange(DJINIT, runValve, ValveBuf))
                                     {
                                         ValveBuf = runValve;
-                                        AllLine.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
+                                        CommandList.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
                                     }
                                     break;
                             }
@@ -553,12 +550,12 @@ namespace IxroNix.Dispensing.Kuka
                     }
                     else
                     {
-                        DJINIT.Surplus = DJINIT.Surplus + Dist;
+                        DJINIT.ActuateValue = DJINIT.ActuateValue + Dist;
                     }
                 }
                 else
                 {
-                    DJINIT.Surplus = Dist % DJINIT.DotDistance;
+                    DJINIT.ActuateValue = Dist % DJINIT.DotDistance;
                     GTC_Count = (int)Math.Floor(Dist / DJINIT.DotDistance);
                     if (GTC_Count > 0)
                     {
@@ -568,7 +565,7 @@ namespace IxroNix.Dispensing.Kuka
                             switch (ExType)
                             {
                                 case FileType.GTC:
-                                    Vector3D pointOnLine = CalculatePointOnCurve(_data, (float)(i * DJINIT.DotDistance)).ToVector3D();
+                                    Vector3D pointOnLine = MotionPointAt(_data, (float)(i * DJINIT.DotDistance)).ToVector3D();
                                     GTC_Obj.Add(pointOnLine);
                                     break;
                                 case FileType.Dis:
@@ -587,10 +584,10 @@ namespace IxroNix.Dispensing.Kuka
                                             Output_Valve(NULL, ExType);
                                         }
                                     }
-                                    else if (Valve_AQA(DJINIT, runValve, ValveBuf))
+                                    else if (Move_CheckRange(DJINIT, runValve, ValveBuf))
                                     {
                                         ValveBuf = runValve;
-                                        AllLine.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
+                                        CommandList.Add($@"0 SLIN {{POINT1[x {Math.Round(-(Dist - (i * DJINIT.DotDistance)), 2)}, y {Lead}, z {ValveBuf}, a 0, b 0, c 0]}}..., CONT");
                                     }
                                     break;
                             }
@@ -616,9 +613,9 @@ namespace IxroNix.Dispensing.Kuka
             {
                 if (GTC_Count > 0)
                 {
-                    AllLine.Add($@"SREADY (#STOP_GTC_EDGE) = G0 | {GTC_Count},{GTC_index} GTC StopGTCEdge {GTC_Count}");
+                    CommandList.Add($@"SREADY (#STOP_GTC_EDGE) = G0 | {GTC_Count},{GTC_index} GTC StopGTCEdge {GTC_Count}");
                 }
-                AllLine.Add($@"; KINTAI SPLINE START 2026/06/19 09:30 #山本#");
+                CommandList.Add($@"; KINTAI SPLINE START 2026/06/19 09:30 #山本#");
                 DJ_Position PassDot = new DJ_Position();
                 string runSpeed = "";
                 // Each point carries its own speed setting only when the speed changes. A point
@@ -653,10 +650,10 @@ namespace IxroNix.Dispensing.Kuka
                     switch (Dot[i].CurveType)
                     {
                         case CurvePositionType.SPL:
-                            AllLine.Add($@"0 SPL {Dot[i].XYZABC_ToString(this, ReverseAB)}{runSpeed}");
+                            CommandList.Add($@"0 SPL {Dot[i].XYZABC_ToString(this, ReverseAB)}{runSpeed}");
                             break;
                         case CurvePositionType.SLIN:
-                            AllLine.Add($@"0 SLIN {Dot[i].XYZABC_ToString(this, ReverseAB)}{runSpeed}, Accuracy = 0");
+                            CommandList.Add($@"0 SLIN {Dot[i].XYZABC_ToString(this, ReverseAB)}{runSpeed}, Accuracy = 0");
                             break;
                         // A PASS point writes nothing itself. It is kept as the pass point for the
                         // next SCIRC entry, so it must come before that SCIRC.
@@ -664,7 +661,7 @@ namespace IxroNix.Dispensing.Kuka
                             PassDot = Dot[i];
                             break;
                         case CurvePositionType.SCIRC:
-                            AllLine.Add($@"0 SCIRC {PassDot.XYZABC_ToString(this, ReverseAB)}, {Dot[i].XYZABC_ToString(this, ReverseAB)}{runSpeed}, Accuracy = 0");
+                            CommandList.Add($@"0 SCIRC {PassDot.XYZABC_ToString(this, ReverseAB)}, {Dot[i].XYZABC_ToString(this, ReverseAB)}{runSpeed}, Accuracy = 0");
                             break;
                     }
                 }
@@ -672,12 +669,12 @@ namespace IxroNix.Dispensing.Kuka
                 // stop-move line is written instead.
                 if (EndDelay > 0)
                 {
-                    AllLine.Add($@"; KINTAI SPLINE END");
-                    AllLine.Add($@"WAIT sec {EndDelay / 1000.0}");
+                    CommandList.Add($@"; KINTAI SPLINE END");
+                    CommandList.Add($@"WAIT sec {EndDelay / 1000.0}");
                 }
                 else
                 {
-                    AllLine.Add($@"0 STOPMOVE");
+                    CommandList.Add($@"0 STOPMOVE");
                 }
             }
 
@@ -708,7 +705,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             if (ExType == FileType.Dis)
             {
-                AllLine.Add($@"WAIT sec {delayTime / 1000.0}");
+                CommandList.Add($@"WAIT sec {delayTime / 1000.0}");
             }
         }
 
@@ -724,7 +721,7 @@ namespace IxroNix.Dispensing.Kuka
             // zero gives FALSE.
             if (Valve.Count > 0 && ExType == FileType.Dis)
             {
-                AllLine.Add($@"$OUT[{Num}] = {Convert.ToBoolean(Value).ToString().ToUpper()}");
+                CommandList.Add($@"$OUT[{Num}] = {Convert.ToBoolean(Value).ToString().ToUpper()}");
             }
         }
 

@@ -3,28 +3,19 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Windows.Media.Media3D;
-using ExtensionMethod;
 using Garretor.Motion.TrajectoryPlannings;
 using netDxf;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Main.Graphic;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Dispensing.Main.Trajectory;
+using static IxroNix.Dispensing.Main.Trajectory;
 using IxroNix.Dispensing.Main;
-using IxroNix.Dispensing.Main.Mode.E284;
-using IxroNix.DispensingEx.Main.Mode.E284NewBuild;
-using IxroNix.DispensingEx.Main.Mode.E284NewLib;
-using IxroNix.XV;
 using SharpDX;
 using SharpDX.Mathematics.Interop;
 using NetVector3 = System.Numerics.Vector3;
-using NetArc = netDxf.Entities.Arc;
-using NetCircle = netDxf.Entities.Circle;
 using Garretor.Repository;
 using IxroNix.YKM;
 using PLC.Viewport;
 using IxroNix;
-using System.Windows.Media.Media3D.Converters;
 
 namespace IxroNix.Dispensing.Kuka
 {
@@ -185,6 +176,18 @@ namespace IxroNix.Dispensing.Kuka
             public ArrayMem<double> X;
             public ArrayMem<double> Y;
             public ArrayMem<double> Z;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public MoveOffsetPosition(DispensingKuka Dis, int Count)
+            {
+                this.Dis = Dis;
+                Str = new ArrayStruct<string>(Count);
+                StrE = new ArrayStruct<string>(Count);
+                X = new ArrayMem<double>(Count);
+                Y = new ArrayMem<double>(Count);
+                Z = new ArrayMem<double>(Count);
+                YK_Controler.DisBase.Bit_Base[(int)Dis.GroupIndex].MoveOffsetCount = Count;
+            }
 
             /// <summary>
             /// The count and the active index are not stored in this struct. They are read on each
@@ -409,7 +412,7 @@ namespace IxroNix.Dispensing.Kuka
             // a Dis file. In every other case the call does nothing.
             if (Valve.Count > 0)
                 if (ExType == FileType.Dis)
-                    bVT1q4vCsC.Add($";阀动作:{Actuate.Dist},{Actuate.Delay},{Actuate.Num},{Convert.ToBoolean(Actuate.Value).ToString().ToUpper()},{Actuate.Value},{InitValue}");
+                    CommandList.Add($";阀动作:{Actuate.Dist},{Actuate.Delay},{Actuate.Num},{Convert.ToBoolean(Actuate.Value).ToString().ToUpper()},{Actuate.Value},{InitValue}");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -417,7 +420,7 @@ namespace IxroNix.Dispensing.Kuka
         {
             if (Valve.Count > 0)
                 if (ExType == FileType.Dis)
-                    bVT1q4vCsC.Add($";阀动作:{Actuate.Dist},{Actuate.Delay},{Actuate.Num},{Convert.ToBoolean(Actuate.Value).ToString().ToUpper()},{Actuate.Value}");
+                    CommandList.Add($";阀动作:{Actuate.Dist},{Actuate.Delay},{Actuate.Num},{Convert.ToBoolean(Actuate.Value).ToString().ToUpper()},{Actuate.Value}");
         }
     }
 }

@@ -3,17 +3,13 @@ using System;
 using System.Numerics;
 
 using IxroNix.Dispensing.Main;
-using IxroNix.Dispensing.Main.Trajectory;
-using IxroNix.Dispensing.Main.Trajectory.Kuka;
+using static IxroNix.Dispensing.Main.Trajectory;
 
 using SharpDX;
 using IxroNix.Dispensing.Dis;
 using IxroNix.Control;
-using IxroNix.Control.Main.Files;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Main.Input;
 using MathNet.Numerics.LinearAlgebra.Factorization;
-using SharpDX.Direct3D9;
 using System.Linq.Expressions;
 
 namespace IxroNix.Dispensing.Kuka
@@ -286,10 +282,10 @@ namespace IxroNix.Dispensing.Kuka
 
                 // These fields are not part of the settings tree. Because ToObj calls Init,
                 // loading a tree always clears them as well.
-                qclmmK6lZG = false;
-                aIvmyvEPwu = new();
-                bCDmGwk48e = 0;
-                ab3mCQcJYO = 0;
+                IsActuate = false;
+                Actuate = new();
+                ActuateIndex = 0;
+                ActuateValue = 0;
             }
         }
     }

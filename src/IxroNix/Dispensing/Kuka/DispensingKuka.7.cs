@@ -1,32 +1,22 @@
 using BaseStructure = IxroNix.Data.Main.BaseStructure;
 using System;
 using System.Runtime.CompilerServices;
-using System.Text.Json;
-using System.Text.Json.Serialization;
-using System.Text.Json.Serialization.Metadata;
 using System.Windows;
-using PLC.ViewPort;
-using PLC.ViewPort.Primitives;
-using PLC.ViewPort.Geometry;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.Main;
-using IxroNix.Control.GeneralWindow;
 using IxroNix.Data;
 using SharpDX;
 using System.Net.Sockets;
 using System.Resources;
 using System.Windows.Forms;
-using Garretor.VisionandPlc.Processed.CCD;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 using IxroNix;
-using System.Windows.Media.Effects;
 using System.Windows.Media.Media3D;
 using System.Windows.Interop;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Controls;
 using System.ComponentModel.Design;
-using IxroNix.Control.ElementStructure;
 using IxroNix.Dispensing.Main;
 
 
@@ -194,26 +184,26 @@ namespace IxroNix.Dispensing.Kuka
                    
                     // The header and the closing [/ENDFUNC] are written only for the Dis file
                     // type. The moves themselves go to every type.
-                    a.ProgramLines.Add(System.String.Format("mov {0}:LeadV off", (object)Index));
+                    a.CommandList.Add(System.String.Format("mov {0}:LeadV off", (object)Index));
                 }
 
                 BaseStructure.XYZPosition pos = new();
                 BaseStructure.XYZPosition obj = new();
 
                 // Clear cached GTC/AQA context at each start command.
-                a.AqaContext = default;
+                a.DJINIT.Actuate = default;
 
-                pos.X = this.X + a.OffsetX();
-                pos.Y = this.Y + a.OffsetY();
-                pos.Z = this.Z + a.OffsetZ();
+                pos.X = this.X + a.SumArrayOffsetX();
+                pos.Y = this.Y + a.SumArrayOffsetY();
+                pos.Z = this.Z + a.SumArrayOffsetZ();
                 //计算位置;
-                IxroNix.Data.Main.Calculate.OperationPos(pos, *a.CCD_Pos, ref obj);
+                IxroNix.Data.Main.Calculate.OperationPos(pos, *a.CCD_Pos, ref obj, default);
 
-                a.CurrentPoint.Type = DispensingKuka.DJ_Type.起始点;
-                a.CurrentPoint.A = this.A;
-                a.CurrentPoint.B = this.B;
-                a.CurrentPoint.C = this.C;
-                a.CurrentPoint.Vel = a.DJINIT.MoveSpeed;
+                a.TempPosition.Type = DispensingKuka.DJ_Type.起始点;
+                a.TempPosition.A = this.A;
+                a.TempPosition.B = this.B;
+                a.TempPosition.C = this.C;
+                a.TempPosition.Vel = a.DJINIT.MoveSpeed;
 
                 Trajectory.XYZABC preload_move;
                 // With a positive StartDistance, the approach point is offset along the tool Z
@@ -227,70 +217,70 @@ namespace IxroNix.Dispensing.Kuka
                 }
                 else
                 {
-                    preload_move = new Trajectory.XYZABC(obj.X, obj.Y, a.CurrentPoint.Position.Z,
+                    preload_move = new Trajectory.XYZABC(obj.X, obj.Y, a.TempPosition.Position.Z,
                         this.A, this.B, this.C);
                 }
-                a.CurrentPoint.Position.X = preload_move.X;
-                a.CurrentPoint.Position.Y = preload_move.Y;
-                a.CurrentPoint.Position.Z = preload_move.Z;
+                a.TempPosition.Position.X = preload_move.X;
+                a.TempPosition.Position.Y = preload_move.Y;
+                a.TempPosition.Position.Z = preload_move.Z;
                 // The approach move is emitted with no delay. The target position is then written
                 // back so that the second line plunges to the real start point at Z-axis speed.
-                a.Conti_Line(Index, a.CurrentPoint, 0, T);
-                a.CurrentPoint.Position.X = obj.X;
-                a.CurrentPoint.Position.Y = obj.Y;
-                a.CurrentPoint.Position.Z = obj.Z;
-                a.CurrentPoint.Vel = a.DJINIT.AxixZSpeed;
+                a.Conti_Line(Index, a.TempPosition, 0, T);
+                a.TempPosition.Position.X = obj.X;
+                a.TempPosition.Position.Y = obj.Y;
+                a.TempPosition.Position.Z = obj.Z;
+                a.TempPosition.Vel = a.DJINIT.AxixZSpeed;
 
                 if (a.Valve.Count > 0 && a.ValveEN && T == FileType.Dis)
                 {
-                    a.DJINIT.ValveParam.Num = this.Num;
-                    a.DJINIT.ValveParam.Dist = this.Dist;
-                    a.DJINIT.ValveParam.Delay = this.ValveDelay;
+                    a.DJINIT.Actuate.Num = this.Num;
+                    a.DJINIT.Actuate.Dist = this.Dist;
+                    a.DJINIT.Actuate.Delay = this.ValveDelay;
                     // AQA is only switched on when the dose value is positive, but the AQA branch
                     // below still runs on the raw flag. With Value 0 it still stores AqaBaseValue
                     // and may rescale.
-                    a.DJINIT.ValveParam.AQA = this.AQA && this.Value > 0;
-                    a.DJINIT.ValveParam.AQA_MaxDiff = this.AQA_MaxDiff;
-                    a.DJINIT.ValveParam.Value = this.Value;
+                    a.DJINIT.Actuate.AQA = this.AQA && this.Value > 0;
+                    a.DJINIT.Actuate.AQA_MaxDiff = this.AQA_MaxDiff;
+                    a.DJINIT.Actuate.Value = this.Value;
 
                     if (this.AQA)
                     {
-                        a.DJINIT.ValveParam.AqaStartIndex = Index;
+                        a.DJINIT.Actuate.WorkNum = Index;
                         //这些数据需要根据AQA内容重算一下定量时间
 
-                        a.DJINIT.ValveParam.AqaBaseValue = this.Value;
+                        a.DJINIT.Actuate.WorkValue = this.Value;
                         // AqaStartIndex is passed by ref, so the preload lookup may move it past
                         // the start index before the valve output reads it.
-                        if (PreloadAQAFlow_KUKA(a, ref a.DJINIT.ValveParam.AqaStartIndex, out double realFlow))
+                        if (TryGetNextSpeed(a, ref a.DJINIT.Actuate.WorkNum, out double realFlow))
                         {
                             // Rescales the dose time by the ratio of preloaded flow to line speed.
                             // Example: realFlow 12, LineSpeed 10 and Value 100 give 120. A
                             // LineSpeed of zero is not guarded here.
-                            a.DJINIT.ValveParam.Value = realFlow / a.DJINIT.LineSpeed * this.Value;
+                            a.DJINIT.Actuate.Value = realFlow / a.DJINIT.LineSpeed * this.Value;
                         }
                     }
-                    // Works on a copy, so the search in GetGtcHeight does not move a.GtcIndex.
-                    int gtcIndex = a.GtcIndex;
-                    a.Output_ValveF(a.DJINIT.ValveParam, GetGtcHeight(a, ref gtcIndex), T);
+                    // Works on a copy, so the search in GetGtcHeight does not move a.GTC_index.
+                    int gtcIndex = a.GTC_index;
+                    a.Output_ValveF(a.DJINIT.Actuate, GetGtcHeight(a, ref gtcIndex), T);
                     // Dist and Delay apply to the start valve output only. They are zeroed so that
                     // later commands that reuse ValveParam do not repeat them.
-                    a.DJINIT.ValveParam.Dist = 0;
-                    a.DJINIT.ValveParam.Delay = 0;
+                    a.DJINIT.Actuate.Dist = 0;
+                    a.DJINIT.Actuate.Delay = 0;
                 }
 
                 // The start Delay is applied only after the valve output, on the move to the
                 // actual start point.
-                a.Conti_Line(Index, a.CurrentPoint, this.Delay, T);
+                a.Conti_Line(Index, a.TempPosition, this.Delay, T);
                 // GTC compensation stays on for later commands when GTC points exist, or always
                 // when generating the GTC file. The accumulated distance restarts at each start
                 // command.
-                a.DJINIT.GtcEnabled = a.GTC_Obj.Count > 0 || T == FileType.GTC;
-                a.DJINIT.GtcDistance = 0;
+                a.DJINIT.IsActuate = a.GTC_Obj.Count > 0 || T == FileType.GTC;
+                a.DJINIT.ActuateValue = 0;
 
                 if (T == FileType.Dis)
                 {
          
-                    a.ProgramLines.Add("[/ENDFUNC]");
+                    a.CommandList.Add("[/ENDFUNC]");
                 }
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,45 +324,45 @@ namespace IxroNix.Dispensing.Kuka
                 if (T == FileType.Dis)
                 {
                    
-                    a.ProgramLines.Add(System.String.Format("mov {0}:Move", (object)Index));
+                    a.CommandList.Add(System.String.Format("mov {0}:Move", (object)Index));
                 }
 
                 BaseStructure.XYZPosition pos = new()
                 {
-                    X = this.X + a.OffsetX(),
-                    Y = this.Y + a.OffsetY(),
-                    Z = this.Z + a.OffsetZ()
+                    X = this.X + a.SumArrayOffsetX(),
+                    Y = this.Y + a.SumArrayOffsetY(),
+                    Z = this.Z + a.SumArrayOffsetZ()
                 };
                 //计算位置;
                 BaseStructure.XYZPosition obj = new BaseStructure.XYZPosition();
-                IxroNix.Data.Main.Calculate.OperationPos(pos, *a.CCD_Pos, ref obj);
+                IxroNix.Data.Main.Calculate.OperationPos(pos, *a.CCD_Pos, ref obj, default);
 
-                a.CurrentPoint.Type = DispensingKuka.DJ_Type.移动;
-                a.CurrentPoint.Position.X = obj.X;
-                a.CurrentPoint.Position.Y = obj.Y;
-                a.CurrentPoint.Position.Z = obj.Z;
-                a.CurrentPoint.A = this.A;
-                a.CurrentPoint.B = this.B;
-                a.CurrentPoint.C = this.C;
+                a.TempPosition.Type = DispensingKuka.DJ_Type.移动;
+                a.TempPosition.Position.X = obj.X;
+                a.TempPosition.Position.Y = obj.Y;
+                a.TempPosition.Position.Z = obj.Z;
+                a.TempPosition.A = this.A;
+                a.TempPosition.B = this.B;
+                a.TempPosition.C = this.C;
                 // A speed of zero or less falls back to the global move speed.
                 if (this.Speed > 0)
                 {
-                    a.CurrentPoint.Vel = this.Speed;
+                    a.TempPosition.Vel = this.Speed;
                 }
                 else
                 {
-                    a.CurrentPoint.Vel = a.DJINIT.MoveSpeed;
+                    a.TempPosition.Vel = a.DJINIT.MoveSpeed;
                 }
                 // Takes the offset selection from the current MoveOffset number.
-                a.CurrentPoint.MoveSelect = a.MoveOffset.Num;
+                a.TempPosition.MoveSelect = a.MoveOffset.Num;
                 // PTP points are emitted without the Index argument that linear moves pass.
-                if (this.PTP) a.Conti_PTP(a.CurrentPoint, this.EndDelay, T);
-                else a.Conti_Line(Index, a.CurrentPoint, this.EndDelay, T);
+                if (this.PTP) a.Conti_PTP(a.TempPosition, this.EndDelay, T);
+                else a.Conti_Line(Index, a.TempPosition, this.EndDelay, T);
 
                 if (T == FileType.Dis)
                 {
                    
-                    a.ProgramLines.Add("[/ENDFUNC]");
+                    a.CommandList.Add("[/ENDFUNC]");
                 }
             }
             #endregion

@@ -5,25 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using HelixToolkit.Wpf.SharpDX;
 using BrightIdeasSoftware;
-using Garretor.QuintinVision.Main.Combination;
-using IxroNix.Common;
-using IxroNix.Dispensing.Language;
-using IxroNix.Dispensing.Main._2D.KJ;
-using IxroNix.Dispensing.Main.Control.ControlEx;
-using IxroNix.Dispensing.Main.DXFParser._3D;
-using IxroNix.Dispensing.Main.Form;
-using IxroNix.Dispensing.Main.Form.CoordinateSetting;
-using IxroNix.Dispensing.Main.Form.WorkProcess;
-using IxroNix.Dispensing.Main.Module;
-using IxroNix.Dispensing.Main.Module.StereoVision;
-using IxroNix.Dispensing.Main.Monitor;
-using IxroNix.Dispensing.Main.Network;
-using IxroNix.Dispensing.Main.Private;
-using IxroNix.Dispensing.Main.Trajectory;
-using IxroNix.Dispensing.Projson.Sticking.Show;
-using IxroNix.Dispensing.Projson.Type;
-using IxroNix.Language;
-using TrajectoryAlgorithms;
+using static IxroNix.Dispensing.Main.Trajectory;
 
 namespace IxroNix.Dispensing.Kuka
 {
@@ -214,26 +196,26 @@ namespace IxroNix.Dispensing.Kuka
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void WriteEnd(DispensingKuka Dis, FileType fileType, int index)
 			{
-				Dis.DJINIT.InPath = false;
-				Dis.DJINIT.PathLength = 0.0;
-				Dis.DJINIT.LastPoint.Init();
+				Dis.DJINIT.IsActuate = false;
+				Dis.DJINIT.ActuateValue = 0.0;
+				Dis.DJINIT.Actuate.Init();
 				if (fileType == FileType.Dis)
 				{
-					Dis.CodeLines.Add($"line_end{index} = GetDot_Global()");
-					Dis.CurrentDot.Type = DJ_Type.结束点;
+					Dis.CommandList.Add($"line_end{index} = GetDot_Global()");
+					Dis.TempPosition.Type = DJ_Type.结束点;
 					// The end point starts from StartDot's position. Every later move, including
-					// the lift, is computed from CurrentDot as each step leaves it.
-					Dis.CurrentDot.Position.X = Dis.StartDot.Position.X;
-					Dis.CurrentDot.Position.Y = Dis.StartDot.Position.Y;
-					Dis.CurrentDot.Position.Z = Dis.StartDot.Position.Z;
-					Dis.CurrentDot.MoveSelect = Dis.MoveOffset.Num;
+					// the lift, is computed from TempPosition as each step leaves it.
+					Dis.TempPosition.Position.X = Dis.StartDot.Position.X;
+					Dis.TempPosition.Position.Y = Dis.StartDot.Position.Y;
+					Dis.TempPosition.Position.Z = Dis.StartDot.Position.Z;
+					Dis.TempPosition.MoveSelect = Dis.MoveOffset.Num;
 					Dis.BufDelay(Up_Delay, fileType);
 					List<XYZABC> pathPoints = new List<XYZABC>();
 					List<XYZABC> backPoints = new List<XYZABC>();
 					List<XYZABC> resultPoints = new List<XYZABC>();
 					// Backtracking needs a segment with a direction to follow, so Dot and ArcCen
 					// end objects get only the lift.
-					if (Dis.DJINIT.BacktrackType != BacktrackType.None && Dis.EndObj.Type != 0 && Dis.EndObj.Type != EndObj_Type.Dot && Dis.EndObj.Type != EndObj_Type.ArcCen)
+					if (Dis.DJINIT.BacktrackType != BacktrackType.Normal && Dis.EndObj.SegmentType != 0 && Dis.EndObj.SegmentType != EndObj_Type.Dot && Dis.EndObj.SegmentType != EndObj_Type.ArcCen)
 					{
 						for (int i = 0; i < Dis.EndObj.Points.Count; i++)
 						{
@@ -244,9 +226,9 @@ namespace IxroNix.Dispensing.Kuka
 						}
 						switch (Dis.DJINIT.BacktrackType)
 						{
-						case BacktrackType.回退:
-						case BacktrackType.Retreat:
-							switch (Dis.EndObj.Type)
+						case BacktrackType.Back:
+						case BacktrackType.SquareBack:
+							switch (Dis.EndObj.SegmentType)
 							{
 							case EndObj_Type.Line:
 								// When both height and length are positive, the tail runs in two
@@ -369,9 +351,9 @@ namespace IxroNix.Dispensing.Kuka
 								break;
 							}
 							break;
-						case BacktrackType.前进:
+						case BacktrackType.SquareForward:
 						case BacktrackType.Forward:
-							switch (Dis.EndObj.Type)
+							switch (Dis.EndObj.SegmentType)
 							{
 							case EndObj_Type.Line:
 								pathPoints.GetThePointByDistance(Dis.DJINIT.FwdLength, Dis.DJINIT.FwdHeight, out resultPoints, Dis.DJINIT.BacktrackType);
@@ -406,34 +388,34 @@ namespace IxroNix.Dispensing.Kuka
 					// 10 - 2 = 8 at AxixZSpeed, 10 in total.
 					if (Slow_L > 0.0)
 					{
-						XYZABC target = new XYZABC(Dis.CurrentDot.Position.X, Dis.CurrentDot.Position.Y, Dis.CurrentDot.Position.Z, Dis.CurrentDot.A, Dis.CurrentDot.B, Dis.CurrentDot.C).AxisZ_ArriveTo(0.0 - Slow_L);
-						Dis.CurrentDot.Type = DJ_Type.结束点;
-						Dis.CurrentDot.Position.X = target.X;
-						Dis.CurrentDot.Position.Y = target.Y;
-						Dis.CurrentDot.Position.Z = target.Z;
-						Dis.CurrentDot.Vel = Slow;
-						Dis.Conti_Line(index, Dis.CurrentDot, 0, fileType);
+						XYZABC target = AxisZ_ArriveTo(new XYZABC(Dis.TempPosition.Position.X, Dis.TempPosition.Position.Y, Dis.TempPosition.Position.Z, Dis.TempPosition.A, Dis.TempPosition.B, Dis.TempPosition.C), 0.0 - Slow_L);
+						Dis.TempPosition.Type = DJ_Type.结束点;
+						Dis.TempPosition.Position.X = target.X;
+						Dis.TempPosition.Position.Y = target.Y;
+						Dis.TempPosition.Position.Z = target.Z;
+						Dis.TempPosition.Vel = Slow;
+						Dis.Conti_Line(index, Dis.TempPosition, 0, fileType);
 						// The second lift starts from the position reached by the slow move,
-						// because CurrentDot was updated before it.
-						target = new XYZABC(Dis.CurrentDot.Position.X, Dis.CurrentDot.Position.Y, Dis.CurrentDot.Position.Z, Dis.CurrentDot.A, Dis.CurrentDot.B, Dis.CurrentDot.C).AxisZ_ArriveTo(0.0 - LiftDistance + Slow_L);
-						Dis.CurrentDot.Position.X = target.X;
-						Dis.CurrentDot.Position.Y = target.Y;
-						Dis.CurrentDot.Position.Z = target.Z;
-						Dis.CurrentDot.Vel = Dis.DJINIT.AxixZSpeed;
-						Dis.Conti_Line(index, Dis.CurrentDot, 0, fileType);
+						// because TempPosition was updated before it.
+						target = AxisZ_ArriveTo(new XYZABC(Dis.TempPosition.Position.X, Dis.TempPosition.Position.Y, Dis.TempPosition.Position.Z, Dis.TempPosition.A, Dis.TempPosition.B, Dis.TempPosition.C), 0.0 - LiftDistance + Slow_L);
+						Dis.TempPosition.Position.X = target.X;
+						Dis.TempPosition.Position.Y = target.Y;
+						Dis.TempPosition.Position.Z = target.Z;
+						Dis.TempPosition.Vel = Dis.DJINIT.AxixZSpeed;
+						Dis.Conti_Line(index, Dis.TempPosition, 0, fileType);
 					}
 					else
 					{
-						XYZABC target = new XYZABC(Dis.CurrentDot.Position.X, Dis.CurrentDot.Position.Y, Dis.CurrentDot.Position.Z, Dis.CurrentDot.A, Dis.CurrentDot.B, Dis.CurrentDot.C).AxisZ_ArriveTo(0.0 - LiftDistance);
-						Dis.CurrentDot.Position.X = target.X;
-						Dis.CurrentDot.Position.Y = target.Y;
-						Dis.CurrentDot.Position.Z = target.Z;
-						Dis.CurrentDot.Vel = Dis.DJINIT.AxixZSpeed;
-						Dis.Conti_Line(index, Dis.CurrentDot, 0, fileType);
+						XYZABC target = AxisZ_ArriveTo(new XYZABC(Dis.TempPosition.Position.X, Dis.TempPosition.Position.Y, Dis.TempPosition.Position.Z, Dis.TempPosition.A, Dis.TempPosition.B, Dis.TempPosition.C), 0.0 - LiftDistance);
+						Dis.TempPosition.Position.X = target.X;
+						Dis.TempPosition.Position.Y = target.Y;
+						Dis.TempPosition.Position.Z = target.Z;
+						Dis.TempPosition.Vel = Dis.DJINIT.AxixZSpeed;
+						Dis.Conti_Line(index, Dis.TempPosition, 0, fileType);
 					}
 					// The wait is emitted after the final lift, so it follows every motion line of
 					// this end.
-					Dis.CodeLines.Add("wait_ireg($endpoint_variable)");
+					Dis.CommandList.Add("wait_ireg($endpoint_variable)");
 				}
 			}
 
@@ -442,20 +424,20 @@ namespace IxroNix.Dispensing.Kuka
 			{
 				if (points.Count == 1)
 				{
-					Dis.CurrentDot.Type = DJ_Type.结束点;
-					Dis.CurrentDot.Position.X = points[0].X;
-					Dis.CurrentDot.Position.Y = points[0].Y;
-					Dis.CurrentDot.Position.Z = points[0].Z;
-					Dis.CurrentDot.Vel = speed;
-					Dis.CurrentDot.MoveSelect = Dis.MoveOffset.Num;
-					Dis.Conti_Line(index, Dis.CurrentDot, 0, fileType);
+					Dis.TempPosition.Type = DJ_Type.结束点;
+					Dis.TempPosition.Position.X = points[0].X;
+					Dis.TempPosition.Position.Y = points[0].Y;
+					Dis.TempPosition.Position.Z = points[0].Z;
+					Dis.TempPosition.Vel = speed;
+					Dis.TempPosition.MoveSelect = Dis.MoveOffset.Num;
+					Dis.Conti_Line(index, Dis.TempPosition, 0, fileType);
 					return;
 				}
 				if (points.Count <= 1)
 				{
 					return;
 				}
-				switch (Dis.EndObj.Type)
+				switch (Dis.EndObj.SegmentType)
 				{
 				case EndObj_Type.ArcCen:
 					return;
@@ -466,13 +448,13 @@ namespace IxroNix.Dispensing.Kuka
 					// same speed.
 					for (int i = 0; i < points.Count; i++)
 					{
-						Dis.CurrentDot.Type = DJ_Type.结束点;
-						Dis.CurrentDot.Position.X = points[i].X;
-						Dis.CurrentDot.Position.Y = points[i].Y;
-						Dis.CurrentDot.Position.Z = points[i].Z;
-						Dis.CurrentDot.Vel = speed;
-						Dis.CurrentDot.MoveSelect = Dis.MoveOffset.Num;
-						Dis.Conti_Line(index, Dis.CurrentDot, 0, fileType);
+						Dis.TempPosition.Type = DJ_Type.结束点;
+						Dis.TempPosition.Position.X = points[i].X;
+						Dis.TempPosition.Position.Y = points[i].Y;
+						Dis.TempPosition.Position.Z = points[i].Z;
+						Dis.TempPosition.Vel = speed;
+						Dis.TempPosition.MoveSelect = Dis.MoveOffset.Num;
+						Dis.Conti_Line(index, Dis.TempPosition, 0, fileType);
 					}
 					break;
 				}
@@ -482,23 +464,23 @@ namespace IxroNix.Dispensing.Kuka
 					// used.
 					if (points.Count > 2)
 					{
-						Dis.CurrentDot.Type = DJ_Type.结束点;
-						Dis.CurrentDot.Position.X = points[0].X;
-						Dis.CurrentDot.Position.Y = points[0].Y;
-						Dis.CurrentDot.Position.Z = points[0].Z;
-						Dis.CurrentDot.Vel = speed;
-						Dis.CurrentDot.MoveSelect = Dis.MoveOffset.Num;
-						Dis.Conti_Line(index, Dis.CurrentDot, 0, fileType);
+						Dis.TempPosition.Type = DJ_Type.结束点;
+						Dis.TempPosition.Position.X = points[0].X;
+						Dis.TempPosition.Position.Y = points[0].Y;
+						Dis.TempPosition.Position.Z = points[0].Z;
+						Dis.TempPosition.Vel = speed;
+						Dis.TempPosition.MoveSelect = Dis.MoveOffset.Num;
+						Dis.Conti_Line(index, Dis.TempPosition, 0, fileType);
 						DJ_Position via = default(DJ_Position);
 						via.Position.X = points[1].X;
 						via.Position.Y = points[1].Y;
 						via.Position.Z = points[1].Z;
 						via.MoveSelect = Dis.MoveOffset.Num;
-						Dis.CurrentDot.Position.X = points[2].X;
-						Dis.CurrentDot.Position.Y = points[2].Y;
-						Dis.CurrentDot.Position.Z = points[2].Z;
-						Dis.CurrentDot.Vel = speed;
-						Dis.Conti_Helix_Pass(index, via, Dis.CurrentDot, 0, fileType);
+						Dis.TempPosition.Position.X = points[2].X;
+						Dis.TempPosition.Position.Y = points[2].Y;
+						Dis.TempPosition.Position.Z = points[2].Z;
+						Dis.TempPosition.Vel = speed;
+						Dis.Conti_Helix_Pass(index, via, Dis.TempPosition, 0, fileType);
 					}
 					else
 					{
@@ -509,12 +491,12 @@ namespace IxroNix.Dispensing.Kuka
 						via.Position.Y = points[0].Y;
 						via.Position.Z = points[0].Z;
 						via.MoveSelect = Dis.MoveOffset.Num;
-						Dis.CurrentDot.Position.X = points[1].X;
-						Dis.CurrentDot.Position.Y = points[1].Y;
-						Dis.CurrentDot.Position.Z = points[1].Z;
-						Dis.CurrentDot.Vel = speed;
-						Dis.CurrentDot.MoveSelect = Dis.MoveOffset.Num;
-						Dis.Conti_Helix_Pass(index, via, Dis.CurrentDot, 0, fileType);
+						Dis.TempPosition.Position.X = points[1].X;
+						Dis.TempPosition.Position.Y = points[1].Y;
+						Dis.TempPosition.Position.Z = points[1].Z;
+						Dis.TempPosition.Vel = speed;
+						Dis.TempPosition.MoveSelect = Dis.MoveOffset.Num;
+						Dis.Conti_Helix_Pass(index, via, Dis.TempPosition, 0, fileType);
 					}
 					break;
 				}

@@ -3,13 +3,9 @@ using System;
 using System.Collections.Generic;
 using BrightIdeasSoftware;
 using netDxf;
-using netDxf.Entities;
-using IxroNix.Control.Viewport;
 using IxroNix.Data.Main;
-using IxroNix.Data.Tools;
 using SharpDX;
 using SharpDX.Mathematics;
-using KT_Viewer;
 
 namespace IxroNix.Dispensing.Kuka
 {
@@ -20,21 +16,21 @@ namespace IxroNix.Dispensing.Kuka
             /// <summary>
             /// 将该点位数据写入到 机器人文件
             /// </summary>
-            internal void ToFile(DispensingKuka dis, FileType file_type, int cmd_Num)
+            internal unsafe void ToFile(DispensingKuka dis, FileType file_type, int cmd_Num)
             {
                 if (file_type == FileType.Dis)
-                    dis.RobotValueList.Add(string.Format("'第{0}条指令 2-基础直线运动'", cmd_Num));
+                    dis.CommandList.Add(string.Format("'第{0}条指令 2-基础直线运动'", cmd_Num));
                 BaseStructure.XYZPosition position = default(BaseStructure.XYZPosition);
                 // The offsets are added before the camera conversion, so they apply in the same
                 // frame as the stored point and not in the converted result.
-                position.X = this.X + dis.GetOffsetX();
-                position.Y = this.Y + dis.GetOffsetY();
-                position.Z = this.Z + dis.GetOffsetZ();
-                BaseStructure.XYZPosition position2;
+                position.X = this.X + dis.SumArrayOffsetX();
+                position.Y = this.Y + dis.SumArrayOffsetY();
+                position.Z = this.Z + dis.SumArrayOffsetZ();
+                BaseStructure.XYZPosition position2 = default;
 
                 // The offset-shifted point is converted through the first camera reference point,
                 // so CCD_Pos must hold at least one entry.
-                Calculate.OperationPos(position, dis.CCD_Pos[0], out position2, default(BaseStructure.XYPosition));
+                Calculate.OperationPos(position, dis.CCD_Pos[0], ref position2, default(BaseStructure.XYPosition));
                 DJ_Position position3 = default(DJ_Position);
                 // The segment start is copied from the shared StartDot and not from the previous
                 // command's end point.
@@ -61,24 +57,24 @@ namespace IxroNix.Dispensing.Kuka
                     position4.Vel = dis.DJINIT.LineSpeed;
 
 
-                // Conti_DJ keeps the speed, type and move selection of the last command written,
+                // TempPosition keeps the speed, type and move selection of the last command written,
                 // and later commands read it as shared state.
-                dis.Conti_DJ.Vel = position4.Vel;
-                dis.Conti_DJ.Type = position4.Type;
-                dis.Conti_DJ.MoveSelect = position4.MoveSelect;
+                dis.TempPosition.Vel = position4.Vel;
+                dis.TempPosition.Type = position4.Type;
+                dis.TempPosition.MoveSelect = position4.MoveSelect;
 
 
 
-                // Previous_Obj must be set before the write so the smoothed path in a following
+                // EndObj must be set before the write so the smoothed path in a following
                 // multi-point line starts from this segment.
-                dis.Previous_Obj = new DJ_Segment(position3, position4);
+                dis.EndObj = new TrajectorySegment(position3, position4);
 
-                if (dis.GTC_EN && dis.DJINIT.GTC圆滑开)
-                    FileType_Strategy(cmd_Num, dis, file_type, position3, position4, EndDelay, LeadOffset, true);
+                if (dis.GTC_EN && dis.DJINIT.IsActuate)
+                    SplitLine(cmd_Num, dis, file_type, position3, position4, EndDelay, LeadOffset, true);
                 else
                     dis.Conti_Line(cmd_Num, position4, EndDelay, file_type, dis.Valve.Count > 0 && dis.ValveEN && file_type == FileType.Dis && (dis.Continue_Obj.Count > cmd_Num + 1 && dis.Continue_Obj[cmd_Num + 1] is DJ_End), dis.DJINIT.Lead + LeadOffset);
                 if (file_type == FileType.Dis)
-                    dis.RobotValueList.Add("'结束 直线运动'");
+                    dis.CommandList.Add("'结束 直线运动'");
             }
         }
 
@@ -267,10 +263,10 @@ namespace IxroNix.Dispensing.Kuka
             /// <summary>
             /// 将该点位数据写入到 机器人文件
             /// </summary>
-            internal void ToFile(DispensingKuka dis, FileType file_type, int cmd_Num)
+            internal unsafe void ToFile(DispensingKuka dis, FileType file_type, int cmd_Num)
             {
                 if (file_type == FileType.Dis)
-                    dis.RobotValueList.Add(string.Format("'第{0}条指令 3-基础连续线运动'", cmd_Num));
+                    dis.CommandList.Add(string.Format("'第{0}条指令 3-基础连续线运动'", cmd_Num));
                 BaseStructure.XYZPosition worldPosition = default(BaseStructure.XYZPosition);
                 // Position is null on a default struct, and ToFile may run without ToObj or Init
                 // having been called first.
@@ -279,27 +275,27 @@ namespace IxroNix.Dispensing.Kuka
 
                 // The smoothed path is taken only when both GTC_EN and the GTC smoothing setting
                 // are on; otherwise each point is written through Conti_Line.
-                if (dis.GTC_EN && dis.DJINIT.GTC圆滑开)
+                if (dis.GTC_EN && dis.DJINIT.IsActuate)
                 {
                     DJ_Position startDot = default(DJ_Position);
                     DJ_Position dj_p = default(DJ_Position);
-                    BaseStructure.XYZPosition position;
+                    BaseStructure.XYZPosition position = default;
                     if (Position.Count > 0)
                     {
                         for (int i = 0; i < Position.Count; i++)
                         {
-                            // The start dot is copied from Previous_Obj on every pass; within this
+                            // The start dot is copied from EndObj on every pass; within this
                             // loop it stays the same for every point.
-                            startDot.Position.X = dis.Previous_Obj.StartDot.Position.X;
-                            startDot.Position.Y = dis.Previous_Obj.StartDot.Position.Y;
-                            startDot.Position.Z = dis.Previous_Obj.StartDot.Position.Z;
-                            startDot.A = dis.Previous_Obj.StartDot.A;
-                            startDot.B = dis.Previous_Obj.StartDot.B;
-                            startDot.C = dis.Previous_Obj.StartDot.C;
-                            worldPosition.X = Position[i].X + dis.GetOffsetX();
-                            worldPosition.Y = Position[i].Y + dis.GetOffsetY();
-                            worldPosition.Z = Position[i].Z + dis.GetOffsetZ();
-                            Calculate.OperationPos(worldPosition, dis.CCD_Pos[0], out position, default(BaseStructure.XYPosition));
+                            startDot.Position.X = dis.EndObj.Points[0].Position.X;
+                            startDot.Position.Y = dis.EndObj.Points[0].Position.Y;
+                            startDot.Position.Z = dis.EndObj.Points[0].Position.Z;
+                            startDot.A = dis.EndObj.Points[0].A;
+                            startDot.B = dis.EndObj.Points[0].B;
+                            startDot.C = dis.EndObj.Points[0].C;
+                            worldPosition.X = Position[i].X + dis.SumArrayOffsetX();
+                            worldPosition.Y = Position[i].Y + dis.SumArrayOffsetY();
+                            worldPosition.Z = Position[i].Z + dis.SumArrayOffsetZ();
+                            Calculate.OperationPos(worldPosition, dis.CCD_Pos[0], ref position, default(BaseStructure.XYPosition));
                             dj_p.Position.X = position.X;
                             dj_p.Position.Y = position.Y;
                             dj_p.Position.Z = position.Z;
@@ -310,22 +306,22 @@ namespace IxroNix.Dispensing.Kuka
                             dj_p.MoveSelect = dis.MoveOffset.Num;
                             dj_p.Type = DJ_Type.多段线;
 
-                            dis.Conti_DJ.Type = DJ_Type.多段线;
+                            dis.TempPosition.Type = DJ_Type.多段线;
                             if (Speed > 0)
                                 dj_p.Vel = Speed;
                             else
                                 dj_p.Vel = dis.DJINIT.LineSpeed;
 
-                            dis.Conti_DJ.Vel = dj_p.Vel;
-                            dis.Conti_DJ.MoveSelect = dj_p.MoveSelect;
+                            dis.TempPosition.Vel = dj_p.Vel;
+                            dis.TempPosition.MoveSelect = dj_p.MoveSelect;
 
 
 
                             // The last argument is true only for the last point, which marks the
                             // end of the multi-point line in the smoothed path.
-                            FileType_Strategy(cmd_Num, dis, file_type, startDot, dj_p, EndDelay, LeadOffset, i == Position.Count - 1);
+                            SplitLine(cmd_Num, dis, file_type, startDot, dj_p, EndDelay, LeadOffset, i == Position.Count - 1);
                             if (i == Position.Count - 1)//如果是最后一个点
-                                dis.Previous_Obj = new DJ_Segment(dis.StartDot, dis.Conti_DJ);
+                                dis.EndObj = new TrajectorySegment(dis.StartDot, dis.TempPosition);
                         }
                     }
                 }
@@ -335,47 +331,47 @@ namespace IxroNix.Dispensing.Kuka
                     {
                         for (int i = 0; i < Position.Count; i++)
                         {
-                            worldPosition.X = Position[i].X + dis.GetOffsetX();
-                            worldPosition.Y = Position[i].Y + dis.GetOffsetY();
-                            worldPosition.Z = Position[i].Z + dis.GetOffsetZ();
+                            worldPosition.X = Position[i].X + dis.SumArrayOffsetX();
+                            worldPosition.Y = Position[i].Y + dis.SumArrayOffsetY();
+                            worldPosition.Z = Position[i].Z + dis.SumArrayOffsetZ();
 
-                            Calculate.OperationPos(worldPosition, dis.CCD_Pos[0], out BaseStructure.XYZPosition position, default(BaseStructure.XYPosition));
+                            BaseStructure.XYZPosition position = default; Calculate.OperationPos(worldPosition, dis.CCD_Pos[0], ref position, default(BaseStructure.XYPosition));
 
-                            dis.Conti_DJ.Type = DJ_Type.多段线;
-                            dis.Conti_DJ.Position.X = position.X;
+                            dis.TempPosition.Type = DJ_Type.多段线;
+                            dis.TempPosition.Position.X = position.X;
                             // In the plain path the converted point is written straight into the
-                            // shared Conti_DJ, so after the loop it holds the last point.
-                            dis.Conti_DJ.Position.Y = position.Y;
-                            dis.Conti_DJ.Position.Z = position.Z;
-                            dis.Conti_DJ.A = Position[i].A;
-                            dis.Conti_DJ.B = Position[i].B;
-                            dis.Conti_DJ.C = Position[i].C;
+                            // shared TempPosition, so after the loop it holds the last point.
+                            dis.TempPosition.Position.Y = position.Y;
+                            dis.TempPosition.Position.Z = position.Z;
+                            dis.TempPosition.A = Position[i].A;
+                            dis.TempPosition.B = Position[i].B;
+                            dis.TempPosition.C = Position[i].C;
                             if (Speed > 0)
-                                dis.Conti_DJ.Vel = Speed;
+                                dis.TempPosition.Vel = Speed;
                             else
-                                dis.Conti_DJ.Vel = dis.DJINIT.LineSpeed;
+                                dis.TempPosition.Vel = dis.DJINIT.LineSpeed;
 
-                            dis.Conti_DJ.MoveSelect = dis.MoveOffset.Num;
+                            dis.TempPosition.MoveSelect = dis.MoveOffset.Num;
 
                             if (i == Position.Count - 1)
                             {
-                                dis.Previous_Obj = new DJ_Segment(dis.StartDot, dis.Conti_DJ);
+                                dis.EndObj = new TrajectorySegment(dis.StartDot, dis.TempPosition);
                                 // Only the last point carries the end delay and may close the
                                 // valve, and only when the next command is DJ_End; the middle
                                 // points pass no delay and never close the valve.
-                                dis.Conti_Line(cmd_Num, dis.Conti_DJ, EndDelay, file_type, dis.Valve.Count > 0 && dis.ValveEN && file_type == FileType.Dis && (dis.Continue_Obj.Count > cmd_Num + 1 && dis.Continue_Obj[cmd_Num + 1] is DJ_End), dis.DJINIT.Lead + LeadOffset);
+                                dis.Conti_Line(cmd_Num, dis.TempPosition, EndDelay, file_type, dis.Valve.Count > 0 && dis.ValveEN && file_type == FileType.Dis && (dis.Continue_Obj.Count > cmd_Num + 1 && dis.Continue_Obj[cmd_Num + 1] is DJ_End), dis.DJINIT.Lead + LeadOffset);
                             }
                             else
                             {
                                 // Middle points are written with zero delay and no valve close, so
                                 // the line runs through them without stopping.
-                                dis.Conti_Line(cmd_Num, dis.Conti_DJ, 0, file_type, false, dis.DJINIT.Lead + LeadOffset);
+                                dis.Conti_Line(cmd_Num, dis.TempPosition, 0, file_type, false, dis.DJINIT.Lead + LeadOffset);
                             }
                         }
                     }
                 }
                 if (file_type == FileType.Dis)
-                    dis.RobotValueList.Add("'结束 多段线运动'");
+                    dis.CommandList.Add("'结束 多段线运动'");
             }
             #endregion
         }

@@ -17,7 +17,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // Header text shows the rounded end point; the child order below is fixed, because
                 // NodePositionUpdate finds values by index: 0-5 are X..C, 6 is Pass.
-                TreeListNode node = new TreeListNode("圆弧点", string.Format("({0}){1}", new object[] { CmdMessages.String[10] + "X:", Math.Round(this.X, 2), Math.Round(this.Y, 2), Math.Round(this.Z, 2) }), MyTreeListView.OperationType.CanImport)
+                TreeListNode node = new TreeListNode("DJ Arc", string.Format("({0}){1}", new object[] { CmdMessages.String[10] + "X:", Math.Round(this.X, 2), Math.Round(this.Y, 2), Math.Round(this.Z, 2) }), MyTreeListView.OperationType.CanImport)
                 {
                     ImageIndex = 10,
                     IsCommand = true,
@@ -32,7 +32,7 @@ namespace IxroNix.Dispensing.Kuka
                 // C is limited to 0..359.999 rather than to a configured range, to match the wrap
                 // at 360 that WriteCommand applies.
                 node.Nodes.Add(new TreeListNode("C", "C", this.C, 2, 359.999, 0.0, "角度:"));
-                TreeListNode child = new TreeListNode("Pass", string.Format("X:{1}{0} Y:{2}{0} Z:{3}{0}", DisLanguage.PassMessage.String, Math.Round(this.Pass.X, 2), Math.Round(this.Pass.Y, 2), Math.Round(this.Pass.Z, 2)), MyTreeListView.OperationType.CanImport)
+                TreeListNode child = new TreeListNode("wAiwrQ_d", string.Format("X:{1}{0} Y:{2}{0} Z:{3}{0}", DisLanguage.PassMessage.String, Math.Round(this.Pass.X, 2), Math.Round(this.Pass.Y, 2), Math.Round(this.Pass.Z, 2)), MyTreeListView.OperationType.CanImport)
                 {
                     IsNotData = true
                 };
@@ -42,7 +42,7 @@ namespace IxroNix.Dispensing.Kuka
                 // have different limits.
                 child.Nodes.Add(new TreeListNode("Z", "Z", this.Pass.Z, 2, Dis.Z_Max, Dis.Z_Min, "X轴:"));
                 node.Nodes.Add(child);
-                node.Nodes.Add(new TreeListNode("运行速度:", DisLanguage.SpeedMessage.String, this.Speed, 2, 1000.0, 0.0, "速度："));
+                node.Nodes.Add(new TreeListNode("Speed", DisLanguage.SpeedMessage.String, this.Speed, 2, 1000.0, 0.0, "速度："));
                 node.Nodes.Add(new TreeListNode("EndDelay", DisLanguage.EndDelayMessage.String, this.EndDelay, 0, 100000.0, 0.0, "时间:"));
                 node.Nodes.Add(new TreeListNode("LeadOffset", DisLanguage.LeadOffsetMessage.String, this.LeadOffset, 0, 1000.0, -1000.0, "时间:"));
                 return node;
@@ -166,7 +166,7 @@ namespace IxroNix.Dispensing.Kuka
                 {
                     // In Dis output each step starts with a move label numbered by its index, and
                     // later ends with C_DIS.
-                    dis.ProgramLines.Add(string.Format("move n{0}", index));
+                    dis.CommandList.Add(string.Format("move n{0}", index));
                 }
                 BaseStructure.XYZPosition to = new BaseStructure.XYZPosition();
                 BaseStructure.XYZPosition to2 = new BaseStructure.XYZPosition();
@@ -183,9 +183,9 @@ namespace IxroNix.Dispensing.Kuka
                 from.A = dis.StartDot.A;
                 from.B = dis.StartDot.B;
                 from.C = dis.StartDot.C;
-                to.X = this.Pass.X + dis.GetOffsetX();
-                to.Y = this.Pass.Y + dis.GetOffsetY();
-                to.Z = this.Pass.Z + dis.GetOffsetZ();
+                to.X = this.Pass.X + dis.SumArrayOffsetX();
+                to.Y = this.Pass.Y + dis.SumArrayOffsetY();
+                to.Z = this.Pass.Z + dis.SumArrayOffsetZ();
                 // The pass point gets the same program offset and CCD_Pos transform as the end
                 // point, so that both are in robot space before the circle is found.
                 Calculate.OperationPos(to, *dis.CCD_Pos, ref to2, new BaseStructure.XYPosition());
@@ -196,9 +196,9 @@ namespace IxroNix.Dispensing.Kuka
                 // The pass point holds no A, B or C of its own; tool angles come only from the
                 // start and the end.
                 from3.MoveSelect = dis.MoveOffset.Num;
-                to.X = this.X + dis.GetOffsetX();
-                to.Y = this.Y + dis.GetOffsetY();
-                to.Z = this.Z + dis.GetOffsetZ();
+                to.X = this.X + dis.SumArrayOffsetX();
+                to.Y = this.Y + dis.SumArrayOffsetY();
+                to.Z = this.Z + dis.SumArrayOffsetZ();
                 Calculate.OperationPos(to, *dis.CCD_Pos, ref to2, new BaseStructure.XYPosition());
                 from2.Position.X = to2.X;
                 from2.Position.Y = to2.Y;
@@ -217,15 +217,15 @@ namespace IxroNix.Dispensing.Kuka
                 {
                     from2.Vel = dis.DJINIT.LineSpeed;
                 }
-                // ArcEndDot keeps the end speed, type and MoveSelect shared by every piece written
+                // TempPosition keeps the end speed, type and MoveSelect shared by every piece written
                 // below.
-                dis.ArcEndDot.Vel = from2.Vel;
-                dis.ArcEndDot.Type = from2.Type;
-                dis.ArcEndDot.MoveSelect = from2.MoveSelect;
+                dis.TempPosition.Vel = from2.Vel;
+                dis.TempPosition.Type = from2.Type;
+                dis.TempPosition.MoveSelect = from2.MoveSelect;
                 // Keeps start, pass and end points of this arc as the last move, so that following
                 // steps can refer to it.
-                dis.LastEndObj = new DispensingKuka.EndObject(from, from3, from2, DispensingKuka.EndObj_Type.Arc);
-                if (dis.GTC_EN && dis.DJINIT.ArcSplit)
+                dis.EndObj = new TrajectorySegment(from, from3, from2, DispensingKuka.EndObj_Type.Arc);
+                if (dis.GTC_EN && dis.DJINIT.IsActuate)
                 {
                     if (!Circle.ArePointsCollinear(from.Position, from3.Position, from2.Position, dis.DJINIT.MinCross))
                     {
@@ -239,10 +239,10 @@ namespace IxroNix.Dispensing.Kuka
                         // (8 - ArcSplitReduce) long; the +1 means even a very short arc gives one
                         // piece. Example: arc length 50, DotDistance 1, reduce 0 gives 50/8 =
                         // 6.25, so 7 pieces.
-                        int num4 = (int)(num2 / (dis.DJINIT.DotDistance * (8 - dis.DJINIT.ArcSplitReduce))) + 1;
+                        int num4 = (int)(num2 / (dis.DJINIT.DotDistance * (8 - dis.DJINIT.ActuateIndex))) + 1;
                         // ArcSplitReduce is cleared here, so a reduction set before this call
                         // narrows the split of this one arc only.
-                        dis.DJINIT.ArcSplitReduce = 0;
+                        dis.DJINIT.ActuateIndex = 0;
                         // With one piece the arc is written whole through the pass point in the
                         // else branch, so splitting starts from two pieces.
                         if (num4 > 1)
@@ -280,61 +280,61 @@ namespace IxroNix.Dispensing.Kuka
                                 from4.Position.Z = vectord2.Z;
                                 num9 = num5 * i;
                                 vectord2 = Circle.CalculatePointOnArc(from.Position, vectord, num, flag, num9);
-                                dis.ArcEndDot.Position.X = vectord2.X;
-                                dis.ArcEndDot.Position.Y = vectord2.Y;
-                                dis.ArcEndDot.Position.Z = vectord2.Z;
-                                dis.ArcEndDot.A = from.A + (num6 * i);
-                                dis.ArcEndDot.B = from.B + (num7 * i);
-                                dis.ArcEndDot.C = from.C + (num8 * i);
+                                dis.TempPosition.Position.X = vectord2.X;
+                                dis.TempPosition.Position.Y = vectord2.Y;
+                                dis.TempPosition.Position.Z = vectord2.Z;
+                                dis.TempPosition.A = from.A + (num6 * i);
+                                dis.TempPosition.B = from.B + (num7 * i);
+                                dis.TempPosition.C = from.C + (num8 * i);
                                 // Wraps C back under 360 after stepping, but a negative sum stays
                                 // negative because C# % keeps the sign.
-                                dis.ArcEndDot.C %= 360.0;
+                                dis.TempPosition.C %= 360.0;
                                 if (i < num4)
                                 {
                                     // A piece with almost no bend is written as a straight line,
                                     // because three nearly collinear points do not define a
                                     // circle. StartDot is taken as the piece start, which assumes
                                     // the motion call moves StartDot along to each written end.
-                                    if (Circle.ArePointsCollinear(dis.StartDot.Position, from4.Position, dis.ArcEndDot.Position, dis.DJINIT.MinCross))
+                                    if (Circle.ArePointsCollinear(dis.StartDot.Position, from4.Position, dis.TempPosition.Position, dis.DJINIT.MinCross))
                                     {
-                                        dis.Conti_Line(index, dis.ArcEndDot, 0, fileType, false, dis.DJINIT.Lead + this.LeadOffset);
+                                        dis.Conti_Line(index, dis.TempPosition, 0, fileType, false, dis.DJINIT.Lead + this.LeadOffset);
                                     }
                                     else
                                     {
-                                        dis.Conti_Helix_Pass(index, from4, dis.ArcEndDot, 0, fileType, false, dis.DJINIT.Lead + this.LeadOffset);
+                                        dis.Conti_Helix_Pass(index, from4, dis.TempPosition, 0, fileType, false, dis.DJINIT.Lead + this.LeadOffset);
                                     }
                                     // Inner pieces get C_DIS only in Dis output; the last piece
                                     // gets it from the line after the whole branch.
                                     if (fileType == FileType.Dis)
                                     {
-                                        dis.ProgramLines.Add("C_DIS");
+                                        dis.CommandList.Add("C_DIS");
                                     }
                                 }
                                 else
                                 {
-                                    if (Circle.ArePointsCollinear(dis.StartDot.Position, from4.Position, dis.ArcEndDot.Position, dis.DJINIT.MinCross))
+                                    if (Circle.ArePointsCollinear(dis.StartDot.Position, from4.Position, dis.TempPosition.Position, dis.DJINIT.MinCross))
                                     {
                                         // Only the last piece carries EndDelay, and the valve flag
                                         // is set only when valves exist and are enabled, output is
                                         // Dis, and the next step is a DJ_End.
-                                        dis.Conti_Line(index, dis.ArcEndDot, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
+                                        dis.Conti_Line(index, dis.TempPosition, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
                                     }
                                     else
                                     {
-                                        dis.Conti_Helix_Pass(index, from4, dis.ArcEndDot, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
+                                        dis.Conti_Helix_Pass(index, from4, dis.TempPosition, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            dis.ArcEndDot.Position.X = from2.Position.X;
-                            dis.ArcEndDot.Position.Y = from2.Position.Y;
-                            dis.ArcEndDot.Position.Z = from2.Position.Z;
-                            dis.ArcEndDot.A = from2.A;
-                            dis.ArcEndDot.B = from2.B;
-                            dis.ArcEndDot.C = from2.C;
-                            dis.Conti_Helix_Pass(index, from3, dis.ArcEndDot, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
+                            dis.TempPosition.Position.X = from2.Position.X;
+                            dis.TempPosition.Position.Y = from2.Position.Y;
+                            dis.TempPosition.Position.Z = from2.Position.Z;
+                            dis.TempPosition.A = from2.A;
+                            dis.TempPosition.B = from2.B;
+                            dis.TempPosition.C = from2.C;
+                            dis.Conti_Helix_Pass(index, from3, dis.TempPosition, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
                         }
                     }
                     else
@@ -346,13 +346,13 @@ namespace IxroNix.Dispensing.Kuka
                 }
                 else if (!Circle.ArePointsCollinear(from.Position, from3.Position, from2.Position, dis.DJINIT.MinCross))
                 {
-                    dis.ArcEndDot.Position.X = from2.Position.X;
-                    dis.ArcEndDot.Position.Y = from2.Position.Y;
-                    dis.ArcEndDot.Position.Z = from2.Position.Z;
-                    dis.ArcEndDot.A = from2.A;
-                    dis.ArcEndDot.B = from2.B;
-                    dis.ArcEndDot.C = from2.C;
-                    dis.Conti_Helix_Pass(index, from3, dis.ArcEndDot, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
+                    dis.TempPosition.Position.X = from2.Position.X;
+                    dis.TempPosition.Position.Y = from2.Position.Y;
+                    dis.TempPosition.Position.Z = from2.Position.Z;
+                    dis.TempPosition.A = from2.A;
+                    dis.TempPosition.B = from2.B;
+                    dis.TempPosition.C = from2.C;
+                    dis.Conti_Helix_Pass(index, from3, dis.TempPosition, this.EndDelay, fileType, ((dis.Valve.Count > 0) && dis.ValveEN) && ((fileType == FileType.Dis) && ((dis.Continue_Obj.Count > (index + 1)) && (dis.Continue_Obj[index + 1] is DispensingKuka.DJ_End))), dis.DJINIT.Lead + this.LeadOffset);
                 }
                 else
                 {
@@ -360,7 +360,7 @@ namespace IxroNix.Dispensing.Kuka
                 }
                 if (fileType == FileType.Dis)
                 {
-                    dis.ProgramLines.Add("C_DIS");
+                    dis.CommandList.Add("C_DIS");
                 }
             }
         }

@@ -126,7 +126,7 @@ namespace IxroNix.Dispensing.Kuka
                     };
                     // Type is shown as a choice from the CurvePositionType values and stored as an
                     // int.
-                    item.Nodes.Add(new TreeListNode("Type", "Type", (int)this.Position[i].Type, this.Position[i].Type.GetType(), DispensingKuka.GetEnumItems<CurvePositionType>()));
+                    item.Nodes.Add(new TreeListNode("Type", "Type", (int)this.Position[i].Type, this.Position[i].Type.GetType(), DispensingKuka.GetEnumNames<CurvePositionType>()));
                     item.Nodes.Add(new TreeListNode("Vel", DisLanguage.SpeedMessage.String, this.Position[i].Vel, 2, 1000.0, 0.0, "速度："));
                     item.Nodes.Add(new TreeListNode("X", "X", this.Position[i].X, 2, Dis.X_Max, Dis.X_Min, "X轴:"));
                     item.Nodes.Add(new TreeListNode("Y", "Y", this.Position[i].Y, 2, Dis.Y_Max, Dis.Y_Min, "X轴:"));

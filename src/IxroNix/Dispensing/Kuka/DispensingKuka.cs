@@ -136,11 +136,11 @@ namespace IxroNix.Dispensing.Kuka
             return 0;
         }
 
-        internal double TempValue1 = 0, TempValue2 = 0;
-        private int counter = 0;
+        internal double SpeedBuf = 0, ValveBuf = 0;
+        private int GTC_index = 0;
         public bool Busy = false;
         public List<DJ_Array> DJArray = new List<DJ_Array>();
-        private readonly List<DJ_ArrayEnd> arrayEnds = new List<DJ_ArrayEnd>();
+        private readonly List<DJ_ArrayEnd> ArrayEnds = new List<DJ_ArrayEnd>();
 
         // ==================== 互斥 ====================
         internal static Mutex GroupMutex;
@@ -172,6 +172,15 @@ namespace IxroNix.Dispensing.Kuka
 
         public uint GroupIndex;
 
+        /// <summary>
+        /// 本组的相机标定结果（工站共享表中的固定内存）
+        /// </summary>
+        internal unsafe CCD_Position* CCD_Pos
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return (CCD_Position*)YK_Controler.DisBase.Bit_Base[(int)GroupIndex].ccd; }
+        }
+
         public IRobot Robot;
 
         // ==================== DJ 字段 ====================
@@ -180,6 +189,8 @@ namespace IxroNix.Dispensing.Kuka
         public DJ_Position StartDot;
         internal DJ_Position TempPosition;
         internal XjgcLAZmXCUedjkroG InternalData;
+        internal class XjgcLAZmXCUedjkroG { }
+        internal TrajectorySegment EndObj;
         internal readonly List<TreeListNode> NodeListA = new List<TreeListNode>(), NodeListB = new List<TreeListNode>();
         /// <summary>
         /// Built once per instance from the PLC directory and project name current at construction.
@@ -208,7 +219,7 @@ namespace IxroNix.Dispensing.Kuka
         public static string[] CmdStrK = new string[2] { "Break()", "Display_Camera" };
         public static string[] CmdStrV = new string[2] { "Delay(", "Next()" };
         public static string[] CmdStrT = new string[6] { "Step()", "Print_Start()", "Print_End()", "DataCollection()", "GTC_FOV_Width(", "CommandLine(" };
-        public static Messages CmdMessages = new Messages(new string[] { "发生器不支持往回走", "Actuator doesn't support walking back" }, new string[] { "定位参数异常:", "Abnormal positioning parameters:" });
+        public static Messages CmdMessages = new Messages(new string[] { "初始化", "移动选择", "移动", "起始点", "结束点", "直线", "多段线", "点涂", "延时", "驱动", "三点圆弧", "曲线", "阵列", "阵列跟随", "阵列结束", "点涂参数", "回拉参数", "线段速度", "标签" }, new string[] { "Init", "SetMoveSelect", "Move", "Start", "End", "Line", "Lines", "Dot", "Delay", "Actuate", "Arc_Pass", "Curve", "Array", "ArrayFollow", "ArrayEnd", "DotParameter", "BackParameter", "LineSpeed", "Label" });
 
         // ==================== 信号 ====================
         public BoolClass 单元启用HR;
@@ -264,7 +275,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 for (int c = 0; c < DJArray.Count; ++c)
                 {
-                    num += DJArray[c].NWOm4AdFF2.X;
+                    num += DJArray[c].CurrentOffset.X;
                 }
             }
             return num;
@@ -278,7 +289,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 for (int c = 0; c < DJArray.Count; ++c)
                 {
-                    num += DJArray[c].NWOm4AdFF2.Y;
+                    num += DJArray[c].CurrentOffset.Y;
                 }
             }
             return num;
@@ -292,7 +303,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 for (int c = 0; c < DJArray.Count; ++c)
                 {
-                    num += DJArray[c].NWOm4AdFF2.Z;
+                    num += DJArray[c].CurrentOffset.Z;
                 }
             }
             return num;
@@ -314,14 +325,14 @@ namespace IxroNix.Dispensing.Kuka
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void SplitLine(int n, DispensingKuka Q, FileType K, DJ_Position S, DJ_Position E, int Re, int D, bool b)
         {
-            double dis = Q.IVX1cLplcN(S, E);
-            // The point count is the distance divided by DotDistance times (8 - bCDmGwk48e), plus
+            double dis = Q.Distance(S, E);
+            // The point count is the distance divided by DotDistance times (8 - ActuateIndex), plus
             // one, so even a short move gives at least one point. Example: dis 100, DotDistance 2,
-            // bCDmGwk48e 3 gives 100 / (2 * 5) = 10, then 11 points spaced 100 / 11 ≈ 9.09 apart.
-            var count = (int)(dis / (Q.DJINIT.DotDistance * (8 - Q.DJINIT.bCDmGwk48e))) + 1;
-            // bCDmGwk48e is cleared right after use, so its effect on spacing applies only to this
+            // ActuateIndex 3 gives 100 / (2 * 5) = 10, then 11 points spaced 100 / 11 ≈ 9.09 apart.
+            var count = (int)(dis / (Q.DJINIT.DotDistance * (8 - Q.DJINIT.ActuateIndex))) + 1;
+            // ActuateIndex is cleared right after use, so its effect on spacing applies only to this
             // one split; later calls fall back to DotDistance * 8.
-            Q.DJINIT.bCDmGwk48e = 0;
+            Q.DJINIT.ActuateIndex = 0;
             var d = dis / count;
             // A and B are blended in equal steps. C is handled below because it wraps at 360.
             double a = (E.A - S.A) / count, c = (E.B - S.B) / count, f = E.C - S.C;
@@ -331,7 +342,7 @@ namespace IxroNix.Dispensing.Kuka
             if (Math.Abs(f) <= 180) { f = f / count; } else if (f > 0) { f = (f - 360) / count; } else { f = (360 + f) / count; }
             for (int i = 1; i <= count; i++)
             {
-                var T = Pmv1xxyL0Q(S, E, d * i);
+                var T = PointAlong(S, E, d * i);
                 Q.TempPosition.Position.X = T.X;
                 Q.TempPosition.Position.Y = T.Y;
                 Q.TempPosition.Position.Z = T.Z;

@@ -6,19 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Garretor.DataBase;
-using Garretor.QuintinVision;
-using Garretor.VisionCore;
-using Garretor.VisionandPlc;
-using kApiNet;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Control.Visions;
-using IxroNix.Control.Main.Plc;
-using IxroNix.Control.Main.View;
-using IxroNix.Data.MethodExtension;
-using IxroNix.Data.IxroNix;
-using IxroNix.Data.Tree;
-using static Garretor.VisionandPlc.VisionPlcCore;
 
 namespace IxroNix.Dispensing.Kuka
 {
@@ -35,10 +23,10 @@ namespace IxroNix.Dispensing.Kuka
             internal void Execute(DispensingKuka dis, FileType fileType, int arrayCount)
             {
                 dis.ALM_Code = DJ_ALM.正常;
-                dis.IsRunning = false;
-                dis.TotalDistance = 0;
-                dis.TotalTime = 0;
-                dis.StepIndex = 0;
+                dis.stateFlag = false;
+                dis.SpeedBuf = 0;
+                dis.ValveBuf = 0;
+                dis.GTC_index = 0;
                 dis.MoveOffset.Num = MoveSelect;
                 dis.DJArray.Clear();
                 dis.ArrayEnds.Clear();
@@ -235,48 +223,48 @@ namespace IxroNix.Dispensing.Kuka
                 // checks and resets above take effect.
                 if (fileType == FileType.Dis)
                 {
-                    dis.ProgramLines.Clear();
+                    dis.CommandList.Clear();
                     // A header file in the app data folder takes the place of the built-in header
                     // lines, and its lines are used as they stand.
                     if (File.Exists(Base.AppDataPath + DisLanguage.DispensingKuka.DisLanguage))
                     {
-                        dis.ProgramLines.AddRange(File.ReadAllLines(Base.AppDataPath + DisLanguage.DispensingKuka.DisLanguage));
+                        dis.CommandList.AddRange(File.ReadAllLines(Base.AppDataPath + DisLanguage.DispensingKuka.DisLanguage));
                     }
                     else
                     {
-                        dis.ProgramLines.Add(DisLanguage.DeF1.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.INCLUDERobotKR5ARC2DIS_Customer_team.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.INCLUDERobotKR5ARC22DIS_24.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.EXT3AutoExtNameArrayArray1IntBaseTransCapCAPIntEmploymentBool.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.a56HXu8dCyzrLiteratureTiveCapASyncloyDefaCyInt56HXu8dCyzrLiteratureTiveCapASyncloyDefaCyInt.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetMoveABackupDistanceMBMoveSetMoveTheValueIStrEMoveSeletData.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.OFFSET31030Mm31055Mm.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.OFFSETDelayTimeDelay100Ms200Ms50Sec200Ms50SecDelayTime31316Ms.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetDelayDelayAfterWritingDelayTime.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetDelayTimeAfterOpeningTheRearOpen.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetDelayTimeBeforeClosingTheBackDoorBefore.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetDelayTimeEndDelayEnd50Sec50Sec.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetValidationTimeTypeOfMultiplierMlt10002.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SetValveOpeningModePgoComputbtn21040Not30262.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.Save.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.DeF152.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SaveFigureComput23104023280El40Row.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.DMC1225.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.DMC1236.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.DMC1252.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.XzTask1122839Xz.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.SendBackCmdComput2336.DisLanguage);
-                        dis.ProgramLines.Add(DisLanguage.DeF152.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.DeF1.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.INCLUDERobotKR5ARC2DIS_Customer_team.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.INCLUDERobotKR5ARC22DIS_24.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.EXT3AutoExtNameArrayArray1IntBaseTransCapCAPIntEmploymentBool.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.a56HXu8dCyzrLiteratureTiveCapASyncloyDefaCyInt56HXu8dCyzrLiteratureTiveCapASyncloyDefaCyInt.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetMoveABackupDistanceMBMoveSetMoveTheValueIStrEMoveSeletData.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.OFFSET31030Mm31055Mm.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.OFFSETDelayTimeDelay100Ms200Ms50Sec200Ms50SecDelayTime31316Ms.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetDelayDelayAfterWritingDelayTime.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetDelayTimeAfterOpeningTheRearOpen.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetDelayTimeBeforeClosingTheBackDoorBefore.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetDelayTimeEndDelayEnd50Sec50Sec.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetValidationTimeTypeOfMultiplierMlt10002.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SetValveOpeningModePgoComputbtn21040Not30262.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.Save.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.DeF152.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SaveFigureComput23104023280El40Row.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.DMC1225.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.DMC1236.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.DMC1252.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.XzTask1122839Xz.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.SendBackCmdComput2336.DisLanguage);
+                        dis.CommandList.Add(DisLanguage.DeF152.DisLanguage);
                     }
                     // These lines are always appended, whichever header was used. They set the
                     // velocity, the overlap method for arrayCount and the end delay of the
                     // selected offset.
-                    dis.ProgramLines.Add(string.Format(DisLanguage.InitVelocityFormat.DisLanguage, C_VEL));
-                    dis.ProgramLines.Add(DisLanguage.DeF152.DisLanguage);
-                    dis.ProgramLines.Add(string.Format(DisLanguage.OverlapMethod.DisLanguage, arrayCount));
+                    dis.CommandList.Add(string.Format(DisLanguage.InitVelocityFormat.DisLanguage, C_VEL));
+                    dis.CommandList.Add(DisLanguage.DeF152.DisLanguage);
+                    dis.CommandList.Add(string.Format(DisLanguage.OverlapMethod.DisLanguage, arrayCount));
                     // MoveSelect indexes StrE.data, so it must be a valid index into that table.
-                    dis.ProgramLines.Add(DisLanguage.LastEndDelay.DisLanguage + dis.MoveOffset.StrE.data[MoveSelect]);
-                    dis.ProgramLines.Add(DisLanguage.DeF152.DisLanguage);
+                    dis.CommandList.Add(DisLanguage.LastEndDelay.DisLanguage + dis.MoveOffset.StrE.data[MoveSelect]);
+                    dis.CommandList.Add(DisLanguage.DeF152.DisLanguage);
                 }
             }
         }
@@ -351,9 +339,9 @@ namespace IxroNix.Dispensing.Kuka
                     dis.MoveOffset.Num = MoveSelect;
                     if (fileType == FileType.Dis)
                     {
-                        dis.ProgramLines.Add(string.Format(DisLanguage.MoveSelectFormat.DisLanguage, arrayCount));
-                        dis.ProgramLines.Add(DisLanguage.LastEndDelay.DisLanguage + dis.MoveOffset.StrE.data[MoveSelect]);
-                        dis.ProgramLines.Add(DisLanguage.DeF152.DisLanguage);
+                        dis.CommandList.Add(string.Format(DisLanguage.MoveSelectFormat.DisLanguage, arrayCount));
+                        dis.CommandList.Add(DisLanguage.LastEndDelay.DisLanguage + dis.MoveOffset.StrE.data[MoveSelect]);
+                        dis.CommandList.Add(DisLanguage.DeF152.DisLanguage);
                     }
                 }
             }

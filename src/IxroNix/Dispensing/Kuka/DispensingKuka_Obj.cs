@@ -101,13 +101,13 @@ namespace IxroNix.Dispensing.Kuka
                 LeadOffset = 0;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void Generate(DispensingKuka Dis, FileType Type, int ObjNum)
+            internal unsafe void Generate(DispensingKuka Dis, FileType Type, int ObjNum)
             {
                 if (Type == FileType.Dis)
                 {
                     // The header line is written before the empty check, so a curve with no points
                     // still produces a header but no closing line.
-                    Dis.FileDis.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104238), ObjNum));
+                    Dis.CommandList.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104238), ObjNum));
                 }
                 List<DJ_Position> list = [];
                 IxroNix.Data.Main.BaseStructure.XYZPosition position;
@@ -126,38 +126,38 @@ namespace IxroNix.Dispensing.Kuka
                     {
                         // Each curve starts a new continuous group whose first entry is the
                         // current start dot, followed by one entry per point.
-                        Dis.DXF_Continue = new ContinueGroup(EndObj_Type.Curve);
-                        Dis.DXF_Continue.Objs.Add(Dis.StartDot);
+                        Dis.EndObj = new TrajectorySegment(EndObj_Type.Curve);
+                        Dis.EndObj.Points.Add(Dis.StartDot);
                         for (int i = 0; i < Position.Count; i++)
                         {
                             // Offsets are added to the programmed point before OperationPos maps
                             // it into the CCD_Pos frame. A, B and C are passed through without
                             // offsets.
-                            position.X = Position[i].X + Dis.Get_X_Offset();
-                            position.Y = Position[i].Y + Dis.Get_Y_Offset();
-                            position.Z = Position[i].Z + Dis.Get_Z_Offset();
-                            IxroNix.Data.Main.Calculate.OperationPos(position, Dis.CCD_Pos, ref Ccdpos, default);
-                            Dis.DJ_P.Type = DJ_Type.曲线;
-                            Dis.DJ_P.Position.X = Ccdpos.X;
-                            Dis.DJ_P.Position.Y = Ccdpos.Y;
-                            Dis.DJ_P.Position.Z = Ccdpos.Z;
-                            Dis.DJ_P.A = Position[i].A;
-                            Dis.DJ_P.B = Position[i].B;
-                            Dis.DJ_P.C = Position[i].C;
+                            position.X = Position[i].X + Dis.SumArrayOffsetX();
+                            position.Y = Position[i].Y + Dis.SumArrayOffsetY();
+                            position.Z = Position[i].Z + Dis.SumArrayOffsetZ();
+                            IxroNix.Data.Main.Calculate.OperationPos(position, *Dis.CCD_Pos, ref Ccdpos, default);
+                            Dis.TempPosition.Type = DJ_Type.曲线;
+                            Dis.TempPosition.Position.X = Ccdpos.X;
+                            Dis.TempPosition.Position.Y = Ccdpos.Y;
+                            Dis.TempPosition.Position.Z = Ccdpos.Z;
+                            Dis.TempPosition.A = Position[i].A;
+                            Dis.TempPosition.B = Position[i].B;
+                            Dis.TempPosition.C = Position[i].C;
                             // A point speed of zero or less means the configured LineSpeed is
                             // used.
                             if (Position[i].Vel > 0)
                             {
-                                Dis.DJ_P.Vel = Position[i].Vel;
+                                Dis.TempPosition.Vel = Position[i].Vel;
                             }
                             else
                             {
-                                Dis.DJ_P.Vel = Dis.DJINIT.LineSpeed;
+                                Dis.TempPosition.Vel = Dis.DJINIT.LineSpeed;
                             }
-                            Dis.DJ_P.MoveSelect = Dis.MoveOffset.Num;
-                            Dis.DJ_P.CurveType = Position[i].Type;
-                            Dis.DXF_Continue.Objs.Add(Dis.DJ_P);
-                            list.Add(Dis.DJ_P);
+                            Dis.TempPosition.MoveSelect = Dis.MoveOffset.Num;
+                            Dis.TempPosition.CurveType = Position[i].Type;
+                            Dis.EndObj.Points.Add(Dis.TempPosition);
+                            list.Add(Dis.TempPosition);
                         }
                         // The final flag is true only when valves exist and are enabled, the
                         // output is a Dis file, and the next object is a DJ_End. The Count check
@@ -179,7 +179,7 @@ namespace IxroNix.Dispensing.Kuka
                         list.Clear();
                         if (Type == FileType.Dis)
                         {
-                            Dis.FileDis.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
+                            Dis.CommandList.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
                         }
                     }
                 }
@@ -323,12 +323,12 @@ namespace IxroNix.Dispensing.Kuka
                     IsMove = true,
                     Nodes =
                     {
-                        new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198),X,2,Dis.X_Max,Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
-                        new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160),Y,2,Dis.Y_Max,Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
-                        new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266),Z,2,Dis.Z_MaxDis,Dis.Z_MinDis, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
-                        new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478),A,2,Dis.A_Max,Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)),
-                        new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272),B,2,Dis.B_Max,Dis.B_Min,  zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)),
-                        new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472),C,2,359.999,0,  zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)),
+                        new TreeListNode("X", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198),X,2,Dis.X_Max,Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
+                        new TreeListNode("Y", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160),Y,2,Dis.Y_Max,Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
+                        new TreeListNode("Z", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266),Z,2,Dis.Z_MaxDis,Dis.Z_MinDis, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
+                        new TreeListNode("A", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478),A,2,Dis.A_Max,Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)),
+                        new TreeListNode("B", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272),B,2,Dis.B_Max,Dis.B_Min,  zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)),
+                        new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472),C,2,359.999,0,  zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)),
                         new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4538), DisLanguage.ActuateNumMessage.String,ActuateNum,0,Dis.Valve.Count-1,-1, xZMjU52vJpB9NZ02WaN.Cwy3sL1zcFNw6ENDQdo(37376)),
                         new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4652), DisLanguage.ActuateValueMessage.String,Value,2,100,0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17262)),
                         new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5072), DisLanguage.DiameterMessage.String,Diameter,2,100,0.1, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)),
@@ -417,11 +417,11 @@ namespace IxroNix.Dispensing.Kuka
                 Diameter = 1;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal readonly void Generate(DispensingKuka Dis, FileType Type, int ObjNum)
+            internal readonly unsafe void Generate(DispensingKuka Dis, FileType Type, int ObjNum)
             {
                 if (Type == FileType.Dis)
                 {
-                    Dis.FileDis.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104276), ObjNum));
+                    Dis.CommandList.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104276), ObjNum));
                 }
                 IxroNix.Data.Main.BaseStructure.XYZPosition Newposition;
                 Newposition = default;
@@ -434,16 +434,16 @@ namespace IxroNix.Dispensing.Kuka
 
                 // Offsets are applied before OperationPos converts the point into the CCD_Pos
                 // frame. Both moves below are built from Ccdpos.
-                Newposition.X = X + Dis.Get_X_Offset();
-                Newposition.Y = Y + Dis.Get_Y_Offset();
-                Newposition.Z = Z + Dis.Get_Z_Offset();
-                IxroNix.Data.Main.Calculate.OperationPos(Newposition, Dis.CCD_Pos, ref Ccdpos, default);
-                Dis.DJ_P.Type = DJ_Type.点涂;
-                Dis.DJ_P.A = A;
-                Dis.DJ_P.B = B;
-                Dis.DJ_P.C = C;
+                Newposition.X = X + Dis.SumArrayOffsetX();
+                Newposition.Y = Y + Dis.SumArrayOffsetY();
+                Newposition.Z = Z + Dis.SumArrayOffsetZ();
+                IxroNix.Data.Main.Calculate.OperationPos(Newposition, *Dis.CCD_Pos, ref Ccdpos, default);
+                Dis.TempPosition.Type = DJ_Type.点涂;
+                Dis.TempPosition.A = A;
+                Dis.TempPosition.B = B;
+                Dis.TempPosition.C = C;
 
-                Dis.DJ_P.Vel = Dis.DJINIT.MoveSpeed;
+                Dis.TempPosition.Vel = Dis.DJINIT.MoveSpeed;
                 // When StartDistance is greater than zero, the first move goes to a point moved by
                 // -StartDistance along the tool Z axis, at MoveSpeed. The second move then
                 // descends the rest of the way.
@@ -451,37 +451,37 @@ namespace IxroNix.Dispensing.Kuka
                 {
                     IxroNix.Dispensing.Main.Trajectory.XYZABC temp = new(Ccdpos.X, Ccdpos.Y, Ccdpos.Z, A, B, C);
                     temp = IxroNix.Dispensing.Main.Trajectory.AxisZ_ArriveTo(temp, -Dis.DJINIT.StartDistance);
-                    Dis.DJ_P.Position.X = temp.X;
-                    Dis.DJ_P.Position.Y = temp.Y;
-                    Dis.DJ_P.Position.Z = temp.Z;
+                    Dis.TempPosition.Position.X = temp.X;
+                    Dis.TempPosition.Position.Y = temp.Y;
+                    Dis.TempPosition.Position.Z = temp.Z;
                 }
                 else
                 {
-                    Dis.DJ_P.Position.X = Ccdpos.X;
-                    Dis.DJ_P.Position.Y = Ccdpos.Y;
-                    Dis.DJ_P.Position.Z = Dis.DJ_P.Position.Z;
+                    Dis.TempPosition.Position.X = Ccdpos.X;
+                    Dis.TempPosition.Position.Y = Ccdpos.Y;
+                    Dis.TempPosition.Position.Z = Dis.TempPosition.Position.Z;
                 }
                 // The move to the approach point uses no delay.
-                Dis.Conti_Line(ObjNum, Dis.DJ_P, 0, Type);
+                Dis.Conti_Line(ObjNum, Dis.TempPosition, 0, Type);
 
                 // The second move reaches the dot itself at AxixZSpeed. ON_Delay is applied after
                 // arrival.
-                Dis.DJ_P.Position.X = Ccdpos.X;
-                Dis.DJ_P.Position.Y = Ccdpos.Y;
-                Dis.DJ_P.Position.Z = Ccdpos.Z;
+                Dis.TempPosition.Position.X = Ccdpos.X;
+                Dis.TempPosition.Position.Y = Ccdpos.Y;
+                Dis.TempPosition.Position.Z = Ccdpos.Z;
 
-                Dis.DJ_P.Vel = Dis.DJINIT.AxixZSpeed;
-                Dis.Conti_Line(ObjNum, Dis.DJ_P, Dis.DJINIT.ON_Delay, Type);
+                Dis.TempPosition.Vel = Dis.DJINIT.AxixZSpeed;
+                Dis.Conti_Line(ObjNum, Dis.TempPosition, Dis.DJINIT.ON_Delay, Type);
 
                 // In GTC output the dot position is recorded. In Dis output the continuous-move
                 // counter is advanced instead.
                 switch (Type)
                 {
                     case FileType.GTC:
-                        Dis.GTC_Obj.Add(Dis.DJ_P.Position);
+                        Dis.GTC_Obj.Add(Dis.TempPosition.Position);
                         break;
                     case FileType.Dis:
-                        Dis.ContinuousRC++;
+                        Dis.GTC_index++;
                         break;
                 }
 
@@ -511,43 +511,43 @@ namespace IxroNix.Dispensing.Kuka
                 // 10 in total.
                 if (Dis.DJINIT.Slow_L > 0)
                 {
-                    IxroNix.Dispensing.Main.Trajectory.XYZABC temp = new(Dis.DJ_P.Position.X, Dis.DJ_P.Position.Y, Dis.DJ_P.Position.Z, Dis.DJ_P.A, Dis.DJ_P.B, Dis.DJ_P.C);
+                    IxroNix.Dispensing.Main.Trajectory.XYZABC temp = new(Dis.TempPosition.Position.X, Dis.TempPosition.Position.Y, Dis.TempPosition.Position.Z, Dis.TempPosition.A, Dis.TempPosition.B, Dis.TempPosition.C);
                     temp = IxroNix.Dispensing.Main.Trajectory.AxisZ_ArriveTo(temp, -Dis.DJINIT.Slow_L);
-                    Dis.DJ_P.Position.X = temp.X;
-                    Dis.DJ_P.Position.Y = temp.Y;
-                    Dis.DJ_P.Position.Z = temp.Z;
-                    Dis.DJ_P.Vel = Dis.DJINIT.Slow;
-                    Dis.Conti_Line(ObjNum, Dis.DJ_P, 0, Type);
+                    Dis.TempPosition.Position.X = temp.X;
+                    Dis.TempPosition.Position.Y = temp.Y;
+                    Dis.TempPosition.Position.Z = temp.Z;
+                    Dis.TempPosition.Vel = Dis.DJINIT.Slow;
+                    Dis.Conti_Line(ObjNum, Dis.TempPosition, 0, Type);
 
 
                     // The second step starts from the position the first step reached, so the two
                     // offsets add up to LiftDistance.
-                    temp = new(Dis.DJ_P.Position.X, Dis.DJ_P.Position.Y, Dis.DJ_P.Position.Z, Dis.DJ_P.A, Dis.DJ_P.B, Dis.DJ_P.C);
+                    temp = new(Dis.TempPosition.Position.X, Dis.TempPosition.Position.Y, Dis.TempPosition.Position.Z, Dis.TempPosition.A, Dis.TempPosition.B, Dis.TempPosition.C);
                     temp = IxroNix.Dispensing.Main.Trajectory.AxisZ_ArriveTo(temp, -Dis.DJINIT.LiftDistance + Dis.DJINIT.Slow_L);
-                    Dis.DJ_P.Position.X = temp.X;
-                    Dis.DJ_P.Position.Y = temp.Y;
-                    Dis.DJ_P.Position.Z = temp.Z;
-                    Dis.DJ_P.Vel = Dis.DJINIT.AxixZSpeed;
-                    Dis.Conti_Line(ObjNum, Dis.DJ_P, 0, Type);
+                    Dis.TempPosition.Position.X = temp.X;
+                    Dis.TempPosition.Position.Y = temp.Y;
+                    Dis.TempPosition.Position.Z = temp.Z;
+                    Dis.TempPosition.Vel = Dis.DJINIT.AxixZSpeed;
+                    Dis.Conti_Line(ObjNum, Dis.TempPosition, 0, Type);
                 }
                 else
                 {
                     // Without a slow segment, the full LiftDistance is covered in one move at
                     // AxixZSpeed.
-                    IxroNix.Dispensing.Main.Trajectory.XYZABC temp = new(Dis.DJ_P.Position.X, Dis.DJ_P.Position.Y, Dis.DJ_P.Position.Z, Dis.DJ_P.A, Dis.DJ_P.B, Dis.DJ_P.C);
+                    IxroNix.Dispensing.Main.Trajectory.XYZABC temp = new(Dis.TempPosition.Position.X, Dis.TempPosition.Position.Y, Dis.TempPosition.Position.Z, Dis.TempPosition.A, Dis.TempPosition.B, Dis.TempPosition.C);
                     temp = IxroNix.Dispensing.Main.Trajectory.AxisZ_ArriveTo(temp, -Dis.DJINIT.LiftDistance);
-                    Dis.DJ_P.Position.X = temp.X;
-                    Dis.DJ_P.Position.Y = temp.Y;
-                    Dis.DJ_P.Position.Z = temp.Z;
-                    Dis.DJ_P.Vel = Dis.DJINIT.AxixZSpeed;
-                    Dis.Conti_Line(ObjNum, Dis.DJ_P, 0, Type);
+                    Dis.TempPosition.Position.X = temp.X;
+                    Dis.TempPosition.Position.Y = temp.Y;
+                    Dis.TempPosition.Position.Z = temp.Z;
+                    Dis.TempPosition.Vel = Dis.DJINIT.AxixZSpeed;
+                    Dis.Conti_Line(ObjNum, Dis.TempPosition, 0, Type);
                 }
                 // A new Dot group is started after each dot, so a following curve does not
                 // continue from points before it.
-                Dis.DXF_Continue = new ContinueGroup(EndObj_Type.Dot);
+                Dis.EndObj = new TrajectorySegment(EndObj_Type.Dot);
                 if (Type == FileType.Dis)
                 {
-                    Dis.FileDis.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
+                    Dis.CommandList.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
                 }
             }
         }
@@ -625,9 +625,9 @@ namespace IxroNix.Dispensing.Kuka
                 // zero. Other file types, or a zero delay, produce nothing.
                 if (Type == FileType.Dis && Delay > 0)
                 {
-                    Dis.FileDis.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104332), ObjNum));
+                    Dis.CommandList.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104332), ObjNum));
                     Dis.BufDelay(Delay, Type);
-                    Dis.FileDis.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
+                    Dis.CommandList.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
                 }
             }
         }

@@ -4,9 +4,7 @@ using System;
 using Garretor.Motion.TrajectoryPlannings;
 using IxroNix.Control;
 using Net3dBool;
-using kApiNet;
 using MathNet.Numerics;
-using Garretor.QuintinVision.MVRECLocal;
 using HelixToolkit;
 
 namespace IxroNix.Dispensing.Kuka
@@ -27,8 +25,8 @@ namespace IxroNix.Dispensing.Kuka
 					IsMove = true,
 					Nodes =
 					{
-						new TreeListNode(KCK.Num,DisLanguage.NumMessage.String,  Num, 0, 99, 0),
-						new TreeListNode(KCK.FollowNum,DisLanguage.FollowNumMessage.String, FollowNum, 0, 99, 0),
+						new TreeListNode(KCK.Num,DisLanguage.NumMessage.String,  Num, 0, 99, 0, ""),
+						new TreeListNode(KCK.FollowNum,DisLanguage.FollowNumMessage.String, FollowNum, 0, 99, 0, ""),
 						new TreeListNode(KCK.FirstDelay,DisLanguage.FirstDelayMessage.String, FirstDelay, 0, 1000000.0, 0, "us"),
 						new TreeListNode(KCK.Delay,DisLanguage.DelayMessage.String, Delay, 0, 1000000.0, 0, "us"),
                     }
@@ -73,23 +71,23 @@ namespace IxroNix.Dispensing.Kuka
 							// In a bow-shaped XY pass, odd rows run right to left. With X_Count =
 							// 4 and DJ_X = 1 on row 1, the column checked is 4 - 1 = 3. X_Count is
 							// the last index, not the size, so columns run from 0 to X_Count.
-							if (djar1.DJ_Y % 2 == 0 || !djar1.IsBowShape)
+							if (djar1.YIndex % 2 == 0 || !djar1.IsBowShape)
 							{
-								DJ_X = djar1.DJ_X;
+								DJ_X = djar1.XIndex;
 							}
 							else
 							{
-								DJ_X = djar1.X_Count - djar1.DJ_X;
+								DJ_X = djar1.X_Count - djar1.XIndex;
 							}
-							int DJ_Y = djar1.DJ_Y;
+							int DJ_Y = djar1.YIndex;
 							// Only enabled cells produce a delay. The first enabled cell uses
-							// FirstDelay once, and FistFlag switches every later cell to Delay.
+							// FirstDelay once, and FirstDelayDone switches every later cell to Delay.
 							if (djar1.Enables[DJ_X, DJ_Y])
 							{
-								if (!djar1.FistFlag)
+								if (!djar1.FirstDelayDone)
 								{
 									kuka.BufDelay(djar1.FirstDelay, Index);
-									djar1.FistFlag = true;
+									djar1.FirstDelayDone = true;
 									break;
 								}
 								kuka.BufDelay(djar1.Delay, Index);
@@ -100,12 +98,12 @@ namespace IxroNix.Dispensing.Kuka
 								// A disabled cell is skipped. Moving past X_Count wraps to the
 								// next row. Moving past Y_Count leaves the loop with the counters
 								// out of range, which is handled below.
-								djar1.DJ_X++;
-								if (djar1.DJ_X > djar1.X_Count)
+								djar1.XIndex++;
+								if (djar1.XIndex > djar1.X_Count)
 								{
-									djar1.DJ_X = 0;
-									djar1.DJ_Y++;
-									if (djar1.DJ_Y > djar1.Y_Count)
+									djar1.XIndex = 0;
+									djar1.YIndex++;
+									if (djar1.YIndex > djar1.Y_Count)
 									{
 										break;
 									}
@@ -116,24 +114,24 @@ namespace IxroNix.Dispensing.Kuka
 					case ArrayMode.YX_Sort:
 						while (true)
 						{
-							int DJ_X = djar1.DJ_X;
+							int DJ_X = djar1.XIndex;
 							int DJ_Y;
 							// This mirrors the XY case with the roles swapped: in a bow-shaped
 							// pass, odd columns run Y from Y_Count down to 0.
-							if (djar1.DJ_X % 2 == 0 || !djar1.IsBowShape)
+							if (djar1.XIndex % 2 == 0 || !djar1.IsBowShape)
 							{
-								DJ_Y = djar1.DJ_Y;
+								DJ_Y = djar1.YIndex;
 							}
 							else
 							{
-								DJ_Y = djar1.Y_Count - djar1.DJ_Y;
+								DJ_Y = djar1.Y_Count - djar1.YIndex;
 							}
 							if (djar1.Enables[DJ_X, DJ_Y])
 							{
-								if (!djar1.FistFlag)
+								if (!djar1.FirstDelayDone)
 								{
 									kuka.BufDelay(djar1.FirstDelay, Index);
-									djar1.FistFlag = true;
+									djar1.FirstDelayDone = true;
 									break;
 								}
 								kuka.BufDelay(djar1.Delay, Index);
@@ -141,12 +139,12 @@ namespace IxroNix.Dispensing.Kuka
 							}
 							else
 							{
-								djar1.DJ_Y++;
-								if (djar1.DJ_Y > djar1.Y_Count)
+								djar1.YIndex++;
+								if (djar1.YIndex > djar1.Y_Count)
 								{
-									djar1.DJ_Y = 0;
-									djar1.DJ_X++;
-									if (djar1.DJ_X > djar1.X_Count)
+									djar1.YIndex = 0;
+									djar1.XIndex++;
+									if (djar1.XIndex > djar1.X_Count)
 									{
 										break;
 									}
@@ -157,48 +155,48 @@ namespace IxroNix.Dispensing.Kuka
 				}
 				// If no enabled cell remains, the offset is cleared and line jumps to the grid's
 				// EndPoint, so this pass is skipped.
-				if (djar1.DJ_X > djar1.X_Count || djar1.DJ_Y > djar1.Y_Count)
+				if (djar1.XIndex > djar1.X_Count || djar1.YIndex > djar1.Y_Count)
 				{
-					djar1.XYZ_Int.X = 0.0;
-					djar1.XYZ_Int.Y = 0.0;
-					line = djar1.EndPoint;
+					djar1.CurrentOffset.X = 0.0;
+					djar1.CurrentOffset.Y = 0.0;
+					line = djar1.EndIndex;
 				}
 				else
 				{
 					switch (djar1.Mode)
 					{
 						case ArrayMode.XY_Sort:
-							if (djar1.DJ_Y % 2 == 0 || !djar1.IsBowShape)
+							if (djar1.YIndex % 2 == 0 || !djar1.IsBowShape)
 							{
 								// The two offset vectors allow a skewed grid. With X_Offset = (2,
 								// 0.1), Y_Offset = (0, 3), column 2 and row 1, the offset is X = 4
 								// and Y = 3.2.
-								djar1.XYZ_Int.X = djar1.X_Offset.X * djar1.DJ_X + djar1.Y_Offset.X * djar1.DJ_Y;
-								djar1.XYZ_Int.Y = djar1.Y_Offset.Y * djar1.DJ_Y + djar1.X_Offset.Y * djar1.DJ_X;
+								djar1.CurrentOffset.X = djar1.X_Offset.X * djar1.XIndex + djar1.Y_Offset.X * djar1.YIndex;
+								djar1.CurrentOffset.Y = djar1.Y_Offset.Y * djar1.YIndex + djar1.X_Offset.Y * djar1.XIndex;
 							}
 							else
 							{
 								// The reversed column index must match the one used in the cell
 								// search above, so the offset lands on the cell that was checked.
-								djar1.XYZ_Int.X = djar1.X_Offset.X * (djar1.X_Count - djar1.DJ_X) + djar1.Y_Offset.X * djar1.DJ_Y;
-								djar1.XYZ_Int.Y = djar1.Y_Offset.Y * djar1.DJ_Y + djar1.X_Offset.Y * (djar1.X_Count - djar1.DJ_X);
+								djar1.CurrentOffset.X = djar1.X_Offset.X * (djar1.X_Count - djar1.XIndex) + djar1.Y_Offset.X * djar1.YIndex;
+								djar1.CurrentOffset.Y = djar1.Y_Offset.Y * djar1.YIndex + djar1.X_Offset.Y * (djar1.X_Count - djar1.XIndex);
 							}
 							// The Z offset is the layer index times Z_Offset, whatever the sort
 							// mode.
-							djar1.XYZ_Int.Z = djar1.Z_Offset * djar1.DJ_Z;
+							djar1.CurrentOffset.Z = djar1.Z_Offset * djar1.ZIndex;
 							break;
 						case ArrayMode.YX_Sort:
-							if (djar1.DJ_X % 2 == 0 || !djar1.IsBowShape)
+							if (djar1.XIndex % 2 == 0 || !djar1.IsBowShape)
 							{
-								djar1.XYZ_Int.Y = djar1.Y_Offset.Y * djar1.DJ_Y + djar1.X_Offset.Y * djar1.DJ_X;
-								djar1.XYZ_Int.X = djar1.X_Offset.X * djar1.DJ_X + djar1.Y_Offset.X * djar1.DJ_Y;
+								djar1.CurrentOffset.Y = djar1.Y_Offset.Y * djar1.YIndex + djar1.X_Offset.Y * djar1.XIndex;
+								djar1.CurrentOffset.X = djar1.X_Offset.X * djar1.XIndex + djar1.Y_Offset.X * djar1.YIndex;
 							}
 							else
 							{
-								djar1.XYZ_Int.Y = djar1.Y_Offset.Y * (djar1.Y_Count - djar1.DJ_Y) + djar1.X_Offset.Y * djar1.DJ_X;
-								djar1.XYZ_Int.X = djar1.X_Offset.X * djar1.DJ_X + djar1.Y_Offset.X * (djar1.Y_Count - djar1.DJ_Y);
+								djar1.CurrentOffset.Y = djar1.Y_Offset.Y * (djar1.Y_Count - djar1.YIndex) + djar1.X_Offset.Y * djar1.XIndex;
+								djar1.CurrentOffset.X = djar1.X_Offset.X * djar1.XIndex + djar1.Y_Offset.X * (djar1.Y_Count - djar1.YIndex);
 							}
-							djar1.XYZ_Int.Z = djar1.Z_Offset * djar1.DJ_Z;
+							djar1.CurrentOffset.Z = djar1.Z_Offset * djar1.ZIndex;
 							break;
 					}
 				}
@@ -211,7 +209,7 @@ namespace IxroNix.Dispensing.Kuka
 		public struct DJ_ArrayEnd
 		{
 			public int Num;
-			internal int Time;
+			internal int Index;
 			/// <summary>
 			/// Init runs first, so any child missing from the node keeps its default value.
 			/// </summary>
@@ -242,7 +240,7 @@ namespace IxroNix.Dispensing.Kuka
 					IsNotData = true,
 					IsMove = true,
 					Nodes = {							
-						new TreeListNode(KCK.Num, DisLanguage.NumMessage.String, Num, 0, 99, 0) }
+						new TreeListNode(KCK.Num, DisLanguage.NumMessage.String, Num, 0, 99, 0, "") }
 				};
 			}
 			public void Init()
@@ -265,7 +263,7 @@ namespace IxroNix.Dispensing.Kuka
 				// Counters past their limits here mean the follow search ran out of enabled cells.
 				// That case goes to the else branch, which resets X and Y and moves to the next Z
 				// layer.
-				if (djar.DJ_X <= djar.X_Count && djar.DJ_Y <= djar.Y_Count)
+				if (djar.XIndex <= djar.X_Count && djar.YIndex <= djar.Y_Count)
 				{
 					switch (djar.Mode)
 					{
@@ -274,70 +272,70 @@ namespace IxroNix.Dispensing.Kuka
 						case ArrayMode.XY_Sort:
 							// The layer count wraps first. Then X, and then Y in XY order, are
 							// stepped, and each carry resets the lower counter to 0.
-							if (djar.DJ_Z >= djar.Z_Count)
+							if (djar.ZIndex >= djar.Z_Count)
 							{
-								djar.DJ_Z = 0;
-								if (djar.DJ_X >= djar.X_Count)
+								djar.ZIndex = 0;
+								if (djar.XIndex >= djar.X_Count)
 								{
-									djar.DJ_X = 0;
-									if (djar.DJ_Y >= djar.Y_Count)
+									djar.XIndex = 0;
+									if (djar.YIndex >= djar.Y_Count)
 									{
 										// When the last cell is passed, all counters and the
 										// offset go back to 0, so the next run of the program
 										// starts the grid fresh.
-										djar.DJ_Y = 0;
-										djar.XYZ_Int.X = 0.0;
-										djar.XYZ_Int.Y = 0.0;
-										djar.XYZ_Int.Z = 0.0;
+										djar.YIndex = 0;
+										djar.CurrentOffset.X = 0.0;
+										djar.CurrentOffset.Y = 0.0;
+										djar.CurrentOffset.Z = 0.0;
 									}
 									else
 									{
-										djar.DJ_Y++;
-										num = djar.SavePoint - 1;
+										djar.YIndex++;
+										num = djar.StartIndex - 1;
 									}
 								}
 								else
 								{
-									djar.DJ_X++;
-									num = djar.SavePoint - 1;
+									djar.XIndex++;
+									num = djar.StartIndex - 1;
 								}
 							}
 							else
 							{
-								djar.DJ_Z++;
-								num = djar.SavePoint - 1;
+								djar.ZIndex++;
+								num = djar.StartIndex - 1;
 							}
 							break;
 						case ArrayMode.YX_Sort:
-							if (djar.DJ_Z >= djar.Z_Count)
+							if (djar.ZIndex >= djar.Z_Count)
 							{
-								djar.DJ_Z = 0;
-								if (djar.DJ_Y >= djar.Y_Count)
+								djar.ZIndex = 0;
+								if (djar.YIndex >= djar.Y_Count)
 								{
-									djar.DJ_Y = 0;
-									if (djar.DJ_X >= djar.X_Count)
+									djar.YIndex = 0;
+									if (djar.XIndex >= djar.X_Count)
 									{
-										djar.DJ_X = 0;
-										djar.XYZ_Int.X = 0.0;
-										djar.XYZ_Int.Y = 0.0;
-										djar.XYZ_Int.Z = 0.0;
+										djar.XIndex = 0;
+										djar.CurrentOffset.X = 0.0;
+										djar.CurrentOffset.Y = 0.0;
+										djar.CurrentOffset.Z = 0.0;
 									}
 									else
 									{
-										djar.DJ_X++;
-										num = djar.SavePoint - 1;
+										djar.XIndex++;
+										num = djar.StartIndex - 1;
 									}
 								}
 								else
 								{
-									djar.DJ_Y++;
-									num = djar.SavePoint - 1;
+									djar.YIndex++;
+									num = djar.StartIndex - 1;
 								}
 							}
 							else
 							{
-								djar.DJ_Z++;
-								num = djar.SavePoint - 1;
+								djar.ZIndex++;
+								num = djar.StartIndex - 1;
 							}
 							break;
 					}
@@ -346,19 +344,19 @@ namespace IxroNix.Dispensing.Kuka
 				{
 					// When X and Y are exhausted, only the layer decides whether to loop again or
 					// finish.
-					djar.DJ_X = 0;
-					djar.DJ_Y = 0;
-					if (djar.DJ_Z >= djar.Z_Count)
+					djar.XIndex = 0;
+					djar.YIndex = 0;
+					if (djar.ZIndex >= djar.Z_Count)
 					{
-						djar.DJ_Z = 0;
-						djar.XYZ_Int.X = 0.0;
-						djar.XYZ_Int.Y = 0.0;
-						djar.XYZ_Int.Z = 0.0;
+						djar.ZIndex = 0;
+						djar.CurrentOffset.X = 0.0;
+						djar.CurrentOffset.Y = 0.0;
+						djar.CurrentOffset.Z = 0.0;
 					}
 					else
 					{
-						djar.DJ_Z++;
-						num = djar.SavePoint - 1;
+						djar.ZIndex++;
+						num = djar.StartIndex - 1;
 					}
 				}
 				kuka.DJArray[i] = djar;

@@ -1,7 +1,4 @@
 using System.Runtime.CompilerServices;
-using IxroNix.Data.EtherNetIP.Class.DecodeBuffer;
-using IxroNix.Data.EtherNetIP.Class.EncodeBuffer;
-using IxroNix.Data.K2T.Class;
 using IxroNix.Data.Main.BaseStructure;
 
 namespace IxroNix.Dispensing.Kuka;

@@ -1,0 +1,8 @@
+namespace IxroNix.Data
+{
+    public static partial class PLC
+    {
+        /// <summary>当前项目所在目录名与项目名（点胶程序文件按此分目录存放）。</summary>
+        public static string DirName = "", ProjectName = "";
+    }
+}
