@@ -1,4 +1,3 @@
-using IxroNix.Data;
 using IxroNix.Data.Main.BaseStructure;
 
 namespace IxroNix.YKM
