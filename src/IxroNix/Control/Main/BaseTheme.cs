@@ -13,6 +13,7 @@ namespace IxroNix.Control.Main
         public enum ThemeType
         {
             Dark = 0,
+            黑白 = Dark,
             Black = Dark,
             Default = Dark,
             BrightTheme = Dark,

@@ -31,11 +31,4 @@ namespace IxroNix.Data.Main.BaseStructure
 
         public ArrayStruct(int Count) { data = new T[Count]; }
     }
-
-    /// <summary>
-    /// PLC 数值信号（工站的显示/设定数值）
-    /// </summary>
-    public class DoubleClass
-    {
-    }
 }

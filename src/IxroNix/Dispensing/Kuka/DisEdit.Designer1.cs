@@ -16,7 +16,7 @@ namespace IxroNix.Dispensing.Kuka
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DisEditKuka));
+            System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(DisEditKuka));
             this.splitContainerEx1 = new IxroNix.Control.Control.SplitContainerEx();
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.myToolStrip2 = new IxroNix.Control.Control.MyToolStrip();
@@ -92,7 +92,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripInsertLabel = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMerge = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripClearIcon = new System.Windows.Forms.ToolStripMenuItem();
+            this.EnableIconAndTextEarn = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.imageListIcon = new System.Windows.Forms.ImageList(this.components);
             this.toolStrip5 = new IxroNix.Control.Control.MyToolStrip();
@@ -126,15 +126,15 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripSeparatorView1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripAutoRange = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparatorView2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripViewMode = new System.Windows.Forms.ToolStripButton();
+            this.btnShowObject = new System.Windows.Forms.ToolStripButton();
             this.panelViewport = new System.Windows.Forms.Panel();
-            this.elementHost1 = new System.Windows.Forms.Integration.ElementHost();
+            this.elementHost3DView = new System.Windows.Forms.Integration.ElementHost();
             this.toolStripSeparatorStatus = new System.Windows.Forms.ToolStripSeparator();
-            this.myStatusStrip1 = new IxroNix.Control.Control.MyStatusStrip();
-            this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
-            this.timerUpdateUI = new System.Windows.Forms.Timer(this.components);
-            this.timerInit = new System.Windows.Forms.Timer(this.components);
-            this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
+            this.StatusStrip1 = new IxroNix.Control.Control.MyStatusStrip();
+            this.LabelPos1 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.Timer1 = new System.Windows.Forms.Timer(this.components);
+            this.Timer2 = new System.Windows.Forms.Timer(this.components);
+            this.TableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerEx1)).BeginInit();
             this.splitContainerEx1.Panel1.SuspendLayout();
             this.splitContainerEx1.Panel2.SuspendLayout();
@@ -148,8 +148,8 @@ namespace IxroNix.Dispensing.Kuka
             this.tableLayoutPanel7.SuspendLayout();
             this.myToolStrip4.SuspendLayout();
             this.panelViewport.SuspendLayout();
-            this.myStatusStrip1.SuspendLayout();
-            this.tableLayoutPanel4.SuspendLayout();
+            this.StatusStrip1.SuspendLayout();
+            this.TableLayoutPanel4.SuspendLayout();
             this.SuspendLayout();
             // 
             // splitContainerEx1
@@ -214,7 +214,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDynamicAdjust.Image = global::IxroNix.Dispensing.Properties.Resources.DynamicAdjust;
             resources.ApplyResources(this.toolStripDynamicAdjust, "toolStripDynamicAdjust");
             this.toolStripDynamicAdjust.Name = "toolStripDynamicAdjust";
-            this.toolStripDynamicAdjust.Click += new System.EventHandler(this.toolStripDynamicAdjust_Click);
             // 
             // toolStripVolumeCompensation
             // 
@@ -222,7 +221,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripVolumeCompensation.Image = global::IxroNix.Dispensing.Properties.Resources.VolumeCompensation;
             resources.ApplyResources(this.toolStripVolumeCompensation, "toolStripVolumeCompensation");
             this.toolStripVolumeCompensation.Name = "toolStripVolumeCompensation";
-            this.toolStripVolumeCompensation.Click += new System.EventHandler(this.toolStripVolumeCompensation_Click);
             // 
             // toolStripSeparator1
             // 
@@ -235,7 +233,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripStripBackCalibration.Image = global::IxroNix.Dispensing.Properties.Resources.BackCalibration;
             resources.ApplyResources(this.toolStripStripBackCalibration, "toolStripStripBackCalibration");
             this.toolStripStripBackCalibration.Name = "toolStripStripBackCalibration";
-            this.toolStripStripBackCalibration.Click += new System.EventHandler(this.toolStripStripBackCalibration_Click);
             // 
             // toolStripSave
             // 
@@ -243,7 +240,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripSave.Image = global::IxroNix.Dispensing.Properties.Resources.Save;
             resources.ApplyResources(this.toolStripSave, "toolStripSave");
             this.toolStripSave.Name = "toolStripSave";
-            this.toolStripSave.Click += new System.EventHandler(this.toolStripSave_Click);
+            this.toolStripSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // toolStripLoad
             // 
@@ -251,7 +248,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripLoad.Image = global::IxroNix.Dispensing.Properties.Resources.Import;
             resources.ApplyResources(this.toolStripLoad, "toolStripLoad");
             this.toolStripLoad.Name = "toolStripLoad";
-            this.toolStripLoad.Click += new System.EventHandler(this.toolStripLoadTool_Click);
+            this.toolStripLoad.Click += new System.EventHandler(this.OpenFile_Click);
             // 
             // toolStripUp
             // 
@@ -259,7 +256,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripUp.Image = global::IxroNix.Dispensing.Properties.Resources.Up;
             resources.ApplyResources(this.toolStripUp, "toolStripUp");
             this.toolStripUp.Name = "toolStripUp";
-            this.toolStripUp.Click += new System.EventHandler(this.toolStripUp_Click);
             // 
             // toolStripDown
             // 
@@ -267,7 +263,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDown.Image = global::IxroNix.Dispensing.Properties.Resources.Down;
             resources.ApplyResources(this.toolStripDown, "toolStripDown");
             this.toolStripDown.Name = "toolStripDown";
-            this.toolStripDown.Click += new System.EventHandler(this.toolStripDown_Click);
             // 
             // toolStripCopy
             // 
@@ -275,7 +270,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripCopy.Image = global::IxroNix.Dispensing.Properties.Resources.粘贴;
             resources.ApplyResources(this.toolStripCopy, "toolStripCopy");
             this.toolStripCopy.Name = "toolStripCopy";
-            this.toolStripCopy.Click += new System.EventHandler(this.toolStripCopy_Click);
+            this.toolStripCopy.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // toolStripStick
             // 
@@ -283,7 +278,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripStick.Image = global::IxroNix.Dispensing.Properties.Resources.Stick;
             resources.ApplyResources(this.toolStripStick, "toolStripStick");
             this.toolStripStick.Name = "toolStripStick";
-            this.toolStripStick.Click += new System.EventHandler(this.toolStripStick_Click);
+            this.toolStripStick.Click += new System.EventHandler(this.btnPaste_Click);
             // 
             // toolStripSeparatorScripts
             // 
@@ -306,7 +301,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripScriptListImport.ForeColor = System.Drawing.Color.White;
             resources.ApplyResources(this.toolStripScriptListImport, "toolStripScriptListImport");
             this.toolStripScriptListImport.Name = "toolStripScriptListImport";
-            this.toolStripScriptListImport.Click += new System.EventHandler(this.toolStripScriptListImport_Click);
             // 
             // toolStripScriptListDelete
             // 
@@ -314,7 +308,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripScriptListDelete.Image = global::IxroNix.Dispensing.Properties.Resources.Delete;
             resources.ApplyResources(this.toolStripScriptListDelete, "toolStripScriptListDelete");
             this.toolStripScriptListDelete.Name = "toolStripScriptListDelete";
-            this.toolStripScriptListDelete.Click += new System.EventHandler(this.toolStripScriptCollectionDelete_Click);
             // 
             // toolStripSeparator4
             // 
@@ -328,7 +321,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripScriptListSave.Image = global::IxroNix.Dispensing.Properties.Resources.SwitchGroup;
             resources.ApplyResources(this.toolStripScriptListSave, "toolStripScriptListSave");
             this.toolStripScriptListSave.Name = "toolStripScriptListSave";
-            this.toolStripScriptListSave.Click += new System.EventHandler(this.toolStripScriptCollectionSave_Click);
+            this.toolStripScriptListSave.Click += new System.EventHandler(this.CopyTo_Click);
             // 
             // toolStripScriptListClear
             // 
@@ -337,7 +330,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripScriptListClear.Image = global::IxroNix.Dispensing.Properties.Resources.Clear;
             resources.ApplyResources(this.toolStripScriptListClear, "toolStripScriptListClear");
             this.toolStripScriptListClear.Name = "toolStripScriptListClear";
-            this.toolStripScriptListClear.Click += new System.EventHandler(this.toolStripScriptListClear_Click);
             // 
             // myToolStrip3
             // 
@@ -360,7 +352,9 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripAddLayer.Image = global::IxroNix.Dispensing.Properties.Resources.Import;
             resources.ApplyResources(this.toolStripAddLayer, "toolStripAddLayer");
             this.toolStripAddLayer.Name = "toolStripAddLayer";
-            this.toolStripAddLayer.Click += new System.EventHandler(this.btnAddLayerStart_Click);
+#if KUKA_MAIN_FORMS
+            this.toolStripAddLayer.Click += new System.EventHandler(this.ImportCad_Click);
+#endif
             // 
             // toolStripToOutputFile
             // 
@@ -368,7 +362,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripToOutputFile.Image = global::IxroNix.Dispensing.Properties.Resources.OutputFile;
             resources.ApplyResources(this.toolStripToOutputFile, "toolStripToOutputFile");
             this.toolStripToOutputFile.Name = "toolStripToOutputFile";
-            this.toolStripToOutputFile.Click += new System.EventHandler(this.toolStripToOutputFile_Click);
+            this.toolStripToOutputFile.Click += new System.EventHandler(this.Simulate_Click);
             // 
             // toolStripSeparator14
             // 
@@ -382,7 +376,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripSwitchGroupNo.Image = global::IxroNix.Dispensing.Properties.Resources.SwitchGroup;
             resources.ApplyResources(this.toolStripSwitchGroupNo, "toolStripSwitchGroupNo");
             this.toolStripSwitchGroupNo.Name = "toolStripSwitchGroupNo";
-            this.toolStripSwitchGroupNo.Click += new System.EventHandler(this.toolStripSplitGroup_Click);
             // 
             // toolStripSeparator29
             // 
@@ -398,7 +391,7 @@ namespace IxroNix.Dispensing.Kuka
             this.SubNoComboBox.DropDownWidth = 65;
             this.SubNoComboBox.ForeColor = System.Drawing.Color.White;
             this.SubNoComboBox.Name = "SubNoComboBox";
-            this.SubNoComboBox.SelectedIndexChanged += new System.EventHandler(this.toolStripComboBox1_SelectedIndexChanged);
+            this.SubNoComboBox.SelectedIndexChanged += new System.EventHandler(this.SubNo_SelectedIndexChanged);
             // 
             // treeView1
             // 
@@ -422,9 +415,9 @@ namespace IxroNix.Dispensing.Kuka
             this.treeView1.UseCompatibleStateImageBehavior = false;
             this.treeView1.View = System.Windows.Forms.View.Details;
             this.treeView1.VirtualMode = true;
-            this.treeView1.NodeValueChanged += new MyTreeListView.NodeValueChangedEventHandler(this.treeView1_NodeValueChanged);
-            this.treeView1.NodeSelectionChanged += new MyTreeListView.NodeSelectionChangedEventHandler(this.treeView1_NodeSelectionChanged);
-            this.treeView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listViewEx1_KeyDown);
+            this.treeView1.NodeValueChanged += new MyTreeListView.NodeValueChangedEventHandler(this.SelectionChanged);
+            this.treeView1.NodeSelectionChanged += new MyTreeListView.NodeSelectionChangedEventHandler(this.DisTreeListViewKuka1_SelectionChanged);
+            this.treeView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TreeView_KeyDown);
             // 
             // iconContentContextMenu
             // 
@@ -453,11 +446,11 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripInsertLabel,
             this.toolStripSeparator6,
             this.toolStripMerge,
-            this.toolStripClearIcon,
+            this.EnableIconAndTextEarn,
             this.toolStripSeparator2});
             this.iconContentContextMenu.Name = "iconContentContextMenu";
             resources.ApplyResources(this.iconContentContextMenu, "iconContentContextMenu");
-            this.iconContentContextMenu.Opened += new System.EventHandler(this._iconContentContextMenu_Opened);
+            this.iconContentContextMenu.Opened += new System.EventHandler(this.SuspendRefresh);
             // 
             // toolStripAdd
             // 
@@ -496,7 +489,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripInit.Image = global::IxroNix.Dispensing.Properties.Resources.初始化;
             this.toolStripInit.Name = "toolStripInit";
             resources.ApplyResources(this.toolStripInit, "toolStripInit");
-            this.toolStripInit.Click += new System.EventHandler(this.toolStripInit_Click);
+            this.toolStripInit.Click += new System.EventHandler(this.AddInit_Click);
             // 
             // 移动选择ToolStripMenuItem
             // 
@@ -505,7 +498,7 @@ namespace IxroNix.Dispensing.Kuka
             this.移动选择ToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.移动选择;
             this.移动选择ToolStripMenuItem.Name = "移动选择ToolStripMenuItem";
             resources.ApplyResources(this.移动选择ToolStripMenuItem, "移动选择ToolStripMenuItem");
-            this.移动选择ToolStripMenuItem.Click += new System.EventHandler(this.toolStripMoveSelect_Click);
+            this.移动选择ToolStripMenuItem.Click += new System.EventHandler(this.AddMoveSelect_Click);
             // 
             // toolStripDelay
             // 
@@ -514,7 +507,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDelay.Image = global::IxroNix.Dispensing.Properties.Resources.延时;
             this.toolStripDelay.Name = "toolStripDelay";
             resources.ApplyResources(this.toolStripDelay, "toolStripDelay");
-            this.toolStripDelay.Click += new System.EventHandler(this.toolStripDelay_Click);
+            this.toolStripDelay.Click += new System.EventHandler(this.AddDelay_Click);
             // 
             // 点涂参数ToolStripMenuItem
             // 
@@ -523,7 +516,7 @@ namespace IxroNix.Dispensing.Kuka
             this.点涂参数ToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.点涂参数;
             this.点涂参数ToolStripMenuItem.Name = "点涂参数ToolStripMenuItem";
             resources.ApplyResources(this.点涂参数ToolStripMenuItem, "点涂参数ToolStripMenuItem");
-            this.点涂参数ToolStripMenuItem.Click += new System.EventHandler(this.点涂参数ToolStripMenuItem_Click);
+            this.点涂参数ToolStripMenuItem.Click += new System.EventHandler(this.AddDotParam_Click);
             // 
             // toolStripPointParamItem
             // 
@@ -532,7 +525,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripPointParamItem.Image = global::IxroNix.Dispensing.Properties.Resources.PointParam;
             this.toolStripPointParamItem.Name = "toolStripPointParamItem";
             resources.ApplyResources(this.toolStripPointParamItem, "toolStripPointParamItem");
-            this.toolStripPointParamItem.Click += new System.EventHandler(this.toolStripPointParam_Click);
+            this.toolStripPointParamItem.Click += new System.EventHandler(this.AddRetractParam_Click);
             // 
             // 线段速度ToolStripMenuItem
             // 
@@ -541,7 +534,7 @@ namespace IxroNix.Dispensing.Kuka
             this.线段速度ToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.线段速度;
             this.线段速度ToolStripMenuItem.Name = "线段速度ToolStripMenuItem";
             resources.ApplyResources(this.线段速度ToolStripMenuItem, "线段速度ToolStripMenuItem");
-            this.线段速度ToolStripMenuItem.Click += new System.EventHandler(this.线段速度ToolStripMenuItem_Click);
+            this.线段速度ToolStripMenuItem.Click += new System.EventHandler(this.AddLineSpeed_Click);
             // 
             // 标志ToolStripMenuItem
             // 
@@ -550,7 +543,7 @@ namespace IxroNix.Dispensing.Kuka
             this.标志ToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.标签;
             this.标志ToolStripMenuItem.Name = "标志ToolStripMenuItem";
             resources.ApplyResources(this.标志ToolStripMenuItem, "标志ToolStripMenuItem");
-            this.标志ToolStripMenuItem.Click += new System.EventHandler(this.标志ToolStripMenuItem_Click);
+            this.标志ToolStripMenuItem.Click += new System.EventHandler(this.AddLabel_Click);
             // 
             // toolStripRegion
             // 
@@ -575,7 +568,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripMoveItem.Image = global::IxroNix.Dispensing.Properties.Resources.移动;
             this.toolStripMoveItem.Name = "toolStripMoveItem";
             resources.ApplyResources(this.toolStripMoveItem, "toolStripMoveItem");
-            this.toolStripMoveItem.Click += new System.EventHandler(this.toolStripMove_Click);
+            this.toolStripMoveItem.Click += new System.EventHandler(this.AddMove_Click);
             // 
             // toolStripRegionStart
             // 
@@ -584,7 +577,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripRegionStart.Image = global::IxroNix.Dispensing.Properties.Resources.起始点;
             this.toolStripRegionStart.Name = "toolStripRegionStart";
             resources.ApplyResources(this.toolStripRegionStart, "toolStripRegionStart");
-            this.toolStripRegionStart.Click += new System.EventHandler(this.toolStripRegionStart_Click);
+            this.toolStripRegionStart.Click += new System.EventHandler(this.AddStartPoint_Click);
             // 
             // toolStripRegionEnd
             // 
@@ -593,7 +586,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripRegionEnd.Image = global::IxroNix.Dispensing.Properties.Resources.结束点;
             this.toolStripRegionEnd.Name = "toolStripRegionEnd";
             resources.ApplyResources(this.toolStripRegionEnd, "toolStripRegionEnd");
-            this.toolStripRegionEnd.Click += new System.EventHandler(this.toolStripRegionEnd_Click);
+            this.toolStripRegionEnd.Click += new System.EventHandler(this.AddEndPoint_Click);
             // 
             // toolStripLine
             // 
@@ -602,7 +595,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripLine.Image = global::IxroNix.Dispensing.Properties.Resources.直线;
             this.toolStripLine.Name = "toolStripLine";
             resources.ApplyResources(this.toolStripLine, "toolStripLine");
-            this.toolStripLine.Click += new System.EventHandler(this.toolStripLine_Click);
+            this.toolStripLine.Click += new System.EventHandler(this.AddLine_Click);
             // 
             // arc
             // 
@@ -611,7 +604,7 @@ namespace IxroNix.Dispensing.Kuka
             this.arc.Image = global::IxroNix.Dispensing.Properties.Resources.Arc;
             this.arc.Name = "arc";
             resources.ApplyResources(this.arc, "arc");
-            this.arc.Click += new System.EventHandler(this.arc_Click);
+            this.arc.Click += new System.EventHandler(this.AddThreePointArc_Click);
             // 
             // ArcPathToolStripMenuItem
             // 
@@ -620,7 +613,7 @@ namespace IxroNix.Dispensing.Kuka
             this.ArcPathToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.ArcPath;
             this.ArcPathToolStripMenuItem.Name = "ArcPathToolStripMenuItem";
             resources.ApplyResources(this.ArcPathToolStripMenuItem, "ArcPathToolStripMenuItem");
-            this.ArcPathToolStripMenuItem.Click += new System.EventHandler(this.ArcPathToolStripMenuItem_Click);
+            this.ArcPathToolStripMenuItem.Click += new System.EventHandler(this.AddPolyline_Click);
             // 
             // toolStripCurve
             // 
@@ -629,7 +622,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripCurve.Image = global::IxroNix.Dispensing.Properties.Resources.曲线;
             this.toolStripCurve.Name = "toolStripCurve";
             resources.ApplyResources(this.toolStripCurve, "toolStripCurve");
-            this.toolStripCurve.Click += new System.EventHandler(this.toolStripCurve_Click);
+            this.toolStripCurve.Click += new System.EventHandler(this.AddCurve_Click);
             // 
             // toolStripDotGroup
             // 
@@ -648,7 +641,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDotItem.Image = global::IxroNix.Dispensing.Properties.Resources.点涂;
             this.toolStripDotItem.Name = "toolStripDotItem";
             resources.ApplyResources(this.toolStripDotItem, "toolStripDotItem");
-            this.toolStripDotItem.Click += new System.EventHandler(this.toolStripDot_Click);
+            this.toolStripDotItem.Click += new System.EventHandler(this.AddDot_Click);
             // 
             // toolStripOrbitTrack
             // 
@@ -669,7 +662,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripOrbitTrackStart.Image = global::IxroNix.Dispensing.Properties.Resources.阵列;
             this.toolStripOrbitTrackStart.Name = "toolStripOrbitTrackStart";
             resources.ApplyResources(this.toolStripOrbitTrackStart, "toolStripOrbitTrackStart");
-            this.toolStripOrbitTrackStart.Click += new System.EventHandler(this.toolStripOrbitTrackStart_Click);
+            this.toolStripOrbitTrackStart.Click += new System.EventHandler(this.AddArray_Click);
             // 
             // toolStripOrbitTrackFollow
             // 
@@ -678,7 +671,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripOrbitTrackFollow.Image = global::IxroNix.Dispensing.Properties.Resources.阵列跟随;
             this.toolStripOrbitTrackFollow.Name = "toolStripOrbitTrackFollow";
             resources.ApplyResources(this.toolStripOrbitTrackFollow, "toolStripOrbitTrackFollow");
-            this.toolStripOrbitTrackFollow.Click += new System.EventHandler(this.toolStripOrbitTrackFollow_Click);
+            this.toolStripOrbitTrackFollow.Click += new System.EventHandler(this.AddArrayFollow_Click);
             // 
             // toolStripOrbitTrackEnd
             // 
@@ -687,7 +680,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripOrbitTrackEnd.Image = global::IxroNix.Dispensing.Properties.Resources.阵列结束;
             this.toolStripOrbitTrackEnd.Name = "toolStripOrbitTrackEnd";
             resources.ApplyResources(this.toolStripOrbitTrackEnd, "toolStripOrbitTrackEnd");
-            this.toolStripOrbitTrackEnd.Click += new System.EventHandler(this.toolStripOrbitTrackEnd_Click);
+            this.toolStripOrbitTrackEnd.Click += new System.EventHandler(this.AddArrayEnd_Click);
             // 
             // toolStripProcess
             // 
@@ -706,7 +699,7 @@ namespace IxroNix.Dispensing.Kuka
             this.工艺包ToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.驱动;
             this.工艺包ToolStripMenuItem.Name = "工艺包ToolStripMenuItem";
             resources.ApplyResources(this.工艺包ToolStripMenuItem, "工艺包ToolStripMenuItem");
-            this.工艺包ToolStripMenuItem.Click += new System.EventHandler(this.工艺包ToolStripMenuItem_Click);
+            this.工艺包ToolStripMenuItem.Click += new System.EventHandler(this.AddDrive_Click);
             // 
             // toolStripDynamicAdjustItem
             // 
@@ -715,7 +708,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDynamicAdjustItem.Image = global::IxroNix.Dispensing.Properties.Resources.DynamicAdjust;
             resources.ApplyResources(this.toolStripDynamicAdjustItem, "toolStripAction");
             this.toolStripDynamicAdjustItem.Name = "toolStripAction";
-            this.toolStripDynamicAdjustItem.Click += new System.EventHandler(this.toolStripDynamicAdjust_Click);
             // 
             // toolStripVolumeCompensationItem
             // 
@@ -724,7 +716,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripVolumeCompensationItem.Image = global::IxroNix.Dispensing.Properties.Resources.VolumeCompensation;
             resources.ApplyResources(this.toolStripVolumeCompensationItem, "toolStripVolumeCompensationItem");
             this.toolStripVolumeCompensationItem.Name = "toolStripVolumeCompensationItem";
-            this.toolStripVolumeCompensationItem.Click += new System.EventHandler(this.toolStripVolumeCompensation_Click);
             // 
             // toolStripSeparator12
             // 
@@ -739,7 +730,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripRefresh.Image = global::IxroNix.Dispensing.Properties.Resources.BackCalibration;
             this.toolStripRefresh.Name = "toolStripRefresh";
             resources.ApplyResources(this.toolStripRefresh, "toolStripRefresh");
-            this.toolStripRefresh.Click += new System.EventHandler(this.toolStripStripBackCalibration_Click);
             // 
             // toolStripReset
             // 
@@ -748,7 +738,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripReset.Image = global::IxroNix.Dispensing.Properties.Resources.Save;
             this.toolStripReset.Name = "toolStripReset";
             resources.ApplyResources(this.toolStripReset, "toolStripReset");
-            this.toolStripReset.Click += new System.EventHandler(this.toolStripSave_Click);
+            this.toolStripReset.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // toolStripDelete
             // 
@@ -757,7 +747,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDelete.Image = global::IxroNix.Dispensing.Properties.Resources.Import;
             this.toolStripDelete.Name = "toolStripDelete";
             resources.ApplyResources(this.toolStripDelete, "toolStripDelete");
-            this.toolStripDelete.Click += new System.EventHandler(this.toolStripLoadTool_Click);
+            this.toolStripDelete.Click += new System.EventHandler(this.OpenFile_Click);
             // 
             // toolStripUpItem
             // 
@@ -766,7 +756,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripUpItem.Image = global::IxroNix.Dispensing.Properties.Resources.Up;
             this.toolStripUpItem.Name = "toolStripUpItem";
             resources.ApplyResources(this.toolStripUpItem, "toolStripUpItem");
-            this.toolStripUpItem.Click += new System.EventHandler(this.toolStripUp_Click);
             // 
             // toolStripDownItem
             // 
@@ -775,7 +764,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDownItem.Image = global::IxroNix.Dispensing.Properties.Resources.Down;
             this.toolStripDownItem.Name = "toolStripDownItem";
             resources.ApplyResources(this.toolStripDownItem, "toolStripDownItem");
-            this.toolStripDownItem.Click += new System.EventHandler(this.toolStripDown_Click);
             // 
             // toolStripCopyItem
             // 
@@ -784,7 +772,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripCopyItem.Image = global::IxroNix.Dispensing.Properties.Resources.粘贴;
             this.toolStripCopyItem.Name = "toolStripCopyItem";
             resources.ApplyResources(this.toolStripCopyItem, "toolStripCopyItem");
-            this.toolStripCopyItem.Click += new System.EventHandler(this.toolStripCopy_Click);
+            this.toolStripCopyItem.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // toolStripStickItem
             // 
@@ -793,7 +781,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripStickItem.Image = global::IxroNix.Dispensing.Properties.Resources.Stick;
             this.toolStripStickItem.Name = "toolStripStickItem";
             resources.ApplyResources(this.toolStripStickItem, "toolStripStickItem");
-            this.toolStripStickItem.Click += new System.EventHandler(this.toolStripStick_Click);
+            this.toolStripStickItem.Click += new System.EventHandler(this.btnPaste_Click);
             // 
             // toolStripSeparator5
             // 
@@ -807,7 +795,9 @@ namespace IxroNix.Dispensing.Kuka
             this.SetSpeedToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.Import;
             this.SetSpeedToolStripMenuItem.Name = "SetSpeedToolStripMenuItem";
             resources.ApplyResources(this.SetSpeedToolStripMenuItem, "SetSpeedToolStripMenuItem");
-            this.SetSpeedToolStripMenuItem.Click += new System.EventHandler(this.SetSpeedToolStripMenuItem_Click);
+#if KUKA_MAIN_FORMS
+            this.SetSpeedToolStripMenuItem.Click += new System.EventHandler(this.BatchChange_Click);
+#endif
             // 
             // toolStripAddGroupItem
             // 
@@ -815,7 +805,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripAddGroupItem.Image = global::IxroNix.Dispensing.Properties.Resources.Add;
             this.toolStripAddGroupItem.Name = "toolStripAddGroupItem";
             resources.ApplyResources(this.toolStripAddGroupItem, "toolStripAddGroupItem");
-            this.toolStripAddGroupItem.Click += new System.EventHandler(this.toolStripAddGroup_Click);
             // 
             // toolStripSeparator13
             // 
@@ -830,7 +819,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDel.Image = global::IxroNix.Dispensing.Properties.Resources.Delete;
             this.toolStripDel.Name = "toolStripDel";
             resources.ApplyResources(this.toolStripDel, "toolStripDel");
-            this.toolStripDel.Click += new System.EventHandler(this.toolStripDel_Click);
+            this.toolStripDel.Click += new System.EventHandler(this.DeleteNode_Click);
             // 
             // 剪制方案ToolStripSeparator
             // 
@@ -845,7 +834,6 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripSplitGroupItem.Image = global::IxroNix.Dispensing.Properties.Resources.SwitchGroup;
             this.toolStripSplitGroupItem.Name = "toolStripSplitGroupItem";
             resources.ApplyResources(this.toolStripSplitGroupItem, "toolStripSplitGroupItem");
-            this.toolStripSplitGroupItem.Click += new System.EventHandler(this.toolStripSplitGroup_Click);
             // 
             // toolStripSeparator3
             // 
@@ -861,7 +849,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripInsertLabel.Image = global::IxroNix.Dispensing.Properties.Resources.InsertLabel;
             this.toolStripInsertLabel.Name = "toolStripInsertLabel";
             resources.ApplyResources(this.toolStripInsertLabel, "toolStripInsertLabel");
-            this.toolStripInsertLabel.Click += new System.EventHandler(this.toolStripInsertLabel_Click);
+            this.toolStripInsertLabel.Click += new System.EventHandler(this.AddLabel_Click);
             // 
             // toolStripSeparator6
             // 
@@ -875,16 +863,15 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripMerge.Image = global::IxroNix.Dispensing.Properties.Resources.Merge;
             this.toolStripMerge.Name = "toolStripMerge";
             resources.ApplyResources(this.toolStripMerge, "toolStripMerge");
-            this.toolStripMerge.Click += new System.EventHandler(this.toolStripMerge_Click);
             // 
             // toolStripClearIcon
             // 
-            this.toolStripClearIcon.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-            this.toolStripClearIcon.ForeColor = System.Drawing.Color.White;
-            this.toolStripClearIcon.Image = global::IxroNix.Dispensing.Properties.Resources.ClearIcon;
-            this.toolStripClearIcon.Name = "toolStripClearIcon";
-            resources.ApplyResources(this.toolStripClearIcon, "toolStripClearIcon");
-            this.toolStripClearIcon.Click += new System.EventHandler(this.toolStripClearIcon_Click);
+            this.EnableIconAndTextEarn.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+            this.EnableIconAndTextEarn.ForeColor = System.Drawing.Color.White;
+            this.EnableIconAndTextEarn.Image = global::IxroNix.Dispensing.Properties.Resources.ClearIcon;
+            this.EnableIconAndTextEarn.Name = "toolStripClearIcon";
+            resources.ApplyResources(this.EnableIconAndTextEarn, "toolStripClearIcon");
+            this.EnableIconAndTextEarn.Click += new System.EventHandler(this.MenuTool_IconAndText_Click);
             // 
             // toolStripSeparator2
             // 
@@ -953,7 +940,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripMouse.Image = global::IxroNix.Dispensing.Properties.Resources.初始化;
             resources.ApplyResources(this.toolStripMouse, "toolStripMouse");
             this.toolStripMouse.Name = "toolStripMouse";
-            this.toolStripMouse.Click += new System.EventHandler(this.toolStripInit_Click);
+            this.toolStripMouse.Click += new System.EventHandler(this.AddInit_Click);
             // 
             // toolStripMove
             // 
@@ -961,7 +948,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripMove.Image = global::IxroNix.Dispensing.Properties.Resources.移动选择;
             resources.ApplyResources(this.toolStripMove, "toolStripMove");
             this.toolStripMove.Name = "toolStripMove";
-            this.toolStripMove.Click += new System.EventHandler(this.toolStripMoveSelect_Click);
+            this.toolStripMove.Click += new System.EventHandler(this.AddMoveSelect_Click);
             // 
             // toolStripDotParam
             // 
@@ -969,7 +956,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDotParam.Image = global::IxroNix.Dispensing.Properties.Resources.点涂参数;
             resources.ApplyResources(this.toolStripDotParam, "toolStripDotParam");
             this.toolStripDotParam.Name = "toolStripDotParam";
-            this.toolStripDotParam.Click += new System.EventHandler(this.点涂参数ToolStripMenuItem_Click);
+            this.toolStripDotParam.Click += new System.EventHandler(this.AddDotParam_Click);
             // 
             // toolStripPointParam
             // 
@@ -977,7 +964,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripPointParam.Image = global::IxroNix.Dispensing.Properties.Resources.PointParam;
             this.toolStripPointParam.Name = "EHH1TcKd8n";
             resources.ApplyResources(this.toolStripPointParam, "EHH1TcKd8n");
-            this.toolStripPointParam.Click += new System.EventHandler(this.toolStripPointParam_Click);
+            this.toolStripPointParam.Click += new System.EventHandler(this.AddRetractParam_Click);
             // 
             // toolStripLineSpeed
             // 
@@ -985,7 +972,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripLineSpeed.Image = global::IxroNix.Dispensing.Properties.Resources.线段速度;
             resources.ApplyResources(this.toolStripLineSpeed, "a2m1IaUGP4");
             this.toolStripLineSpeed.Name = "a2m1IaUGP4";
-            this.toolStripLineSpeed.Click += new System.EventHandler(this.线段速度ToolStripMenuItem_Click);
+            this.toolStripLineSpeed.Click += new System.EventHandler(this.AddLineSpeed_Click);
             // 
             // toolStripDelayButton
             // 
@@ -993,7 +980,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDelayButton.Image = global::IxroNix.Dispensing.Properties.Resources.延时;
             resources.ApplyResources(this.toolStripDelayButton, "QyTexcNdYv");
             this.toolStripDelayButton.Name = "QyTexcNdYv";
-            this.toolStripDelayButton.Click += new System.EventHandler(this.toolStripDelay_Click);
+            this.toolStripDelayButton.Click += new System.EventHandler(this.AddDelay_Click);
             // 
             // toolStripMark
             // 
@@ -1001,7 +988,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripMark.Image = global::IxroNix.Dispensing.Properties.Resources.标签;
             resources.ApplyResources(this.toolStripMark, "ud71OZgmZV");
             this.toolStripMark.Name = "ud71OZgmZV";
-            this.toolStripMark.Click += new System.EventHandler(this.标志ToolStripMenuItem_Click);
+            this.toolStripMark.Click += new System.EventHandler(this.AddLabel_Click);
             // 
             // toolStripSeparatorTools1
             // 
@@ -1015,7 +1002,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripAction.Image = global::IxroNix.Dispensing.Properties.Resources.移动;
             resources.ApplyResources(this.toolStripAction, "toolStripActionButton");
             this.toolStripAction.Name = "toolStripActionButton";
-            this.toolStripAction.Click += new System.EventHandler(this.toolStripMove_Click);
+            this.toolStripAction.Click += new System.EventHandler(this.AddMove_Click);
             // 
             // toolStripDot
             // 
@@ -1023,7 +1010,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripDot.Image = global::IxroNix.Dispensing.Properties.Resources.点涂;
             resources.ApplyResources(this.toolStripDot, "toolStripDot");
             this.toolStripDot.Name = "toolStripDot";
-            this.toolStripDot.Click += new System.EventHandler(this.toolStripDot_Click);
+            this.toolStripDot.Click += new System.EventHandler(this.AddDot_Click);
             // 
             // toolStripStart
             // 
@@ -1031,7 +1018,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripStart.Image = global::IxroNix.Dispensing.Properties.Resources.起始点;
             resources.ApplyResources(this.toolStripStart, "toolStripStart");
             this.toolStripStart.Name = "toolStripStart";
-            this.toolStripStart.Click += new System.EventHandler(this.toolStripRegionStart_Click);
+            this.toolStripStart.Click += new System.EventHandler(this.AddStartPoint_Click);
             // 
             // toolStripEnd
             // 
@@ -1039,7 +1026,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripEnd.Image = global::IxroNix.Dispensing.Properties.Resources.结束点;
             resources.ApplyResources(this.toolStripEnd, "toolStripEnd");
             this.toolStripEnd.Name = "toolStripEnd";
-            this.toolStripEnd.Click += new System.EventHandler(this.toolStripRegionEnd_Click);
+            this.toolStripEnd.Click += new System.EventHandler(this.AddEndPoint_Click);
             // 
             // toolStripLineButton
             // 
@@ -1047,7 +1034,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripLineButton.Image = global::IxroNix.Dispensing.Properties.Resources.直线;
             resources.ApplyResources(this.toolStripLineButton, "toolStripLineButton");
             this.toolStripLineButton.Name = "toolStripLineButton";
-            this.toolStripLineButton.Click += new System.EventHandler(this.toolStripLine_Click);
+            this.toolStripLineButton.Click += new System.EventHandler(this.AddLine_Click);
             // 
             // toolStripArcPathButton
             // 
@@ -1055,7 +1042,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripArcPathButton.Image = global::IxroNix.Dispensing.Properties.Resources.ArcPath;
             resources.ApplyResources(this.toolStripArcPathButton, "toolStripArcPathButton");
             this.toolStripArcPathButton.Name = "toolStripArcPathButton";
-            this.toolStripArcPathButton.Click += new System.EventHandler(this.ArcPathToolStripMenuItem_Click);
+            this.toolStripArcPathButton.Click += new System.EventHandler(this.AddPolyline_Click);
             // 
             // toolStripArcButton
             // 
@@ -1063,7 +1050,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripArcButton.Image = global::IxroNix.Dispensing.Properties.Resources.Arc;
             resources.ApplyResources(this.toolStripArcButton, "toolStripArcButton");
             this.toolStripArcButton.Name = "toolStripArcButton";
-            this.toolStripArcButton.Click += new System.EventHandler(this.arc_Click);
+            this.toolStripArcButton.Click += new System.EventHandler(this.AddThreePointArc_Click);
             // 
             // toolStripCurveButton
             // 
@@ -1071,7 +1058,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripCurveButton.Image = global::IxroNix.Dispensing.Properties.Resources.曲线;
             resources.ApplyResources(this.toolStripCurveButton, "toolStripCurveButton");
             this.toolStripCurveButton.Name = "toolStripCurveButton";
-            this.toolStripCurveButton.Click += new System.EventHandler(this.toolStripCurve_Click);
+            this.toolStripCurveButton.Click += new System.EventHandler(this.AddCurve_Click);
             // 
             // toolStripSeparatorTools2
             // 
@@ -1084,7 +1071,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripTrackStart.Image = global::IxroNix.Dispensing.Properties.Resources.阵列;
             resources.ApplyResources(this.toolStripTrackStart, "NTc1B6p0Xg");
             this.toolStripTrackStart.Name = "NTc1B6p0Xg";
-            this.toolStripTrackStart.Click += new System.EventHandler(this.toolStripOrbitTrackStart_Click);
+            this.toolStripTrackStart.Click += new System.EventHandler(this.AddArray_Click);
             // 
             // toolStripTrackFollow
             // 
@@ -1092,7 +1079,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripTrackFollow.Image = global::IxroNix.Dispensing.Properties.Resources.阵列跟随;
             resources.ApplyResources(this.toolStripTrackFollow, "npo1p9gdVg");
             this.toolStripTrackFollow.Name = "npo1p9gdVg";
-            this.toolStripTrackFollow.Click += new System.EventHandler(this.toolStripOrbitTrackFollow_Click);
+            this.toolStripTrackFollow.Click += new System.EventHandler(this.AddArrayFollow_Click);
             // 
             // toolStripTrackEnd
             // 
@@ -1100,7 +1087,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripTrackEnd.Image = global::IxroNix.Dispensing.Properties.Resources.阵列结束;
             resources.ApplyResources(this.toolStripTrackEnd, "EE217HFeEL");
             this.toolStripTrackEnd.Name = "EE217HFeEL";
-            this.toolStripTrackEnd.Click += new System.EventHandler(this.toolStripOrbitTrackEnd_Click);
+            this.toolStripTrackEnd.Click += new System.EventHandler(this.AddArrayEnd_Click);
             // 
             // toolStripSeparatorTools3
             // 
@@ -1113,7 +1100,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripIdle.Image = global::IxroNix.Dispensing.Properties.Resources.驱动;
             resources.ApplyResources(this.toolStripIdle, "toolStripIdle");
             this.toolStripIdle.Name = "toolStripIdle";
-            this.toolStripIdle.Click += new System.EventHandler(this.工艺包ToolStripMenuItem_Click);
+            this.toolStripIdle.Click += new System.EventHandler(this.AddDrive_Click);
             // 
             // tableLayoutPanel7
             // 
@@ -1134,7 +1121,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripSeparatorView1,
             this.toolStripAutoRange,
             this.toolStripSeparatorView2,
-            this.toolStripViewMode});
+            this.btnShowObject});
             this.myToolStrip4.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
             resources.ApplyResources(this.myToolStrip4, "myToolStrip4");
             this.myToolStrip4.Name = "myToolStrip4";
@@ -1146,7 +1133,9 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripFilter.Image = global::IxroNix.Dispensing.Properties.Resources.Filter;
             resources.ApplyResources(this.toolStripFilter, "KgAlvc3LGW");
             this.toolStripFilter.Name = "KgAlvc3LGW";
+#if KUKA_MAIL_FILTER
             this.toolStripFilter.Click += new System.EventHandler(this.btnFilter_Click);
+#endif
             // 
             // toolStripZoomIn
             // 
@@ -1154,7 +1143,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripZoomIn.Image = global::IxroNix.Dispensing.Properties.Resources.ZoomIn;
             resources.ApplyResources(this.toolStripZoomIn, "t9Mlcefgf6");
             this.toolStripZoomIn.Name = "t9Mlcefgf6";
-            this.toolStripZoomIn.Click += new System.EventHandler(this.btnZoomIn_Click);
+            this.toolStripZoomIn.Click += new System.EventHandler(this.MenuView3D_Front_Click);
             // 
             // toolStripZoomOut
             // 
@@ -1162,7 +1151,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripZoomOut.Image = global::IxroNix.Dispensing.Properties.Resources.ZoomOut;
             resources.ApplyResources(this.toolStripZoomOut, "Lholx9P14y");
             this.toolStripZoomOut.Name = "Lholx9P14y";
-            this.toolStripZoomOut.Click += new System.EventHandler(this.btnZoomOut_Click);
+            this.toolStripZoomOut.Click += new System.EventHandler(this.MenuView3D_Back_Click);
             // 
             // toolStripSeparatorView1
             // 
@@ -1176,7 +1165,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripAutoRange.Image = global::IxroNix.Dispensing.Properties.Resources.AutoRange;
             resources.ApplyResources(this.toolStripAutoRange, "ERklDxAXOs");
             this.toolStripAutoRange.Name = "ERklDxAXOs";
-            this.toolStripAutoRange.Click += new System.EventHandler(this.btnAutoRange_Click);
+            this.toolStripAutoRange.Click += new System.EventHandler(this.MenuView3D_Fit_Click);
             // 
             // toolStripSeparatorView2
             // 
@@ -1185,23 +1174,23 @@ namespace IxroNix.Dispensing.Kuka
             // 
             // toolStripViewMode
             // 
-            this.toolStripViewMode.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            resources.ApplyResources(this.toolStripViewMode, "kfv16GJdVv");
-            this.toolStripViewMode.Name = "kfv16GJdVv";
-            this.toolStripViewMode.Click += new System.EventHandler(this.toolStripViewMode_Click);
+            this.btnShowObject.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            resources.ApplyResources(this.btnShowObject, "kfv16GJdVv");
+            this.btnShowObject.Name = "kfv16GJdVv";
+            this.btnShowObject.Click += new System.EventHandler(this.MenuView3D_ShowObject_Click);
             // 
             // panelViewport
             // 
-            this.panelViewport.Controls.Add(this.elementHost1);
+            this.panelViewport.Controls.Add(this.elementHost3DView);
             resources.ApplyResources(this.panelViewport, "j9KljoeLyw");
             this.panelViewport.Name = "j9KljoeLyw";
             // 
             // elementHost1
             // 
-            this.elementHost1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-            resources.ApplyResources(this.elementHost1, "elementHost1");
-            this.elementHost1.Name = "elementHost1";
-            this.elementHost1.Child = null;
+            this.elementHost3DView.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+            resources.ApplyResources(this.elementHost3DView, "elementHost1");
+            this.elementHost3DView.Name = "elementHost1";
+            this.elementHost3DView.Child = null;
             // 
             // toolStripSeparatorStatus
             // 
@@ -1210,35 +1199,34 @@ namespace IxroNix.Dispensing.Kuka
             // 
             // myStatusStrip1
             // 
-            this.myStatusStrip1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-            resources.ApplyResources(this.myStatusStrip1, "myStatusStrip1");
-            this.myStatusStrip1.ForeColor = System.Drawing.Color.White;
-            this.myStatusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripStatusLabel1});
-            this.myStatusStrip1.Name = "myStatusStrip1";
+            this.StatusStrip1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+            resources.ApplyResources(this.StatusStrip1, "myStatusStrip1");
+            this.StatusStrip1.ForeColor = System.Drawing.Color.White;
+            this.StatusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.LabelPos1});
+            this.StatusStrip1.Name = "myStatusStrip1";
             // 
             // toolStripStatusLabel1
             // 
-            this.toolStripStatusLabel1.ForeColor = System.Drawing.Color.White;
-            this.toolStripStatusLabel1.Name = "WaveP90bXQ";
-            resources.ApplyResources(this.toolStripStatusLabel1, "WaveP90bXQ");
-            this.toolStripStatusLabel1.DoubleClick += new System.EventHandler(this.toolStripStatusLabel1_DoubleClick);
+            this.LabelPos1.ForeColor = System.Drawing.Color.White;
+            this.LabelPos1.Name = "WaveP90bXQ";
+            resources.ApplyResources(this.LabelPos1, "WaveP90bXQ");
             // 
             // timerUpdateUI
             // 
-            this.timerUpdateUI.Tick += new System.EventHandler(this.timerIdle_Tick);
+            this.Timer1.Tick += new System.EventHandler(this.Timer1_Tick);
             // 
             // timerInit
             // 
-            this.timerInit.Interval = 20;
-            this.timerInit.Tick += new System.EventHandler(this.timerInit_Tick);
+            this.Timer2.Interval = 20;
+            this.Timer2.Tick += new System.EventHandler(this.Dj_timer_Tick);
             // 
             // tableLayoutPanel4
             // 
-            resources.ApplyResources(this.tableLayoutPanel4, "tableLayoutPanel4");
-            this.tableLayoutPanel4.Controls.Add(this.myStatusStrip1, 0, 1);
-            this.tableLayoutPanel4.Controls.Add(this.splitContainerEx1, 0, 0);
-            this.tableLayoutPanel4.Name = "tableLayoutPanel4";
+            resources.ApplyResources(this.TableLayoutPanel4, "tableLayoutPanel4");
+            this.TableLayoutPanel4.Controls.Add(this.StatusStrip1, 0, 1);
+            this.TableLayoutPanel4.Controls.Add(this.splitContainerEx1, 0, 0);
+            this.TableLayoutPanel4.Name = "tableLayoutPanel4";
             // 
             // DisEdit
             // 
@@ -1246,12 +1234,96 @@ namespace IxroNix.Dispensing.Kuka
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Controls.Add(this.tableLayoutPanel4);
+            this.Controls.Add(this.TableLayoutPanel4);
             this.DoubleBuffered = true;
             this.ForeColor = System.Drawing.Color.White;
             this.Name = "DisEdit";
             this.Load += new System.EventHandler(this.DisEdit_Load);
-            this.Disposed += new System.EventHandler(this.DisEdit_Disposed);
+            this.Load += new System.EventHandler(this.DisEditKuka_Load);
+            // 
+            // 其余由代码使用的控件：树右键菜单的剪切/粘贴/启用/禁用/点位等项、撤销/重做、点位来源与 3D 视图菜单
+            // 
+            this.w5wewGQKq3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.BmPeXKmymJ = new System.Windows.Forms.ToolStripMenuItem();
+            this.Xp9eVDbOjx = new System.Windows.Forms.ToolStripMenuItem();
+            this.TyEer8yDVa = new System.Windows.Forms.ToolStripMenuItem();
+            this.BOael7bP99 = new System.Windows.Forms.ToolStripMenuItem();
+            this.YmVeeI3voH = new System.Windows.Forms.ToolStripMenuItem();
+            this.R5QeTinV6y = new System.Windows.Forms.ToolStripMenuItem();
+            this.Hx0e3KxMCG = new System.Windows.Forms.ToolStripMenuItem();
+            this.LYye1VatLG = new System.Windows.Forms.ToolStripMenuItem();
+            this.Af8ehL0LSt = new System.Windows.Forms.ToolStripMenuItem();
+            this.f8m1XVcTTJ = new System.Windows.Forms.ToolStripMenuItem();
+            this.CKE1hQSNpb = new System.Windows.Forms.ToolStripMenuItem();
+            this.CqMeG4ddaZ = new System.Windows.Forms.ToolStripMenuItem();
+            this.aNCeCrSgtt = new System.Windows.Forms.ToolStripMenuItem();
+            this.rTk13J6vNY = new System.Windows.Forms.ToolStripMenuItem();
+            this.wAvegyiydt = new System.Windows.Forms.ToolStripMenuItem();
+            this.edoeap4kPI = new System.Windows.Forms.ToolStripMenuItem();
+            this.xtbe4OxQbu = new System.Windows.Forms.ToolStripMenuItem();
+            this.K3beWvCcak = new System.Windows.Forms.ToolStripMenuItem();
+            this.E3veoJMw9N = new System.Windows.Forms.ToolStripSeparator();
+            this.fiGeE2gEXl = new System.Windows.Forms.ToolStripSeparator();
+            this.rHRe2MxIH7 = new System.Windows.Forms.ToolStripButton();
+            this.k0MefPldJo = new System.Windows.Forms.ToolStripButton();
+            this.deO1V3fNmT = new System.Windows.Forms.ToolStripButton();
+            this.BdVemqjyDN = new System.Windows.Forms.ToolStripButton();
+            this.TTI1EW24yG = new System.Windows.Forms.ToolStripButton();
+            this.ToolButton1 = new System.Windows.Forms.ToolStripButton();
+            this.Menu3DObject = new IxroNix.Control.Control.MyContextMenuStrip(this.components);
+            this.MenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.MenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.MenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.MenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+            this.iconContentContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.w5wewGQKq3, this.BmPeXKmymJ, this.Xp9eVDbOjx, this.TyEer8yDVa, this.BOael7bP99, this.YmVeeI3voH, this.R5QeTinV6y, this.Hx0e3KxMCG, this.LYye1VatLG, this.Af8ehL0LSt, this.f8m1XVcTTJ, this.CKE1hQSNpb, this.CqMeG4ddaZ, this.aNCeCrSgtt, this.rTk13J6vNY, this.wAvegyiydt, this.E3veoJMw9N, this.edoeap4kPI, this.xtbe4OxQbu, this.fiGeE2gEXl, this.K3beWvCcak});
+            this.myToolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.rHRe2MxIH7, this.k0MefPldJo, this.deO1V3fNmT, this.BdVemqjyDN });
+            this.myToolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.TTI1EW24yG, this.ToolButton1 });
+            this.Menu3DObject.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.MenuItem1, this.MenuItem2, this.MenuItem3, this.MenuItem4 });
+            this.elementHost3DView.ContextMenuStrip = this.Menu3DObject;
+            this.w5wewGQKq3.Click += new System.EventHandler(this.btnCut_Click);
+            this.BmPeXKmymJ.Click += new System.EventHandler(this.btnForcePaste_Click);
+            this.Xp9eVDbOjx.Click += new System.EventHandler(this.btnCopyPaste_Click);
+            this.YmVeeI3voH.Click += new System.EventHandler(this.MenuObject_Enable_Click);
+            this.R5QeTinV6y.Click += new System.EventHandler(this.MenuObject_Disable_Click);
+            this.Hx0e3KxMCG.Click += new System.EventHandler(this.MenuKuka_Move1st_Click);
+            this.LYye1VatLG.Click += new System.EventHandler(this.MenuKuka_MoveLast_Click);
+            this.rTk13J6vNY.Click += new System.EventHandler(this.SaveFile_Click);
+            this.edoeap4kPI.Click += new System.EventHandler(this.AddPositionDot_Click);
+            this.xtbe4OxQbu.Click += new System.EventHandler(this.DeleteNode_Click);
+            this.TTI1EW24yG.Click += new System.EventHandler(this.TogglePointSource_Click);
+            this.ToolButton1.Click += new System.EventHandler(this.ToolStripButton11_Click_1);
+            this.MenuItem1.Click += new System.EventHandler(this.MenuView3D_ShowObject_Click);
+            this.MenuItem2.Click += new System.EventHandler(this.MenuView3D_Front_Click);
+            this.MenuItem3.Click += new System.EventHandler(this.MenuView3D_Back_Click);
+            this.MenuItem4.Click += new System.EventHandler(this.MenuView3D_Fit_Click);
+            // 布局（设计资源未随程序提供，这里给出最简的停靠与行列）
+            this.TableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TableLayoutPanel4.ColumnCount = 1;
+            this.TableLayoutPanel4.RowCount = 2;
+            this.TableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.TableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.splitContainerEx1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainerEx1.SplitterDistance = 420;
+            this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel6.ColumnCount = 2;
+            this.tableLayoutPanel6.RowCount = 4;
+            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel6.SetColumnSpan(this.myToolStrip3, 2);
+            this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.treeView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.toolStrip5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel7.ColumnCount = 1;
+            this.tableLayoutPanel7.RowCount = 2;
+            this.tableLayoutPanel7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.tableLayoutPanel7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.panelViewport.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.elementHost3DView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainerEx1.Panel1.ResumeLayout(false);
             this.splitContainerEx1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerEx1)).EndInit();
@@ -1271,12 +1343,142 @@ namespace IxroNix.Dispensing.Kuka
             this.myToolStrip4.ResumeLayout(false);
             this.myToolStrip4.PerformLayout();
             this.panelViewport.ResumeLayout(false);
-            this.myStatusStrip1.ResumeLayout(false);
-            this.myStatusStrip1.PerformLayout();
-            this.tableLayoutPanel4.ResumeLayout(false);
-            this.tableLayoutPanel4.PerformLayout();
+            this.StatusStrip1.ResumeLayout(false);
+            this.StatusStrip1.PerformLayout();
+            this.TableLayoutPanel4.ResumeLayout(false);
+            this.TableLayoutPanel4.PerformLayout();
             this.ResumeLayout(false);
 
         }
+
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel6;
+        private IxroNix.Control.Control.MyToolStrip myToolStrip2;
+        private System.Windows.Forms.ToolStripButton toolStripDynamicAdjust;
+        private System.Windows.Forms.ToolStripButton toolStripVolumeCompensation;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripButton toolStripStripBackCalibration;
+        private System.Windows.Forms.ToolStripButton toolStripSave;
+        private System.Windows.Forms.ToolStripButton toolStripLoad;
+        private System.Windows.Forms.ToolStripButton toolStripUp;
+        private System.Windows.Forms.ToolStripButton toolStripDown;
+        private System.Windows.Forms.ToolStripButton toolStripCopy;
+        private System.Windows.Forms.ToolStripButton toolStripStick;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorScripts;
+        private System.Windows.Forms.ToolStripComboBox scriptsComboBox1;
+        private System.Windows.Forms.ToolStripButton toolStripScriptListImport;
+        private System.Windows.Forms.ToolStripButton toolStripScriptListDelete;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripButton toolStripScriptListSave;
+        private System.Windows.Forms.ToolStripButton toolStripScriptListClear;
+        private IxroNix.Control.Control.MyToolStrip myToolStrip3;
+        private System.Windows.Forms.ToolStripButton toolStripAddLayer;
+        private System.Windows.Forms.ToolStripButton toolStripToOutputFile;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
+        private System.Windows.Forms.ToolStripButton toolStripSwitchGroupNo;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator29;
+        private IxroNix.Control.Control.MyContextMenuStrip iconContentContextMenu;
+        private System.Windows.Forms.ToolStripMenuItem toolStripAdd;
+        private System.Windows.Forms.ToolStripMenuItem toolStripBase;
+        private System.Windows.Forms.ToolStripMenuItem toolStripInit;
+        private System.Windows.Forms.ToolStripMenuItem 移动选择ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDelay;
+        private System.Windows.Forms.ToolStripMenuItem 点涂参数ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripPointParamItem;
+        private System.Windows.Forms.ToolStripMenuItem 线段速度ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 标志ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripRegion;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMoveItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripRegionStart;
+        private System.Windows.Forms.ToolStripMenuItem toolStripRegionEnd;
+        private System.Windows.Forms.ToolStripMenuItem toolStripLine;
+        private System.Windows.Forms.ToolStripMenuItem arc;
+        private System.Windows.Forms.ToolStripMenuItem ArcPathToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripCurve;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDotGroup;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDotItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripOrbitTrack;
+        private System.Windows.Forms.ToolStripMenuItem toolStripOrbitTrackStart;
+        private System.Windows.Forms.ToolStripMenuItem toolStripOrbitTrackFollow;
+        private System.Windows.Forms.ToolStripMenuItem toolStripOrbitTrackEnd;
+        private System.Windows.Forms.ToolStripMenuItem toolStripProcess;
+        private System.Windows.Forms.ToolStripMenuItem 工艺包ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDynamicAdjustItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripVolumeCompensationItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripRefresh;
+        private System.Windows.Forms.ToolStripMenuItem toolStripReset;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDelete;
+        private System.Windows.Forms.ToolStripMenuItem toolStripUpItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDownItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripCopyItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripStickItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem SetSpeedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripAddGroupItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripDel;
+        private System.Windows.Forms.ToolStripSeparator 剪制方案ToolStripSeparator;
+        private System.Windows.Forms.ToolStripMenuItem toolStripSplitGroupItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem toolStripInsertLabel;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMerge;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ImageList imageListIcon;
+        private System.Windows.Forms.ToolStripButton toolStripMouse;
+        private System.Windows.Forms.ToolStripButton toolStripMove;
+        private System.Windows.Forms.ToolStripButton toolStripDotParam;
+        private System.Windows.Forms.ToolStripButton toolStripPointParam;
+        private System.Windows.Forms.ToolStripButton toolStripLineSpeed;
+        private System.Windows.Forms.ToolStripButton toolStripDelayButton;
+        private System.Windows.Forms.ToolStripButton toolStripMark;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorTools1;
+        private System.Windows.Forms.ToolStripButton toolStripAction;
+        private System.Windows.Forms.ToolStripButton toolStripDot;
+        private System.Windows.Forms.ToolStripButton toolStripStart;
+        private System.Windows.Forms.ToolStripButton toolStripEnd;
+        private System.Windows.Forms.ToolStripButton toolStripLineButton;
+        private System.Windows.Forms.ToolStripButton toolStripArcPathButton;
+        private System.Windows.Forms.ToolStripButton toolStripArcButton;
+        private System.Windows.Forms.ToolStripButton toolStripCurveButton;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorTools2;
+        private System.Windows.Forms.ToolStripButton toolStripTrackStart;
+        private System.Windows.Forms.ToolStripButton toolStripTrackFollow;
+        private System.Windows.Forms.ToolStripButton toolStripTrackEnd;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorTools3;
+        private System.Windows.Forms.ToolStripButton toolStripIdle;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel7;
+        private IxroNix.Control.Control.MyToolStrip myToolStrip4;
+        private System.Windows.Forms.ToolStripButton toolStripFilter;
+        private System.Windows.Forms.ToolStripButton toolStripZoomIn;
+        private System.Windows.Forms.ToolStripButton toolStripZoomOut;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorView1;
+        private System.Windows.Forms.ToolStripButton toolStripAutoRange;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorView2;
+        private System.Windows.Forms.Panel panelViewport;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorStatus;
+        private System.Windows.Forms.ToolStripMenuItem w5wewGQKq3;
+        private System.Windows.Forms.ToolStripMenuItem BmPeXKmymJ;
+        private System.Windows.Forms.ToolStripMenuItem Xp9eVDbOjx;
+        private System.Windows.Forms.ToolStripMenuItem TyEer8yDVa;
+        private System.Windows.Forms.ToolStripMenuItem BOael7bP99;
+        private System.Windows.Forms.ToolStripMenuItem YmVeeI3voH;
+        private System.Windows.Forms.ToolStripMenuItem R5QeTinV6y;
+        private System.Windows.Forms.ToolStripMenuItem Hx0e3KxMCG;
+        private System.Windows.Forms.ToolStripMenuItem LYye1VatLG;
+        private System.Windows.Forms.ToolStripMenuItem Af8ehL0LSt;
+        private System.Windows.Forms.ToolStripMenuItem f8m1XVcTTJ;
+        private System.Windows.Forms.ToolStripMenuItem CKE1hQSNpb;
+        private System.Windows.Forms.ToolStripMenuItem CqMeG4ddaZ;
+        private System.Windows.Forms.ToolStripMenuItem aNCeCrSgtt;
+        private System.Windows.Forms.ToolStripMenuItem rTk13J6vNY;
+        private System.Windows.Forms.ToolStripMenuItem wAvegyiydt;
+        private System.Windows.Forms.ToolStripMenuItem edoeap4kPI;
+        private System.Windows.Forms.ToolStripMenuItem xtbe4OxQbu;
+        private System.Windows.Forms.ToolStripMenuItem K3beWvCcak;
+        private System.Windows.Forms.ToolStripSeparator E3veoJMw9N;
+        private System.Windows.Forms.ToolStripSeparator fiGeE2gEXl;
+        private System.Windows.Forms.ToolStripButton rHRe2MxIH7;
+        private System.Windows.Forms.ToolStripButton k0MefPldJo;
+        private System.Windows.Forms.ToolStripButton deO1V3fNmT;
+        private System.Windows.Forms.ToolStripButton BdVemqjyDN;
+        private System.Windows.Forms.ToolStripButton TTI1EW24yG;
     }
 }

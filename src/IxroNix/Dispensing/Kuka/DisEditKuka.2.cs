@@ -21,6 +21,7 @@ namespace IxroNix.Dispensing.Kuka
 {
 	public partial class DisEditKuka : UserControl
 	{
+#if KUKA_MAIN_FORMS // CAD 导入与批量修改：Main/CADForm、Main/BatchChangeForm 进入编译后去掉此条件
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ImportCad_Click(object sender, EventArgs e)
 		{
@@ -43,7 +44,7 @@ namespace IxroNix.Dispensing.Kuka
 						// Order matters here. Undo is saved first, the tree is replaced, written,
 						// then read back, so the view shows what was stored. Any exception is
 						// shown to the user instead of being thrown on.
-						SaveUndoState(treeView1);
+						ADD_UndoList(treeView1);
 						ReplaceWithCadNodes(treeView1, cADForm.Result);
 						Write_db();
 						Read_db();
@@ -223,7 +224,7 @@ namespace IxroNix.Dispensing.Kuka
 			{
 				// Undo is saved before any node changes, so one Undo reverts the whole batch.
 				// Unlike CAD import and delete, this handler writes nothing to the database.
-				SaveUndoState(treeView1);
+				ADD_UndoList(treeView1);
 				BatchChangeForm._Option meOption = form.MeOption;
 				// Only direct children of the root are visited, grouped by ImageIndex. Each image
 				// kind accepts its own set of options, and any option it does not accept is
@@ -430,6 +431,7 @@ namespace IxroNix.Dispensing.Kuka
 				MessageBox.Show(FindForm(), new Message(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29026), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29042), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29090), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29106), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29126), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29186)), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 			}
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DeleteNode_Click(object sender, EventArgs e)
@@ -441,7 +443,7 @@ namespace IxroNix.Dispensing.Kuka
 			if (MessageBox.Show(FindForm(), new Message(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29234), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29254), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29316), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29342), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29376), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29402)), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 			{
 				TreeListNode treeListNode = (TreeListNode)treeView1.SelectedObjects[0];
-				SaveUndoState(treeView1);
+				ADD_UndoList(treeView1);
 				// Parent is dereferenced, so a node without a parent, such as a root, cannot be
 				// deleted this way.
 				treeListNode.Parent.Nodes.Remove(treeListNode);
@@ -459,7 +461,7 @@ namespace IxroNix.Dispensing.Kuka
 			if (MessageBox.Show(FindForm(), new Message(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29450), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29470), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29526), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29552), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29586), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29630)), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 			{
 				TreeListNode treeListNode = (TreeListNode)treeView1.SelectedObjects[0];
-				SaveUndoState(treeView1);
+				ADD_UndoList(treeView1);
 				// When the toggle is checked, the point is the robot's live position. Otherwise it
 				// is taken from the selected index, which is -1 when nothing is selected.
 				IxroNix.Data.Main.BaseStructure.XYZABCPosition position = (TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition));
@@ -504,62 +506,62 @@ namespace IxroNix.Dispensing.Kuka
 					switch (e.KeyCode)
 					{
 					case Keys.Up:
-						if (e3Ve7kYvCo.Enabled)
+						if (toolStripUp.Enabled)
 						{
-							MoveNodeUp();
+							MoveUp();
 						}
 						return;
 					case Keys.Down:
-						if (q5Veuutu2l.Enabled)
+						if (toolStripDown.Enabled)
 						{
-							MoveNodeDown();
+							MoveDown();
 						}
 						return;
 					case Keys.X:
 						if (w5wewGQKq3.Enabled)
 						{
-							CutNodes();
+							剪切ToolStripMenuItem_Click();
 						}
 						return;
 					case Keys.C:
-						if (XbJeK60TPR.Enabled)
+						if (toolStripCopy.Enabled)
 						{
-							CopyNodes();
+							复制ToolStripMenuItem_Click();
 						}
 						return;
 					case Keys.V:
-						if (qUfeSSP5Ne.Enabled)
+						if (toolStripStick.Enabled)
 						{
-							PasteNodes();
+							插入ToolStripMenuItem_Click();
 						}
 						return;
 					case Keys.Z:
 						if (Xp9eVDbOjx.Enabled)
 						{
-							Undo();
+							ADD_Redo(treeView1);
 						}
 						return;
 					case Keys.U:
 						if (rHRe2MxIH7.Enabled)
 						{
-							UpdateNodes(treeView1);
+							ADD_Redo(treeView1);
 						}
 						return;
 					case Keys.R:
 						if (k0MefPldJo.Enabled)
 						{
-							ReverseNodes(treeView1);
+							ADD_Undo(treeView1);
 						}
 						return;
 					case Keys.I:
-						((ToolStripDropDown)krhlYZhgWT).Show();
-						lWpldNL2Rn.ShowDropDown();
+						((ToolStripDropDown)iconContentContextMenu).Show();
+						toolStripAdd.ShowDropDown();
 						return;
 					}
 				}
-				else if (e.KeyCode == Keys.Delete && WULekXpsac.Enabled)
+				else if (e.KeyCode == Keys.Delete && toolStripDel.Enabled)
 				{
-					DeleteSelectedNodes();
+					DeleteSelected();
 				}
 			}
 		}

@@ -92,7 +92,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // The database mutex is taken before the early return so that the finally block,
                 // which always releases it, never releases a mutex this thread does not own.
-                DispensingKuka.DbMutex.WaitOne();
+                DispensingKuka.GroupMutex.WaitOne();
                 if (PLC.CurrentID == 0) return;
                 // This flag is cleared while the tree is rebuilt and set again in finally, so it
                 // is true again after both a failed load and an early return.
@@ -127,15 +127,15 @@ namespace IxroNix.Dispensing.Kuka
 
                 }
                 // Restarting the timer makes its interval count from the moment the load finishes.
-                L0llUTpmb3.Stop();
-                L0llUTpmb3.Start();
+                Timer2.Stop();
+                Timer2.Start();
                 // History from the previous program is discarded, so undo cannot bring back steps
                 // belonging to another group or work object.
-                Dis.UndoList.Clear();
-                Dis.UndoRedoList.Clear();
+                Dis.NodeListA.Clear();
+                Dis.NodeListB.Clear();
                 treeView1.Expand(treeView1.Nodes[0]);//自动展开
-                k0MefPldJo.Enabled = Dis.UndoRedoList.Count > 0;
-                rHRe2MxIH7.Enabled = Dis.UndoList.Count > 0;
+                k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
+                rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
                 BOael7bP99.Enabled = k0MefPldJo.Enabled;
                 TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
 
@@ -146,11 +146,11 @@ namespace IxroNix.Dispensing.Kuka
             }
             finally
             {
-                DispensingKuka.DbMutex.ReleaseMutex();
+                DispensingKuka.GroupMutex.ReleaseMutex();
                 Dj0lPwIkYV = true;
                 // The 3D view is redrawn even when loading fails, so it always matches whatever
                 // the tree holds.
-                DImension(View3D);//读取刷新图行
+                UpdateViewport(View3D);//读取刷新图行
             }
 
         }
@@ -187,13 +187,13 @@ namespace IxroNix.Dispensing.Kuka
                         }
                     }
                 }
-                L0llUTpmb3.Stop();
-                L0llUTpmb3.Start();
-                Dis.UndoList.Clear();
-                Dis.UndoRedoList.Clear();
+                Timer2.Stop();
+                Timer2.Start();
+                Dis.NodeListA.Clear();
+                Dis.NodeListB.Clear();
                 treeView1.Expand(treeView1.Nodes[0]);//自动展开
-                k0MefPldJo.Enabled = Dis.UndoRedoList.Count > 0;
-                rHRe2MxIH7.Enabled = Dis.UndoList.Count > 0;
+                k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
+                rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
                 BOael7bP99.Enabled = k0MefPldJo.Enabled;
                 TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
             }
@@ -204,7 +204,7 @@ namespace IxroNix.Dispensing.Kuka
             finally
             {
                 Dj0lPwIkYV = true;
-                DImension(View3D);//读取刷新图行
+                UpdateViewport(View3D);//读取刷新图行
             }
         }
 
@@ -244,7 +244,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // Find, Del and Add run under one mutex hold, so no other writer can slip in
                 // between deleting the old row and adding the new one.
-                DispensingKuka.DbMutex.WaitOne();
+                DispensingKuka.GroupMutex.WaitOne();
                 byte[] data = new byte[0];
                 List<Dis_row> rows = DispensingKuka.Dis_db.Find(PLC.CurrentID, Dis.GroupIndex, (int)Dis.EditNum);
                 if (rows.Count > 0)
@@ -304,7 +304,7 @@ namespace IxroNix.Dispensing.Kuka
                 // even after an exception.
                 Dis.UpDate = true;
                 Dis.D3ObjectUpdata();
-                DispensingKuka.DbMutex.ReleaseMutex();
+                DispensingKuka.GroupMutex.ReleaseMutex();
             }
         }
 
@@ -319,7 +319,7 @@ namespace IxroNix.Dispensing.Kuka
             // only the given group index is written.
             try
             {
-                DispensingKuka.DbMutex.WaitOne();
+                DispensingKuka.GroupMutex.WaitOne();
                 byte[] data = new byte[0];
                 List<Dis_row> rows = DispensingKuka.Dis_db.Find(PLC.CurrentID, GroupIndex, (int)Dis.EditNum);
                 if (rows.Count > 0)
@@ -346,7 +346,7 @@ namespace IxroNix.Dispensing.Kuka
                 }
                 DispensingKuka.Dis[(int)GroupIndex].UpDate = true;
                 DispensingKuka.Dis[(int)GroupIndex].D3ObjectUpdata();
-                DispensingKuka.DbMutex.ReleaseMutex();
+                DispensingKuka.GroupMutex.ReleaseMutex();
             }
         }
 
@@ -361,7 +361,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // This overload saves an external tree under the current group and its linked
                 // groups, with the same steps as the parameterless overload.
-                DispensingKuka.DbMutex.WaitOne();
+                DispensingKuka.GroupMutex.WaitOne();
                 byte[] data = new byte[0];
                 List<Dis_row> rows = DispensingKuka.Dis_db.Find(PLC.CurrentID, Dis.GroupIndex, (int)Dis.EditNum);
                 if (rows.Count > 0)
@@ -407,7 +407,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 Dis.UpDate = true;
                 Dis.D3ObjectUpdata();
-                DispensingKuka.DbMutex.ReleaseMutex();
+                DispensingKuka.GroupMutex.ReleaseMutex();
             }
         }
 
@@ -417,14 +417,14 @@ namespace IxroNix.Dispensing.Kuka
         internal void ADD_UndoList(DisTreeListViewKuka a)
         {
             // A clone is stored so that later edits to the live tree do not change the snapshot.
-            Dis.UndoList.Add(a.Nodes[0].Clone() as TreeListNode);//加入总列表
+            Dis.NodeListA.Add(a.Nodes[0].Clone() as TreeListNode);//加入总列表
             // History is capped at 100 entries, and the oldest entry is dropped first.
-            if (Dis.UndoList.Count > 100)
-                Dis.UndoList.RemoveAt(0);
+            if (Dis.NodeListA.Count > 100)
+                Dis.NodeListA.RemoveAt(0);
             // Any new edit invalidates the redo branch.
-            Dis.UndoRedoList.Clear();
-            k0MefPldJo.Enabled = Dis.UndoRedoList.Count > 0;
-            rHRe2MxIH7.Enabled = Dis.UndoList.Count > 0;
+            Dis.NodeListB.Clear();
+            k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
+            rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
             BOael7bP99.Enabled = k0MefPldJo.Enabled;
             TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
         }
@@ -435,23 +435,23 @@ namespace IxroNix.Dispensing.Kuka
 
             // This is the undo step: the current tree is pushed onto the redo list, then replaced
             // with the latest undo snapshot.
-            Dis.UndoRedoList.Add(a.Nodes[0].Clone() as TreeListNode);//加入总列表
-            if (Dis.UndoRedoList.Count > 100)
-                Dis.UndoRedoList.RemoveAt(0);
-            if (Dis.UndoList.Count > 0)
+            Dis.NodeListB.Add(a.Nodes[0].Clone() as TreeListNode);//加入总列表
+            if (Dis.NodeListB.Count > 100)
+                Dis.NodeListB.RemoveAt(0);
+            if (Dis.NodeListA.Count > 0)
             {
                 a.Nodes.Clear();
                 // The snapshot object itself is reinserted, not a copy, and it is then removed
                 // from the list, so the list and the tree never share one node.
-                a.Nodes.Add(Dis.UndoList[Dis.UndoList.Count - 1]);
-                Dis.UndoList.RemoveAt(Dis.UndoList.Count - 1);
+                a.Nodes.Add(Dis.NodeListA[Dis.NodeListA.Count - 1]);
+                Dis.NodeListA.RemoveAt(Dis.NodeListA.Count - 1);
                 a.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + "," + LogName + " " + "回退" + "," + treeView1.Nodes[0].Name);
                 treeView1.OnNodeValueChanged(null);
             }
-            DImension(View3D);
-            k0MefPldJo.Enabled = Dis.UndoRedoList.Count > 0;
-            rHRe2MxIH7.Enabled = Dis.UndoList.Count > 0;
+            UpdateViewport(View3D);
+            k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
+            rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
             BOael7bP99.Enabled = k0MefPldJo.Enabled;
             TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
         }
@@ -460,21 +460,21 @@ namespace IxroNix.Dispensing.Kuka
         void ADD_Undo(DisTreeListViewKuka a)
         {
             // This is the redo step and mirrors ADD_Redo, swapping the roles of the two lists.
-            Dis.UndoList.Add(a.Nodes[0].Clone() as TreeListNode);//加入总列表
-            if (Dis.UndoList.Count > 100)
-                Dis.UndoList.RemoveAt(0);
-            if (Dis.UndoRedoList.Count > 0)
+            Dis.NodeListA.Add(a.Nodes[0].Clone() as TreeListNode);//加入总列表
+            if (Dis.NodeListA.Count > 100)
+                Dis.NodeListA.RemoveAt(0);
+            if (Dis.NodeListB.Count > 0)
             {
                 a.Nodes.Clear();
-                a.Nodes.Add(Dis.UndoRedoList[Dis.UndoRedoList.Count - 1]);
-                Dis.UndoRedoList.RemoveAt(Dis.UndoRedoList.Count - 1);
+                a.Nodes.Add(Dis.NodeListB[Dis.NodeListB.Count - 1]);
+                Dis.NodeListB.RemoveAt(Dis.NodeListB.Count - 1);
                 a.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + "," + LogName + " " + "重做" + "," + treeView1.Nodes[0].Name);
                 treeView1.OnNodeValueChanged(null);
             }
-            DImension(View3D);
-            k0MefPldJo.Enabled = Dis.UndoRedoList.Count > 0;
-            rHRe2MxIH7.Enabled = Dis.UndoList.Count > 0;
+            UpdateViewport(View3D);
+            k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
+            rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
             BOael7bP99.Enabled = k0MefPldJo.Enabled;
             TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
         }
@@ -484,7 +484,7 @@ namespace IxroNix.Dispensing.Kuka
         /// 将界面的当前行使用Index之前获取XYZABC
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        XYZABCPosition getXYZABC(int Index)
+        XYZABCPosition GetPosition(int Index)
         {
             XYZABCPosition temp = new XYZABCPosition();
             // The search walks backward from Index toward 0 and returns the pose of the nearest

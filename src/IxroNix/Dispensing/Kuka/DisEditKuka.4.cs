@@ -278,7 +278,7 @@ namespace IxroNix.Dispensing.Kuka {
                 }
 
                 // Once the buffer holds rows, these four items are enabled together.
-                BmPeXKmymJ.Enabled = qUfeSSP5Ne.Enabled = hpqe9jLcsf.Enabled = Xp9eVDbOjx.Enabled = true;
+                BmPeXKmymJ.Enabled = toolStripStick.Enabled = toolStripStickItem.Enabled = Xp9eVDbOjx.Enabled = true;
             }
         }
 
@@ -312,7 +312,7 @@ namespace IxroNix.Dispensing.Kuka {
                     treeView1.Nodes[0].Nodes.Remove(i);
                 }
 
-                BmPeXKmymJ.Enabled = qUfeSSP5Ne.Enabled = hpqe9jLcsf.Enabled = Xp9eVDbOjx.Enabled = true;
+                BmPeXKmymJ.Enabled = toolStripStick.Enabled = toolStripStickItem.Enabled = Xp9eVDbOjx.Enabled = true;
             }
         }
 

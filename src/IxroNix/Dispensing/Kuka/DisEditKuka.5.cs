@@ -22,7 +22,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // The tree is handed to lq6rih2WZT before any node is removed, so that call sees
                 // the selection and contents as they were.
-                this.lq6rih2WZT(this.treeView1);
+                this.ADD_UndoList(this.treeView1);
                 // Every node that is removed here is assumed to be a direct child of Nodes[0]; a
                 // selected node nested deeper is logged but not taken out by Remove.
                 foreach (TreeListNode item2 in this.treeView1.SelectedNodes)
@@ -46,7 +46,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // The tree is passed to lq6rih2WZT before Clear so that call still sees the full
                 // list.
-                this.lq6rih2WZT(this.treeView1);
+                this.ADD_UndoList(this.treeView1);
                 this.treeView1.Nodes[0].Nodes.Clear();
                 // The log runs after Clear and records only the root's Name, because the removed
                 // commands are gone by then.
@@ -63,7 +63,7 @@ namespace IxroNix.Dispensing.Kuka
             // and exactly one node to move.
             if (SelectionPosition > 0 && this.treeView1.Nodes[0].Nodes.Count != 0 && this.treeView1.SelectedMoveNodes.Count == 1)
             {
-                this.lq6rih2WZT(this.treeView1);
+                this.ADD_UndoList(this.treeView1);
                 TreeListNode treeListNode = this.treeView1.SelectedMoveNodes[0];
                 TreeListNode prevNode = treeListNode.PrevNode;
                 if (prevNode != null && treeListNode.Parent != null)
@@ -87,7 +87,7 @@ namespace IxroNix.Dispensing.Kuka
             // moved down. Only a single selected node can be moved.
             if (SelectionPosition >= 0 && this.treeView1.Nodes[0].Nodes.Count != 0 && this.treeView1.SelectedMoveNodes.Count == 1 && SelectionPosition < this.treeView1.Nodes[0].Nodes.Count - 1)
             {
-                this.lq6rih2WZT(this.treeView1);
+                this.ADD_UndoList(this.treeView1);
                 TreeListNode treeListNode = this.treeView1.SelectedMoveNodes[0];
                 TreeListNode nextNode = treeListNode.NextNode;
                 if (nextNode != null && treeListNode.Parent != null)
@@ -108,7 +108,7 @@ namespace IxroNix.Dispensing.Kuka
         private void SuspendRefresh(object sender, EventArgs e)
         {
             // Clearing Dj0lPwIkYV makes the selection and drop handlers stop restarting
-            // L0llUTpmb3, and Dj_timer_Tick then skips RefreshViewport.
+            // Timer2, and Dj_timer_Tick then skips RefreshViewport.
             this.Dj0lPwIkYV = false;
         }
 
@@ -131,82 +131,82 @@ namespace IxroNix.Dispensing.Kuka
                 switch (EditStr[i])
                 {
                     case DispensingKuka.DJ_Type.初始化:
-                        this.PD7laWWvBf.Visible = true;
-                        this.hmZeiFGdI7.Visible = true;
+                        this.toolStripInit.Visible = true;
+                        this.toolStripMouse.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.移动选择:
-                        this.cYTl4ZGIfN.Visible = true;
-                        this.INuebnvCoN.Visible = true;
+                        this.移动选择ToolStripMenuItem.Visible = true;
+                        this.toolStripMove.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.移动:
-                        this.pValz5gfmv.Visible = true;
-                        this.kfVeH5NXaE.Visible = true;
+                        this.toolStripMoveItem.Visible = true;
+                        this.toolStripAction.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.起始点:
-                        this.i5QeIuP5kN.Visible = true;
-                        this.LwceMiVIyi.Visible = true;
+                        this.toolStripRegionStart.Visible = true;
+                        this.toolStripStart.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.结束点:
-                        this.CqneOqkH9g.Visible = true;
-                        this.m3venfaFZH.Visible = true;
+                        this.toolStripRegionEnd.Visible = true;
+                        this.toolStripEnd.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.直线:
-                        this.etbe0cAV1U.Visible = true;
-                        this.kWNeLRjmtT.Visible = true;
+                        this.toolStripLine.Visible = true;
+                        this.toolStripLineButton.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.多段线:
-                        this.j9feswRYpv.Visible = true;
-                        this.QokevtbEj1.Visible = true;
+                        this.ArcPathToolStripMenuItem.Visible = true;
+                        this.toolStripArcPathButton.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.点涂:
-                        this.cwOeqg0edT.Visible = true;
-                        this.GFiecFKGpf.Visible = true;
+                        this.toolStripDotItem.Visible = true;
+                        this.toolStripDot.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.延时:
-                        this.BKKltbe4tc.Visible = true;
-                        this.QyTexcNdYv.Visible = true;
+                        this.toolStripDelay.Visible = true;
+                        this.toolStripDelayButton.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.驱动:
                         // The 驱动 entries appear only when Dis has at least one valve; with none
                         // they are hidden even if EditStr allows that type.
-                        this.aFIeJ0oJoc.Visible = this.Dis.Valve.Count > 0;
-                        this.HSxeR8YX8A.Visible = this.Dis.Valve.Count > 0;
+                        this.工艺包ToolStripMenuItem.Visible = this.Dis.Valve.Count > 0;
+                        this.toolStripIdle.Visible = this.Dis.Valve.Count > 0;
                         break;
                     case DispensingKuka.DJ_Type.三点圆弧:
-                        this.bRce8OJ6rT.Visible = true;
-                        this.KwdeDtJelJ.Visible = true;
+                        this.arc.Visible = true;
+                        this.toolStripArcButton.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.曲线:
-                        this.QC4e52ftYv.Visible = true;
-                        this.kqP1KCOQ6C.Visible = true;
+                        this.toolStripCurve.Visible = true;
+                        this.toolStripCurveButton.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.阵列:
-                        this.GLd1NDxdI6.Visible = true;
-                        this.NTc1B6p0Xg.Visible = true;
+                        this.toolStripOrbitTrackStart.Visible = true;
+                        this.toolStripTrackStart.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.阵列跟随:
-                        this.PVb1fpVsQa.Visible = true;
-                        this.npo1p9gdVg.Visible = true;
+                        this.toolStripOrbitTrackFollow.Visible = true;
+                        this.toolStripTrackFollow.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.阵列结束:
-                        this.iN61kMswL1.Visible = true;
-                        this.EE217HFeEL.Visible = true;
+                        this.toolStripOrbitTrackEnd.Visible = true;
+                        this.toolStripTrackEnd.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.点涂参数:
-                        this.tii1A3OJtf.Visible = true;
-                        this.d9qezoVfFO.Visible = true;
+                        this.点涂参数ToolStripMenuItem.Visible = true;
+                        this.toolStripDotParam.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.回拉参数:
-                        this.tpN1JPt5gh.Visible = true;
-                        this.EHH1TcKd8n.Visible = true;
+                        this.toolStripPointParamItem.Visible = true;
+                        this.toolStripPointParam.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.线段速度:
-                        this.WgP10sPEEy.Visible = true;
-                        this.a2m1IaUGP4.Visible = true;
+                        this.线段速度ToolStripMenuItem.Visible = true;
+                        this.toolStripLineSpeed.Visible = true;
                         break;
                     case DispensingKuka.DJ_Type.标签:
-                        this.QxY1soBoFI.Visible = true;
-                        this.ud71OZgmZV.Visible = true;
+                        this.标志ToolStripMenuItem.Visible = true;
+                        this.toolStripMark.Visible = true;
                         break;
                 }
             }
@@ -217,7 +217,7 @@ namespace IxroNix.Dispensing.Kuka
 
         private void DisEdit_Load(object sender, EventArgs e)
         {
-            peFrTpaXCl(BaseTheme.CurrTheme);
+            DisEditKuka_ThemeChage(BaseTheme.CurrTheme);
         }
 
 
@@ -225,7 +225,7 @@ namespace IxroNix.Dispensing.Kuka
 
         public void Init()
         {
-            this.treeView1.rBGh3ZOZYT = this.Dis;
+            this.treeView1.dispensing = this.Dis;
             this.Dis.TreeView = this.treeView1;
             LogName = "进入编辑界面" + this.Dis.GroupIndex;
             Base.SetProgramNum(this, this.Dis.ProgramNum, this.Dis.UnitNum);
@@ -237,8 +237,8 @@ namespace IxroNix.Dispensing.Kuka
             // Init.
             this.Dj0lPwIkYV = false;
             this.BmPeXKmymJ.Enabled = false;
-            this.qUfeSSP5Ne.Enabled = false;
-            this.hpqe9jLcsf.Enabled = false;
+            this.toolStripStick.Enabled = false;
+            this.toolStripStickItem.Enabled = false;
             this.Xp9eVDbOjx.Enabled = false;
             this.TyEer8yDVa.Enabled = false;
             this.BOael7bP99.Enabled = false;
@@ -246,19 +246,19 @@ namespace IxroNix.Dispensing.Kuka
             // one.
             if (this.CopyStr.Count > 0)
             {
-                this.U3R1lHeSrk.Visible = true;
-                this.G5k1eAyRwS.Visible = true;
-                this.G5k1eAyRwS.Items.Clear();
+                this.toolStripScriptListSave.Visible = true;
+                this.scriptsComboBox1.Visible = true;
+                this.scriptsComboBox1.Items.Clear();
                 for (int i = 0; i < this.CopyStr.Count; i++)
                 {
-                    this.G5k1eAyRwS.Items.Add($"第{this.CopyStr[i]}条指令");
+                    this.scriptsComboBox1.Items.Add($"第{this.CopyStr[i]}条指令");
                 }
-                this.G5k1eAyRwS.SelectedIndex = 0;
+                this.scriptsComboBox1.SelectedIndex = 0;
             }
             else
             {
-                this.U3R1lHeSrk.Visible = false;
-                this.G5k1eAyRwS.Visible = false;
+                this.toolStripScriptListSave.Visible = false;
+                this.scriptsComboBox1.Visible = false;
             }
             this.SubNoComboBox.Items.Clear();
             for (int j = 0; j < this.Dis.SubNo; j++)
@@ -279,11 +279,11 @@ namespace IxroNix.Dispensing.Kuka
             // The handlers are attached each time Init runs, so calling Init twice on the same
             // control attaches them twice.
             Language.FormLanguageChange += OnFormLanguageChange;
-            this.View3D.RoiChanged += sEFlACBT89;
-            this.View3D.SelectChanged += SQxl53D30v;
+            this.View3D.RoiChanged += (s, element) => OnPointValueChanged(s, element as PointContour3D);
+            this.View3D.SelectChanged += OnElementClicked;
             // Init starts the rights timer once. Timer1_Tick stops it on every tick and restarts
             // it only while PLC.Runing is true.
-            this.gWqlqfWfjh.Start();
+            this.Timer1.Start();
         }
 
 
@@ -303,44 +303,44 @@ namespace IxroNix.Dispensing.Kuka
             // busy.
             bool user_bool = (int)IxroNix.Data.PLC.User >= (int)this.UserDJ;
             bool flag = IxroNix.Data.PLC.Manual[this.Dis.ProgramNum];
-            this.gWqlqfWfjh.Stop();
-            ((System.Windows.Forms.Control)this.mx5lLIK2Ou).Enabled = user_bool;
-            ((System.Windows.Forms.Control)this.t25epjV74s).Enabled = user_bool;
-            this.aGU1mqNTo6.Enabled = user_bool;
+            this.Timer1.Stop();
+            ((System.Windows.Forms.Control)this.myToolStrip2).Enabled = user_bool;
+            ((System.Windows.Forms.Control)this.myToolStrip3).Enabled = user_bool;
+            this.myToolStrip4.Enabled = user_bool;
             this.deO1V3fNmT.Enabled = user_bool;
-            this.kfv16GJdVv.Enabled = flag & user_bool && !this.Dis.Robot.S_PathOK;
+            this.toolStripToOutputFile.Enabled = flag & user_bool && !this.Dis.Robot.S_PathOK;
             this.rHRe2MxIH7.Visible = user_bool & flag && !this.Dis.Busy;
             this.TyEer8yDVa.Visible = this.rHRe2MxIH7.Visible;
             this.k0MefPldJo.Visible = user_bool & flag && !this.Dis.Busy;
             this.BOael7bP99.Visible = this.k0MefPldJo.Visible;
-            ((System.Windows.Forms.Control)this.krhlYZhgWT).Enabled = user_bool;
-            this.U3R1lHeSrk.Enabled = user_bool & flag && !this.Dis.Busy && this.CopyStr.Count > 0;
-            this.G5k1eAyRwS.Enabled = this.U3R1lHeSrk.Enabled;
+            ((System.Windows.Forms.Control)this.iconContentContextMenu).Enabled = user_bool;
+            this.toolStripScriptListSave.Enabled = user_bool & flag && !this.Dis.Busy && this.CopyStr.Count > 0;
+            this.scriptsComboBox1.Enabled = this.toolStripScriptListSave.Enabled;
             // Several buttons have the same single-selection condition, and the later ones repeat
-            // it on top of qUfeSSP5Ne.Enabled.
-            this.qUfeSSP5Ne.Enabled = user_bool & flag && !this.Dis.Busy && this.VpglQJ6oEQ.Count > 0 && this.treeView1.SelectedNodes.Count == 1;
-            this.BmPeXKmymJ.Enabled = this.qUfeSSP5Ne.Enabled && this.treeView1.SelectedNodes.Count == 1;
-            this.Xp9eVDbOjx.Enabled = this.qUfeSSP5Ne.Enabled && this.treeView1.SelectedNodes.Count == 1;
-            this.hpqe9jLcsf.Enabled = this.qUfeSSP5Ne.Enabled && this.treeView1.SelectedNodes.Count == 1;
+            // it on top of toolStripStick.Enabled.
+            this.toolStripStick.Enabled = user_bool & flag && !this.Dis.Busy && this.VpglQJ6oEQ.Count > 0 && this.treeView1.SelectedNodes.Count == 1;
+            this.BmPeXKmymJ.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
+            this.Xp9eVDbOjx.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripStickItem.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
             this.BdVemqjyDN.Enabled = user_bool;
             this.SubNoComboBox.Enabled = user_bool;
             this.aNCeCrSgtt.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
             this.rTk13J6vNY.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
             this.wAvegyiydt.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
-            this.lWpldNL2Rn.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripAdd.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy && this.treeView1.SelectedNodes.Count == 1;
             this.CqMeG4ddaZ.Enabled = (this.treeView1.Nodes.Count > 0 && this.treeView1.Nodes[0].Nodes.Count > 0) & flag && !this.Dis.Busy;
             // The delete and reorder actions need at least one selected node. The actions that
             // work on one item also need the selection count to be exactly 1.
             bool enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy && this.treeView1.SelectedNodes.Count > 0;
             this.f8m1XVcTTJ.Enabled = enabled;
             this.CKE1hQSNpb.Enabled = enabled;
-            this.WULekXpsac.Enabled = enabled;
-            this.e3Ve7kYvCo.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
-            this.q5Veuutu2l.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
-            this.XbJeK60TPR.Enabled = enabled;
+            this.toolStripDel.Enabled = enabled;
+            this.toolStripUp.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripDown.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripCopy.Enabled = enabled;
             this.w5wewGQKq3.Enabled = enabled;
-            // This line sets lWpldNL2Rn again, so the value set above is replaced by this one.
-            this.lWpldNL2Rn.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
+            // This line sets toolStripAdd again, so the value set above is replaced by this one.
+            this.toolStripAdd.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
             this.YmVeeI3voH.Enabled = enabled;
             this.R5QeTinV6y.Enabled = enabled;
             this.Hx0e3KxMCG.Enabled = enabled;
@@ -358,7 +358,7 @@ namespace IxroNix.Dispensing.Kuka
             this.fiGeE2gEXl.Visible = this.K3beWvCcak.Visible;
             if (IxroNix.Data.PLC.Runing)
             {
-                this.gWqlqfWfjh.Start();
+                this.Timer1.Start();
             }
         }
 
@@ -367,7 +367,7 @@ namespace IxroNix.Dispensing.Kuka
 
         private void Dj_timer_Tick(object sender, EventArgs e)
         {
-            this.L0llUTpmb3.Stop();
+            this.Timer2.Stop();
             if (this.Dj0lPwIkYV)
             {
                 RefreshViewport();
@@ -379,12 +379,12 @@ namespace IxroNix.Dispensing.Kuka
 
         private void SelectionChanged(object sender, TreeListNode e)
         {
-            // A selection change only restarts L0llUTpmb3, so quick changes in a row lead to a
+            // A selection change only restarts Timer2, so quick changes in a row lead to a
             // single refresh when the timer fires.
             if (this.Dj0lPwIkYV)
             {
-                this.L0llUTpmb3.Stop();
-                this.L0llUTpmb3.Start();
+                this.Timer2.Stop();
+                this.Timer2.Start();
             }
         }
 
@@ -399,8 +399,8 @@ namespace IxroNix.Dispensing.Kuka
             }
             if (this.Dj0lPwIkYV)
             {
-                this.L0llUTpmb3.Stop();
-                this.L0llUTpmb3.Start();
+                this.Timer2.Stop();
+                this.Timer2.Start();
             }
         }
 
@@ -467,8 +467,8 @@ namespace IxroNix.Dispensing.Kuka
             (this.treeView1 as ObjectListView).SelectObjects(new TreeListNode[1] { e });
             if (this.Dj0lPwIkYV)
             {
-                this.L0llUTpmb3.Stop();
-                this.L0llUTpmb3.Start();
+                this.Timer2.Stop();
+                this.Timer2.Start();
             }
         }
 
@@ -477,17 +477,17 @@ namespace IxroNix.Dispensing.Kuka
 
         private void RefreshViewport()
         {
-            this.L0llUTpmb3.Stop();
-            nEwle1Opng(this.View3D);
+            this.Timer2.Stop();
+            UpdateViewport(this.View3D);
             // The selected path is drawn only when the list has commands and something is
             // selected. Otherwise T6Sl8CqAXv gets null. Write_db runs after the redraw either way.
             if (this.treeView1.Nodes[0].Nodes.Count > 0 && this.treeView1.SelectedNodes.Count > 0)
             {
-                T6Sl8CqAXv(this.treeView1.SelectedNodes[0]);
+                Update(this.treeView1.SelectedNodes[0]);
             }
             else
             {
-                T6Sl8CqAXv(null);
+                Update(null);
             }
             Write_db();
         }
@@ -507,11 +507,11 @@ namespace IxroNix.Dispensing.Kuka
                     // more, is shown in a message box instead of being thrown.
                     if (this.treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
                     {
-                        T6Sl8CqAXv(this.treeView1.SelectedNodes[0]);
+                        Update(this.treeView1.SelectedNodes[0]);
                     }
                     else
                     {
-                        T6Sl8CqAXv(null);
+                        Update(null);
                     }
                 }
             }

@@ -426,7 +426,7 @@ namespace IxroNix.Dispensing.Kuka
 				// A negative SelectionPosition means nothing is selected, so nothing is written.
 				if (this.Dj0lPwIkYV && this.SelectionPosition >= 0)
 				{
-					this.lq6rih2WZT(this.treeView1);
+					this.ADD_UndoList(this.treeView1);
 					object item = DispensingKuka.GetObject(this.treeView1.Nodes[0].Nodes[contour.MainIndex], this.Dis);
 					if (item is DispensingKuka.DJ_Move)
 					{
@@ -555,12 +555,12 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			try
 			{
-				// CopyStr holds the target slot numbers in the same order as the G5k1eAyRwS list,
+				// CopyStr holds the target slot numbers in the same order as the scriptsComboBox1 list,
 				// so SelectedIndex maps straight to a slot. When CopyStr is empty, a notice is
 				// shown instead.
 				if (this.CopyStr.Count > 0)
 				{
-					int num = (int)this.CopyStr[this.G5k1eAyRwS.SelectedIndex];
+					int num = (int)this.CopyStr[this.scriptsComboBox1.SelectedIndex];
 					// The confirm dialog takes six text variants, each formatted with the target
 					// slot number. The copy runs only on Yes.
 					if (Control.Main.Language.MessageBox.Show(this.FindForm(), new Control.Main.Language.Message(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31806), num), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31850), num), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31956), num), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(32000), num), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(32046), num), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(32152), num)), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
@@ -597,7 +597,7 @@ namespace IxroNix.Dispensing.Kuka
 			{
 				this.Write_db((uint)CopyNum);
 				DispensingKuka.Dis[CopyNum].UpDate = true;
-				DisEditKuka.CopyToDisEventHandler copyToDisEventHandler = this.kR7lZFs7Am;
+				DisEditKuka.CopyToDisEventHandler copyToDisEventHandler = this.CopyToDisEvent;
 				if (copyToDisEventHandler != null)
 				{
 					copyToDisEventHandler(this, CopyNum, (int)this.Dis.EditNum);
@@ -612,14 +612,14 @@ namespace IxroNix.Dispensing.Kuka
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private double SumArrayOffsetX()
 		{
-			// Adds up the X offsets of all entries in yAclib35c9, or returns 0 when there are
+			// Adds up the X offsets of all entries in arrays, or returns 0 when there are
 			// none. The Y and Z versions below follow the same rule.
 			double num = 0.0;
-			if (this.yAclib35c9.Count > 0)
+			if (this.arrays.Count > 0)
 			{
-				for (int i = 0; i < this.yAclib35c9.Count; i++)
+				for (int i = 0; i < this.arrays.Count; i++)
 				{
-					num += this.yAclib35c9[i].NWOm4AdFF2.X;
+					num += this.arrays[i].CurrentOffset.X;
 				}
 			}
 			return num;
@@ -629,11 +629,11 @@ namespace IxroNix.Dispensing.Kuka
 		private double SumArrayOffsetY()
 		{
 			double num = 0.0;
-			if (this.yAclib35c9.Count > 0)
+			if (this.arrays.Count > 0)
 			{
-				for (int i = 0; i < this.yAclib35c9.Count; i++)
+				for (int i = 0; i < this.arrays.Count; i++)
 				{
-					num += this.yAclib35c9[i].NWOm4AdFF2.Y;
+					num += this.arrays[i].CurrentOffset.Y;
 				}
 			}
 			return num;
@@ -643,11 +643,11 @@ namespace IxroNix.Dispensing.Kuka
 		private double SumArrayOffsetZ()
 		{
 			double num = 0.0;
-			if (this.yAclib35c9.Count > 0)
+			if (this.arrays.Count > 0)
 			{
-				for (int i = 0; i < this.yAclib35c9.Count; i++)
+				for (int i = 0; i < this.arrays.Count; i++)
 				{
-					num += this.yAclib35c9[i].NWOm4AdFF2.Z;
+					num += this.arrays[i].CurrentOffset.Z;
 				}
 			}
 			return num;

@@ -15,9 +15,9 @@ namespace IxroNix.Dispensing.Kuka
         {
             return global::HelixToolkit.Wpf.SharpDX.Media3DExtension.ToMatrix(new global::System.Windows.Media.Media3D.Matrix3D
             {
-                OffsetX = this.GetOffsetX(),
-                OffsetY = this.GetOffsetY(),
-                OffsetZ = this.GetOffsetZ()
+                OffsetX = this.SumArrayOffsetX(),
+                OffsetY = this.SumArrayOffsetY(),
+                OffsetZ = this.SumArrayOffsetZ()
             });
         }
 
@@ -72,10 +72,10 @@ namespace IxroNix.Dispensing.Kuka
                 }
                 // Geometry is rebuilt only if the audit passes. Otherwise the audit message is
                 // shown in red and the overlay stays cleared.
-                if (this.RunAudit(false, this.programObjects.ToArray(), ref strInfo))
+                if (this.CheckDJ(false, this.programObjects.ToArray(), ref strInfo))
                 {
-                    this.statusLabel.ForeColor = global::System.Drawing.Color.White;
-                    this.statusLabel.Text = new IxroNix.Control.Main.Language.Message(StringTable.Get(32718), StringTable.Get(32728), StringTable.Get(32748), StringTable.Get(32762), StringTable.Get(32776), StringTable.Get(32804)).String;
+                    this.LabelPos1.ForeColor = global::System.Drawing.Color.White;
+                    this.LabelPos1.Text = new IxroNix.Control.Main.Language.Message(StringTable.Get(32718), StringTable.Get(32728), StringTable.Get(32748), StringTable.Get(32762), StringTable.Get(32776), StringTable.Get(32804)).String;
                     for (int i2 = 0; i2 < this.programObjects.Count; i2++)
                     {
                         var node = this.treeView1.Nodes[0].Nodes[i2];
@@ -678,9 +678,9 @@ namespace IxroNix.Dispensing.Kuka
                                 // vectors, so skewed grids are handled. For example, X_Offset
                                 // (10,0), Y_Offset (0,5), XIndex 2 and YIndex 1 give Offset
                                 // (20,5). Z uses only its own scalar step.
-                                dJ_Array1.Offset.X = dJ_Array1.X_Offset.X * dJ_Array1.XIndex + dJ_Array1.Y_Offset.X * dJ_Array1.YIndex;
-                                dJ_Array1.Offset.Y = dJ_Array1.Y_Offset.Y * dJ_Array1.YIndex + dJ_Array1.X_Offset.Y * dJ_Array1.XIndex;
-                                dJ_Array1.Offset.Z = dJ_Array1.Z_Offset * dJ_Array1.ZIndex;
+                                dJ_Array1.CurrentOffset.X = dJ_Array1.X_Offset.X * dJ_Array1.XIndex + dJ_Array1.Y_Offset.X * dJ_Array1.YIndex;
+                                dJ_Array1.CurrentOffset.Y = dJ_Array1.Y_Offset.Y * dJ_Array1.YIndex + dJ_Array1.X_Offset.Y * dJ_Array1.XIndex;
+                                dJ_Array1.CurrentOffset.Z = dJ_Array1.Z_Offset * dJ_Array1.ZIndex;
                             }
                             else
                             {
@@ -756,9 +756,9 @@ namespace IxroNix.Dispensing.Kuka
                             }
                             if (dJ_Array3.XIndex <= dJ_Array3.X_Count && dJ_Array3.YIndex <= dJ_Array3.Y_Count)
                             {
-                                dJ_Array3.Offset.X = dJ_Array3.X_Offset.X * dJ_Array3.XIndex + dJ_Array3.Y_Offset.X * dJ_Array3.YIndex;
-                                dJ_Array3.Offset.Y = dJ_Array3.Y_Offset.Y * dJ_Array3.YIndex + dJ_Array3.X_Offset.Y * dJ_Array3.XIndex;
-                                dJ_Array3.Offset.Z = dJ_Array3.Z_Offset * dJ_Array3.ZIndex;
+                                dJ_Array3.CurrentOffset.X = dJ_Array3.X_Offset.X * dJ_Array3.XIndex + dJ_Array3.Y_Offset.X * dJ_Array3.YIndex;
+                                dJ_Array3.CurrentOffset.Y = dJ_Array3.Y_Offset.Y * dJ_Array3.YIndex + dJ_Array3.X_Offset.Y * dJ_Array3.XIndex;
+                                dJ_Array3.CurrentOffset.Z = dJ_Array3.Z_Offset * dJ_Array3.ZIndex;
                             }
                             else
                             {
@@ -818,9 +818,9 @@ namespace IxroNix.Dispensing.Kuka
                                                             // cell 0, and the offset is zeroed for the nodes
                                                             // that follow.
                                                             dJ_Array4.ZIndex = 0;
-                                                            dJ_Array4.Offset.X = 0.0;
-                                                            dJ_Array4.Offset.Y = 0.0;
-                                                            dJ_Array4.Offset.Z = 0.0;
+                                                            dJ_Array4.CurrentOffset.X = 0.0;
+                                                            dJ_Array4.CurrentOffset.Y = 0.0;
+                                                            dJ_Array4.CurrentOffset.Z = 0.0;
                                                         }
                                                     }
                                                 }
@@ -850,9 +850,9 @@ namespace IxroNix.Dispensing.Kuka
                                                         else
                                                         {
                                                             dJ_Array4.ZIndex = 0;
-                                                            dJ_Array4.Offset.X = 0.0;
-                                                            dJ_Array4.Offset.Y = 0.0;
-                                                            dJ_Array4.Offset.Z = 0.0;
+                                                            dJ_Array4.CurrentOffset.X = 0.0;
+                                                            dJ_Array4.CurrentOffset.Y = 0.0;
+                                                            dJ_Array4.CurrentOffset.Z = 0.0;
                                                         }
                                                     }
                                                 }
@@ -871,9 +871,9 @@ namespace IxroNix.Dispensing.Kuka
                                         else
                                         {
                                             dJ_Array4.ZIndex = 0;
-                                            dJ_Array4.Offset.X = 0.0;
-                                            dJ_Array4.Offset.Y = 0.0;
-                                            dJ_Array4.Offset.Z = 0.0;
+                                            dJ_Array4.CurrentOffset.X = 0.0;
+                                            dJ_Array4.CurrentOffset.Y = 0.0;
+                                            dJ_Array4.CurrentOffset.Z = 0.0;
                                         }
                                     }
                                     // Writes the updated entry back into the list. This also works
@@ -1016,8 +1016,8 @@ namespace IxroNix.Dispensing.Kuka
                 }
                 else
                 {
-                    this.statusLabel.Text = strInfo;
-                    this.statusLabel.ForeColor = global::System.Drawing.Color.Red;
+                    this.LabelPos1.Text = strInfo;
+                    this.LabelPos1.ForeColor = global::System.Drawing.Color.Red;
                 }
             }
             catch (global::System.Exception ex)

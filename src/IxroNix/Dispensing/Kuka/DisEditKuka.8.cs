@@ -105,7 +105,7 @@ namespace IxroNix.Dispensing.Kuka
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayEnd_fr, i2)).String);
                                     }
                                 }
-                                DJ_Parameter2.Row = i2;
+                                DJ_Parameter2.Index = i2;
                                 arrayEndList.Add(DJ_Parameter2);
                             }
                         }
@@ -156,7 +156,7 @@ namespace IxroNix.Dispensing.Kuka
                                             // Ln takes the program index of the matching ArrayEnd.
                                             // It is used below for the ordering and overlap
                                             // checks.
-                                            DJ_Parameter2.Ln = arrayEndList[i3].Row;
+                                            DJ_Parameter2.EndIndex = arrayEndList[i3].Index;
                                             break;
                                         }
                                         else if (i3 == arrayEndList.Count - 1)
@@ -183,11 +183,11 @@ namespace IxroNix.Dispensing.Kuka
                                 }
                                 
                                 // Col records the program index of this Array command.
-                                DJ_Parameter2.Col = i2;
+                                DJ_Parameter2.StartIndex = i2;
                                 DJ_Parameter2.X_Count--; DJ_Parameter2.Y_Count--; DJ_Parameter2.Z_Count--;
                                 // The matching ArrayEnd must come after its Array. An end placed
                                 // before its start is rejected.
-                                if (DJ_Parameter2.Ln < DJ_Parameter2.Col)
+                                if (DJ_Parameter2.EndIndex < DJ_Parameter2.StartIndex)
                                 {
                                     throw new ArgumentException(new Message(
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayLnM, i2), 
@@ -240,7 +240,7 @@ namespace IxroNix.Dispensing.Kuka
                                             // For ArrayFollow, Num_Follow holds the index of the
                                             // matching ArrayEnd, in the same way Ln does for
                                             // Array.
-                                            DJ_Parameter2.Num_Follow = arrayEndList[i3].Row;
+                                            DJ_Parameter2.EndIndex = arrayEndList[i3].Index;
                                             break;
                                         }
                                         else if (i3 == arrayEndList.Count - 1)
@@ -268,8 +268,8 @@ namespace IxroNix.Dispensing.Kuka
 
                                 // The block must end after the ArrayFollow command. An end placed
                                 // before it is rejected.
-                                DJ_Parameter2.Col = i2;
-                                if (DJ_Parameter2.Num_Follow < DJ_Parameter2.Col)
+                                DJ_Parameter2.StartIndex = i2;
+                                if (DJ_Parameter2.EndIndex < DJ_Parameter2.StartIndex)
                                 {
                                     throw new ArgumentException(new Message(
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayLnM, i2), 
@@ -285,8 +285,8 @@ namespace IxroNix.Dispensing.Kuka
                                 arrayList.Add(new DispensingKuka.DJ_Array()
                                 {
                                     Num = DJ_Parameter2.Num,
-                                    Col = DJ_Parameter2.Col,
-                                    Ln = DJ_Parameter2.Num_Follow
+                                    StartIndex = DJ_Parameter2.StartIndex,
+                                    EndIndex = DJ_Parameter2.EndIndex
                                 });
                             }
                         }
@@ -316,7 +316,7 @@ namespace IxroNix.Dispensing.Kuka
                                 {
                                     for (int i3 = 0; i3 < i2; i3++)
                                     {
-                                        if (arrayList[i2].Col < arrayList[i3].Col)
+                                        if (arrayList[i2].StartIndex < arrayList[i3].StartIndex)
                                         {
                                             // This runs when the current block starts before the
                                             // other one. Its end index must lie either before both
@@ -325,20 +325,20 @@ namespace IxroNix.Dispensing.Kuka
                                             // the other, and partly crossing ranges are rejected.
                                             if (!
                                                 (
-                                                    (arrayList[i2].Ln < arrayList[i3].Col && arrayList[i2].Ln < arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex < arrayList[i3].StartIndex && arrayList[i2].EndIndex < arrayList[i3].EndIndex)
                                                     ||
-                                                    (arrayList[i2].Ln > arrayList[i3].Col && arrayList[i2].Ln > arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex > arrayList[i3].StartIndex && arrayList[i2].EndIndex > arrayList[i3].EndIndex)
                                                 )
                                                 )
                                                 throw new ArgumentException(new Message(
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].Col, arrayList[i2].Ln),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_fr, i2)).String);
                                         }
-                                        if (arrayList[i2].Col > arrayList[i3].Col)
+                                        if (arrayList[i2].StartIndex > arrayList[i3].StartIndex)
                                         {
                                             // This runs when the current block starts after the
                                             // other one. Its end must lie past the other's start,
@@ -347,17 +347,17 @@ namespace IxroNix.Dispensing.Kuka
                                             // it.
                                             if (!
                                                 (
-                                                    (arrayList[i2].Ln > arrayList[i3].Col && arrayList[i2].Ln > arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex > arrayList[i3].StartIndex && arrayList[i2].EndIndex > arrayList[i3].EndIndex)
                                                     ||
-                                                    (arrayList[i2].Ln > arrayList[i3].Col && arrayList[i2].Ln < arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex > arrayList[i3].StartIndex && arrayList[i2].EndIndex < arrayList[i3].EndIndex)
                                                 )
                                                 )
                                                 throw new ArgumentException(new Message(
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].Col, arrayList[i2].Ln),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_fr, i2)).String);
                                         }
                                     }
@@ -366,38 +366,38 @@ namespace IxroNix.Dispensing.Kuka
                                 {
                                     for (int i3 = i2 + 1; i3 < arrayList.Count; i3++)
                                     {
-                                        if (arrayList[i2].Col < arrayList[i3].Col)
+                                        if (arrayList[i2].StartIndex < arrayList[i3].StartIndex)
                                         {
                                             if (!
                                                 (
-                                                    (arrayList[i2].Ln < arrayList[i3].Col && arrayList[i2].Ln < arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex < arrayList[i3].StartIndex && arrayList[i2].EndIndex < arrayList[i3].EndIndex)
                                                     ||
-                                                    (arrayList[i2].Ln > arrayList[i3].Col && arrayList[i2].Ln > arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex > arrayList[i3].StartIndex && arrayList[i2].EndIndex > arrayList[i3].EndIndex)
                                                 )
                                                 )
                                                 throw new ArgumentException(new Message(
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].Col, arrayList[i2].Ln),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_fr, i2)).String);
                                         }
-                                        if (arrayList[i2].Col > arrayList[i3].Col)
+                                        if (arrayList[i2].StartIndex > arrayList[i3].StartIndex)
                                         {
                                             if (!
                                                 (
-                                                    (arrayList[i2].Ln > arrayList[i3].Col && arrayList[i2].Ln > arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex > arrayList[i3].StartIndex && arrayList[i2].EndIndex > arrayList[i3].EndIndex)
                                                     ||
-                                                    (arrayList[i2].Ln > arrayList[i3].Col && arrayList[i2].Ln < arrayList[i3].Ln)
+                                                    (arrayList[i2].EndIndex > arrayList[i3].StartIndex && arrayList[i2].EndIndex < arrayList[i3].EndIndex)
                                                 )
                                                 )
                                                 throw new ArgumentException(new Message(
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].Col, arrayList[i2].Ln),
-                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].Col, arrayList[i2].Ln),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_en, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_jp, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_ko, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
+                                    string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_hi, arrayList[i2].StartIndex, arrayList[i2].EndIndex),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataArrayNoInclude_fr, i2)).String);
                                         }
                                     }
@@ -406,8 +406,8 @@ namespace IxroNix.Dispensing.Kuka
                             }
                         }
                         
-                        // The spArray and spArrayEnd members are emptied after the array checks.
-                        spArray.Clear(); spArrayEnd.Clear();
+                        // The arrayList and arrayEndList lists are emptied after the array checks.
+                        arrayList.Clear(); arrayEndList.Clear();
                     }
                     else if (DJ_Data[i] is DispensingKuka.DJ_SetMoveSelect)
                     {
@@ -456,30 +456,30 @@ namespace IxroNix.Dispensing.Kuka
                         // AQA stays off and no speed comparisons are made.
                         if (Dis.Valve.Count > 0 && Dis.ValveEN)
                         {
-                            DJ_Init.CheckValve.Num = DJ_Parameter.Num; 
+                            DJ_Init.Actuate.Num = DJ_Parameter.Num; 
                             // AQA is treated as on only when it is requested and the value is
                             // positive. A value of zero or below turns the check off.
-                            DJ_Init.CheckValve.AQA = DJ_Parameter.AQA && DJ_Parameter.Value > 0;
-                            DJ_Init.CheckValve.AQA_MaxDiff = DJ_Parameter.AQA_MaxDiff;
-                            DJ_Init.CheckValve.Value = DJ_Parameter.Value;
-                            if (DJ_Init.CheckValve.AQA)
+                            DJ_Init.Actuate.AQA = DJ_Parameter.AQA && DJ_Parameter.Value > 0;
+                            DJ_Init.Actuate.AQA_MaxDiff = DJ_Parameter.AQA_MaxDiff;
+                            DJ_Init.Actuate.Value = DJ_Parameter.Value;
+                            if (DJ_Init.Actuate.AQA)
                             {
-                                DJ_Init.CheckValve.CV_i = i;
-                                DJ_Init.CheckValve.CV_Value = DJ_Parameter.Value;
+                                DJ_Init.Actuate.WorkNum = i;
+                                DJ_Init.Actuate.WorkValue = DJ_Parameter.Value;
 
                                 double VelT;
                                 // GetLineSpeed takes CV_i by ref, so it may move the reference
                                 // index. Segments at or before the index it leaves are not
                                 // compared against the reference value. When it returns false,
                                 // Value keeps the raw Start value.
-                                if (GetLineSpeed(DJ_Init, DJ_Data, ref DJ_Init.CheckValve.CV_i, out VelT))
+                                if (TryGetNextSpeed(DJ_Init, DJ_Data, ref DJ_Init.Actuate.WorkNum, out VelT))
                                 {
                                     // The valve value is rescaled by the ratio of the speed found
                                     // by GetLineSpeed to the init line speed. For example, a VelT
                                     // of 50 with a LineSpeed of 100 and a Value of 4 gives 50 /
                                     // 100 * 4 = 2. This becomes the reference value that later
                                     // line, arc and curve commands are compared against.
-                                    DJ_Init.CheckValve.Value = VelT / DJ_Init.LineSpeed * DJ_Parameter.Value;
+                                    DJ_Init.Actuate.Value = VelT / DJ_Init.LineSpeed * DJ_Parameter.Value;
                                 }
                             }
                         }
@@ -492,7 +492,7 @@ namespace IxroNix.Dispensing.Kuka
                         // End closes the block and resets the valve tracking, so the next Start or
                         // Actuate begins fresh.
                         isStart = false;
-                        DJ_Init.CheckValve.Init();
+                        DJ_Init.Actuate.Init();
                     }
                     else if (DJ_Data[i] is DispensingKuka.DJ_Line)
                     {
@@ -517,20 +517,20 @@ namespace IxroNix.Dispensing.Kuka
                             // line speed. For example, a Speed of 50, a LineSpeed of 100 and a
                             // CV_Value of 2 give 50 / 100 * 2 = 1. A Speed of 0 means no override,
                             // so CV_Value is used unchanged.
-                            Vel = DJ_Parameter.Speed / DJ_Init.LineSpeed * DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Parameter.Speed / DJ_Init.LineSpeed * DJ_Init.Actuate.WorkValue;
                         }
                         else
                         {
-                            Vel = DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Init.Actuate.WorkValue;
                         }
                         // The speed comparison runs only when AQA is on and only for commands
                         // after the reference index CV_i. An exactly equal value is skipped, so
                         // the reference stays where it is. A change within AQA_MaxDiff is accepted
                         // and becomes the new reference. Each step is therefore measured against
                         // the previous accepted value, not against the original one.
-                        if (DJ_Init.CheckValve.AQA && i > DJ_Init.CheckValve.CV_i && DJ_Init.CheckValve.Value != Vel)
+                        if (DJ_Init.Actuate.AQA && i > DJ_Init.Actuate.WorkNum && DJ_Init.Actuate.Value != Vel)
                         {
-                            if (Math.Abs(DJ_Init.CheckValve.Value - Vel) > DJ_Init.CheckValve.AQA_MaxDiff)
+                            if (Math.Abs(DJ_Init.Actuate.Value - Vel) > DJ_Init.Actuate.AQA_MaxDiff)
                             {
                                 throw new ArgumentException(new Message(
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame, i),
@@ -540,8 +540,8 @@ namespace IxroNix.Dispensing.Kuka
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_hi, i),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_fr, i)).String);
                             }
-                            DJ_Init.CheckValve.CV_i = i;
-                            DJ_Init.CheckValve.Value = Vel;
+                            DJ_Init.Actuate.WorkNum = i;
+                            DJ_Init.Actuate.Value = Vel;
                         }
 
                         lastPoint.X = DJ_Parameter.X; lastPoint.Y = DJ_Parameter.Y; lastPoint.Z = DJ_Parameter.Z;
@@ -563,15 +563,15 @@ namespace IxroNix.Dispensing.Kuka
                         double Vel;
                         if (DJ_Parameter.Speed != 0)
                         {
-                            Vel = DJ_Parameter.Speed / DJ_Init.LineSpeed * DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Parameter.Speed / DJ_Init.LineSpeed * DJ_Init.Actuate.WorkValue;
                         }
                         else
                         {
-                            Vel = DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Init.Actuate.WorkValue;
                         }
-                        if (DJ_Init.CheckValve.AQA && i > DJ_Init.CheckValve.CV_i && DJ_Init.CheckValve.Value != Vel)
+                        if (DJ_Init.Actuate.AQA && i > DJ_Init.Actuate.WorkNum && DJ_Init.Actuate.Value != Vel)
                         {
-                            if (Math.Abs(DJ_Init.CheckValve.Value - Vel) > DJ_Init.CheckValve.AQA_MaxDiff)
+                            if (Math.Abs(DJ_Init.Actuate.Value - Vel) > DJ_Init.Actuate.AQA_MaxDiff)
                             {
                                 throw new ArgumentException(new Message(
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame, i),
@@ -581,8 +581,8 @@ namespace IxroNix.Dispensing.Kuka
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_hi, i),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_fr, i)).String);
                             }
-                            DJ_Init.CheckValve.CV_i = i;
-                            DJ_Init.CheckValve.Value = Vel;
+                            DJ_Init.Actuate.WorkNum = i;
+                            DJ_Init.Actuate.Value = Vel;
                         }
                         
                         // An empty position list leaves lastPoint at the end of the previous
@@ -612,15 +612,15 @@ namespace IxroNix.Dispensing.Kuka
                         double Vel;
                         if (DJ_Parameter.Speed != 0)
                         {
-                            Vel = DJ_Parameter.Speed / DJ_Init.LineSpeed * DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Parameter.Speed / DJ_Init.LineSpeed * DJ_Init.Actuate.WorkValue;
                         }
                         else
                         {
-                            Vel = DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Init.Actuate.WorkValue;
                         }
-                        if (DJ_Init.CheckValve.AQA && i > DJ_Init.CheckValve.CV_i && DJ_Init.CheckValve.Value != Vel)
+                        if (DJ_Init.Actuate.AQA && i > DJ_Init.Actuate.WorkNum && DJ_Init.Actuate.Value != Vel)
                         {
-                            if (Math.Abs(DJ_Init.CheckValve.Value - Vel) > DJ_Init.CheckValve.AQA_MaxDiff)
+                            if (Math.Abs(DJ_Init.Actuate.Value - Vel) > DJ_Init.Actuate.AQA_MaxDiff)
                             {
                                 throw new ArgumentException(new Message(
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame, i),
@@ -630,8 +630,8 @@ namespace IxroNix.Dispensing.Kuka
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_hi, i),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_fr, i)).String);
                             }
-                            DJ_Init.CheckValve.CV_i = i;
-                            DJ_Init.CheckValve.Value = Vel;
+                            DJ_Init.Actuate.WorkNum = i;
+                            DJ_Init.Actuate.Value = Vel;
                         }
                         
                         lastPoint.X = DJ_Parameter.X; lastPoint.Y = DJ_Parameter.Y; lastPoint.Z = DJ_Parameter.Z;
@@ -656,15 +656,15 @@ namespace IxroNix.Dispensing.Kuka
                         // CV_Value.
                         if (DJ_Parameter.Position.Count > 0 && DJ_Parameter.Position[0].Vel != 0)
                         {
-                            Vel = DJ_Parameter.Position[0].Vel / DJ_Init.LineSpeed * DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Parameter.Position[0].Vel / DJ_Init.LineSpeed * DJ_Init.Actuate.WorkValue;
                         }
                         else
                         {
-                            Vel = DJ_Init.CheckValve.CV_Value;
+                            Vel = DJ_Init.Actuate.WorkValue;
                         }
-                        if (DJ_Init.CheckValve.AQA && i > DJ_Init.CheckValve.CV_i && DJ_Init.CheckValve.Value != Vel)
+                        if (DJ_Init.Actuate.AQA && i > DJ_Init.Actuate.WorkNum && DJ_Init.Actuate.Value != Vel)
                         {
-                            if (Math.Abs(DJ_Init.CheckValve.Value - Vel) > DJ_Init.CheckValve.AQA_MaxDiff)
+                            if (Math.Abs(DJ_Init.Actuate.Value - Vel) > DJ_Init.Actuate.AQA_MaxDiff)
                             {
                                 throw new ArgumentException(new Message(
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame, i),
@@ -674,8 +674,8 @@ namespace IxroNix.Dispensing.Kuka
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_hi, i),
                                     string.Format(MultiLanguage.CheckDJ_DJ_DataSYNBgVelSame_fr, i)).String);
                             }
-                            DJ_Init.CheckValve.CV_i = i;
-                            DJ_Init.CheckValve.Value = Vel;
+                            DJ_Init.Actuate.WorkNum = i;
+                            DJ_Init.Actuate.Value = Vel;
                         }
                                 
                         // An empty position list leaves lastPoint unchanged.
@@ -709,21 +709,21 @@ namespace IxroNix.Dispensing.Kuka
                         {
                             // Actuate resets the valve tracking in the same way Start does, but it
                             // does not open a block.
-                            DJ_Init.CheckValve.Num = DJ_Parameter.Num; 
-                            DJ_Init.CheckValve.AQA = DJ_Parameter.AQA && DJ_Parameter.Value > 0;
-                            DJ_Init.CheckValve.AQA_MaxDiff = DJ_Parameter.AQA_MaxDiff;
-                            DJ_Init.CheckValve.Value = DJ_Parameter.Value;
-                            if (DJ_Init.CheckValve.AQA)
+                            DJ_Init.Actuate.Num = DJ_Parameter.Num; 
+                            DJ_Init.Actuate.AQA = DJ_Parameter.AQA && DJ_Parameter.Value > 0;
+                            DJ_Init.Actuate.AQA_MaxDiff = DJ_Parameter.AQA_MaxDiff;
+                            DJ_Init.Actuate.Value = DJ_Parameter.Value;
+                            if (DJ_Init.Actuate.AQA)
                             {
-                                DJ_Init.CheckValve.CV_i = i;
-                                DJ_Init.CheckValve.CV_Value = DJ_Parameter.Value;
+                                DJ_Init.Actuate.WorkNum = i;
+                                DJ_Init.Actuate.WorkValue = DJ_Parameter.Value;
 
                                 double VelT;
                                 // As with Start, the reference value is rescaled from the speed
                                 // that GetLineSpeed returns.
-                                if (GetLineSpeed(DJ_Init, DJ_Data, ref DJ_Init.CheckValve.CV_i, out VelT))
+                                if (TryGetNextSpeed(DJ_Init, DJ_Data, ref DJ_Init.Actuate.WorkNum, out VelT))
                                 {
-                                    DJ_Init.CheckValve.Value = VelT / DJ_Init.LineSpeed * DJ_Parameter.Value;
+                                    DJ_Init.Actuate.Value = VelT / DJ_Init.LineSpeed * DJ_Parameter.Value;
                                 }
                             }
                         }
@@ -783,7 +783,7 @@ namespace IxroNix.Dispensing.Kuka
                 // itself.
                 if (Debug)
                 {
-                    MessageBox.Show(ex.Message, MultiLanguage.CheckDJ_CheckError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(ex.Message, MultiLanguage.CheckDJ_CheckError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 return false;
             }

@@ -21,7 +21,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             // Every add button follows this same guard-then-insert pattern, differing only in the
             // instruction kind passed.
-            IDCrnUmJnc(DJ_Type.初始化);
+            AddEditDis(DJ_Type.初始化);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddMoveSelect_Click(object sender, EventArgs e)
@@ -30,7 +30,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.移动选择);
+            AddEditDis(DJ_Type.移动选择);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddDelay_Click(object sender, EventArgs e)
@@ -39,7 +39,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.延时);
+            AddEditDis(DJ_Type.延时);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddMove_Click(object sender, EventArgs e)
@@ -48,7 +48,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.移动);
+            AddEditDis(DJ_Type.移动);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddDrive_Click(object sender, EventArgs e)
@@ -57,7 +57,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.驱动);
+            AddEditDis(DJ_Type.驱动);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddStartPoint_Click(object sender, EventArgs e)
@@ -66,7 +66,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.起始点);
+            AddEditDis(DJ_Type.起始点);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddEndPoint_Click(object sender, EventArgs e)
@@ -75,7 +75,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.结束点);
+            AddEditDis(DJ_Type.结束点);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddDot_Click(object sender, EventArgs e)
@@ -84,7 +84,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.点涂);
+            AddEditDis(DJ_Type.点涂);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddLine_Click(object sender, EventArgs e)
@@ -93,7 +93,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.直线);
+            AddEditDis(DJ_Type.直线);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddPolyline_Click(object sender, EventArgs e)
@@ -103,7 +103,7 @@ namespace IxroNix.Dispensing.Kuka
                 return;
             }
             // Polyline inserts the polyline kind, distinct from a single line segment.
-            IDCrnUmJnc(DJ_Type.多段线);
+            AddEditDis(DJ_Type.多段线);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddThreePointArc_Click(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.三点圆弧);
+            AddEditDis(DJ_Type.三点圆弧);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddCurve_Click(object sender, EventArgs e)
@@ -121,7 +121,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.曲线);
+            AddEditDis(DJ_Type.曲线);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddArray_Click(object sender, EventArgs e)
@@ -130,7 +130,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.阵列);
+            AddEditDis(DJ_Type.阵列);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddArrayFollow_Click(object sender, EventArgs e)
@@ -141,7 +141,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             // Array follow belongs between an array start and an array end; this button inserts
             // the follow instruction only and does not check that pairing.
-            IDCrnUmJnc(DJ_Type.阵列跟随);
+            AddEditDis(DJ_Type.阵列跟随);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddArrayEnd_Click(object sender, EventArgs e)
@@ -151,7 +151,7 @@ namespace IxroNix.Dispensing.Kuka
                 return;
             }
             // Array end closes the block opened by an array instruction.
-            IDCrnUmJnc(DJ_Type.阵列结束);
+            AddEditDis(DJ_Type.阵列结束);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddDotParam_Click(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.点涂参数);
+            AddEditDis(DJ_Type.点涂参数);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddRetractParam_Click(object sender, EventArgs e)
@@ -169,7 +169,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.回拉参数);
+            AddEditDis(DJ_Type.回拉参数);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddLineSpeed_Click(object sender, EventArgs e)
@@ -179,7 +179,7 @@ namespace IxroNix.Dispensing.Kuka
                 return;
             }
             // Line speed sets the speed that later segments use.
-            IDCrnUmJnc(DJ_Type.线段速度);
+            AddEditDis(DJ_Type.线段速度);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddLabel_Click(object sender, EventArgs e)
@@ -188,7 +188,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 return;
             }
-            IDCrnUmJnc(DJ_Type.标签);
+            AddEditDis(DJ_Type.标签);
         }
 
         /// <summary>

@@ -12,9 +12,9 @@ namespace IxroNix.Dispensing.Kuka
         protected override void Dispose(bool disposing)
         {
             View3D?.Viewport3D?.RenderHost?.EndD3D();
-            if (disposing && (S80lM96FmP != null))
+            if (disposing && (components != null))
             {
-                S80lM96FmP.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -54,11 +54,11 @@ namespace IxroNix.Dispensing.Kuka
 
 		public bool IsShowDirArrow = true;
 
-		private readonly List<DispensingKuka.DJ_Array> arrayCopyItems = new List<DispensingKuka.DJ_Array>();
+		private readonly List<DispensingKuka.DJ_Array> arrays = new List<DispensingKuka.DJ_Array>();
 
-		private readonly List<DispensingKuka.DJ_ArrayEnd> arrayEndCopyItems = new List<DispensingKuka.DJ_ArrayEnd>();
+		private readonly List<DispensingKuka.DJ_ArrayEnd> arrayEnds = new List<DispensingKuka.DJ_ArrayEnd>();
 
-		private readonly List<object> arrayAllCopyItems = new List<object>();
+		private readonly List<object> programObjects = new List<object>();
 
 		private IContainer components;
 
@@ -314,8 +314,8 @@ namespace IxroNix.Dispensing.Kuka
 			
 			// The tree gets a back reference to this control before its node events are hooked.
 			treeView1.DisEdit = this;
-			treeView1.NodeAdd += TreeView1_NodeAdd;
-			treeView1.NodeRemove += TreeView1_NodeRemove;
+			treeView1.NodeAdd += treeView1_SelectedIndexChanged;
+			treeView1.NodeRemove += treeView1_ModelCanDropEvent;
 			((ToolStrip)Menu3DObject).Renderer = new CustomProfessionalRenderer();
 			((ToolStrip)toolStrip5).Renderer = new CustomStripRenderer();
 			// These static events hold this control until they are unhooked; the Disposed handler
@@ -354,7 +354,7 @@ namespace IxroNix.Dispensing.Kuka
 			{
 				// Invoke runs Disposeed on the UI thread, so the product-load event may come from
 				// any thread; it blocks until the call returns.
-				Invoke((Action)Disposeed);
+				Invoke((Action)RefreshFromDatabase);
 			}
 		}
 
@@ -533,7 +533,7 @@ namespace IxroNix.Dispensing.Kuka
 				return;
 			}
 			LanguageEx();
-			LoadEdit();
+			Init();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -543,7 +543,7 @@ namespace IxroNix.Dispensing.Kuka
 			{
 				return;
 			}
-			setContinue(treeView1);
+			ADD_UndoList(treeView1);
 			foreach (TreeListNode selectedNode in treeView1.SelectedNodes)
 			{
 				// The format uses {0}, {1}, {3} and {4}, so the node index in slot {2} is never
@@ -572,12 +572,12 @@ namespace IxroNix.Dispensing.Kuka
 			}
 			// The Enable handler makes the same call before changing nodes; keep that order if
 			// either handler is edited.
-			setContinue(treeView1);
+			ADD_UndoList(treeView1);
 			foreach (TreeListNode selectedNode in treeView1.SelectedNodes)
 			{
-				// Steps named M42 are never disabled here, and steps already disabled are skipped
+				// The init step (named "m") is never disabled here, and steps already disabled are skipped
 				// so no duplicate log line is written for them.
-				if (selectedNode.Enabled && selectedNode.Name != DispensingKuka.DJ_TypeX.M42.ToString())
+				if (selectedNode.Enabled && selectedNode.Name != "m")
 				{
 					Base.AddLog(string.Format("{0}  on {1} set line#{3} object [{4}] to disable", new object[5]
 					{
@@ -612,7 +612,7 @@ namespace IxroNix.Dispensing.Kuka
 			}
 			// btnArrayOnly stands in for the whole strip: every button was toggled the same way
 			// above.
-			EnableIconAndTextEarn.Checked = btnArrayOnly.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
+			EnableIconAndTextEarn.Checked = toolStripMouse.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -669,10 +669,11 @@ namespace IxroNix.Dispensing.Kuka
 			// Every edit button does nothing while CurrentID is 0.
 			if (IxroNix.Data.PLC.CurrentID != 0L)
 			{
-				SaveToolStrip();
+				Write_db();
 			}
 		}
 
+#if KUKA_MAIL_FILTER // 发邮件与筛选：SendEmail、FilterProcess 在代码中没有写出
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnSendMail_Click(object sender, EventArgs e)
 		{
@@ -681,13 +682,14 @@ namespace IxroNix.Dispensing.Kuka
 				SendEmail();
 			}
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnCut_Click(object sender, EventArgs e)
 		{
 			if (IxroNix.Data.PLC.CurrentID != 0L)
 			{
-				Cut();
+				剪切ToolStripMenuItem_Click();
 			}
 		}
 
@@ -696,7 +698,7 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			if (IxroNix.Data.PLC.CurrentID != 0L)
 			{
-				Copy();
+				复制ToolStripMenuItem_Click();
 			}
 		}
 
@@ -705,7 +707,7 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			if (IxroNix.Data.PLC.CurrentID != 0L)
 			{
-				Paste();
+				插入ToolStripMenuItem_Click();
 			}
 		}
 
@@ -714,7 +716,7 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			if (IxroNix.Data.PLC.CurrentID != 0L)
 			{
-				PasteForce();
+				粘贴ToolStripMenuItem_Click();
 			}
 		}
 
@@ -723,10 +725,11 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			if (IxroNix.Data.PLC.CurrentID != 0L)
 			{
-				PasteClipBoardToproduct();
+				CopyTo_Click(sender, e);
 			}
 		}
 
+#if KUKA_MAIL_FILTER
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnFilter_Click(object sender, EventArgs e)
 		{
@@ -735,5 +738,6 @@ namespace IxroNix.Dispensing.Kuka
 				FilterProcess();
 			}
 		}
+#endif
 	}
 }

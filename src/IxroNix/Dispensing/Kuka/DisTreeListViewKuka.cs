@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using IxroNix.Data;
+using IxroNix.Control.Main;
 using System.Drawing;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Dis;
@@ -15,9 +16,11 @@ namespace IxroNix.Dispensing.Kuka
     public class DisTreeListViewKuka : MyTreeListView
     {
         //输入控件
+#if KUKA_MAIN_FORMS // 阵列层开关与偏移的编辑窗：Main/EnableSelectForm、Dis/OffsetEditForm 进入编译后去掉此条件
         internal EnableSelectForm enableSelectForm;//层开关点激活编辑输入控件
 
         internal OffsetEditForm offsetEditForm;//偏移输入控件
+#endif
         internal DispensingKuka dispensing;
 
         public DisEditKuka DisEdit;
@@ -82,7 +85,7 @@ namespace IxroNix.Dispensing.Kuka
             // array start, follow and end stages.
             switch (node.Name)
             {
-                case nameof(this.dispensing.TL_Array):
+                case string n when n == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760):
                     if (node.IsCommand)
                     {
                         var array = (DispensingKuka.DJ_Array)DispensingKuka.GetObject(node, dispensing);
@@ -124,7 +127,7 @@ namespace IxroNix.Dispensing.Kuka
                         }
                     }
                     break;
-                case nameof(this.dispensing.TL_ArrayFollow):
+                case DispensingKuka.FieldName.DJ_ArrayFollow:
                     if (node.IsCommand)
                     {
                         var array = (DispensingKuka.DJ_ArrayFollow)DispensingKuka.GetObject(node, dispensing);
@@ -159,7 +162,7 @@ namespace IxroNix.Dispensing.Kuka
                         }
                     }
                     break;
-                case nameof(this.dispensing.TL_ArrayEnd):
+                case DispensingKuka.FieldName.DJ_ArrayEnd:
                     if (node.IsCommand)
                     {
                         var array = (DispensingKuka.DJ_ArrayEnd)DispensingKuka.GetObject(node, dispensing);
@@ -194,7 +197,7 @@ namespace IxroNix.Dispensing.Kuka
                         }
                     }
                     break;
-                case nameof(this.dispensing.TL_ArrayPoints):
+                case string n when n == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30332):
                     // Point rows are marked by background colour instead, and only while they are
                     // enabled commands.
                     if (node.IsCommand && node.Enabled && e.Item.BackColor != Color.DeepSkyBlue)
@@ -234,9 +237,9 @@ namespace IxroNix.Dispensing.Kuka
             // so anyone may open them.
             if (IxroNix.Data.PLC.User < DisEdit.UserDJ && node.IsNotData == false)
             {
-                IxroNix.Control.Main.Language.MessageBox.Show(this.FindForm(), IxroNix.Control.Main.Language.Message.层开关点 +
+                IxroNix.Control.Main.Language.MessageBox.Show(this.FindForm(), new IxroNix.Control.Main.Language.Message(IxroNix.Control.Main.Language.Message.层开关点 +
                     Environment.NewLine + IxroNix.Control.Main.Language.Message.用户权限不足 + DisEdit.UserDJ +
-                    Environment.NewLine + IxroNix.Control.Main.Language.Message.当前用户权限 + IxroNix.Data.PLC.User, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                    Environment.NewLine + IxroNix.Control.Main.Language.Message.当前用户权限 + IxroNix.Data.PLC.User), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 
                 return;
             }
@@ -337,7 +340,7 @@ namespace IxroNix.Dispensing.Kuka
                     {
                         // The edit step is recorded before the value is overwritten, so the record
                         // holds the state from before the change.
-                        DisEdit.lq6rih2WZT(this);//记录修改步骤
+                        DisEdit.ADD_UndoList(this);//记录修改步骤
                         // Integer types are scaled back by 10^DecimalPlaces and cast. For example,
                         // 12.34 with DecimalPlaces 2 is stored as 1234. The cast drops any
                         // fraction rather than rounding it.
@@ -408,8 +411,8 @@ namespace IxroNix.Dispensing.Kuka
                         double sourceValue = IxroNix.Control.Main.Base.NumPad.SourceValue;
 
                         //数据处理部分,点胶步长和当前点位数关联
-                        if (node.Name == nameof(DispensingKuka.DJ_Array.TrackPointNum)
-                            && node.Parent.Name == nameof(this.dispensing.TL_Array))
+                        if (node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30730)
+                            && node.Parent.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760))
                         {
                             // The point count is the first dimension of the enable grid and the
                             // layer count is the second. The sibling at index 1 must hold the
@@ -433,8 +436,8 @@ namespace IxroNix.Dispensing.Kuka
                             this.RefreshObject(node.Parent.Nodes[2]);
 
                         }
-                        else if (node.Name == nameof(DispensingKuka.DJ_Array.TrackLayersNum)
-                            && node.Parent.Name == nameof(this.dispensing.TL_Array))
+                        else if (node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30748)
+                            && node.Parent.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(13760))
                         {
                             // This mirrors the branch above: the point count is kept from the
                             // current grid and only the layer dimension takes the new value.
@@ -502,7 +505,7 @@ namespace IxroNix.Dispensing.Kuka
                 if (node.Enumterm == null)
                 {
                     //非选择性
-                    DisEdit.lq6rih2WZT(this);//记录修改步骤
+                    DisEdit.ADD_UndoList(this);//记录修改步骤
 
                     string path = node.Text;
                     bool oldValue = currentValue;
@@ -569,7 +572,7 @@ namespace IxroNix.Dispensing.Kuka
                         // nothing.
                         if (node.Enumterm[selectedIndex] != IxroNix.Control.Main.Base.TypePad.ReturnString)
                         {
-                            DisEdit.lq6rih2WZT(this);//记录修改步骤
+                            DisEdit.ADD_UndoList(this);//记录修改步骤
                             string path = node.Text;
                             string oldText = node.Enumterm[selectedIndex];
                             // The returned text is turned back into an index. If two entries have
@@ -608,8 +611,9 @@ namespace IxroNix.Dispensing.Kuka
             }
             // The enable grid is matched by node name as well as by type, so other bool[,] nodes
             // are not opened with this form.
+#if KUKA_MAIN_FORMS
             if (node.Value is bool[,] && //布尔数组
-                node.Name == "EnableDot" &&
+                node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(8204) &&
                 node.Enumterm == null)
             {
 
@@ -669,7 +673,7 @@ namespace IxroNix.Dispensing.Kuka
                 OnNodeValueChanged(node);
             }
             else if (node.Value is TrajectoryPlanning.XYZ[,] && //删除、标记、抬枪偏移
-                node.Name == "OffSet" &&
+                node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(7402) &&
                 node.Enumterm == null)
             {
 
@@ -721,7 +725,9 @@ namespace IxroNix.Dispensing.Kuka
                 //v2 主轴控制配置项和轨迹单独配置改动设置数值触发保存
                 OnNodeValueChanged(node);
             }
-            else if (node.Value is string) //字符串
+            else
+#endif
+            if (node.Value is string) //字符串
             {
                 // Strings have no limits or decimal places, so only the input fields are set on
                 // the shared pad.

@@ -37,7 +37,7 @@ namespace IxroNix.Dispensing.Kuka
         public event PathChangeEventHandler PathChange;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void OnPathChange() { PathChange?.Invoke(this); }
+        internal void D3ObjectUpdata() { PathChange?.Invoke(this); }
 
         // ==================== 属性 ====================
         public unsafe int ProgramNum
