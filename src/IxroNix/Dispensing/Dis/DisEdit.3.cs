@@ -147,8 +147,8 @@ namespace IxroNix.Dispensing.Dis
             // instead of loading one.
             using (CADForm form = new CADForm())
             {
-                form.treeView1 = this;
-                form.LoadFileMark = false;
+                form.DisEdit = this;
+                form.IsKuka = false;
                 try
                 {
                     if (form.ShowDialog() != DialogResult.OK)

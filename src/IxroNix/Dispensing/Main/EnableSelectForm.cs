@@ -221,7 +221,7 @@ namespace IxroNix.Dispensing.Main
                            System.Windows.Forms.DialogResult.Yes)
             {
                 // Runs only after the operator answers Yes. The form stays open either way.
-                enableSelect1.ReCallTopStartPoint();
+                enableSelect1.ResetOffset();
             }
         }
 
@@ -233,13 +233,13 @@ namespace IxroNix.Dispensing.Main
         private void dispensingEnableSelectForm_EnabledSelectContentMenu1_Opened(object sender, EventArgs e)
         {
             bool flag = false;
-            int xmax = enableSelect1.EnableArray.GetLength(0);
-            int ymax = enableSelect1.EnableArray.GetLength(1);
+            int xmax = enableSelect1.selectIndex.GetLength(0);
+            int ymax = enableSelect1.selectIndex.GetLength(1);
             for (int ix = 0; ix < xmax; ix++)
             {
                 for (int iy = 0; iy < ymax; iy++)
                 {
-                    if (enableSelect1.EnableArray[ix, iy])
+                    if (enableSelect1.selectIndex[ix, iy])
                     {
                         flag = true;
                         break;
@@ -273,13 +273,13 @@ namespace IxroNix.Dispensing.Main
             // Cancelling the NumPad leaves every offset unchanged.
             if (NumPad.ShowDialog(FindForm()) == DialogResult.OK)
             {
-                int xmax = enableSelect1.EnableArray.GetLength(0);
-                int ymax = enableSelect1.EnableArray.GetLength(1);
+                int xmax = enableSelect1.selectIndex.GetLength(0);
+                int ymax = enableSelect1.selectIndex.GetLength(1);
                 for (int ix = 0; ix < xmax; ix++)
                 {
                     for (int iy = 0; iy < ymax; iy++)
                     {
-                        if (enableSelect1.EnableArray[ix, iy])
+                        if (enableSelect1.selectIndex[ix, iy])
                         {
                             // The value passes through float, so the stored double carries float
                             // precision. For example, 0.1 is stored as 0.100000001490116.
@@ -310,13 +310,13 @@ namespace IxroNix.Dispensing.Main
 
             if (NumPad.ShowDialog(FindForm()) == DialogResult.OK)
             {
-                int xmax = enableSelect1.EnableArray.GetLength(0);
-                int ymax = enableSelect1.EnableArray.GetLength(1);
+                int xmax = enableSelect1.selectIndex.GetLength(0);
+                int ymax = enableSelect1.selectIndex.GetLength(1);
                 for (int ix = 0; ix < xmax; ix++)
                 {
                     for (int iy = 0; iy < ymax; iy++)
                     {
-                        if (enableSelect1.EnableArray[ix, iy])
+                        if (enableSelect1.selectIndex[ix, iy])
                         {
                             enableSelect1.DJArray.Offset[ix,iy].Y = (double)(float)NumPad.NumOutput;
                         }
@@ -332,14 +332,14 @@ namespace IxroNix.Dispensing.Main
             // Keeps 21 px for the scrollbar and 4 px for the border. The grid stretches to fill
             // the panel, but never shrinks below the size it reports from GetWidth and GetHeight,
             // so the panel scrolls instead.
-            if (flowLayoutPanel1.Width > enableSelect1.GetWidth() + 21 + 4)
+            if (flowLayoutPanel1.Width > enableSelect1.getBorderWidth() + 21 + 4)
                 enableSelect1.Width = flowLayoutPanel1.Width - 4 - 21;
             else
-                enableSelect1.Width = enableSelect1.GetWidth();
-            if (flowLayoutPanel1.Height > enableSelect1.GetHeight() + 21 + 4)
+                enableSelect1.Width = enableSelect1.getBorderWidth();
+            if (flowLayoutPanel1.Height > enableSelect1.getBorderHeight() + 21 + 4)
                 enableSelect1.Height = flowLayoutPanel1.Height - 4 - 21;
             else
-                enableSelect1.Height = enableSelect1.GetHeight();
+                enableSelect1.Height = enableSelect1.getBorderHeight();
         }
         #region Windows フォーム デザイナで生成されたコード
         /// <summary>
@@ -387,7 +387,7 @@ namespace IxroNix.Dispensing.Main
             this.magUpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.magDownToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.flowLayoutPanel1 = new System.Windows.Forms.Panel();
-            this.enableSelect1 = new IxroNix.Dispensing.EnableSelect();
+            this.enableSelect1 = new IxroNix.Dispensing.Main.EnableSelect();
             this.toolStrip.SuspendLayout();
             this.dispensingEnableSelectForm_EnabledSelectContentMenu1.SuspendLayout();
             this.flowLayoutPanel1.SuspendLayout();
