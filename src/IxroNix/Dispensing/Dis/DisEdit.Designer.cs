@@ -276,7 +276,8 @@ namespace IxroNix.Dispensing.Dis
             elementHost1.Dock = DockStyle.Fill;
             Rows(tableLayoutPanel3, toolStrip3, elementHost1);
             splitContainerEx1.Dock = DockStyle.Fill;
-            splitContainerEx1.SplitterDistance = 520;
+            splitContainerEx1.Size = new Size(1184, 640);
+            splitContainerEx1.SplitterDistance = 560;
             splitContainerEx1.Panel1.Controls.Add(tableLayoutPanel2);
             splitContainerEx1.Panel2.Controls.Add(tableLayoutPanel3);
             //

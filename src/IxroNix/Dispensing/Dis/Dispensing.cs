@@ -15,7 +15,7 @@ namespace IxroNix.Dispensing.Dis;
 
 public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 {
-	public static IxroNix.Dispensing.Main.Dis_db Dis_db;
+	public static IxroNix.Dispensing.Main.Dis_db Dis_db = new IxroNix.Dispensing.Main.Dis_db("Dis_DB", 0);
 
 	public static List<Dispensing> Dis;
 

@@ -269,7 +269,7 @@ namespace IxroNix.Dispensing.Dis
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager obj = new System.ComponentModel.ComponentResourceManager(typeof(IxroNix.Dispensing.Dis.OffsetEditForm));
+			System.ComponentModel.ComponentResourceManager obj = new HiddenResourceManager(typeof(IxroNix.Dispensing.Dis.OffsetEditForm));
 			this.labelX10 = new System.Windows.Forms.Label();
 			this.labelX9 = new System.Windows.Forms.Label();
 			this.label5 = new System.Windows.Forms.Label();

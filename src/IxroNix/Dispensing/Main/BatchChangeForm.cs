@@ -41,7 +41,7 @@ partial class BatchChangeForm
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void InitializeComponent()
     {
-        var resources = new System.ComponentModel.ComponentResourceManager(typeof(BatchChangeForm));
+        var resources = new HiddenResourceManager(typeof(BatchChangeForm));
         TableLayoutPanel1 = new TableLayoutPanel();
         Panel1 = new Panel();
         TableLayoutPanel2 = new TableLayoutPanel();

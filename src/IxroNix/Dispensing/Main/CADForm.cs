@@ -209,7 +209,7 @@ namespace IxroNix.Dispensing.Main
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CADForm));
+			System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(CADForm));
 			this.BaseTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.ElementHost1 = new System.Windows.Forms.Integration.ElementHost();
 			this.TableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();

@@ -89,11 +89,11 @@ namespace IxroNix.Dispensing.Main
 
             /// <summary>
             /// Loads the group's file, or when none exists creates defaults and writes them so
-            /// later reads find a file. The Dispensing folder must already exist.
+            /// later reads find a file (creating the Dispensing folder if needed).
             /// </summary>
             public static void Read(Dis.DisEdit DisEdit)
             {
-                var path = string.Format(@"{0}Dispensing\DisParameter_Group{1}.json", IxroNix.Control.Main.Base.AppDataPath, DisEdit.Dis.GroupIndex);
+                var path = string.Format(@"{0}\Dispensing\DisParameter_Group{1}.json", IxroNix.Control.Main.Base.AppDataPath, DisEdit.Dis.GroupIndex);
                 if (System.IO.File.Exists(path))
                 {
                     var jsonRead = System.IO.File.ReadAllText(path);
@@ -104,6 +104,7 @@ namespace IxroNix.Dispensing.Main
                 else
                 {
                     var options = new System.Text.Json.JsonSerializerOptions { WriteIndented = true };
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
                     DisEdit.Parameter = new DisParameter.ParameterType();
                     var jsonString = System.Text.Json.JsonSerializer.Serialize(DisEdit.Parameter, options);
                     System.IO.File.WriteAllText(path, jsonString);
@@ -116,7 +117,7 @@ namespace IxroNix.Dispensing.Main
             /// </summary>
             public static void Write(Dis.DisEdit DisEdit)
             {
-                var path = string.Format(@"{0}Dispensing\DisParameter_Group{1}.json", IxroNix.Control.Main.Base.AppDataPath, DisEdit.Dis.GroupIndex);
+                var path = string.Format(@"{0}\Dispensing\DisParameter_Group{1}.json", IxroNix.Control.Main.Base.AppDataPath, DisEdit.Dis.GroupIndex);
                 var options = new System.Text.Json.JsonSerializerOptions { WriteIndented = true };
                 var jsonString = System.Text.Json.JsonSerializer.Serialize(DisEdit.Parameter, options);
                 System.IO.File.WriteAllText(path, jsonString);

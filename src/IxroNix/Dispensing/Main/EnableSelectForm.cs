@@ -370,7 +370,7 @@ namespace IxroNix.Dispensing.Main
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EnableSelectForm));
+            System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(EnableSelectForm));
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.allEnableButton = new System.Windows.Forms.ToolStripButton();
             this.allCancelButton = new System.Windows.Forms.ToolStripButton();

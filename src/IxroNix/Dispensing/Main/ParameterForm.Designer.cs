@@ -55,7 +55,7 @@ namespace IxroNix.Dispensing.Main
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ParameterForm));
+            ComponentResourceManager componentResourceManager = new HiddenResourceManager(typeof(ParameterForm));
             modelGroupBox = new IxroNix.Control.Control.MyGroupBox();
             modelTableLayoutPanel = new TableLayoutPanel();
             modelPathLabel = new Label();
