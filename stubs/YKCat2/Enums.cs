@@ -85,7 +85,7 @@ namespace YKCat2
     }
 
     /// <summary>When a group output fires along the path.</summary>
-    public enum YKE_GROUP_COMPARE_MODE : uint
+    public enum YKE_GROUP_COMPARE_MODE
     {
         YKM_GROUP_COMPARE_NEXT_DOT = 0,
         equal = 1,
@@ -112,13 +112,13 @@ namespace YKCat2
     {
     }
 
-    public enum YKE_TRIG_MODE : uint
+    public enum YKE_TRIG_MODE
     {
         YKE_TM_LOW = 0,
         EDGE_OFF_TO_ON = 1,
     }
 
-    public enum YKE_AXIS_ITEM_TYPE : uint
+    public enum YKE_AXIS_ITEM_TYPE
     {
         APOS = 0,
         YKE_AXIS_IT_IO_IN0 = 1,

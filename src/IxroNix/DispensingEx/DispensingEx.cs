@@ -35,8 +35,8 @@ namespace IxroNix.DispensingEx
             // 三轴 + C
             XYZC = 3,
             X_Y_Z_C = XYZC, Mode216216 = XYZC, GantryYXZC = XYZC, C = XYZC, 旋转 = XYZC, 平面 = XYZC, PZ = XYZC, 老式二轴 = XYZC,
-            _2_Axis_With_Rotary_Table = XYZC, ThreeXY90 = XYZC, AOIC = XYZC, XYZR = XYZC, DOUBLE = XYZC, EquipmentStack = XYZC,
-            补光模式 = XYZC, TDRX = XYZC, E_1C = XYZC, XYZTheta = XYZC, DXF模式 = XYZC, DXF = XYZC,
+            _2_Axis_With_Rotary_Table = XYZC, ThreeXY90 = XYZC, XYZR = XYZC, DOUBLE = XYZC, EquipmentStack = XYZC,
+            补光模式 = XYZC, TDRX = XYZC, E_1C = XYZC, XYZTheta = XYZC,
             XYZCs = 4,
             三轴双线 = XYZCs,
             // 三轴 + A + C
@@ -53,6 +53,9 @@ namespace IxroNix.DispensingEx
             X_Y_Z_A_B_C = XYZABC, B = XYZABC, ACB = XYZABC, AC_Spiral = XYZABC, Y轴焦平面 = XYZABC, XYAC = XYZABC,
             旋转变换平面 = XYZABC, _4_Axis = XYZABC, Articulated = XYZABC, XYZTR = XYZABC, DOUBLE_2 = XYZABC, TDRAB = XYZABC,
             DoubleHeadStack = XYZABC, E_6C = XYZABC, X平板BC摆头轴 = XYZABC,
+            // AOI 平台（XYZ + C，由运动学换算）
+            AOIC = 9,
+            DXF模式 = AOIC, DXF = AOIC,
         }
 
         /// <summary>

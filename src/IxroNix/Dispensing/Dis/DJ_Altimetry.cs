@@ -24,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool ToObj(TreeListNode Node, Dispensing Dis)
 			{
-				if (Node.Name == "Altimetry" && Node.Nodes.Count > 0)
+				if (Node.Name == StringTable.Get(63336) && Node.Nodes.Count > 0)
 				{
 					Init();
 					foreach (TreeListNode Nd in Node.Nodes)
@@ -91,7 +91,7 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public readonly TreeListNode ToNode(Dispensing Dis)
 			{
-				TreeListNode node = new TreeListNode("Altimetry", string.Format("{0}(X:{1:F3},Y:{2:F3},Z:{3:F3})", "步骤--" + CmdMessages.String[21] + ":", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
+				TreeListNode node = new TreeListNode(StringTable.Get(63336), string.Format("{0}(X:{1:F3},Y:{2:F3},Z:{3:F3})", "步骤--" + CmdMessages.String[21] + ":", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
 				{
 					ImageIndex = 21,
 					IsCommand = true,

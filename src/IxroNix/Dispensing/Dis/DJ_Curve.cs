@@ -24,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
                 // The struct's default value has a null list, so the list is created on first use.
                 // It is shared with any copy of the struct made after this point.
                 if (Position == null) Position = new List<XYZABCPosition>();
-                if (Node.Name == "CLINE" && Node.Nodes.Count > 0)
+                if (Node.Name == StringTable.Get(29684) && Node.Nodes.Count > 0)
                 {
                     // Clears the list before reading, so points from an earlier read are not
                     // appended to.

@@ -22,7 +22,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 // Only a DJ_Move node that has child rows is read; any other node returns false
                 // and leaves this struct unchanged.
-                if (Node.Name == "DJ_Move" && Node.Nodes.Count > 0)
+                if (Node.Name == StringResource.Get(30308) && Node.Nodes.Count > 0)
                 {
                     // Reset first so that an axis with no row, or one skipped for the current
                     // mode, reads back as zero and IsPTP defaults to true.
@@ -106,7 +106,7 @@ namespace IxroNix.Dispensing.Dis
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
                 // 创建主节点
-                TreeListNode parentNode = new TreeListNode("DJ_Move", string.Format(StringResource.Get(103658), StringResource.Get(101924) + Dispensing.CmdMessages.String[2] + StringResource.Get(31800), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport) { ImageIndex = 2, IsCommand = true, IsNotData = true, IsMove = true };
+                TreeListNode parentNode = new TreeListNode(StringResource.Get(30308), string.Format(StringResource.Get(103658), StringResource.Get(101924) + Dispensing.CmdMessages.String[2] + StringResource.Get(31800), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport) { ImageIndex = 2, IsCommand = true, IsNotData = true, IsMove = true };
                 // 创建子节点列表
                 parentNode.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, StringResource.Get(17138)));
                 parentNode.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, StringResource.Get(17138)));

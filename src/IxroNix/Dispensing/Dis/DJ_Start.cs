@@ -53,7 +53,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 // Only a DJ_Start node with child rows is read; any other node returns false and
                 // leaves the fields as they are.
-                if (Node.Name == "DJ_Start" && Node.Nodes.Count > 0)
+                if (Node.Name == StringResource.Get(4346) && Node.Nodes.Count > 0)
                 {
                     // Reset first so that axes with no row for this mode read back as zero and
                     // Delay starts at 50.
@@ -123,7 +123,7 @@ namespace IxroNix.Dispensing.Dis
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
                 // 创建主节点
-                TreeListNode parentNode = new TreeListNode("DJ_Start", string.Format(StringResource.Get(103836), StringResource.Get(101924) + Dispensing.CmdMessages.String[3] + StringResource.Get(31800), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport) { ImageIndex = 3, IsCommand = true, IsNotData = true, IsMove = true };
+                TreeListNode parentNode = new TreeListNode(StringResource.Get(4346), string.Format(StringResource.Get(103836), StringResource.Get(101924) + Dispensing.CmdMessages.String[3] + StringResource.Get(31800), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport) { ImageIndex = 3, IsCommand = true, IsNotData = true, IsMove = true };
                 // 创建子节点列表
                 parentNode.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, StringResource.Get(17138)));
                 parentNode.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, StringResource.Get(17138)));

@@ -65,6 +65,7 @@ namespace IxroNix.Dispensing.Dis
                             case "LineSpeed": LineSpeed = (double)node.Value; break;
                             case "AxixZSpeed": AxixZSpeed = (double)node.Value; break;
                             case "CornerDistance": CornerDistance = (double)node.Value; break;
+                            case "DotDistance": DotDistance = (double)node.Value; break;
                             case "DataInti":
                                 // The tree only shows DataInti when a camera is available (see
                                 // ToNode). Without a camera, the No_Init value set by Init is

@@ -26,7 +26,7 @@ namespace IxroNix.Dispensing.Dis
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
                 TreeListNode Nodes, Node;
-                Nodes = new TreeListNode("MoveLine", string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[5], Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
+                Nodes = new TreeListNode(StringTable.Get(30320), string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[5], Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
                 {
                     ImageIndex = 5,
                     IsCommand = true,
@@ -249,7 +249,7 @@ namespace IxroNix.Dispensing.Dis
                     Position = [];
                 // Only a node named MoveLines with children is read; anything else returns false
                 // and leaves the data unchanged.
-                if (Node.Name == "MoveLines" && Node.Nodes.Count > 0)
+                if (Node.Name == StringTable.Get(30342) && Node.Nodes.Count > 0)
                 {
                     Position.Clear();
                     // Init clears the previous points and settings, so values missing from the
@@ -348,7 +348,7 @@ namespace IxroNix.Dispensing.Dis
                 // show and the Dots node is never empty.
                 if (Position.Count == 0)
                     Position.Add(new BaseStructure.XYZABCPosition());
-                Nodes = new TreeListNode("MoveLines", string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[6], Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), MyTreeListView.OperationType.None)
+                Nodes = new TreeListNode(StringTable.Get(30342), string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[6], Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 6,
                     IsCommand = true,

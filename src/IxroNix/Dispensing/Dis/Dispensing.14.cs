@@ -141,7 +141,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                if (Node.Name == "Arc.Pass")
+                if (Node.Name == StringTable.Get(30156))
                 {
                     if (Node.Nodes.Count > 0)
                     {
@@ -281,7 +281,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
-                TreeListNode Value = new("Arc.Pass", string.Format(DisLanguage.XYZMessage.String, $"{CmdMessages.String[14]}{DisLanguage.LineMessage.String}", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
+                TreeListNode Value = new(StringTable.Get(30156), string.Format(DisLanguage.XYZMessage.String, $"{CmdMessages.String[14]}{DisLanguage.LineMessage.String}", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
                 { ImageIndex = 14, IsCommand = true, IsNotData = true, IsMove = true };
                 // Children are added in a fixed order: X, Y, Z, the mode's rotary axes, Pass,
                 // Speed, Smooth, EndDelay. ToObj and NodePositionUpdate address them by index, so

@@ -54,7 +54,7 @@ namespace IxroNix.Dispensing.Dis
                     IsNotData = true,
                     IsMove = true
                 };
-                TreeListNode Node_X = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3802), DisLanguage.PositionMessage.String, MyTreeListView.OperationType.Dots)
+                TreeListNode Node_X = new TreeListNode("POINT", DisLanguage.PositionMessage.String, MyTreeListView.OperationType.Dots)
                 {
                     IsNotData = true
                 };
@@ -77,9 +77,9 @@ namespace IxroNix.Dispensing.Dis
                     // X, Y and Z are always children 0, 1 and 2 of a point node, with 3 decimals
                     // and limits taken from the machine axis settings. Z uses the
                     // Z_MaxDis/Z_MinDis pair, not a plain Z_Max/Z_Min.
-                    Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), Position[count].X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-                    Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), Position[count].Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-                    Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), Position[count].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+                    Node_N.Nodes.Add(new TreeListNode("X", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), Position[count].X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+                    Node_N.Nodes.Add(new TreeListNode("Y", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), Position[count].Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+                    Node_N.Nodes.Add(new TreeListNode("Z", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), Position[count].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
                     // The children after Z depend on the table mode. TDRX adds C, TDRA adds A then
                     // C, and TDRAB adds A, B then C. Any other mode adds nothing after Z.
                     switch (Dis.Mode)
@@ -88,20 +88,20 @@ namespace IxroNix.Dispensing.Dis
                             {
                                 // C is always limited to 0..359.999 degrees, whatever the machine
                                 // settings are.
-                                Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), Position[count].C, 3, 359.999, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+                                Node_N.Nodes.Add(new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), Position[count].C, 3, 359.999, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
                             }
                             break;
                         case TableMode.TDRA:
                             {
-                                Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), Position[count].A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-                                Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), Position[count].C, 3, 359.999, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+                                Node_N.Nodes.Add(new TreeListNode("A", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), Position[count].A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+                                Node_N.Nodes.Add(new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), Position[count].C, 3, 359.999, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
                             }
                             break;
                         case TableMode.TDRAB:
                             {
-                                Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), Position[count].A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-                                Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), Position[count].B, 3, Dis.B_Max, Dis.B_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-                                Node_N.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), Position[count].C, 3, 359.999, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+                                Node_N.Nodes.Add(new TreeListNode("A", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), Position[count].A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+                                Node_N.Nodes.Add(new TreeListNode("B", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), Position[count].B, 3, Dis.B_Max, Dis.B_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+                                Node_N.Nodes.Add(new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), Position[count].C, 3, 359.999, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
                             }
                             break;
                     }
@@ -110,11 +110,11 @@ namespace IxroNix.Dispensing.Dis
                 Node.Nodes.Add(Node_X);
                 // Speed is shown as 0..100 with 2 decimals. AddToBuffer treats 0 as "use the
                 // default line speed".
-                Node.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3236), DisLanguage.SpeedMessage.String, Speed, 2, 100, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17262)));
-                Node.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3318), DisLanguage.SmoothMessage.String, Smooth));
+                Node.Nodes.Add(new TreeListNode("SPEED", DisLanguage.SpeedMessage.String, Speed, 2, 100, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17262)));
+                Node.Nodes.Add(new TreeListNode("SMOOTH", DisLanguage.SmoothMessage.String, Smooth));
                 // End delay takes whole numbers from 0 to 100000. Only values above 0 add a
                 // buffered delay.
-                Node.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(103638), DisLanguage.EndDelayMessage.String, EndDelay, 0, 100000, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92036)));
+                Node.Nodes.Add(new TreeListNode("ENDDELAY", DisLanguage.EndDelayMessage.String, EndDelay, 0, 100000, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92036)));
                 return Node;
             }
             /// <summary>

@@ -16,65 +16,65 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public readonly TreeListNode ToNode(Dispensing Dis)
 			{
-				TreeListNode treeListNode = new TreeListNode("line", $"{"line   "}{Dispensing.CmdMessages.String[7]}    {Math.Round(Start.X, 3)}:{Math.Round(Start.Y, 3)}:{Math.Round(Start.Z, 3)}->{Math.Round(End.X, 3)}:{Math.Round(End.Y, 3)}:{Math.Round(End.Z, 3)}", MyTreeListView.OperationType.None)
+				TreeListNode treeListNode = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30134), $"{"line   "}{Dispensing.CmdMessages.String[7]}    {Math.Round(Start.X, 3)}:{Math.Round(Start.Y, 3)}:{Math.Round(Start.Z, 3)}->{Math.Round(End.X, 3)}:{Math.Round(End.Y, 3)}:{Math.Round(End.Z, 3)}", MyTreeListView.OperationType.None)
 				{
 					ImageIndex = 7,
 					IsCommand = true,
 					IsNotData = true,
 					IsMove = true
 				};
-				TreeListNode treeListNode2 = new TreeListNode("Start", $"{DisLanguage.StartMessage.String}: {Math.Round(Start.X, 3)},{Math.Round(Start.Y, 3)},{Math.Round(Start.Z, 3)}", MyTreeListView.OperationType.CanImport)
+				TreeListNode treeListNode2 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4346), $"{DisLanguage.StartMessage.String}: {Math.Round(Start.X, 3)},{Math.Round(Start.Y, 3)},{Math.Round(Start.Z, 3)}", MyTreeListView.OperationType.CanImport)
 				{
 					IsNotData = true
 				};
 				// The arguments are passed as value, decimals, maximum, minimum and unit. Maximum
 				// comes before minimum.
-				treeListNode2.Nodes.Add(new TreeListNode("X", "X", Start.X, 3, Dis.X_Max, Dis.X_Min, "m"));
-				treeListNode2.Nodes.Add(new TreeListNode("Y", "Y", Start.Y, 3, Dis.Y_Max, Dis.Y_Min, "m"));
-				treeListNode2.Nodes.Add(new TreeListNode("Z", "Z", Start.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "m"));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), "X", Start.X, 3, Dis.X_Max, Dis.X_Min, "m"));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), "Y", Start.Y, 3, Dis.Y_Max, Dis.Y_Min, "m"));
+				treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), "Z", Start.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "m"));
 				switch (Dis.Mode)
 				{
 				case TableMode.XYZRC:
-					treeListNode2.Nodes.Add(new TreeListNode("A", "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
+					treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
 					// C is limited to one turn, 0 to 359.999.
-					treeListNode2.Nodes.Add(new TreeListNode("C", "C", Start.C, 3, 359.999, 0.0));
+					treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), "C", Start.C, 3, 359.999, 0.0));
 					break;
 				case TableMode.XYZTR:
-					treeListNode2.Nodes.Add(new TreeListNode("A", "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
-					treeListNode2.Nodes.Add(new TreeListNode("B", "B", Start.B, 3, Dis.B_Max, Dis.B_Min));
-					treeListNode2.Nodes.Add(new TreeListNode("C", "C", Start.C, 3, 359.999, 0.0));
+					treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
+					treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), "B", Start.B, 3, Dis.B_Max, Dis.B_Min));
+					treeListNode2.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), "C", Start.C, 3, 359.999, 0.0));
 					break;
 				}
 				treeListNode.Nodes.Add(treeListNode2);
-				TreeListNode treeListNode3 = new TreeListNode("End", $"{DisLanguage.EndMessage.String}: {Math.Round(End.X, 3)},{Math.Round(End.Y, 3)},{Math.Round(End.Z, 3)}", MyTreeListView.OperationType.CanImport)
+				TreeListNode treeListNode3 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4444), $"{DisLanguage.EndMessage.String}: {Math.Round(End.X, 3)},{Math.Round(End.Y, 3)},{Math.Round(End.Z, 3)}", MyTreeListView.OperationType.CanImport)
 				{
 					IsNotData = true
 				};
-				treeListNode3.Nodes.Add(new TreeListNode("X", "X", End.X, 3, Dis.X_Max, Dis.X_Min, "m"));
-				treeListNode3.Nodes.Add(new TreeListNode("Y", "Y", End.Y, 3, Dis.Y_Max, Dis.Y_Min, "m"));
-				treeListNode3.Nodes.Add(new TreeListNode("Z", "Z", End.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "m"));
+				treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), "X", End.X, 3, Dis.X_Max, Dis.X_Min, "m"));
+				treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), "Y", End.Y, 3, Dis.Y_Max, Dis.Y_Min, "m"));
+				treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), "Z", End.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "m"));
 				switch (Dis.Mode)
 				{
 				case TableMode.XYZRC:
-					treeListNode3.Nodes.Add(new TreeListNode("A", "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
-					treeListNode3.Nodes.Add(new TreeListNode("C", "C", Start.C, 3, 359.999, 0.0));
+					treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
+					treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), "C", Start.C, 3, 359.999, 0.0));
 					break;
 				case TableMode.XYZTR:
-					treeListNode3.Nodes.Add(new TreeListNode("A", "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
-					treeListNode3.Nodes.Add(new TreeListNode("B", "B", Start.B, 3, Dis.B_Max, Dis.B_Min));
-					treeListNode3.Nodes.Add(new TreeListNode("C", "C", Start.C, 3, 359.999, 0.0));
+					treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), "A", Start.A, 3, Dis.A_Max, Dis.A_Min));
+					treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), "B", Start.B, 3, Dis.B_Max, Dis.B_Min));
+					treeListNode3.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), "C", Start.C, 3, 359.999, 0.0));
 					break;
 				}
 				treeListNode.Nodes.Add(treeListNode3);
 				// Minimum is -1, and the top of the range follows the current valve count.
-				treeListNode.Nodes.Add(new TreeListNode("ActuateNum", DisLanguage.ActuateNumMessage.String, ActuateNum, 0, Dis.Valve.Count - 1, -1.0, ""));
-				treeListNode.Nodes.Add(new TreeListNode("Value", DisLanguage.ActuateValueMessage.String, Value, 3, 100.0, 0.0, "%"));
-				treeListNode.Nodes.Add(new TreeListNode("Extend_F", DisLanguage.Extend_FMessage.String, Extend_F, 3, 1000.0, 0.0, "m"));
-				treeListNode.Nodes.Add(new TreeListNode("Extend_R", DisLanguage.Extend_RMessage.String, Extend_R, 3, 1000.0, 0.0, "m"));
-				treeListNode.Nodes.Add(new TreeListNode("Shift", DisLanguage.ShiftMessage.String, Shift, 3, 10.0, -10.0, "m"));
-				treeListNode.Nodes.Add(new TreeListNode("Speed", DisLanguage.SpeedMessage.String, Speed, 2, 100.0, 0.0, "%"));
-				treeListNode.Nodes.Add(new TreeListNode("Smooth_F", DisLanguage.FMessage.String + DisLanguage.SmoothMessage.String, Smooth_F));
-				treeListNode.Nodes.Add(new TreeListNode("Smooth_R", DisLanguage.RMessage.String + DisLanguage.SmoothMessage.String, Smooth_R));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4538), DisLanguage.ActuateNumMessage.String, ActuateNum, 0, Dis.Valve.Count - 1, -1.0, ""));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4652), DisLanguage.ActuateValueMessage.String, Value, 3, 100.0, 0.0, "%"));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4760), DisLanguage.Extend_FMessage.String, Extend_F, 3, 1000.0, 0.0, "m"));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4880), DisLanguage.Extend_RMessage.String, Extend_R, 3, 1000.0, 0.0, "m"));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(4986), DisLanguage.ShiftMessage.String, Shift, 3, 10.0, -10.0, "m"));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3236), DisLanguage.SpeedMessage.String, Speed, 2, 100.0, 0.0, "%"));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105324), DisLanguage.FMessage.String + DisLanguage.SmoothMessage.String, Smooth_F));
+				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105344), DisLanguage.RMessage.String + DisLanguage.SmoothMessage.String, Smooth_R));
 				switch (Dis.Mode)
 				{
 				case TableMode.XYZ:
@@ -83,13 +83,13 @@ namespace IxroNix.Dispensing.Dis
 					// valve is of type VisionPoint.
 					if (Dis.Valve.FindIndex(x => x.MyBolbType == BolbType.VisionPoint) >= 0)
 					{
-						TreeListNode treeListNode4 = new TreeListNode("VisionPoint", "VisionPoint", MyTreeListView.OperationType.None)
+						TreeListNode treeListNode4 = new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105364), "VisionPoint", MyTreeListView.OperationType.None)
 						{
 							IsNotData = true
 						};
-						treeListNode4.Nodes.Add(new TreeListNode("Num", "Num", Num, 0, 999.0, 0.0, ""));
-						treeListNode4.Nodes.Add(new TreeListNode("InitEncoder", "InitEncoder", InitEncoder));
-						treeListNode4.Nodes.Add(new TreeListNode("DotCount", "DotCount", DotCount, 0, 512.0, 0.0, ""));
+						treeListNode4.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5440), "Num", Num, 0, 999.0, 0.0, ""));
+						treeListNode4.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105382), "InitEncoder", InitEncoder));
+						treeListNode4.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(1662), "DotCount", DotCount, 0, 512.0, 0.0, ""));
 						treeListNode.Nodes.Add(treeListNode4);
 					}
 					break;

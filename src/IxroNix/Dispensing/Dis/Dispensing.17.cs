@@ -294,7 +294,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                if (Node.Name == "Point" && Node.Nodes.Count > 0)
+                if (Node.Name == StringTable.Get(30332) && Node.Nodes.Count > 0)
                 {
                     // Reset first, so fields with no child node keep the Init defaults and not
                     // stale values.
@@ -385,7 +385,7 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
-                TreeListNode treeListNode = new TreeListNode("Point", string.Format("设置 {0} X:{1:f3} Y:{2:f3} Z:{3:f3}", new object[]
+                TreeListNode treeListNode = new TreeListNode(StringTable.Get(30332), string.Format("设置 {0} X:{1:f3} Y:{2:f3} Z:{3:f3}", new object[]
                 {
                     "点 " + CmdMessages.String[8] + " ",
                     Math.Round(X, 3),

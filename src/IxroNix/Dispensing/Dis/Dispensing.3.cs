@@ -225,21 +225,21 @@ namespace IxroNix.Dispensing.Dis
                         return dJ_Init;
                     }
                     break;
-                case "SetMove":
+                case "SinglePointMove":
                     DJ_SetMoveSelect dJ_MoveSelect = new DJ_SetMoveSelect();
                     if (dJ_MoveSelect.ToObj(Node, Dis))
                     {
                         return dJ_MoveSelect;
                     }
                     break;
-                case "Move":
+                case string n30308 when n30308 == StringTable.Get(30308):
                     DJ_Move dJ_Move = new DJ_Move();
                     if (dJ_Move.ToObj(Node, Dis))
                     {
                         return dJ_Move;
                     }
                     break;
-                case "Start":
+                case string n4346 when n4346 == StringTable.Get(4346):
                     DJ_Start dJ_Start = new DJ_Start();
                     if (dJ_Start.ToObj(Node, Dis))
                     {
@@ -253,21 +253,21 @@ namespace IxroNix.Dispensing.Dis
                         return dJ_End;
                     }
                     break;
-                case "Line":
+                case string n30320 when n30320 == StringTable.Get(30320):
                     DJ_Line dJ_Line = new DJ_Line();
                     if (dJ_Line.ToObj(Node, Dis))
                     {
                         return dJ_Line;
                     }
                     break;
-                case "Lines":
+                case string n30342 when n30342 == StringTable.Get(30342):
                     DJ_Lines dJ_Lines = new DJ_Lines();
                     if (dJ_Lines.ToObj(Node, Dis))
                     {
                         return dJ_Lines;
                     }
                     break;
-                case "GroupLine":
+                case string n30134 when n30134 == StringTable.Get(30134):
                     DJ_GroupLine GroupLine = new DJ_GroupLine();
                     // Some commands build only from the node and do not take the station. Keep
                     // each ToObj signature as its command type defines it.
@@ -276,14 +276,14 @@ namespace IxroNix.Dispensing.Dis
                         return GroupLine;
                     }
                     break;
-                case "Dot":
+                case string n30332 when n30332 == StringTable.Get(30332):
                     DJ_Dot dJ_Dot = new DJ_Dot();
                     if (dJ_Dot.ToObj(Node, Dis))
                     {
                         return dJ_Dot;
                     }
                     break;
-                case "DotParameter":
+                case string n47436 when n47436 == StringTable.Get(47436):
                     DJ_DotParameter dJ_DotParameter = new DJ_DotParameter();
                     if (dJ_DotParameter.ToObj(Node, Dis))
                     {
@@ -304,14 +304,14 @@ namespace IxroNix.Dispensing.Dis
                         return dJ_Actuate;
                     }
                     break;
-                case "Out":
+                case "Command":
                     DJ_Out dJ_Out = new DJ_Out();
                     if (dJ_Out.ToObj(Node))
                     {
                         return dJ_Out;
                     }
                     break;
-                case "In":
+                case "Input":
                     DJ_In dJ_In = new DJ_In();
                     if (dJ_In.ToObj(Node))
                     {
@@ -325,21 +325,21 @@ namespace IxroNix.Dispensing.Dis
                         return dJ_AxisWait;
                     }
                     break;
-                case "Arc.Pass":
+                case string n30156 when n30156 == StringTable.Get(30156):
                     DJ_Arc_Pass dJ_Arc_Pass = new DJ_Arc_Pass();
                     if (dJ_Arc_Pass.ToObj(Node, Dis))
                     {
                         return dJ_Arc_Pass;
                     }
                     break;
-                case "Arc.Cen":
+                case string n30176 when n30176 == StringTable.Get(30176):
                     DJ_Arc_Cen dJ_Arc_Cen = new DJ_Arc_Cen();
                     if (dJ_Arc_Cen.ToObj(Node, Dis))
                     {
                         return dJ_Arc_Cen;
                     }
                     break;
-                case "Curve":
+                case string n29684 when n29684 == StringTable.Get(29684):
                     DJ_Curve dJ_Curve = new DJ_Curve();
                     if (dJ_Curve.ToObj(Node, Dis))
                     {
@@ -353,28 +353,28 @@ namespace IxroNix.Dispensing.Dis
                         return dJ_AxisRun;
                     }
                     break;
-                case "Vision":
+                case string n63310 when n63310 == StringTable.Get(63310):
                     DJ_Vision dJ_Camera = new DJ_Vision();
                     if (dJ_Camera.ToObj(Node, Dis))
                     {
                         return dJ_Camera;
                     }
                     break;
-                case "Calculate":
+                case string nc when nc == CmdMessages.String[1] + CmdMessages.String[18]:
                     DJ_Calculate dJ_Calculate = new DJ_Calculate();
                     if (dJ_Calculate.ToObj(Node))
                     {
                         return dJ_Calculate;
                     }
                     break;
-                case "AOI":
+                case string n63326 when n63326 == StringTable.Get(63326):
                     DJ_AOI dJ_AOI = new DJ_AOI();
                     if (dJ_AOI.ToObj(Node,Dis))
                     {
                         return dJ_AOI;
                     }
                     break;
-                case "Altimetry":
+                case string n63336 when n63336 == StringTable.Get(63336):
                     DJ_Altimetry dJ_Altimetry = new DJ_Altimetry();
                     if (dJ_Altimetry.ToObj(Node, Dis))
                     {
@@ -388,91 +388,98 @@ namespace IxroNix.Dispensing.Dis
                         return dJ_Action;
                     }
                     break;
-                case "Array":
+                case "阵列点":
                     DJ_Array dJ_Array = new DJ_Array();
                     if (dJ_Array.ToObj(Node))
                     {
                         return dJ_Array;
                     }
                     break;
-                case "ArrayFollow":
+                case "点胶跟随阵列":
                     DJ_ArrayFollow dJ_ArrayFollow = new DJ_ArrayFollow();
                     if (dJ_ArrayFollow.ToObj(Node))
                     {
                         return dJ_ArrayFollow;
                     }
                     break;
-                case "ArrayEnd":
+                case string n47390 when n47390 == StringTable.Get(47390):
                     DJ_ArrayEnd dJ_ArrayEnd = new DJ_ArrayEnd();
                     if (dJ_ArrayEnd.ToObj(Node))
                     {
                         return dJ_ArrayEnd;
                     }
                     break;
-                case "Goto":
+                case string n9512 when n9512 == StringTable.Get(9512):
                     DJ_Goto dJ_Goto = new DJ_Goto();
                     if (dJ_Goto.ToObj(Node))
                     {
                         return dJ_Goto;
                     }
                     break;
-                case "Pause":
+                case string n81450 when n81450 == StringTable.Get(81450):
                     DJ_Pause dJ_Pause = new DJ_Pause();
                     if (dJ_Pause.ToObj(Node))
                     {
                         return dJ_Pause;
                     }
                     break;
-                case "Sub":
+                case string n81488 when n81488 == StringTable.Get(81488):
                     DJ_Sub dJ_Sub = new DJ_Sub();
                     if (dJ_Sub.ToObj(Node))
                     {
                         return dJ_Sub;
                     }
                     break;
-                case "SubEnd":
+                case string n81566 when n81566 == StringTable.Get(81566):
                     DJ_SubEnd dJ_SubEnd = new DJ_SubEnd();
                     if (dJ_SubEnd.ToObj(Node))
                     {
                         return dJ_SubEnd;
                     }
                     break;
-                case "CallSub":
+                case string n63556 when n63556 == StringTable.Get(63556):
                     DJ_CallSub dJ_CallSub = new DJ_CallSub();
                     if (dJ_CallSub.ToObj(Node))
                     {
                         return dJ_CallSub;
                     }
                     break;
-                case "ProEnd":
+                case string n81582 when n81582 == StringTable.Get(81582):
                     DJ_ProEnd dJ_ProEnd = new DJ_ProEnd();
                     if (dJ_ProEnd.ToObj(Node))
                     {
                         return dJ_ProEnd;
                     }
                     break;
-                case "Clear":
+                case string n81464 when n81464 == StringTable.Get(81464):
                     DJ_Clear dJ_Clear = new DJ_Clear();
                     if (dJ_Clear.ToObj(Node))
                     {
                         return dJ_Clear;
                     }
                     break;
-                case "LineSpeed":
+                case string n47464 when n47464 == StringTable.Get(47464):
                     DJ_LineSpeed dJ_LineSpeed = new DJ_LineSpeed();
                     if (dJ_LineSpeed.ToObj(Node))
                     {
                         return dJ_LineSpeed;
                     }
                     break;
-                case "BackParameter":
+                case string n47342 when n47342 == StringTable.Get(47342):
                     DJ_BackParameter dJ_BackParameter = new DJ_BackParameter();
                     if (dJ_BackParameter.ToObj(Node))
                     {
                         return dJ_BackParameter;
                     }
                     break;
-                case "Label":
+                case "CMD12":
+                    DJ_FlyVision dJ_FlyVision = new DJ_FlyVision();
+                    if (dJ_FlyVision.ToObj(Node))
+                    {
+                        return dJ_FlyVision;
+                    }
+                    break;
+                case string n32704 when n32704 == StringTable.Get(32704):
                     DJ_Label dJ_Label = new DJ_Label();
                     if (dJ_Label.ToObj(Node))
                     {
@@ -530,6 +537,7 @@ namespace IxroNix.Dispensing.Dis
             else if (obj is DJ_BackParameter dJ_BackParameter) return dJ_BackParameter.ToNode();
             else if (obj is DJ_LineSpeed dJ_LineSpeed) return dJ_LineSpeed.ToNode();
             else if (obj is DJ_Label dJ_Label) return dJ_Label.ToNode();
+            else if (obj is DJ_FlyVision dJ_FlyVision) return dJ_FlyVision.ToNode(Dis);
             return null;
         }
         #endregion

@@ -68,6 +68,7 @@ namespace IxroNix.Dispensing.Dis
 			if (obj is DJ_DotParameter) return DJ_Type.DotParameter;
 			if (obj is DJ_BackParameter) return DJ_Type.BackParameter;
 			if (obj is DJ_Label) return DJ_Type.Label;
+			if (obj is DJ_FlyVision) return DJ_Type.FlyVision;
 
 			// An unknown object maps to -1, which has no named member.
 			return (DJ_Type)(-1);

@@ -152,7 +152,7 @@ namespace IxroNix.Dispensing.Dis
 						pathStarted = false;
 						smoothMotion = false;
 						programEndReached = false;
-						pathStartIndex = -1;
+						_runStartMark = -1;
 						runState.Index = 0;
 						runState.ResumeIndex = 0;
 						this.S[0] = false;
@@ -244,7 +244,7 @@ namespace IxroNix.Dispensing.Dis
 											// most other steps must not occur inside one.
 											pathStarted = true;
 											dj_Start.Execute(runState.Index, this);
-											pathStartIndex = runState.Index;
+											_runStartMark = runState.Index;
 										}
 										else
 										{

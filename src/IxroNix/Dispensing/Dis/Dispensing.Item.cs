@@ -480,7 +480,7 @@ namespace IxroNix.Dispensing.Dis
                                 Distance = (double)Child.Value;
                                 break;
                             case "AxisMode":
-                                AxisMode = (ExtAxisMode)Child.Value;
+                                AxisMode = (ExtAxisMode)(int)Child.Value;
                                 break;
                             case "PositionDistance":
                                 PositionDistance = (double)Child.Value;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Main;
 using IxroNix.Data.Main.BaseStructure;
 
@@ -15,9 +16,8 @@ namespace IxroNix.Dispensing.Dis
 		internal const string DataMessage = "Data";
 		internal const string None = "";
 
-		// 运行状态：路径已开始（DJ_Start 到 DJ_End 之间）、上一段为平滑段、已到主程序结束、路径开始行
+		// 运行状态：路径已开始（DJ_Start 到 DJ_End 之间）、上一段为平滑段、已到主程序结束
 		internal bool pathStarted, smoothMotion, programEndReached;
-		internal int pathStartIndex = -1;
 
 		// 视觉、测高结果的保存位置，AOI/动作的序号与视觉模板号，出错时所在的阵列
 		internal int savePosIndex, taskIndex, templateNum, arrayIndex;
@@ -50,6 +50,48 @@ namespace IxroNix.Dispensing.Dis
 		internal FlyVisionStartEventHandler SbHBoVZlk0;
 		internal FlyVisionEndEventHandler DpABzNHs4M;
 		internal CalculateCompleteEventHandler Ds2pI1deh0;
+
+		/// <summary>
+		/// 各语言的名称表（各语言同用一张）：指令名取 GetObject 所读的指令名，按指令序号（ImageIndex）排列；
+		/// 选项表取其枚举的名称，按值排列。
+		/// </summary>
+		static Dispensing()
+		{
+			CmdStr = CmdStrE = CmdStrJ = CmdStrK = CmdStrV = CmdStrT = new string[]
+			{
+				"INIT", "SetMove", "Move", "Start", "End", "Line", "Lines", "GroupLine", "Dot", "Delay", "Actuate", "Out", "In",
+				"AxisWait", "Arc.Pass", "Arc.Cen", "Curve", "AxisRun", "Vision", "Calculate", "AOI", "Altimetry", "Action", "Array",
+				"ArrayFollow", "ArrayEnd", "Goto", "Pause", "Sub", "SubEnd", "CallSub", "ProEnd", "Clear", "DotParameter",
+				"BackParameter", "LineSpeed", "Label", "FlyVision"
+			};
+			CmdMessages = new Messages(CmdStr, CmdStrE, CmdStrJ, CmdStrK, CmdStrV, CmdStrT);
+			ArrayModeStr = ArrayModeStrE = ArrayModeStrJ = ArrayModeStrK = ArrayModeStrV = ArrayModeStrT = NamesByValue<ArrayMode>();
+			ArrayModeMessages = new Messages(ArrayModeStr, ArrayModeStrE, ArrayModeStrJ, ArrayModeStrK, ArrayModeStrV, ArrayModeStrT);
+			DataInitStr = DataInitStrE = DataInitStrJ = DataInitStrK = DataInitStrV = DataInitStrT = NamesByValue<DataInit_Type>();
+			DataInitMessages = new Messages(DataInitStr, DataInitStrE, DataInitStrJ, DataInitStrK, DataInitStrV, DataInitStrT);
+			BacktrackTypeStr = BacktrackTypeStrE = BacktrackTypeStrJ = BacktrackTypeStrK = BacktrackTypeStrV = BacktrackTypeStrT = NamesByValue<Main.Trajectory.BacktrackType>();
+			BacktrackMessages = new Messages(BacktrackTypeStr, BacktrackTypeStrE, BacktrackTypeStrJ, BacktrackTypeStrK, BacktrackTypeStrV, BacktrackTypeStrT);
+			CmpareModeStr = CmpareModeStrE = CmpareModeStrJ = CmpareModeStrK = CmpareModeStrV = CmpareModeStrT = NamesByValue<YKM.Group.GROUP_COMPARE_MODE>();
+			CmpareModeMessages = new Messages(CmpareModeStr, CmpareModeStrE, CmpareModeStrJ, CmpareModeStrK, CmpareModeStrV, CmpareModeStrT);
+			CalculateModeStr = CalculateModeStrE = CalculateModeStrJ = CalculateModeStrK = CalculateModeStrV = CalculateModeStrT = NamesByValue<IxroNix.Data.PLC.CalculateMode>();
+			CalculateModeMessages = new Messages(CalculateModeStr, CalculateModeStrE, CalculateModeStrJ, CalculateModeStrK, CalculateModeStrV, CalculateModeStrT);
+		}
+
+		/// <summary>枚举的名称，下标为其值（同值的名称取一个）。</summary>
+		private static string[] NamesByValue<T>()
+		{
+			int count = 0;
+			foreach (object v in Enum.GetValues(typeof(T)))
+			{
+				count = Math.Max(count, Convert.ToInt32(v) + 1);
+			}
+			string[] names = new string[count];
+			for (int i = 0; i < count; i++)
+			{
+				names[i] = Enum.GetName(typeof(T), i) ?? "";
+			}
+			return names;
+		}
 
 		/// <summary>阵列的当前偏移之和。</summary>
 		public override double GetOffsetX() => SumArrayOffsetX();

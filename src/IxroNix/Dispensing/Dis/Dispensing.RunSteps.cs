@@ -219,7 +219,7 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool ToObj(TreeListNode Node, Dispensing Dis)
 			{
-				if (Node.Name == "MoveLine" && Node.Nodes.Count > 0)
+				if (Node.Name == StringTable.Get(30320) && Node.Nodes.Count > 0)
 				{
 					Init();
 					foreach (TreeListNode treeListNode in Node.Nodes)

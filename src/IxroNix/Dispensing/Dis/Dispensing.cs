@@ -15,9 +15,9 @@ namespace IxroNix.Dispensing.Dis;
 
 public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 {
-	public static IxroNix.Dispensing.Main.Dis_db Dis_db;
+	public static IxroNix.Dispensing.Main.Dis_db Dis_db = new IxroNix.Dispensing.Main.Dis_db("Dis_DB", 1);
 
-	public static List<Dispensing> Dis;
+	public static List<Dispensing> Dis = new List<Dispensing>();
 
 	private int _runStartMark = -1;
 

@@ -3,12 +3,12 @@ namespace IxroNix.Dispensing.Dis {
 		public partial struct DJ_AxisRun {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public readonly TreeListNode ToNode(Dispensing Dis) {
-				return new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(63538), string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104474), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(101924) + Dispensing.CmdMessages.String[17] + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31800), DisLanguage.NumMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104498), AxisNum), MyTreeListView.OperationType.None) {
+				return new TreeListNode("AxisRun", string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104474), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(101924) + Dispensing.CmdMessages.String[17] + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(31800), DisLanguage.NumMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104498), AxisNum), MyTreeListView.OperationType.None) {
 					ImageIndex = 17,
 					IsCommand = true,
 					IsNotData = true,
 					IsMove = true,
-					Nodes = { new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105670), DisLanguage.AxisNumMessage.String, AxisNum, 0, (double)(Dis.AxisExt.Count - 1), 0.0, ""), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(5616), DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), Dispensing.CmpareModeMessages.String), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105472), DisLanguage.LineCountMessage.String, LineCount, 0, 100.0, 0.0, ""), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(6190), DisLanguage.DistanceMessage.String, Distance, 3, 1000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105726), DisLanguage.AxisModeMessage.String, (int)(ushort)AxisMode, AxisMode.GetType(), Dispensing.GetEnumItems<Dispensing.ExtAxisMode>()), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105766), DisLanguage.PositionDistanceMessage.String, PositionDistance, 3, 2000.0, -2000.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(3236), DisLanguage.SpeedMessage.String, Speed, 2, 1000.0, 0.01, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47300)), new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(105746), DisLanguage.WaitStopMessage.String, WaitStop) }
+					Nodes = { new TreeListNode("AxisNum", DisLanguage.AxisNumMessage.String, AxisNum, 0, (double)(Dis.AxisExt.Count - 1), 0.0, ""), new TreeListNode("Mode", DisLanguage.ModeMessage.String, (int)Mode, Mode.GetType(), Dispensing.CmpareModeMessages.String), new TreeListNode("LineCount", DisLanguage.LineCountMessage.String, LineCount, 0, 100.0, 0.0, ""), new TreeListNode("Distance", DisLanguage.DistanceMessage.String, Distance, 3, 1000.0, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new TreeListNode("AxisMode", DisLanguage.AxisModeMessage.String, (int)(ushort)AxisMode, AxisMode.GetType(), Dispensing.GetEnumItems<Dispensing.ExtAxisMode>()), new TreeListNode("PositionDistance", DisLanguage.PositionDistanceMessage.String, PositionDistance, 3, 2000.0, -2000.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)), new TreeListNode("Speed", DisLanguage.SpeedMessage.String, Speed, 2, 1000.0, 0.01, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47300)), new TreeListNode("WaitStop", DisLanguage.WaitStopMessage.String, WaitStop) }
 				};
 			}
 
@@ -223,23 +223,23 @@ namespace IxroNix.Dispensing.Dis {
 				};
 				// X and Y ranges come from the machine limits. Z uses the separate vision limits
 				// Z_MinVision/Z_MaxVision.
-				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
-				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), Z, 3, Dis.Z_MaxVision, Dis.Z_MinVision, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode("X", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), X, 3, Dis.X_Max, Dis.X_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode("Y", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27160), Y, 3, Dis.Y_Max, Dis.Y_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
+				treeListNode.Nodes.Add(new TreeListNode("Z", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47266), Z, 3, Dis.Z_MaxVision, Dis.Z_MinVision, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));
 				// Only the rotary axes that the table mode uses get a node. Other modes add none,
 				// which leaves the offsets right after Z.
 				switch (Dis.Mode) {
 				case IxroNix.DispensingEx.DispensingEx.TableMode.老式二轴:
-					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
 					break;
 				case IxroNix.DispensingEx.DispensingEx.TableMode.老式二轴带二姿:
-					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode("A", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
 					break;
 				case IxroNix.DispensingEx.DispensingEx.TableMode.旋转变换平面:
-					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), B, 3, Dis.B_Max, Dis.B_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
-					treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode("A", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20478), A, 3, Dis.A_Max, Dis.A_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode("B", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47272), B, 3, Dis.B_Max, Dis.B_Min, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
+					treeListNode.Nodes.Add(new TreeListNode("C", zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(20472), C, 3, 359.999, 0.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17200)));
 					break;
 				}
 				treeListNode.Nodes.Add(new TreeListNode(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(92146), DisLanguage.ShiftMessage.String + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27198), OffsetX, 3, 100.0, -100.0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17138)));

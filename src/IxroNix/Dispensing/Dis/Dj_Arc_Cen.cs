@@ -18,7 +18,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 // Only a node named "ARC" that has children is read. Any other node returns false
                 // and leaves every field as it was, so the caller can try the next command type.
-                if (Node.Name == "ARC" && Node.Nodes.Count > 0)
+                if (Node.Name == StringTable.Get(30176) && Node.Nodes.Count > 0)
                 {
                     // Resets every field before the children are read. A child that is missing, or
                     // an axis that the current mode ignores, keeps its Init value rather than a
@@ -139,7 +139,7 @@ namespace IxroNix.Dispensing.Dis
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
                 TreeListNode Node;
-                Node = new TreeListNode("ARC", string.Format(GS_Cmd, "CMD" + CmdMessages.String[15] + "{0}",
+                Node = new TreeListNode(StringTable.Get(30176), string.Format(GS_Cmd, "CMD" + CmdMessages.String[15] + "{0}",
                         Math.Round(X, 3),
                         Math.Round(Y, 3),
                         Math.Round(Z, 3)),

@@ -177,7 +177,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 // Only a camera row that has child rows is accepted. Any other row returns false
                 // and leaves the struct unchanged.
-                if (Node.Name == CmdMessages.String[1] + CmdMessages.String[20] && Node.Nodes.Count > 0)
+                if (Node.Name == StringTable.Get(63326) && Node.Nodes.Count > 0)
                 {
                     // Everything is reset first, so any field that has no child row keeps its
                     // default.
@@ -297,7 +297,7 @@ namespace IxroNix.Dispensing.Dis
                                          Math.Round(Z, 3),
                                          Num);
 
-                var Node = new TreeListNode(CmdMessages.String[1] + CmdMessages.String[20], Text, MyTreeListView.OperationType.CanImport)
+                var Node = new TreeListNode(StringTable.Get(63326), Text, MyTreeListView.OperationType.CanImport)
                 {
                     ImageIndex = 20,
                     IsCommand = true,

@@ -69,7 +69,7 @@ namespace IxroNix.Dispensing.Main.Camera
                                 }
                                 // Message.Null is stripped first, so a text made only of that
                                 // marker counts as empty and the default move prompt is shown.
-                                if (string.IsNullOrEmpty(Config.DisplayStr.Replace(Message.Null, "")))
+                                if (string.IsNullOrEmpty(Config.DisplayStr?.Replace(Message.Null, "")))
                                 {
                                     CCDForm[Index].Str =
                                         new Message(Camera.cloneobject.visionOperates[Index].Operatename + "-" + "Move to",
@@ -189,7 +189,7 @@ namespace IxroNix.Dispensing.Main.Camera
                             {
                                 CCDForm[Index] = new CCDForm(Camera);
                             }
-                            if (string.IsNullOrEmpty(CameraBase.Bit_Base[Index].Man.DisplayStr.Replace(Message.Null, "")))
+                            if (string.IsNullOrEmpty(CameraBase.Bit_Base[Index].Man.DisplayStr?.Replace(Message.Null, "")))
                             {
                                 CCDForm[Index].Str =
                                     new Message(Camera.cloneobject.visionOperates[Index].Operatename + "-" + "Move to",
