@@ -56,20 +56,20 @@ namespace IxroNix.Dispensing.Dis
             // and nothing moves.
             for (int i = treeView1.SelectedNodes[0].Index - 1; i > 0; i--)
             {
-                switch (treeView1.Nodes[0].Nodes[i].Name)
+                switch (Dispensing.GetType(Dispensing.GetObject(treeView1.Nodes[0].Nodes[i], Dis)))
                 {
-                    case "M1":
-                    case "L1":
-                    case "M2":
-                    case "L2":
-                    case "M3":
-                    case "M4":
-                    case "M5":
-                    case "M6":
-                    case "C1":
-                    case "CT":
-                    case "LT":
-                    case "S1":
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Move:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Start:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Line:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Lines:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.GroupLine:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Dot:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Pass:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Cen:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Curve:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Vision:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.AOI:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Altimetry:
                         treeView1.Nodes[0].Nodes[i].IsSelected = true;
                         Dis.Go = true;
                         break;
@@ -102,20 +102,20 @@ namespace IxroNix.Dispensing.Dis
             // This mirrors MoveUp but searches forward, up to and including the last child.
             for (int i = treeView1.SelectedNodes[0].Index + 1; i < treeView1.Nodes[0].Nodes.Count; i++)
             {
-                switch (treeView1.Nodes[0].Nodes[i].Name)
+                switch (Dispensing.GetType(Dispensing.GetObject(treeView1.Nodes[0].Nodes[i], Dis)))
                 {
-                    case "M1":
-                    case "L1":
-                    case "M2":
-                    case "L2":
-                    case "M3":
-                    case "M4":
-                    case "M5":
-                    case "M6":
-                    case "C1":
-                    case "CT":
-                    case "LT":
-                    case "S1":
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Move:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Start:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Line:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Lines:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.GroupLine:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Dot:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Pass:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Cen:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Curve:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Vision:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.AOI:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Altimetry:
                         treeView1.Nodes[0].Nodes[i].IsSelected = true;
                         Dis.Go = true;
                         break;

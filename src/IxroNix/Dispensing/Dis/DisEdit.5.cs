@@ -63,14 +63,14 @@ namespace IxroNix.Dispensing.Dis
             // Only these item names get the full axis set for the mode: up to six values in E_6C
             // (X, Y, Z, A, B, C), five in E_5C (A and C), four in E_1C (C only). Each of these
             // items must have at least that many children, or the index throws.
-            if(node.Name == "TreeListNode_Start" ||
-               node.Name == "TreeListNode_Stop"  ||
-               node.Name == "TreeListNode_Round" ||
-               node.Name == "CircleMoveNode"     ||
-               node.Name == "__IOTrigger"        ||
-               node.Name == "node_Point"         ||
-               node.Name == "node_Spiral"        ||
-               node.Name == "node_PointGlue"
+            if(node.Name == R.Get(30308) ||
+               node.Name == R.Get(4346)  ||
+               node.Name == R.Get(30320) ||
+               node.Name == R.Get(30332)     ||
+               node.Name == R.Get(63310)        ||
+               node.Name == R.Get(63336)         ||
+               node.Name == R.Get(30156)        ||
+               node.Name == R.Get(30176)
                )
             {
                 add_undo(treeView1);
@@ -146,7 +146,7 @@ namespace IxroNix.Dispensing.Dis
                         break;
                 }
             }
-            else if(node.Parent.Name == "ArcMoveNode" || node.Name == "FindCirclePoint" )
+            else if(node.Parent.Name == R.Get(30156) || node.Name == "CEN" )
             {
                 add_undo(treeView1);
                 switch (Dis.Mode)
@@ -252,8 +252,8 @@ namespace IxroNix.Dispensing.Dis
                         break;
                 }
             }
-            else if (node.Parent.Name == "Node_13760" &&
-                     (node.Name == "Node_20478" || node.Name == "Node_47272" || node.Name == "Node_20472"))
+            else if (node.Parent.Name == "阵列点" &&
+                     (node.Name == "A" || node.Name == "B" || node.Name == "C"))
             {
                 add_undo(treeView1);
                 switch (Dis.Mode)

@@ -172,7 +172,7 @@ namespace IxroNix.Dispensing.Dis
             })
             {
                 DJ_Type t = type;
-                WUAEdemw5I.DropDownItems.Add(new ToolStripMenuItem(t.ToString(), null, (s, e) => InsertCommand(t)));
+                WUAEdemw5I.DropDownItems.Add(new ToolStripMenuItem(Dispensing.CmdMessages.String[(int)t], null, (s, e) => InsertCommand(t)));
             }
             WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref MUJEaE9mkd, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
             WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zgaE43LY5A, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
@@ -226,7 +226,7 @@ namespace IxroNix.Dispensing.Dis
             })
             {
                 DJ_Type t = type;
-                toolStripMenuItem58.DropDownItems.Add(new ToolStripMenuItem(t.ToString(), null, (s, e) => AddCommand(t)));
+                toolStripMenuItem58.DropDownItems.Add(new ToolStripMenuItem(Dispensing.CmdMessages.String[(int)t], null, (s, e) => AddCommand(t)));
             }
             contextMenuStrip1.Items.AddRange(new ToolStripItem[]
             {

@@ -890,7 +890,7 @@ namespace IxroNix.Dispensing.Dis
                             this.Dis.Go_Type = IxroNix.DispensingEx.DispensingEx.DJ_Type.NONE;
                         }
                     }
-                    else if (n.Name == R.Get(13760))
+                    else if (n.Name == "阵列点")
                     {
                         // An array uses its corner points A, B and C as targets, with Z, the
                         // angles and MoveSelect set to zero. The result is passed through
