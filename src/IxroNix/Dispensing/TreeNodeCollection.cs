@@ -24,6 +24,7 @@ namespace IxroNix.Dispensing
         {
             base.InsertItem(index, item);
             Attach(item);
+            Changed(item, true);
         }
 
         protected override void SetItem(int index, TreeListNode item)
@@ -31,12 +32,15 @@ namespace IxroNix.Dispensing
             Detach(this[index]);
             base.SetItem(index, item);
             Attach(item);
+            Changed(item, true);
         }
 
         protected override void RemoveItem(int index)
         {
-            Detach(this[index]);
+            TreeListNode item = this[index];
+            Detach(item);
             base.RemoveItem(index);
+            Changed(item, false);
         }
 
         protected override void ClearItems()
@@ -46,6 +50,26 @@ namespace IxroNix.Dispensing
                 Detach(item);
             }
             base.ClearItems();
+            Changed(null, false);
+        }
+
+        /// <summary>视图重排显示的行（及指令序号），并引发 NodeAdd / NodeRemove（清空时节点为 null）。</summary>
+        private void Changed(TreeListNode item, bool added)
+        {
+            MyTreeListView view = ownerNode.owner;
+            if (view == null)
+            {
+                return;
+            }
+            view.AddItem();
+            if (added)
+            {
+                view.OnNodeAdd(item);
+            }
+            else
+            {
+                view.OnNodeRemove(item);
+            }
         }
 
         private void Attach(TreeListNode item)

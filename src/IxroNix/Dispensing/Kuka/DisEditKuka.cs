@@ -314,7 +314,7 @@ namespace IxroNix.Dispensing.Kuka
 			
 			// The tree gets a back reference to this control before its node events are hooked.
 			treeView1.DisEdit = this;
-			treeView1.NodeAdd += treeView1_SelectedIndexChanged;
+			treeView1.NodeAdd += SelectionChanged;
 			treeView1.NodeRemove += treeView1_ModelCanDropEvent;
 			((ToolStrip)Menu3DObject).Renderer = new CustomProfessionalRenderer();
 			((ToolStrip)toolStrip5).Renderer = new CustomStripRenderer();

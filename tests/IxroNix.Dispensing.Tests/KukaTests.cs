@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IxroNix.Data.Main.BaseStructure;
+using IxroNix.Dispensing.Kuka;
+using IxroNix.Dispensing.Main;
+using Xunit;
+using K = IxroNix.Dispensing.Kuka.DispensingKuka;
+
+namespace IxroNix.Dispensing.Tests
+{
+    using PLC = IxroNix.Data.PLC;
+
+    [Collection("Machine")]
+    public class KukaTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "KukaTests" + Guid.NewGuid().ToString("N"));
+        private readonly string oldFolder = IxroNix.Control.Main.Base.AppDataPath, oldDirectory = Environment.CurrentDirectory;
+        private readonly KukaRobot robot = new KukaRobot { R_IsConnect = true, R_BaseA = 10, R_BaseB = 20, R_BaseC = 30 };
+        private readonly K kuka;
+        private readonly DisFormKuka form = new DisFormKuka();
+        private readonly DisEditKuka edit;
+
+        public KukaTests()
+        {
+            IxroNix.Control.Main.Base.AppDataPath = folder;
+            // The simulation program is started by name from the program's folder.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(Path.Combine(folder, "CacheJob", "Dispensing"));
+            PLC.CurrentID = 7;
+            PLC.PLCRun = true;
+            IxroNix.Dispensing.Dis.Dispensing.BacktrackMessages = IxroNix.Dispensing.Dis.Dispensing.BacktrackMessages ?? new IxroNix.Control.Main.Language.Messages(new[] { "a", "b", "c", "d", "e" }); // TEMP
+            K.Dis_db = new Dis_db("DisKuka_DB", 1);
+            kuka = new K { Robot = robot, DisPath = Path.Combine(folder, "Out") + Path.DirectorySeparatorChar };
+            kuka.Valve.Add(3);
+            kuka.ValveEN = true;
+            K.Dis.Add(kuka);
+            kuka.SubNo = 1;
+            edit = form.DisEdit;
+            edit.Dis = kuka;
+            form.Show();
+            Click("TTI1EW24yG");
+        }
+
+        public void Dispose()
+        {
+            form.CloseForm();
+            K.Dis.Remove(kuka);
+            IxroNix.Control.Main.Base.AppDataPath = oldFolder;
+            Environment.CurrentDirectory = oldDirectory;
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
+
+        /// <summary>Clicks a control of the editor; message boxes it opens are answered OK.</summary>
+        private void Click(string item)
+        {
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+            timer.Start();
+            try { ((ToolStripItem)typeof(DisEditKuka).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(edit)).PerformClick(); }
+            finally { timer.Dispose(); }
+        }
+
+        private void Add(string item, double x = 0, double y = 0, double z = 0)
+        {
+            robot.R_Point = new XYZABCPosition(x, y, z, 1, 2, 3);
+            Click(item);
+            edit.treeView1.Expand(edit.treeView1.Nodes[0]);
+            edit.treeView1.SelectedObject = Step(edit.treeView1.Nodes[0].Nodes.Count - 1);
+        }
+
+        private TreeListNode Step(int i) => edit.treeView1.Nodes[0].Nodes[i];
+
+        private string[] MakeAndGenerate()
+        {
+            Add("toolStripInit");
+            Add("toolStripOrbitTrackStart");
+            Add("toolStripRegionStart", 100, 0, 5);
+            Add("工艺包ToolStripMenuItem");
+            Add("toolStripLine", 150, 0, 5);
+            Add("arc", 160, 30, 5);
+            Add("toolStripCurve", 190, 40, 5);
+            Add("toolStripRegionEnd");
+            Add("toolStripDotItem", 50, 50, 0);
+            Add("toolStripOrbitTrackEnd");
+            // The array runs twice, 10 mm apart in X.
+            TreeListNode array = Step(1);
+            array.Nodes.First(n => n.Name == "#30730").Value = 2;
+            array.Nodes.First(n => n.Name == "#8204").Value = new bool[2, 1] { { true }, { true } };
+            array.Nodes.First(n => n.Name == "#7402").Value = new Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning.XYZ[2, 1];
+            array.Nodes.First(n => n.Name == "B").Nodes.First(n => n.Name == "#27198").Value = 10d;
+            Click("toolStripSave");
+            Click("toolStripToOutputFile");
+            return File.ReadAllLines(Path.Combine(kuka.DisPath, "Dispense.src"));
+        }
+
+        [Fact]
+        public void ProgramMadeInTheEditorGeneratesTheRobotFile()
+        {
+            string[] src = MakeAndGenerate();
+            Assert.True(robot.S_PathOK);
+            Assert.False(robot.S_PathNG);
+            Assert.Equal("END;", src.Last());
+            // Taught poses, the base angles added (A = C + 10, B = A + 20, C = B + 30), in program order.
+            int Line(string text, int from = 0) => Array.FindIndex(src, from, l => l.Contains(text));
+            int start = Line("0 SLIN X=100.00 Y=0.00 Z=5.00 A=13.00 B=21.00 C=32.00");
+            int valve = Line(";阀动作:0,0,0,TRUE,100", start);
+            int line = Line("0 SLIN X=150.00 Y=0.00 Z=5.00", valve);
+            int arc = Line("0 SCIRC X=161.00 Y=31.00 Z=5.00", line);
+            int curve = Line("0 SPL X=190.00 Y=40.00 Z=5.00", arc);
+            int close = Line(";阀动作:0,0,-1,FALSE,0", arc);
+            int dot = Line("0 SLIN X=50.00 Y=50.00 Z=0.00", curve);
+            int again = Line("0 SLIN X=110.00 Y=0.00 Z=5.00", dot);
+            Assert.True(start > 0 && valve > start && line > valve && arc > line && close > arc && curve > close && dot > curve && again > dot, string.Join("\n", src));
+            Assert.Equal("$VEL.CP = 0.01", src[line - 1]);
+            Assert.Equal(2, src.Count(l => l == "$OUT[0] = TRUE"));
+            Assert.True(Line("0 SLIN X=60.00 Y=50.00 Z=0.00", again) > again);
+        }
+
+        [Fact]
+        public void ProgramWithoutInitFirstIsRejected()
+        {
+            Add("toolStripRegionStart", 100, 0, 5);
+            Add("toolStripInit");
+            typeof(DisEditKuka).GetMethod("RefreshViewport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, null);
+            Assert.Equal("#CheckDJ_DJ0_DataFormatError", edit.StatusStrip1.Items[0].Text);
+            Click("toolStripToOutputFile");
+            Assert.True(robot.S_PathNG);
+            Assert.False(File.Exists(Path.Combine(kuka.DisPath, "Dispense.src")));
+        }
+
+        [Fact]
+        public void ProgramIsSavedAndReadBack()
+        {
+            Add("toolStripInit");
+            Add("toolStripRegionStart", 100, 0, 5);
+            Add("toolStripLine", 150, 0, 5);
+            Add("toolStripRegionEnd");
+            Step(2).Enabled = false;
+            Click("toolStripSave");
+            string file = Path.Combine(folder, "prog.kuka");
+            edit.Write_file(file);
+            edit.treeView1.Nodes[0].Nodes.Clear();
+            edit.Read_db();
+            Assert.Equal(new[] { "m", "DJ_Start", "Line", "DJ_End" }, edit.treeView1.Nodes[0].Nodes.Select(n => n.Name).ToArray());
+            Assert.False(Step(2).Enabled);
+            Assert.Equal(150d, Step(2).Nodes.First(n => n.Name == "X").Value);
+            edit.treeView1.Nodes[0].Nodes.Clear();
+            edit.Read_file(file);
+            Assert.Equal(4, edit.treeView1.Nodes[0].Nodes.Count);
+        }
+    }
+}
