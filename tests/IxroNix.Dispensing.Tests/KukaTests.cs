@@ -31,6 +31,8 @@ namespace IxroNix.Dispensing.Tests
             Directory.CreateDirectory(Path.Combine(folder, "CacheJob", "Dispensing"));
             PLC.CurrentID = 7;
             PLC.PLCRun = true;
+            PLC.User = PLC.UserClass.Engineer;
+            PLC.Runing = true;
             IxroNix.Dispensing.Dis.Dispensing.BacktrackMessages = IxroNix.Dispensing.Dis.Dispensing.BacktrackMessages ?? new IxroNix.Control.Main.Language.Messages(new[] { "a", "b", "c", "d", "e" }); // TEMP
             K.Dis_db = new Dis_db("DisKuka_DB", 1);
             kuka = new K { Robot = robot, DisPath = Path.Combine(folder, "Out") + Path.DirectorySeparatorChar };
@@ -47,10 +49,19 @@ namespace IxroNix.Dispensing.Tests
         public void Dispose()
         {
             form.CloseForm();
-            K.Dis.Remove(kuka);
+            K.Dis.Clear();
+            PLC.User = PLC.UserClass.Automatic;
+            PLC.Runing = false;
             IxroNix.Control.Main.Base.AppDataPath = oldFolder;
             Environment.CurrentDirectory = oldDirectory;
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
+
+        /// <summary>Lets the editor's rights timer set which controls are enabled for the current selection.</summary>
+        private static void Rights()
+        {
+            System.Threading.Thread.Sleep(150);
+            Application.DoEvents();
         }
 
         /// <summary>Clicks a control of the editor; message boxes it opens are answered OK.</summary>
@@ -70,6 +81,10 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.Expand(edit.treeView1.Nodes[0]);
             edit.treeView1.SelectedObject = Step(edit.treeView1.Nodes[0].Nodes.Count - 1);
         }
+
+        private void Key(Keys keys) => typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit.treeView1, new object[] { new KeyEventArgs(keys) });
+
+        private string[] Names() => edit.treeView1.Nodes[0].Nodes.Select(n => n.Name).ToArray();
 
         private TreeListNode Step(int i) => edit.treeView1.Nodes[0].Nodes[i];
 
@@ -150,6 +165,48 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.Nodes[0].Nodes.Clear();
             edit.Read_file(file);
             Assert.Equal(4, edit.treeView1.Nodes[0].Nodes.Count);
+        }
+    
+        [Fact]
+        public void EditingCommandsChangeTheProgramAndUndoRestoresIt()
+        {
+            Add("toolStripInit");
+            Add("toolStripRegionStart", 100, 0, 5);
+            Add("toolStripLine", 150, 0, 5);
+            Add("toolStripRegionEnd");
+            edit.treeView1.SelectedObject = Step(2);
+            Click("toolStripCopy");
+            Click("toolStripStick");
+            Assert.Equal(new[] { "m", "DJ_Start", "Line", "Line", "DJ_End" }, Names());
+            edit.treeView1.SelectedObject = Step(3);
+            Rights();
+            Click("R5QeTinV6y");
+            Assert.False(Step(3).Enabled);
+            Rights();
+            Key(Keys.Control | Keys.U);
+            Assert.True(Step(3).Enabled);
+            Rights();
+            Key(Keys.Control | Keys.R);
+            Assert.False(Step(3).Enabled);
+            edit.treeView1.SelectedObject = Step(4);
+            Rights();
+            Key(Keys.Control | Keys.Up);
+            Assert.Equal(new[] { "m", "DJ_Start", "Line", "DJ_End", "Line" }, Names());
+            edit.treeView1.SelectedObject = Step(4);
+            Click("toolStripDel");
+            Assert.Equal(new[] { "m", "DJ_Start", "Line", "DJ_End" }, Names());
+        }
+
+        [Fact]
+        public void ProgramIsCopiedToAnotherUnit()
+        {
+            var other = new K { Robot = robot };
+            K.Dis.Add(other);
+            Add("toolStripInit");
+            Add("toolStripRegionStart", 100, 0, 5);
+            edit.CopyTo(1);
+            other.Read_db();
+            Assert.Equal(new[] { "m", "DJ_Start" }, other.DataRow.Nodes.Select(n => n.Name).ToArray());
         }
     }
 }

@@ -340,12 +340,12 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // A missing tree view is created before the refresh flag is set, so the target
                 // group can be rebuilt afterwards.
-                if (DispensingKuka.Dis[(int)GroupIndex].TreeView == null)
+                if (DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].TreeView == null)
                 {
-                    DispensingKuka.Dis[(int)GroupIndex].TreeView = new DisTreeListViewKuka();
+                    DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].TreeView = new DisTreeListViewKuka();
                 }
-                DispensingKuka.Dis[(int)GroupIndex].UpDate = true;
-                DispensingKuka.Dis[(int)GroupIndex].D3ObjectUpdata();
+                DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].UpDate = true;
+                DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].D3ObjectUpdata();
                 DispensingKuka.GroupMutex.ReleaseMutex();
             }
         }
@@ -440,10 +440,10 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListB.RemoveAt(0);
             if (Dis.NodeListA.Count > 0)
             {
-                a.Nodes.Clear();
-                // The snapshot object itself is reinserted, not a copy, and it is then removed
-                // from the list, so the list and the tree never share one node.
-                a.Nodes.Add(Dis.NodeListA[Dis.NodeListA.Count - 1]);
+                // The snapshot object itself is put in place of the root, not a copy, and it is
+                // then removed from the list, so the list and the tree never share one node. The
+                // root is swapped in place, so the tree never stands empty while the views refresh.
+                a.Nodes[0] = Dis.NodeListA[Dis.NodeListA.Count - 1];
                 Dis.NodeListA.RemoveAt(Dis.NodeListA.Count - 1);
                 a.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + "," + LogName + " " + "回退" + "," + treeView1.Nodes[0].Name);
@@ -465,8 +465,7 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListA.RemoveAt(0);
             if (Dis.NodeListB.Count > 0)
             {
-                a.Nodes.Clear();
-                a.Nodes.Add(Dis.NodeListB[Dis.NodeListB.Count - 1]);
+                a.Nodes[0] = Dis.NodeListB[Dis.NodeListB.Count - 1];
                 Dis.NodeListB.RemoveAt(Dis.NodeListB.Count - 1);
                 a.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + "," + LogName + " " + "重做" + "," + treeView1.Nodes[0].Name);

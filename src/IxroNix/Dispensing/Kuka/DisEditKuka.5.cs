@@ -72,8 +72,9 @@ namespace IxroNix.Dispensing.Kuka
                     // node, so its index does not shift. For example, a node at 3 with its
                     // neighbour at 2 is removed and put back at 2, which swaps the two.
                     int index = prevNode.Index;
-                    treeListNode.Parent.Nodes.Remove(treeListNode);
-                    treeListNode.Parent.Nodes.Insert(index, treeListNode);
+                    TreeNodeCollection siblings = treeListNode.Parent.Nodes;
+                    siblings.Remove(treeListNode);
+                    siblings.Insert(index, treeListNode);
                 }
             }
         }
@@ -96,8 +97,9 @@ namespace IxroNix.Dispensing.Kuka
                     // Inserting at that sibling's old index therefore puts the node just after it:
                     // a node at 3 with its neighbour at 4 ends up at 4.
                     int index = nextNode.Index;
-                    treeListNode.Parent.Nodes.Remove(treeListNode);
-                    treeListNode.Parent.Nodes.Insert(index, treeListNode);
+                    TreeNodeCollection siblings = treeListNode.Parent.Nodes;
+                    siblings.Remove(treeListNode);
+                    siblings.Insert(index, treeListNode);
                 }
             }
         }

@@ -595,7 +595,7 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			try
 			{
-				this.Write_db((uint)CopyNum);
+				this.Write_db(DispensingKuka.Dis[CopyNum].GroupIndex);
 				DispensingKuka.Dis[CopyNum].UpDate = true;
 				DisEditKuka.CopyToDisEventHandler copyToDisEventHandler = this.CopyToDisEvent;
 				if (copyToDisEventHandler != null)
