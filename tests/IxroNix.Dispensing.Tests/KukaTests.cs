@@ -33,7 +33,6 @@ namespace IxroNix.Dispensing.Tests
             PLC.PLCRun = true;
             PLC.User = PLC.UserClass.Engineer;
             PLC.Runing = true;
-            IxroNix.Dispensing.Dis.Dispensing.BacktrackMessages = IxroNix.Dispensing.Dis.Dispensing.BacktrackMessages ?? new IxroNix.Control.Main.Language.Messages(new[] { "a", "b", "c", "d", "e" }); // TEMP
             K.Dis_db = new Dis_db("DisKuka_DB", 1);
             kuka = new K { Robot = robot, DisPath = Path.Combine(folder, "Out") + Path.DirectorySeparatorChar };
             kuka.Valve.Add(3);
@@ -132,6 +131,9 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal("$VEL.CP = 0.01", src[line - 1]);
             Assert.Equal(2, src.Count(l => l == "$OUT[0] = TRUE"));
             Assert.True(Line("0 SLIN X=60.00 Y=50.00 Z=0.00", again) > again);
+            // The GTC pass collects the dot positions for the height scan, once per array repeat.
+            Assert.True(kuka.GTC_Ex());
+            Assert.Equal(new[] { 50d, 60d }, kuka.GTC_Obj.Select(v => v.X).ToArray());
         }
 
         [Fact]
