@@ -210,5 +210,21 @@ namespace IxroNix.Dispensing.Tests
             other.Read_db();
             Assert.Equal(new[] { "m", "DJ_Start" }, other.DataRow.Nodes.Select(n => n.Name).ToArray());
         }
+    
+        [Fact]
+        public void ValueIsEditedWithThePad()
+        {
+            Add("toolStripInit");
+            Add("toolStripRegionStart", 100, 0, 5);
+            edit.treeView1.Expand(Step(1));
+            TreeListNode x = Step(1).Nodes.First(n => n.Name == "X");
+            System.Drawing.Rectangle cell = edit.treeView1.ModelToItem(x).Bounds;
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<IxroNix.Control.Forms.NumPadForm>().ToList().ForEach(pad => { pad.Controls.Find("value", true)[0].Text = "123.5"; pad.Confirm(); });
+            timer.Start();
+            try { typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit.treeView1, new object[] { new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + 5, 0) }); }
+            finally { timer.Dispose(); }
+            Assert.Equal(123.5, x.Value);
+        }
     }
 }
