@@ -223,7 +223,7 @@ namespace IxroNix.Dispensing.Tests
             timer.Tick += (s, e) => Application.OpenForms.OfType<IxroNix.Control.Forms.NumPadForm>().ToList().ForEach(pad => { pad.Controls.Find("value", true)[0].Text = "123.5"; pad.Confirm(); });
             timer.Start();
             try { typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit.treeView1, new object[] { new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + 5, 0) }); }
-            finally { timer.Dispose(); }
+            finally { timer.Dispose(); IxroNix.Control.Main.Base.NumPad.DialogResult = DialogResult.None; }
             Assert.Equal(123.5, x.Value);
         }
     }
