@@ -197,6 +197,11 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.SelectedObject = Step(4);
             Click("toolStripDel");
             Assert.Equal(new[] { "m", "DJ_Start", "Line", "DJ_End" }, Names());
+            // With the robot pose switched off, a new point takes the pose of the selected command.
+            Click("TTI1EW24yG");
+            edit.treeView1.SelectedObject = Step(1);
+            Click("toolStripMoveItem");
+            Assert.Equal(100d, Step(2).Nodes.First(n => n.Name == "X").Value);
         }
 
         [Fact]

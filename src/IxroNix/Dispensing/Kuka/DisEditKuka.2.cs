@@ -468,7 +468,7 @@ namespace IxroNix.Dispensing.Kuka
 				// Children of "快速赋点" are added as SPL curve points with a parameter of 0. Anywhere
 				// else a plain position point is added. The new index is the current child count,
 				// so it goes at the end.
-				if (((TreeListNode)treeView1.SelectedObjects[0]).Parent.Name == "快速赋点")
+				if (((TreeListNode)treeView1.SelectedObjects[0]).Parent.Name == "Curve")
 				{
 					treeListNode.Nodes.Add(Dis.NewPositionDot(treeListNode.Nodes.Count, new DispensingKuka.CurvePosition(DispensingKuka.CurvePositionType.SPL, position, 0.0)));
 				}

@@ -493,7 +493,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // Index must be a valid child index of the root, otherwise the first access
                 // throws.
-                if (treeView1.Nodes[0].Nodes[Index - t].Name == "JOINT_MOVE")
+                if (treeView1.Nodes[0].Nodes[Index - t].Name == DisLanguage.Move.DisLanguage)
                 {
                     DispensingKuka.DJ_Move nn = new DispensingKuka.DJ_Move();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -505,7 +505,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "直线插补")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == DispensingKuka.CmdObjID_Start)
                 {
                     DispensingKuka.DJ_Start nn = new DispensingKuka.DJ_Start();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -517,7 +517,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "PTP_MOVE")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Line")
                 {
                     DispensingKuka.DJ_Line mm = new DispensingKuka.DJ_Line();
                     mm.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -529,7 +529,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)mm.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Start Set Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "DJ Arc")
                 {
                     DispensingKuka.DJ_Arc_Pass nn = new DispensingKuka.DJ_Arc_Pass();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -541,7 +541,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Point Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30332))
                 {
                     DispensingKuka.DJ_Dot nn = new DispensingKuka.DJ_Dot();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -553,7 +553,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Line Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "DJ Line")
                 {
                     DispensingKuka.DJ_Lines temps = new DispensingKuka.DJ_Lines();
                     temps.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -567,7 +567,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)temps.Position[temps.Position.Count - 1].C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Curve_Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Curve")
                 {
                     DispensingKuka.DJ_Curve temps = new DispensingKuka.DJ_Curve();
                     temps.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
