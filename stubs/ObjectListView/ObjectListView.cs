@@ -117,6 +117,16 @@ namespace BrightIdeasSoftware
         /// <summary>The model objects shown, one per row in order.</summary>
         protected IList<object> RowObjects => objects;
 
+        /// <summary>
+        /// The row shown at the top: setting it brings that row into view (the WinForms list under Mono
+        /// throws when asked to scroll a list whose rows all fit).
+        /// </summary>
+        public new ListViewItem TopItem
+        {
+            get { return base.TopItem; }
+            set { value?.EnsureVisible(); }
+        }
+
         public object SelectedObject
         {
             get { return SelectedIndices.Count > 0 ? objects[SelectedIndices[0]] : null; }

@@ -103,6 +103,8 @@ namespace IxroNix.Dispensing.Tests
 
         public void Select(TreeListNode node)
         {
+            Tree.Expand(Tree.Nodes[0]);
+            Application.DoEvents();
             Tree.SelectObject(node, true);
             Application.DoEvents();
         }
@@ -141,8 +143,6 @@ namespace IxroNix.Dispensing.Tests
                 DJ_Type[] kinds = Enumerable.Range(0, 37).Cast<DJ_Type>().Where(t => t != DJ_Type.AOI && t != DJ_Type.Action).ToArray();
                 host.Click(host.Item(host.Edit.toolStripMenuItem58.DropDownItems, "INIT"));
                 host.Select(host.Steps[0]);
-                host.Call("RefreshEnabled_Tick", null, EventArgs.Empty);
-                File.WriteAllText("/tmp/dbg.txt", host.Steps.Count + " sel=" + host.Tree.SelectedNodes.Count + " objs=" + host.Tree.SelectedObjects.Count + " ins=" + host.Edit.WUAEdemw5I.Enabled + " cm=" + host.Edit.contextMenuStrip1.Enabled + " man=" + PLC.Manual[host.Dis.ProgramNum] + " busy=" + host.Dis.Busy + " sub=" + host.Edit.Uy46ub6XX4.Enabled);
                 foreach (DJ_Type kind in kinds)
                 {
                     host.Insert(kind);

@@ -142,7 +142,7 @@ namespace IxroNix.Dispensing.Dis
             // The tree gets a back reference before its events are wired, so its handlers can
             // reach this panel.
             treeView1.DisEdit = this;
-            treeView1.NodeAdd += new MyTreeListView.NodeAddEventHandler(treeView1_SelectedIndexChanged);
+            treeView1.NodeAdd += new MyTreeListView.NodeAddEventHandler(treeView1_Changed);
             treeView1.NodeRemove += new MyTreeListView.NodeRemoveEventHandler(treeView1_Changed);
 
             contextMenuStrip1.Renderer = new CustomProfessionalRenderer();
