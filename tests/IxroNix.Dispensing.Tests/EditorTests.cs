@@ -34,6 +34,7 @@ namespace IxroNix.Dispensing.Tests
             PLC.CurrentID = 1;
             PLC.User = PLC.UserClass.System;
             PLC.PLCRun = true;
+            PLC.回零完成[0] = true;
             ProCon.Reset();
             Open(units, setup);
         }
@@ -121,13 +122,37 @@ namespace IxroNix.Dispensing.Tests
                 .Invoke(Tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 5, bounds.Y + bounds.Height / 2, 0) });
         }
 
-        public string Program => string.Join(",", Steps.Select(n => Unit.GetType(Unit.GetObject(n, Dis))));
+        /// <summary>Starts a program of the given kinds: Init appended, then each kind inserted after the last.</summary>
+        public void Build(params DJ_Type[] kinds)
+        {
+            Click(Item(Edit.toolStripMenuItem58.DropDownItems, "INIT"));
+            Select(Steps[0]);
+            foreach (DJ_Type kind in kinds)
+            {
+                Insert(kind);
+            }
+        }
+
+        /// <summary>Answers the next opening of a pad.</summary>
+        public static void OnShown(Form pad, Action<Form> answer)
+        {
+            EventHandler shown = null;
+            shown = (s, e) =>
+            {
+                pad.Shown -= shown;
+                answer(pad);
+            };
+            pad.Shown += shown;
+        }
+
+        public string Program => string.Join(",", Steps.Select(n => Unit.CmdMessages.String[(int)Unit.GetType(Unit.GetObject(n, Dis))]));
 
         public void Dispose()
         {
             Form.Dispose();
             Base.AppDataPath = oldDataPath;
             PLC.CurrentID = oldId;
+            PLC.回零完成[0] = false;
             try { Directory.Delete(dataPath, true); } catch (IOException) { }
         }
     }
@@ -148,12 +173,161 @@ namespace IxroNix.Dispensing.Tests
                     host.Insert(kind);
                 }
                 host.Click(host.Item(host.Edit.toolStripMenuItem58.DropDownItems, "Move"));
-                Assert.Equal(string.Join(",", new[] { DJ_Type.Init }.Concat(kinds).Concat(new[] { DJ_Type.Move })), host.Program);
+                Assert.Equal(string.Join(",", new[] { DJ_Type.Init }.Concat(kinds).Concat(new[] { DJ_Type.Move }).Select(t => Unit.CmdMessages.String[(int)t])), host.Program);
                 string written = host.Program;
 
                 host.Edit.Write_db();
                 host.Open();
                 Assert.Equal(written, host.Program);
+            }
+        }
+
+        [Fact]
+        public void EditsANumberABoolAndAChoiceThroughThePads()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.SetMoveSelect, DJ_Type.Move);
+                TreeListNode move = host.Steps[2];
+                TreeListNode speed = move.Nodes.Cast<TreeListNode>().First(n => n.Name == "Speed");
+                EditorHost.OnShown(Base.NumPad, pad =>
+                {
+                    ((TextBox)pad.Controls.Find("value", true)[0]).Text = "55";
+                    Base.NumPad.Confirm();
+                });
+                host.DoubleClick(speed);
+                Assert.Equal(55.0, (double)speed.Value);
+
+                TreeListNode smooth = move.Nodes.Cast<TreeListNode>().First(n => n.Name == "Smooth");
+                bool before = (bool)smooth.Value;
+                host.DoubleClick(smooth);
+                Assert.Equal(!before, (bool)smooth.Value);
+
+                TreeListNode select = host.Steps[1].Nodes[0];
+                EditorHost.OnShown(Base.TypePad, pad =>
+                {
+                    ((ListBox)pad.Controls.Find("items", true)[0]).SelectedIndex = 1;
+                    Base.TypePad.Confirm();
+                });
+                host.DoubleClick(select);
+                Assert.Equal(1, (int)select.Value);
+
+                // Each edit left an undo step; undoing the three restores the speed.
+                host.Click(host.Edit.zv0gQ5cLFT);
+                host.Click(host.Edit.zv0gQ5cLFT);
+                host.Click(host.Edit.zv0gQ5cLFT);
+                Assert.NotEqual(55.0, (double)host.Steps[2].Nodes.Cast<TreeListNode>().First(n => n.Name == "Speed").Value);
+            }
+        }
+
+        [Fact]
+        public void CopiesPastesMovesDeletesAndUndoesSteps()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Move, DJ_Type.Line, DJ_Type.Dot);
+                host.Select(host.Steps[1]);
+                host.Click(host.Edit.hYhgbAIg2N);
+                host.Click(host.Edit.T3igMTksSO);
+                Assert.Equal("INIT,Move,Move,Line,Dot", host.Program);
+
+                host.Select(host.Steps[4]);
+                host.Click(host.Edit.P8RgGAl9f5);
+                Assert.Equal("INIT,Move,Move,Dot,Line", host.Program);
+
+                host.Select(host.Steps[3]);
+                host.Click(host.Edit.mkBgivXowB);
+                Assert.Equal("INIT,Move,Move,Line", host.Program);
+
+                host.Click(host.Edit.zv0gQ5cLFT);
+                Assert.Equal("INIT,Move,Move,Dot,Line", host.Program);
+                host.Click(host.Edit.QrHgPRFYkE);
+                Assert.Equal("INIT,Move,Move,Line", host.Program);
+
+                // Cut the line, replace a move with it; Ctrl+C / Ctrl+V copy and paste too.
+                host.Select(host.Steps[3]);
+                host.Click(host.Edit.WKwgHmJsoF);
+                host.Select(host.Steps[1]);
+                host.Click(host.Edit.RhRgf2AqgG);
+                Assert.Equal("INIT,Line,Move", host.Program);
+                host.Select(host.Steps[1]);
+                host.Call("TreeView_KeyDown", host.Tree, new KeyEventArgs(Keys.Control | Keys.C));
+                host.Call("RefreshEnabled_Tick", null, EventArgs.Empty);
+                host.Call("TreeView_KeyDown", host.Tree, new KeyEventArgs(Keys.Control | Keys.V));
+                Assert.Equal("INIT,Line,Line,Move", host.Program);
+
+                host.Click(host.Edit.hfqgcniLmW);
+                Assert.Empty(host.Steps);
+            }
+        }
+
+        [Fact]
+        public void TeachesAPositionAndMovesToTheSelectedPoint()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Move);
+                ProCon.Axis(0).Position = 12.5;
+                ProCon.Axis(1).Position = 7.25;
+                ProCon.Axis(2).Position = 3;
+                host.Select(host.Steps[1]);
+                host.Edit.contextMenuStrip1.Show(host.Tree, 0, 0);
+                host.Click(host.Edit.jPY6NB3scE);
+                host.Edit.contextMenuStrip1.Close();
+                TreeListNode move = host.Steps[1];
+                Assert.Equal(new[] { 12.5, 7.25, 3.0 }, move.Nodes.Cast<TreeListNode>().Take(3).Select(n => (double)n.Value));
+
+                // Holding Go moves the unit to the selected point; letting go stops it.
+                ProCon.Axis(0).Position = 0;
+                host.Edit.Save();
+                host.Select(host.Steps[1]);
+                ToolStripItem go = host.Edit.nTA6Uqq4Ci;
+                typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(go, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.True(host.Dis.Go);
+                Assert.Equal(12.5, ProCon.Group(host.Dis.GroupIndex).Position.x, 3);
+                typeof(ToolStripItem).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(go, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.False(host.Dis.Go);
+            }
+        }
+
+        [Fact]
+        public void RunActionRunsTheProgramOnTheController()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Move, DJ_Type.ProEnd);
+                host.Steps[1].Nodes[0].Value = 20.0;
+                host.Click(host.Item(host.Edit.toolStrip1.Items, "Run"));
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (host.Dis.Busy && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+                Assert.False(host.Dis.Busy);
+                Assert.Equal(20.0, ProCon.Group(host.Dis.GroupIndex).Position.x, 3);
+            }
+        }
+
+        [Fact]
+        public void CheckReportsAProgramWithoutInitOrWithAnOpenArray()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                ToolStripItem check = host.Item(host.Edit.toolStrip1.Items, "Check");
+                host.Build(DJ_Type.Move);
+                host.Click(check);
+                Assert.Equal("OK", host.Edit.toolStripStatusLabel3.Text);
+
+                host.Select(host.Steps[1]);
+                host.Insert(DJ_Type.Array);
+                host.Click(check);
+                Assert.NotEqual("OK", host.Edit.toolStripStatusLabel3.Text);
+
+                host.Select(host.Steps[0]);
+                host.Click(host.Edit.mkBgivXowB);
+                host.Click(check);
+                Assert.NotEqual("OK", host.Edit.toolStripStatusLabel3.Text);
+                Assert.Equal(System.Drawing.Color.Red, host.Edit.toolStripStatusLabel3.ForeColor);
             }
         }
     }

@@ -94,7 +94,7 @@ namespace IxroNix.Dispensing.Dis
                 }
                 // Removal runs after the clipboard is filled, so a failure while collecting leaves
                 // the tree unchanged.
-                foreach (TreeListNode selectedNode in treeView1.SelectedNodes)
+                foreach (TreeListNode selectedNode in treeView1.SelectedNodes.ToArray())
                 {
                     treeView1.Nodes[0].Nodes.Remove(selectedNode);
                 }
@@ -139,7 +139,7 @@ namespace IxroNix.Dispensing.Dis
             if (Language.MessageBox.Show(FindForm(), new Language.Message("确认", "Confirm", "是否删除列表中的所有选中节点～～？", "Confirm whether to delete all selected nodes in the list ~ ~?", "Confirmar", "¿Confirmar si eliminar todos los nodos seleccionados en la lista~ ~?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.SelectedNodes.Count > 0)
             {
                 add_undo(treeView1);
-                foreach (TreeListNode node in treeView1.SelectedNodes)
+                foreach (TreeListNode node in treeView1.SelectedNodes.ToArray())
                 {
                     // The index is logged before Remove, while node.Index still gives the step's
                     // place in the list.
@@ -185,8 +185,9 @@ namespace IxroNix.Dispensing.Dis
                 int index = prevNode.Index;
                 // The previous step's index is read before removal; taking the node out and
                 // inserting it at that index swaps the two, so index 3 moves to 2.
-                node.Parent.Nodes.Remove(node);
-                node.Parent.Nodes.Insert(index, node);
+                TreeListNode parent = node.Parent;
+                parent.Nodes.Remove(node);
+                parent.Nodes.Insert(index, node);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -217,8 +218,9 @@ namespace IxroNix.Dispensing.Dis
                 // After Remove the later steps shift up one, so inserting at the next node's old
                 // index puts the node right after it, e.g. index 2 goes to 3.
                 int index = nextNode.Index;
-                node.Parent.Nodes.Remove(node);
-                node.Parent.Nodes.Insert(index, node);
+                TreeListNode parent = node.Parent;
+                parent.Nodes.Remove(node);
+                parent.Nodes.Insert(index, node);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
