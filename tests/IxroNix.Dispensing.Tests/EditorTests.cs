@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using IxroNix.Control.Forms;
 using IxroNix.Control.Main;
 using IxroNix.Dispensing.Dis;
 using IxroNix.YKM;
@@ -133,16 +134,15 @@ namespace IxroNix.Dispensing.Tests
             }
         }
 
-        /// <summary>Answers the next opening of a pad.</summary>
-        public static void OnShown(Form pad, Action<Form> answer)
+        /// <summary>Double-clicks a row whose value opens a pad, answering the pad once it shows.</summary>
+        public void EditWithPad<T>(TreeListNode node, Action<T> answer) where T : Form
         {
-            EventHandler shown = null;
-            shown = (s, e) =>
+            using (Timer timer = new Timer { Interval = 20 })
             {
-                pad.Shown -= shown;
-                answer(pad);
-            };
-            pad.Shown += shown;
+                timer.Tick += (s, e) => Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList().ForEach(answer);
+                timer.Start();
+                DoubleClick(node);
+            }
         }
 
         public string Program => string.Join(",", Steps.Select(n => Unit.CmdMessages.String[(int)Unit.GetType(Unit.GetObject(n, Dis))]));
@@ -190,12 +190,11 @@ namespace IxroNix.Dispensing.Tests
                 host.Build(DJ_Type.SetMoveSelect, DJ_Type.Move);
                 TreeListNode move = host.Steps[2];
                 TreeListNode speed = move.Nodes.Cast<TreeListNode>().First(n => n.Name == "Speed");
-                EditorHost.OnShown(Base.NumPad, pad =>
+                host.EditWithPad<NumPadForm>(speed, pad =>
                 {
-                    ((TextBox)pad.Controls.Find("value", true)[0]).Text = "55";
-                    Base.NumPad.Confirm();
+                    pad.Controls.Find("value", true)[0].Text = "55";
+                    pad.Confirm();
                 });
-                host.DoubleClick(speed);
                 Assert.Equal(55.0, (double)speed.Value);
 
                 TreeListNode smooth = move.Nodes.Cast<TreeListNode>().First(n => n.Name == "Smooth");
@@ -204,13 +203,13 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal(!before, (bool)smooth.Value);
 
                 TreeListNode select = host.Steps[1].Nodes[0];
-                EditorHost.OnShown(Base.TypePad, pad =>
+                host.EditWithPad<TypePadForm>(select, pad =>
                 {
                     ((ListBox)pad.Controls.Find("items", true)[0]).SelectedIndex = 1;
-                    Base.TypePad.Confirm();
+                    pad.Confirm();
                 });
-                host.DoubleClick(select);
                 Assert.Equal(1, (int)select.Value);
+                Base.NumPad.DialogResult = Base.TypePad.DialogResult = DialogResult.None;
 
                 // Each edit left an undo step; undoing the three restores the speed.
                 host.Click(host.Edit.zv0gQ5cLFT);

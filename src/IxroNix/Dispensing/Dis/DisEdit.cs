@@ -266,6 +266,10 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisEdit_Disposed(object sender, EventArgs e)
         {
+            BaseTheme.ThemeChage -= BaseTheme_ThemeChage;
+            Language.FormLanguageChange -= Language_FormLanguageChangeRead;
+            Language.FormLanguageChange -= Language_FormLanguageChange;
+            Base.LoadProductAfter -= Base_LoadProductAfter;
         }
 
         /// <summary>

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IxroNix.Control.Main;
+using Xunit;
+using DJ_Type = IxroNix.DispensingEx.DispensingEx.DJ_Type;
+using Unit = IxroNix.Dispensing.Dis.Dispensing;
+
+namespace IxroNix.Dispensing.Tests
+{
+    using PLC = IxroNix.Data.PLC;
+
+    [Collection("Machine")]
+    public class SaveLoadTests
+    {
+        [Fact]
+        public void SavedProgramReadsBackAfterARestartAndAnEditIsSavedByItself()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Move, DJ_Type.Line, DJ_Type.Dot);
+                host.Click(host.Item(host.Edit.toolStrip1.Items, "Save"));
+                host.Open();
+                Assert.Equal("INIT,Move,Line,Dot", host.Program);
+
+                // An edit restarts the auto-save; when it fires the program is written.
+                host.Edit.k31EUs3xFJ.Interval = 10;
+                host.Select(host.Steps[2]);
+                host.Click(host.Edit.mkBgivXowB);
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (host.Edit.k31EUs3xFJ.Enabled && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+                host.Open();
+                Assert.Equal("INIT,Move,Dot", host.Program);
+            }
+        }
+
+        [Fact]
+        public void SlotSwitchKeepsTheSlotsApart()
+        {
+            using (EditorHost host = new EditorHost(1, unit => unit.SubNo = 2))
+            {
+                host.Build(DJ_Type.Move);
+                host.Edit.Write_db();
+                host.Edit.Uy46ub6XX4.SelectedIndex = 1;
+                Assert.Empty(host.Steps);
+                host.Build(DJ_Type.Dot, DJ_Type.Delay);
+                host.Edit.Write_db();
+
+                host.Edit.Uy46ub6XX4.SelectedIndex = 0;
+                Assert.Equal("INIT,Move", host.Program);
+                host.Edit.Uy46ub6XX4.SelectedIndex = 1;
+                Assert.Equal("INIT,Dot,Delay", host.Program);
+            }
+        }
+
+        [Fact]
+        public void CopyToAnotherUnitAndToFollowersWritesTheirPrograms()
+        {
+            using (EditorHost host = new EditorHost(3, unit => Unit.Dis[0].DisForm.DisEdit.CopyStr.Add(1)))
+            {
+                int copied = -1;
+                host.Edit.CopyToDis += (edit, dest, src) => copied = dest;
+                host.Build(DJ_Type.Move, DJ_Type.Dot);
+                host.Click(host.Item(host.Edit.toolStrip1.Items, "Copy to"), DialogResult.Yes);
+                Assert.Equal(1, copied);
+                Assert.Equal(new[] { DJ_Type.Init, DJ_Type.Move, DJ_Type.Dot }, Unit.Dis[1].GetCommands(0).Select(Unit.GetType).ToArray());
+
+                host.Dis.FollowDis.Add(2);
+                host.Edit.Write_db();
+                Assert.Equal(new[] { DJ_Type.Init, DJ_Type.Move, DJ_Type.Dot }, Unit.Dis[2].GetCommands(0).Select(Unit.GetType).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ExportedFileImportsAsTheSameProgram()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Move, DJ_Type.Curve);
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + R.Dispensing_fDlc07OT);
+                host.Edit.Write_file(file);
+                host.Click(host.Edit.hfqgcniLmW);
+                Assert.Empty(host.Steps);
+                host.Edit.Read_file(file);
+                File.Delete(file);
+                Assert.Equal("INIT,Move,Curve", host.Program);
+            }
+        }
+
+        [Fact]
+        public void MissingOrEmptyStoreReadsAsAnEmptyProgramAndAProductLoadRereads()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                Assert.Empty(host.Steps);
+                host.Build(DJ_Type.Move);
+                host.Edit.Write_db();
+
+                PLC.CurrentID = 2;
+                Base.OnLoadProductAfter();
+                Assert.Empty(host.Steps);
+                PLC.CurrentID = 1;
+                Base.OnLoadProductAfter();
+                Assert.Equal("INIT,Move", host.Program);
+
+                File.WriteAllText(Path.Combine(Base.AppDataPath, "Db", "Dis_DB1.xml"), "");
+                host.Open();
+                Assert.Empty(host.Steps);
+            }
+        }
+    }
+}
