@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using DispensingKuka;
-using GarretorModBusClient;
-using PLC.Viewport.Editor;
+using static IxroNix.Dispensing.Kuka.DispensingKuka;
 using PLC.Viewport.Main;
 using IxroNix.Data;
-using IxroNix.Data.Models;
 
 
 namespace IxroNix.Dispensing.Kuka
@@ -15,9 +12,9 @@ namespace IxroNix.Dispensing.Kuka
         protected override void Dispose(bool disposing)
         {
             View3D?.Viewport3D?.RenderHost?.EndD3D();
-            if (disposing && (S80lM96FmP != null))
+            if (disposing && (components != null))
             {
-                S80lM96FmP.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
