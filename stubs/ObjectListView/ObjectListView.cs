@@ -169,7 +169,7 @@ namespace BrightIdeasSoftware
             {
                 selectionLock--;
             }
-            OnSelectionChanged(EventArgs.Empty);
+            TriggerSelectionChanged();
         }
 
         public OLVListItem ModelToItem(object modelObject)
@@ -229,7 +229,7 @@ namespace BrightIdeasSoftware
             }
             if (SelectedIndices.Count != selected.Count)
             {
-                OnSelectionChanged(EventArgs.Empty);
+                TriggerSelectionChanged();
             }
         }
 
@@ -271,12 +271,29 @@ namespace BrightIdeasSoftware
             SelectionChanged?.Invoke(this, e);
         }
 
+        private bool selectionChangePending;
+
+        /// <summary>As in ObjectListView, SelectionChanged comes once after the selection settles (posted to the message queue).</summary>
+        private void TriggerSelectionChanged()
+        {
+            if (!IsHandleCreated)
+            {
+                OnSelectionChanged(EventArgs.Empty);
+                return;
+            }
+            if (!selectionChangePending)
+            {
+                selectionChangePending = true;
+                BeginInvoke((Action)(() => { selectionChangePending = false; OnSelectionChanged(EventArgs.Empty); }));
+            }
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
             if (selectionLock == 0)
             {
-                OnSelectionChanged(e);
+                TriggerSelectionChanged();
             }
         }
 

@@ -41,8 +41,7 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal(new List<TreeListNode> { dot }, view.SelectedNodes);
 
                 program.Nodes.Remove(dot);
-                Assert.Null(dot.Parent);
-                Assert.Null(dot.TreeView);
+                Assert.Same(program, dot.Parent); // kept: the editors move a command by Remove, then Parent.Nodes.Insert
                 Assert.Equal(0, line.Index);
                 Assert.Same(program, line.Parent);
 

@@ -7,7 +7,7 @@ namespace IxroNix.Dispensing
 {
     /// <summary>
     /// 节点的子节点集合。加入或插入的节点以集合所属节点为父节点、随其隶属的视图；
-    /// 移除的节点清除父节点与视图。
+    /// 移除的节点离开视图（父节点保留），清空或替换的节点清除父节点与视图。
     /// </summary>
     [Serializable]
     public class TreeNodeCollection : Collection<TreeListNode>
@@ -24,6 +24,7 @@ namespace IxroNix.Dispensing
         {
             base.InsertItem(index, item);
             Attach(item);
+            Changed(item, true);
         }
 
         protected override void SetItem(int index, TreeListNode item)
@@ -31,12 +32,16 @@ namespace IxroNix.Dispensing
             Detach(this[index]);
             base.SetItem(index, item);
             Attach(item);
+            Changed(item, true);
         }
 
         protected override void RemoveItem(int index)
         {
-            Detach(this[index]);
+            // 移除的节点保留父节点：编辑器移动指令时先 Remove，再以 Parent.Nodes.Insert 放回。
+            TreeListNode item = this[index];
+            SetOwner(item, null);
             base.RemoveItem(index);
+            Changed(item, false);
         }
 
         protected override void ClearItems()
@@ -46,6 +51,26 @@ namespace IxroNix.Dispensing
                 Detach(item);
             }
             base.ClearItems();
+            Changed(null, false);
+        }
+
+        /// <summary>视图重排显示的行（及指令序号），并引发 NodeAdd / NodeRemove（清空时节点为 null）。</summary>
+        private void Changed(TreeListNode item, bool added)
+        {
+            MyTreeListView view = ownerNode.owner;
+            if (view == null)
+            {
+                return;
+            }
+            view.AddItem();
+            if (added)
+            {
+                view.OnNodeAdd(item);
+            }
+            else
+            {
+                view.OnNodeRemove(item);
+            }
         }
 
         private void Attach(TreeListNode item)

@@ -147,7 +147,7 @@ namespace IxroNix.Control.Main
         /// <summary>以当前语言显示 Message 的消息框。</summary>
         public static class MessageBox
         {
-            public static DialogResult Show(IWin32Window owner, Message message, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
+            public static DialogResult Show(IWin32Window owner, Message message, MessageBoxButtons buttons, MessageBoxIcon icon = MessageBoxIcon.None, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
             {
                 return System.Windows.Forms.MessageBox.Show(owner, message.String, "", buttons, icon, defaultButton);
             }

@@ -23,8 +23,10 @@ namespace IxroNix.Data.Main
             unsafe
             {
                 double cx = CCD.X[0] + Cen.X, cy = CCD.Y[0] + Cen.Y, cos = Math.Cos(CCD.XYC.C), sin = Math.Sin(CCD.XYC.C);
-                Result.X = cx + (Pos.X - cx) * cos - (Pos.Y - cy) * sin + CCD.XYC.X;
-                Result.Y = cy + (Pos.X - cx) * sin + (Pos.Y - cy) * cos + CCD.XYC.Y;
+                // 单点计算（弧形 AOI）只给出第一个拍照点的偏差，平移即 (Xp[0], Yp[0])。
+                bool single = CCD.Mode == PLC.CalculateMode.单点计算;
+                Result.X = cx + (Pos.X - cx) * cos - (Pos.Y - cy) * sin + (single ? CCD.Xp[0] : CCD.XYC.X);
+                Result.Y = cy + (Pos.X - cx) * sin + (Pos.Y - cy) * cos + (single ? CCD.Yp[0] : CCD.XYC.Y);
                 Result.Z = Pos.Z + CCD.Zp[0];
             }
             Result.C = CCD.XYC.C * 180.0 / Math.PI;

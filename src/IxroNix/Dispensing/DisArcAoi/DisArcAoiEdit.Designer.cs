@@ -15,6 +15,7 @@ using System.Windows.Forms;
 namespace IxroNix.Dispensing.DisArcAoi
 {
     using PLC = IxroNix.Data.PLC;
+    using SerializerTool = IxroNix.Data.SerializerTool;
 
     public class DisArcAoiEdit : UserControl
     {
@@ -202,7 +203,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                 SaveUndo(this.treeView1);
                 foreach (TreeListNode treeListNode in this.treeView1.SelectedNodes)
                 {
-                    bool flag = treeListNode.Enabled && treeListNode.Name != EXcultStr.GetValue(28620);
+                    bool flag = treeListNode.Enabled && treeListNode.Name != DispensingArcAoi.CmdStrE1;
                     if (flag)
                     {
                         Control.Main.Base.AddLog(string.Format(EXcultStr.GetValue(28632), new object[]
@@ -1073,7 +1074,7 @@ namespace IxroNix.Dispensing.DisArcAoi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
-            this.treeView1.Dis = this.Dis;
+            this.treeView1.Data = this.Dis;
             this.Dis.TreeView = this.treeView1;
             this.LogName = EXcultStr.GetValue(20436) + this.Dis.GroupIndex.ToString();
             Control.Main.Base.SetProgramNum(this, this.Dis.ProgramNum, this.Dis.UnitNum);
@@ -1129,7 +1130,7 @@ namespace IxroNix.Dispensing.DisArcAoi
             if (flag5)
             {
                 string name = this.treeView1.SelectedNodes[0].Name;
-                bool flag6 = name == EXcultStr.GetValue(100382) || name == EXcultStr.GetValue(63310) || name == EXcultStr.GetValue(63326) || name == EXcultStr.GetValue(63336);
+                bool flag6 = name == DispensingArcAoi.CmdStrE6 || name == DispensingArcAoi.CmdStrE2 || name == DispensingArcAoi.CmdStrE3 || name == DispensingArcAoi.CmdStrE4;
                 if (flag6)
                 {
                     this.btnGo.Enabled = PLC.回零完成[this.Dis.ProgramNum];
@@ -1396,7 +1397,7 @@ namespace IxroNix.Dispensing.DisArcAoi
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(DisArcAoiEdit));
+            ComponentResourceManager componentResourceManager = new HiddenResourceManager(typeof(DisArcAoiEdit));
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.toolStrip1 = new MyToolStrip();
             this.btnMoveUp = new ToolStripButton();

@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using HIDF.NM;
 using Garretor.Motion.TrajectoryPlannings;
 using Garretor.Repository;
 using IxroNix.Control.Forms;
@@ -170,7 +169,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                     if (Base.NumPad.ShowDialog(this.FindForm()) == DialogResult.OK)//成功获取到值
                     {
                         // The editor is notified before the node value is overwritten.
-                        DisEdit.SetAutoModel(this);
+                        DisEdit.SaveUndo(this);
                         newValue = Base.NumPad.NumOutput;
                         // The new value is scaled back into the node's own type. With
                         // DecimalPlaces 2, entering 12.5 stores 1250. The cast truncates, and the
@@ -338,7 +337,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                 bool value = (bool)node.Value;
                 if (node.Enumterm == null)//枚举类型不变动
                 {
-                    DisEdit.SetAutoModel(this);
+                    DisEdit.SaveUndo(this);
                     // Switch, list and number edits log node.Text. Text edits log node.Name.
                     string name = node.Text;
                     bool boolvalue = value;
@@ -374,7 +373,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                         // no log line and no event.
                         if (node.Enumterm[value] != Base.TypePad.ReturnString)//如果值变化了
                         {
-                            DisEdit.SetAutoModel(this);
+                            DisEdit.SaveUndo(this);
                             string name = node.Text;
                             // The text is read before the value is replaced, because
                             // Enumterm[value] would otherwise point at the new entry.

@@ -20,6 +20,8 @@ namespace IxroNix.Dispensing.DisArcAoi
 {
     using PLC = IxroNix.Data.PLC;
     using DisState = IxroNix.Dispensing.Dis.Dispensing.State;
+    using Calculate = IxroNix.Data.Main.Calculate;
+    using OperationType = IxroNix.Dispensing.MyTreeListView.OperationType;
 
     public class DispensingArcAoi : DispensingArcAoiEx
     {
@@ -37,7 +39,7 @@ namespace IxroNix.Dispensing.DisArcAoi
         public event LineAoiEndEventHandler LineAoiEnd;
         public event LineAoiRunStartEventHandler LineAoiRunStart;
         public event LineAoiRunCompleteEventHandler LineAoiRunComplete;
-        internal void PathChangeFunc() { PathChange?.Invoke(this); }
+        internal void RefreshProgram() { PathChange?.Invoke(this); }
         void MoveOffsetChangeFunc() { MoveOffsetChange?.Invoke(this); }
         /// <summary>
         /// Probing needs a registered height provider. Without one the command fails with an
@@ -95,8 +97,8 @@ namespace IxroNix.Dispensing.DisArcAoi
         public DJ_Position StartDot;
         internal DJ_Position CurDot;
         int SavePos;
-        internal readonly List<TreeListNode> SelectedNodes = new List<TreeListNode>();
-        internal readonly List<TreeListNode> CopiedNodes = new List<TreeListNode>();
+        internal readonly List<TreeListNode> UndoNodes = new List<TreeListNode>();
+        internal readonly List<TreeListNode> RedoNodes = new List<TreeListNode>();
         int CurAOI;
         int T_Num;
         int CurNum;
@@ -111,7 +113,7 @@ namespace IxroNix.Dispensing.DisArcAoi
         public static string[] LightSelectStrT = new string[] { "开启", "关闭", "仅背光" };
         public static Messages LightSelectMessages = new Messages(LightSelectStr, LightSelectStrE, LightSelectStrJ, LightSelectStrK, LightSelectStrV, LightSelectStrT);
         const string CmdStr1 = "初始化", CmdStr2 = "视觉拍照", CmdStr3 = "AOI", CmdStr4 = "碰高", CmdStr5 = "机械坐标计算", CmdStr6 = "直线AOI";
-        const string CmdStrE1 = "Initialize", CmdStrE2 = "Visual Photography", CmdStrE3 = "AOI", CmdStrE4 = "Collision Height", CmdStrE5 = "Mechanical Coordinate Calculation", CmdStrE6 = "LineAOI";
+        internal const string CmdStrE1 = "Initialize", CmdStrE2 = "Visual Photography", CmdStrE3 = "AOI", CmdStrE4 = "Collision Height", CmdStrE5 = "Mechanical Coordinate Calculation", CmdStrE6 = "LineAOI";
         const string CmdStrJ1 = "初期化", CmdStrJ2 = "視覚写真", CmdStrJ3 = "AOI", CmdStrJ4 = "衝突高", CmdStrJ5 = "機械座標計算", CmdStrJ6 = "直線AOI";
         const string CmdStrK1 = "초기화", CmdStrK2 = "시각 사진", CmdStrK3 = "AOI", CmdStrK4 = "충돌 높이", CmdStrK5 = "기계 좌표 계산", CmdStrK6 = "직선AOI";
         const string CmdStrV1 = "Khởi tạo", CmdStrV2 = "Nhiếp ảnh thị giác", CmdStrV3 = "AOI", CmdStrV4 = "Đánh va chạm", CmdStrV5 = "Tính toán tọa độ cơ khí", CmdStrV6 = "Đường thẳng AOI";

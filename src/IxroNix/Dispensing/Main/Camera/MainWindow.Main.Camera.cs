@@ -58,6 +58,8 @@ namespace IxroNix.Dispensing.Main.Camera
         public static void Init()
         {
             Cam = new Camera();
+            Cam.Man = new CameraMan(Cam);
+            Cam.Watchs = new Stopwatch[IxroNix.YKM.YK_Controler.GroupCount];
             timer_Print = new System.Windows.Forms.Timer();
             // The timer only becomes active once Run or WindoesWorkEx calls Start; Init just
             // prepares it.

@@ -1,0 +1,16 @@
+namespace IxroNix.Control.Main
+{
+    public static partial class Base
+    {
+        public delegate void SaveWorkEventHandler();
+
+        /// <summary>保存工作数据（程序退出前引发，各工站写入各自的数据文件）。</summary>
+        public static event SaveWorkEventHandler SaveWork;
+
+        /// <summary>引发 SaveWork。</summary>
+        public static void OnSaveWork() => SaveWork?.Invoke();
+
+        /// <summary>换产品（PLC.CurrentID 改变）之后引发 LoadProductAfter，编辑器重读程序。</summary>
+        public static void OnLoadProductAfter() => LoadProductAfter?.Invoke();
+    }
+}

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using IxroNix.Control.Main;
+using IxroNix.Dispensing.DisArcAoi;
+using IxroNix.Dispensing.Main.Camera;
+using IxroNix.YKM;
+using Xunit;
+using YKCat2;
+
+namespace IxroNix.Dispensing.Tests
+{
+    using PLC = IxroNix.Data.PLC;
+    using Aoi = IxroNix.Dispensing.DisArcAoi.DispensingArcAoi;
+
+    [Collection("Machine")]
+    public class AoiTests : IDisposable
+    {
+        static readonly Aoi Unit;
+        static readonly List<string> Works = new List<string>();
+        static readonly AutoResetEvent Complete = new AutoResetEvent(false);
+        static Aoi.DJ_ALM Alarm;
+        static double Height;
+
+        static AoiTests()
+        {
+            string old = Base.AppDataPath;
+            Base.AppDataPath = Path.Combine(Path.GetTempPath(), "AoiTests" + Guid.NewGuid().ToString("N"));
+            try { Unit = MakeUnit(); }
+            finally { Base.AppDataPath = old; }
+            if (Camera.Cam == null) { Camera.Init(); }
+            Unit.VisionSimulation = true;
+            for (int i = 0; i < 2; i++)
+            {
+                Unit.AOI.Add(new Work_Class((sender, work, group, num, flagNum, ccd) => { Works.Add($"{group}:{flagNum}:{ccd}"); work.Flag = Dis.Dispensing.State.成功; }, new Language.Message("AOI")));
+            }
+            Unit.GetAltimetry += (dis, angle, tolerance) => new Aoi.AltimetryStatic { IsEn = true, Value = Height };
+            Unit.DisComplete += (dis, alm) => { Alarm = alm; Complete.Set(); };
+        }
+
+        public AoiTests()
+        {
+            PLC.User = PLC.UserClass.Engineer;
+            PLC.Manual[Unit.ProgramNum] = true;
+            PLC.PLCRun = true;
+            Works.Clear();
+            ProCon.Group(Unit.GroupIndex).Sent.Clear();
+        }
+
+        public void Dispose() => PLC.PLCRun = false;
+
+        /// <summary>The unit and its program database are made under the test's data folder.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static Aoi MakeUnit()
+        {
+            Aoi.Dis.Add(new Aoi("ArcAoi1"));
+            return Aoi.Dis[Aoi.Dis.Count - 1];
+        }
+
+        /// <summary>Runs the editor for product id in a window, answering its question boxes with OK.</summary>
+        static void Edit(long id, Action<DisArcAoiEdit> act)
+        {
+            PLC.CurrentID = id;
+            using (Form form = new Form())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                timer.Start();
+                DisArcAoiEdit edit = new DisArcAoiEdit { Dis = Unit };
+                form.Controls.Add(edit);
+                form.Show();
+                edit.Init();
+                edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[0];
+                act(edit);
+            }
+        }
+
+        /// <summary>Inserts after the selected command: 1 Vision, 2 AOI, 3 Altimetry, 4 Calculate, 5 LineAOI.</summary>
+        static void Insert(DisArcAoiEdit edit, params int[] items)
+        {
+            foreach (int item in items)
+            {
+                edit.menuInsert.DropDownItems[item].PerformClick();
+                Application.DoEvents();
+            }
+        }
+
+        static List<TreeListNode> ReadBack()
+        {
+            using (DisArcAoiEdit edit = new DisArcAoiEdit { Dis = Unit })
+            {
+                edit.Read_db();
+                return edit.treeView1.Nodes[0].Nodes.ToList();
+            }
+        }
+
+        /// <summary>Init, LineAOI, Vision, AOI (number 1, camera job 7), Calculate, Altimetry, saved.</summary>
+        static void Build(long id) => Edit(id, edit =>
+        {
+            Insert(edit, 5, 1, 2, 4, 3);
+            TreeListNode aoi = edit.treeView1.Nodes[0].Nodes[3];
+            aoi.Nodes.First(n => n.Name == "Num").Value = 1;
+            aoi.Nodes.First(n => n.Name == "T_Num").Value = 7;
+            edit.Write_db();
+        });
+
+        [Fact]
+        public void ProgramInsertedInEditorIsSavedReadBackAndRun()
+        {
+            Build(4711);
+            List<TreeListNode> program = ReadBack();
+            Assert.Equal(new[] { "Initialize", "LineAOI", "Visual Photography", "AOI", "Mechanical Coordinate Calculation", "Collision Height" }, program.Select(n => n.Name));
+            Assert.Equal(1, program[3].Nodes.First(n => n.Name == "Num").Value);
+
+            Height = 0.1;
+            Assert.True(Unit.Run());
+            Assert.True(Complete.WaitOne(10000));
+            Assert.Equal(Aoi.DJ_ALM.无报警, Alarm);
+            // The sweep: four lines (start XYZAC at C 0/90/180/270, end XYZ), then the lift.
+            var sweep = ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Where(m => m.mark == 1).ToList();
+            Assert.Equal(9, sweep.Count);
+            Assert.Equal(new[] { 0.0, 90, 180, 270 }, sweep.Where(m => m.axis_mask == 0x2F).Select(m => Math.Round(m.position.c, 6)));
+            Assert.Equal(new[] { $"{Unit.GroupIndex}:1:7" }, Works);
+            Assert.True(Unit.CCD_Pos_List.Bit_Base[0].OK);
+            Assert.Equal(0.1, Unit.CCD_Pos_List.Bit_Base[0].Zp);
+        }
+
+        [Fact]
+        public void HeightOutsideToleranceStopsTheRunStartedByRunEn()
+        {
+            Build(4712);
+            Height = 0.5;
+            YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].RunEn = true;
+            PLC.Scan();
+            Assert.False(YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].RunEn);
+            Assert.True(Complete.WaitOne(10000));
+            Assert.Equal(Aoi.DJ_ALM.碰高失败, Alarm);
+            Assert.False(Unit.CCD_Pos_List.Bit_Base[0].OK);
+            Assert.False(YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].Busy);
+        }
+
+        [Fact]
+        public void EditorMovesUndoesDisablesAndGoesToTheSelectedCommand()
+        {
+            Edit(4713, edit =>
+            {
+                Insert(edit, 1, 3);
+                edit.btnMoveUp.PerformClick();
+                Func<string> names = () => string.Join(",", edit.treeView1.Nodes[0].Nodes.Select(n => n.Name));
+                Assert.Equal("Initialize,Collision Height,Visual Photography", names());
+                edit.btnUndo.PerformClick();
+                Assert.Equal("Initialize,Visual Photography,Collision Height", names());
+                edit.btnRedo.PerformClick();
+                Assert.Equal("Initialize,Collision Height,Visual Photography", names());
+
+                TreeListNode height = edit.treeView1.Nodes[0].Nodes[1];
+                height.Nodes.First(n => n.Name == "X").Value = 5.0;
+                edit.treeView1.SelectedObject = height;
+                Application.DoEvents();
+                edit.contextMenu.Items.Cast<ToolStripItem>().ElementAt(15).PerformClick(); // disable
+                edit.Write_db();
+                Assert.False(ReadBack()[1].Enabled);
+
+                Unit.Go = true;
+                Assert.Equal(5.0 + Unit.OriginPos.X + Unit.MoveOffset.X[1], ProCon.Group(Unit.GroupIndex).Position.x);
+                Unit.Go = false;
+            });
+        }
+    }
+}
