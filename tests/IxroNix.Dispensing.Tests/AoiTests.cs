@@ -65,12 +65,12 @@ namespace IxroNix.Dispensing.Tests
         static void Edit(long id, Action<DisArcAoiEdit> act)
         {
             PLC.CurrentID = id;
-            using (Form form = new Form())
+            using (Form form = new Form { Width = 800, Height = 600 })
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
                 timer.Start();
-                DisArcAoiEdit edit = new DisArcAoiEdit { Dis = Unit };
+                DisArcAoiEdit edit = new DisArcAoiEdit { Dis = Unit, Dock = DockStyle.Fill };
                 form.Controls.Add(edit);
                 form.Show();
                 edit.Init();
@@ -149,13 +149,32 @@ namespace IxroNix.Dispensing.Tests
             Edit(4713, edit =>
             {
                 Insert(edit, 1, 3);
-                edit.btnMoveUp.PerformClick();
                 Func<string> names = () => string.Join(",", edit.treeView1.Nodes[0].Nodes.Select(n => n.Name));
+                Func<object> tolerance = () => edit.treeView1.Nodes[0].Nodes.First(n => n.Name == "Collision Height").Nodes.First(n => n.Name == "Tolerance").Value;
+                // A double-click on the value opens the number pad; 0.3 is entered.
+                edit.treeView1.Nodes[0].Nodes[2].Expand();
+                EventHandler shown = null;
+                shown = (s, e) =>
+                {
+                    Base.NumPad.Shown -= shown;
+                    ((TextBox)Base.NumPad.Controls.Find("value", true)[0]).Text = "0.3";
+                    Base.NumPad.Confirm();
+                };
+                Base.NumPad.Shown += shown;
+                var cell = edit.treeView1.ModelToItem(edit.treeView1.Nodes[0].Nodes[2].Nodes.First(n => n.Name == "Tolerance")).Bounds;
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(edit.treeView1, new object[] { new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + cell.Height / 2, 0) });
+                Assert.Equal(0.3, tolerance());
+                edit.btnMoveUp.PerformClick();
                 Assert.Equal("Initialize,Collision Height,Visual Photography", names());
                 edit.btnUndo.PerformClick();
                 Assert.Equal("Initialize,Visual Photography,Collision Height", names());
+                edit.btnUndo.PerformClick();
+                Assert.Equal(0.2, tolerance());
+                edit.btnRedo.PerformClick();
                 edit.btnRedo.PerformClick();
                 Assert.Equal("Initialize,Collision Height,Visual Photography", names());
+                Assert.Equal(0.3, tolerance());
 
                 TreeListNode height = edit.treeView1.Nodes[0].Nodes[1];
                 height.Nodes.First(n => n.Name == "X").Value = 5.0;

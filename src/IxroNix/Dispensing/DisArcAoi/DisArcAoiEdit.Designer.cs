@@ -1453,6 +1453,11 @@ namespace IxroNix.Dispensing.DisArcAoi
             base.SuspendLayout();
             this.tableLayoutPanel1.BackColor = SystemColors.Control;
             componentResourceManager.ApplyResources(this.tableLayoutPanel1, EXcultStr.GetValue(19364));
+            // 布局（原在资源中）：工具栏、程序树（占满其余）、状态栏三行。
+            this.tableLayoutPanel1.Dock = DockStyle.Fill;
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             this.tableLayoutPanel1.Controls.Add(this.toolStrip1, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.statusStrip1, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.treeView1, 0, 1);
@@ -1564,6 +1569,7 @@ namespace IxroNix.Dispensing.DisArcAoi
             this.treeView1.ContextMenuStrip = this.contextMenu;
             this.treeView1.Cursor = Cursors.Default;
             componentResourceManager.ApplyResources(this.treeView1, EXcultStr.GetValue(43302));
+            this.treeView1.Dock = DockStyle.Fill;
             this.treeView1.ForeColor = Color.White;
             this.treeView1.FullRowSelect = true;
             this.treeView1.HeaderMaximumHeight = 20;
