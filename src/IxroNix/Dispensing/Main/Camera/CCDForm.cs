@@ -626,7 +626,7 @@ namespace IxroNix.Dispensing.Main.Camera
 		private void InitializeComponent()
 		{
 			components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(CCDForm));
+			ComponentResourceManager componentResourceManager = new HiddenResourceManager(typeof(CCDForm));
 			mainTable = new TableLayoutPanel();
 			yPositiveButton = new PLCButton();
 			buttonImages = new ImageList(components);

@@ -1,0 +1,110 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IxroNix.Control.Main;
+using IxroNix.Dispensing.Main.Camera;
+using IxroNix.YKM;
+using QuintinAvision;
+using Xunit;
+using YKCat2;
+using static IxroNix.Dispensing.Dis.Dispensing;
+using Dispenser = IxroNix.Dispensing.Dis.Dispensing;
+using Mode = IxroNix.DispensingEx.DispensingEx.TableMode;
+
+namespace IxroNix.Dispensing.Tests
+{
+    [Collection("Machine")]
+    public class CameraTests
+    {
+        /// <summary>A camera unit (XYZC table, camera 0) with a program: find the mark at (10, 10), calculate, dot at (20, 20).</summary>
+        static Dispenser VisionProgram(params VisionResult[] found)
+        {
+            if (Camera.Cam == null)
+            {
+                Camera.Init();
+                Camera.Run();
+            }
+            Dispenser d = EngineTests.Unit(Mode.XYZC);
+            d.CameraNum = 0;
+            Camera.Cam.cloneobject.visionOperates[0].RunResults = found.ToList();
+            DJ_Vision v = default; v.Init(); v.X = 10; v.Y = 10; v.FindCount = 1; v.SaveCount = 1; v.SaveMode = SaveMode.XY; d.Add(v.ToNode(d));
+            DJ_Calculate c = default; c.Init(); c.OffsetXEnable = c.OffsetYEnable = true; d.Add(c.ToNode());
+            d.Add(EngineTests.Dot(20, 20).ToNode(d));
+            return d;
+        }
+
+        static YKS_POINT6 DotTarget(Dispenser d) => ProCon.Group(d.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Last().position;
+
+        [Fact]
+        public void AVisionOffsetMovesTheFollowingPoints()
+        {
+            Dispenser d = VisionProgram(new VisionResult { Q_COL = 500, Q_ROW = -250 });
+
+            EngineTests.RunToEnd(d);
+
+            Assert.Equal(20.5, DotTarget(d).x, 6);
+            Assert.Equal(-19.75, DotTarget(d).y, 6);
+        }
+
+        [Fact]
+        public void AFailedSearchOpensTheManualCorrectionAndUsesItsOffset()
+        {
+            Dispenser d = VisionProgram();
+            YK_Controler.DisBase.Bit_Base[d.GroupIndex].VisionMan = true;
+            Form main = null;
+            var ui = new Thread(() =>
+            {
+                main = new Form();
+                var timer = new System.Windows.Forms.Timer { Interval = 20 };
+                timer.Tick += (s, e) =>
+                {
+                    CCDForm f = Application.OpenForms.OfType<CCDForm>().FirstOrDefault(x => x.Visible);
+                    if (f == null) return;
+                    f.Pos.X = 300;
+                    f.confirmButton.PerformClick();
+                };
+                main.Load += (s, e) => timer.Start();
+                Application.Run(main);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            EngineTests.Wait(() => main != null && main.IsHandleCreated);
+            Base.MainForm = main;
+            try
+            {
+                EngineTests.RunToEnd(d);
+            }
+            finally
+            {
+                main.Invoke(new System.Action(main.Close));
+                ui.Join();
+                Base.MainForm = null;
+                YK_Controler.DisBase.Bit_Base[d.GroupIndex].VisionMan = false;
+            }
+
+            Assert.Equal(20.3, DotTarget(d).x, 6);
+        }
+
+        [Fact]
+        public void AnAoiStepCallsItsWorkWithTheGroupAndNumbers()
+        {
+            Dispenser d = EngineTests.Unit(Mode.XYZC);
+            d.CameraNum = 0;
+            var calls = new List<(uint, int, int)>();
+            d.AOI[1].Work = (sender, work, group, num, flag, ccd) =>
+            {
+                calls.Add((group, flag, ccd));
+                work.Flag = State.成功;
+            };
+            DJ_AOI aoi = default; aoi.Init(d); aoi.Num = 1; aoi.T_Num = 3; d.Add(aoi.ToNode(d));
+            d.Add(EngineTests.Dot(20, 20).ToNode(d));
+
+            EngineTests.RunToEnd(d);
+            d.AOI[1].Work = null;
+
+            Assert.Equal(new List<(uint, int, int)> { (d.GroupIndex, 1, 3) }, calls);
+            Assert.Equal(20, DotTarget(d).x);
+        }
+    }
+}
