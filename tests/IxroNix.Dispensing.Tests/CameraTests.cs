@@ -87,6 +87,23 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
+        public void TriggerRegistersStartAndStopTheCamera()
+        {
+            VisionProgram();
+            var bit = IxroNix.Data.PLC.CameraBase.Bit_Base;
+            VisionOperate cam = Camera.Cam.cloneobject.visionOperates[1];
+            bit[1].CameraTrigger = 4;
+            Camera.WorkEx();
+            Assert.Equal((4, -1), (cam.Jobnumber(), bit[1].CameraTrigger));
+            bit[1].CameraHighTrigger = 6;
+            Camera.WorkEx();
+            Assert.True(cam.Cycling);
+            bit[1].CameraHighTrigger = -2;
+            Camera.WorkEx();
+            Assert.Equal((false, -1), (cam.Cycling, bit[1].CameraHighTrigger));
+        }
+
+        [Fact]
         public void AnAoiStepCallsItsWorkWithTheGroupAndNumbers()
         {
             Dispenser d = EngineTests.Unit(Mode.XYZC);

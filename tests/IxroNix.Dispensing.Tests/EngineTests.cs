@@ -111,9 +111,9 @@ namespace IxroNix.Dispensing.Tests
             d.Add(Dot(5, 5).ToNode(d));
             DJ_Delay de = default; de.Init(); de.Delay = 100; d.Add(de.ToNode());
             DJ_Array ar = default; ar.Init(); ar.Num = 1; ar.X_Count = 2; ar.B.X = 10; ar.C.Y = 10; ar.Enables = new bool[2, 1] { { true }, { true } }; ar.Offset = new XYZ[2, 1]; d.Add(ar.ToNode(d));
+            DJ_CallSub cs = default; cs.Init(); cs.Num = 3; cs.X_Offset = 100; cs.X_AddOffset = 50; d.Add(cs.ToNode(d));
             d.Add(Dot(1, 1).ToNode(d));
             DJ_ArrayEnd ae = default; ae.Num = 1; d.Add(ae.ToNode());
-            DJ_CallSub cs = default; cs.Init(); cs.Num = 3; cs.X_Offset = 100; d.Add(cs.ToNode(d));
             d.Add(new DJ_ProEnd().ToNode());
             DJ_Sub sb = default; sb.Num = 3; d.Add(sb.ToNode());
             d.Add(Dot(2, 2).ToNode(d));
@@ -122,9 +122,9 @@ namespace IxroNix.Dispensing.Tests
             RunToEnd(d);
             d.DisComplete -= h;
 
-            Assert.Equal(new List<(double, double)> { (110, 22), (100, 2), (110, 2), (110, 12), (105, 7), (101, 3), (111, 3), (202, 4) }, Targets(d));
+            Assert.Equal(new List<(double, double)> { (110, 22), (100, 2), (110, 2), (110, 12), (105, 7), (202, 4), (101, 3), (262, 4), (111, 3) }, Targets(d));
             Assert.Contains(ProCon.Group(d.GroupIndex).Sent, o => o is YKS_GroupDelayConfig dl && dl.delay_ms == 100);
-            Assert.Equal(5, ProCon.Group(d.GroupIndex).Sent.OfType<YKS_GroupDoConfig>().Count(o => o.value == YKE_BOOL.YKE_BOOL_TRUE));
+            Assert.Equal(6, ProCon.Group(d.GroupIndex).Sent.OfType<YKS_GroupDoConfig>().Count(o => o.value == YKE_BOOL.YKE_BOOL_TRUE));
             Assert.False(ProCon.Output(1, 0));
             Assert.Equal(new List<DJ_ALM> { DJ_ALM.Ready }, done);
         }

@@ -1198,11 +1198,11 @@ namespace IxroNix.Dispensing.Dis
 																																							throw new ArgumentException(StringTable.Get(47522) + runState.Index.ToString() + StringTable.Get(84450));
 																																						}
 																																					}
+																																					int callIndex = runState.Index;
 																																					dj_CallSub.Execute(ref runState.Index, this);
-																																					// Stored at the index reached after Execute. That
-																																					// index can differ from the one the step was read
-																																					// from.
-																																					Continue_Obj[runState.Index] = dj_CallSub;
+																																					// Stored back at the call's own row, so its call count
+																																					// carries to the next call.
+																																					Continue_Obj[callIndex] = dj_CallSub;
 																																				}
 																																				else
 																																				{
