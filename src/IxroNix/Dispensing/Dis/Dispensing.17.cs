@@ -182,7 +182,7 @@ namespace IxroNix.Dispensing.Dis
                         }
                         else
                         {
-                            // The bounds check uses ActuateSelect.Num, but the valve is read at
+                            // The bounds check uses CurrActuate.Num, but the valve is read at
                             // this.ActuateNum. An ActuateNum at or beyond Valve.Count therefore
                             // still indexes the list.
                             if (dis.CurrActuate.Num < dis.Valve.Count)
