@@ -40,6 +40,7 @@ namespace IxroNix.Dispensing.Tests
             }
             Unit.GetAltimetry += (dis, angle, tolerance) => new Aoi.AltimetryStatic { IsEn = true, Value = Height };
             Unit.DisComplete += (dis, alm) => { Alarm = alm; Complete.Set(); };
+            PLC.Work -= Unit.WorkEx1; // other modules' units share group numbers; the test calls the scan step itself
         }
 
         public AoiTests()
@@ -61,21 +62,26 @@ namespace IxroNix.Dispensing.Tests
             return Aoi.Dis[Aoi.Dis.Count - 1];
         }
 
-        /// <summary>Runs the editor for product id in a window, answering its question boxes with OK.</summary>
+        /// <summary>Runs the editor for product id in a window, answering its question boxes with OK and its number pad with 0.3.</summary>
         static void Edit(long id, Action<DisArcAoiEdit> act)
         {
             PLC.CurrentID = id;
             using (Form form = new Form { Width = 800, Height = 600 })
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
-                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f =>
+                {
+                    if (f is IxroNix.Control.Forms.NumPadForm pad) { pad.Controls.Find("value", true)[0].Text = "0.3"; pad.Confirm(); }
+                    else { f.DialogResult = DialogResult.OK; }
+                });
                 timer.Start();
                 DisArcAoiEdit edit = new DisArcAoiEdit { Dis = Unit, Dock = DockStyle.Fill };
                 form.Controls.Add(edit);
                 form.Show();
                 edit.Init();
                 edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[0];
-                act(edit);
+                try { act(edit); }
+                finally { Base.NumPad.DialogResult = DialogResult.None; }
             }
         }
 
@@ -135,7 +141,7 @@ namespace IxroNix.Dispensing.Tests
             Build(4712);
             Height = 0.5;
             YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].RunEn = true;
-            PLC.Scan();
+            Unit.WorkEx1();
             Assert.False(YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].RunEn);
             Assert.True(Complete.WaitOne(10000));
             Assert.Equal(Aoi.DJ_ALM.碰高失败, Alarm);
@@ -153,14 +159,6 @@ namespace IxroNix.Dispensing.Tests
                 Func<object> tolerance = () => edit.treeView1.Nodes[0].Nodes.First(n => n.Name == "Collision Height").Nodes.First(n => n.Name == "Tolerance").Value;
                 // A double-click on the value opens the number pad; 0.3 is entered.
                 edit.treeView1.Nodes[0].Nodes[2].Expand();
-                EventHandler shown = null;
-                shown = (s, e) =>
-                {
-                    Base.NumPad.Shown -= shown;
-                    ((TextBox)Base.NumPad.Controls.Find("value", true)[0]).Text = "0.3";
-                    Base.NumPad.Confirm();
-                };
-                Base.NumPad.Shown += shown;
                 var cell = edit.treeView1.ModelToItem(edit.treeView1.Nodes[0].Nodes[2].Nodes.First(n => n.Name == "Tolerance")).Bounds;
                 typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(edit.treeView1, new object[] { new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + cell.Height / 2, 0) });

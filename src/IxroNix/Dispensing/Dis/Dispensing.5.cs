@@ -152,7 +152,7 @@ namespace IxroNix.Dispensing.Dis
 						pathStarted = false;
 						smoothMotion = false;
 						programEndReached = false;
-						pathStartIndex = -1;
+						_runStartMark = -1;
 						runState.Index = 0;
 						runState.ResumeIndex = 0;
 						this.S[0] = false;
@@ -244,7 +244,7 @@ namespace IxroNix.Dispensing.Dis
 											// most other steps must not occur inside one.
 											pathStarted = true;
 											dj_Start.Execute(runState.Index, this);
-											pathStartIndex = runState.Index;
+											_runStartMark = runState.Index;
 										}
 										else
 										{
@@ -1198,11 +1198,11 @@ namespace IxroNix.Dispensing.Dis
 																																							throw new ArgumentException(StringTable.Get(47522) + runState.Index.ToString() + StringTable.Get(84450));
 																																						}
 																																					}
+																																					int callIndex = runState.Index;
 																																					dj_CallSub.Execute(ref runState.Index, this);
-																																					// Stored at the index reached after Execute. That
-																																					// index can differ from the one the step was read
-																																					// from.
-																																					Continue_Obj[runState.Index] = dj_CallSub;
+																																					// Stored back at the call's own row, so its call count
+																																					// carries to the next call.
+																																					Continue_Obj[callIndex] = dj_CallSub;
 																																				}
 																																				else
 																																				{

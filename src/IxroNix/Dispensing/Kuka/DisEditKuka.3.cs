@@ -340,12 +340,12 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // A missing tree view is created before the refresh flag is set, so the target
                 // group can be rebuilt afterwards.
-                if (DispensingKuka.Dis[(int)GroupIndex].TreeView == null)
+                if (DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].TreeView == null)
                 {
-                    DispensingKuka.Dis[(int)GroupIndex].TreeView = new DisTreeListViewKuka();
+                    DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].TreeView = new DisTreeListViewKuka();
                 }
-                DispensingKuka.Dis[(int)GroupIndex].UpDate = true;
-                DispensingKuka.Dis[(int)GroupIndex].D3ObjectUpdata();
+                DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].UpDate = true;
+                DispensingKuka.Dis[(int)GroupIndex - DispensingKuka.StartNum].D3ObjectUpdata();
                 DispensingKuka.GroupMutex.ReleaseMutex();
             }
         }
@@ -440,10 +440,10 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListB.RemoveAt(0);
             if (Dis.NodeListA.Count > 0)
             {
-                a.Nodes.Clear();
-                // The snapshot object itself is reinserted, not a copy, and it is then removed
-                // from the list, so the list and the tree never share one node.
-                a.Nodes.Add(Dis.NodeListA[Dis.NodeListA.Count - 1]);
+                // The snapshot object itself is put in place of the root, not a copy, and it is
+                // then removed from the list, so the list and the tree never share one node. The
+                // root is swapped in place, so the tree never stands empty while the views refresh.
+                a.Nodes[0] = Dis.NodeListA[Dis.NodeListA.Count - 1];
                 Dis.NodeListA.RemoveAt(Dis.NodeListA.Count - 1);
                 a.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + "," + LogName + " " + "回退" + "," + treeView1.Nodes[0].Name);
@@ -465,8 +465,7 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListA.RemoveAt(0);
             if (Dis.NodeListB.Count > 0)
             {
-                a.Nodes.Clear();
-                a.Nodes.Add(Dis.NodeListB[Dis.NodeListB.Count - 1]);
+                a.Nodes[0] = Dis.NodeListB[Dis.NodeListB.Count - 1];
                 Dis.NodeListB.RemoveAt(Dis.NodeListB.Count - 1);
                 a.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + "," + LogName + " " + "重做" + "," + treeView1.Nodes[0].Name);
@@ -494,7 +493,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 // Index must be a valid child index of the root, otherwise the first access
                 // throws.
-                if (treeView1.Nodes[0].Nodes[Index - t].Name == "JOINT_MOVE")
+                if (treeView1.Nodes[0].Nodes[Index - t].Name == DisLanguage.Move.DisLanguage)
                 {
                     DispensingKuka.DJ_Move nn = new DispensingKuka.DJ_Move();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -506,7 +505,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "直线插补")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == DispensingKuka.CmdObjID_Start)
                 {
                     DispensingKuka.DJ_Start nn = new DispensingKuka.DJ_Start();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -518,7 +517,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "PTP_MOVE")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Line")
                 {
                     DispensingKuka.DJ_Line mm = new DispensingKuka.DJ_Line();
                     mm.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -530,7 +529,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)mm.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Start Set Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "DJ Arc")
                 {
                     DispensingKuka.DJ_Arc_Pass nn = new DispensingKuka.DJ_Arc_Pass();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -542,7 +541,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Point Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(30332))
                 {
                     DispensingKuka.DJ_Dot nn = new DispensingKuka.DJ_Dot();
                     nn.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -554,7 +553,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)nn.C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Line Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "DJ Line")
                 {
                     DispensingKuka.DJ_Lines temps = new DispensingKuka.DJ_Lines();
                     temps.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
@@ -568,7 +567,7 @@ namespace IxroNix.Dispensing.Kuka
                     temp.C = (float)temps.Position[temps.Position.Count - 1].C;
                     return temp;
                 }
-                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Curve_Node")
+                else if (treeView1.Nodes[0].Nodes[Index - t].Name == "Curve")
                 {
                     DispensingKuka.DJ_Curve temps = new DispensingKuka.DJ_Curve();
                     temps.ToObj(treeView1.Nodes[0].Nodes[Index - t]);
