@@ -78,14 +78,14 @@ namespace IxroNix.Dispensing.Dis
 		{
 			if (!Base.IsDesignMode)
 			{
-				this.PxhhLXIegO.Items.Clear();
+				this.comboBoxSelect.Items.Clear();
 				for (int i2 = 0; i2 < QuintinAvision.Project.Instance.curEngine.L_jobList.Count; i2++)
 				{
-					this.PxhhLXIegO.Items.Add(QuintinAvision.Project.Instance.curEngine.L_jobList[i2].ProjectInfo.ProjectName);
+					this.comboBoxSelect.Items.Add(QuintinAvision.Project.Instance.curEngine.L_jobList[i2].ProjectInfo.ProjectName);
 				}
-				if (this.PxhhLXIegO.Items.Count > 0)
+				if (this.comboBoxSelect.Items.Count > 0)
 				{
-					this.PxhhLXIegO.SelectedIndex = 0;
+					this.comboBoxSelect.SelectedIndex = 0;
 				}
 			}
 		}
@@ -152,7 +152,7 @@ namespace IxroNix.Dispensing.Dis
 				if (wKthm5HpJG != value && Base.IsDesignMode)
 				{
 					wKthm5HpJG = value;
-					EXDoublePanle();
+					UpDisControlValuleDoubleY();
 				}
 			}
 		}
@@ -175,7 +175,7 @@ namespace IxroNix.Dispensing.Dis
 				if (X05hy2dB2F != value && Base.IsDesignMode)
 				{
 					X05hy2dB2F = value;
-					ExPlatformCyclinder();
+					UpDisControlValulePlatformCylinder();
 				}
 			}
 		}
@@ -198,7 +198,7 @@ namespace IxroNix.Dispensing.Dis
 				if (FikhGwsoVg != value && Base.IsDesignMode)
 				{
 					FikhGwsoVg = value;
-					ExUV();
+					UpDisControlValuleUV();
 				}
 			}
 		}
@@ -221,7 +221,7 @@ namespace IxroNix.Dispensing.Dis
 				if (QSahCmNIcU != value && Base.IsDesignMode)
 				{
 					QSahCmNIcU = value;
-					ExUVCyclinder();
+					UpDisControlValuleUVFOF();
 				}
 			}
 		}
@@ -244,7 +244,7 @@ namespace IxroNix.Dispensing.Dis
 				if (eBwhZL5RAG != value && Base.IsDesignMode)
 				{
 					eBwhZL5RAG = value;
-					ExFOF();
+					UpDisControlValuleFOF();
 				}
 			}
 		}
@@ -269,7 +269,7 @@ namespace IxroNix.Dispensing.Dis
 				if (e6DhQvDItn != value && Base.IsDesignMode)
 				{
 					e6DhQvDItn = value;
-					ExCJ();
+					UpDisControlValulecj();
 				}
 			}
 		}
@@ -292,7 +292,7 @@ namespace IxroNix.Dispensing.Dis
 				if (MxqhPxsrW7 != value && Base.IsDesignMode)
 				{
 					MxqhPxsrW7 = value;
-					ExCJ();
+					UpDisControlValulecj();
 				}
 			}
 		}

@@ -371,13 +371,13 @@ namespace IxroNix.Dispensing.Dis
             L基准B相对Y.Addr = (int)Dis.L基准相对Y[1].Addr;
             L基准B相对Z.Addr = (int)Dis.L基准相对Z[1].Addr;
 
-            L取料位置A.Addr = (int)Dis.L取料位置Offset[0].Addr;
-            L放料位置A.Addr = (int)Dis.L放料位置Offset[0].Addr;
-            L固化位置A.Addr = (int)Dis.L固化位置Offset[0].Addr;
+            L取料位置A.Addr = (int)Dis.L取料位置[0].Addr;
+            L放料位置A.Addr = (int)Dis.L放料位置[0].Addr;
+            L固化位置A.Addr = (int)Dis.L固化位置[0].Addr;
 
-            L取料位置B.Addr = (int)Dis.L取料位置Offset[1].Addr;
-            L放料位置B.Addr = (int)Dis.L放料位置Offset[1].Addr;
-            L固化位置B.Addr = (int)Dis.L固化位置Offset[1].Addr;
+            L取料位置B.Addr = (int)Dis.L取料位置[1].Addr;
+            L放料位置B.Addr = (int)Dis.L放料位置[1].Addr;
+            L固化位置B.Addr = (int)Dis.L固化位置[1].Addr;
 
             LZ等待位置.Addr = (int)Dis.LZ等待位置.Addr;
             LZ相机位置.Addr = (int)Dis.LZ相机位置.Addr;
@@ -496,7 +496,7 @@ namespace IxroNix.Dispensing.Dis
 
             // This uses <=, so the A-axis vector group shows only in 简易模式 or in modes ranked below
             // it, and only when an A axis exists.
-            SA轴向量groupBox.Visible = Dis.AxisA != null && Dis.Mode <= IxroNix.DispensingEx.DispensingEx.TableMode.简易模式;
+            groupBoxAVector.Visible = Dis.AxisA != null && Dis.Mode <= IxroNix.DispensingEx.DispensingEx.TableMode.简易模式;
 
             // The wiping-cloth readout and its labels appear only when the wipe motor has a
             // feedback address.
@@ -506,15 +506,15 @@ namespace IxroNix.Dispensing.Dis
 
             // The image-update list is rebuilt from the current vision engine's jobs, in job-list
             // order. An empty job list leaves it with no selection.
-            comboBoxUpdataImage.Items.Clear();
-            for (int i = 0; i < ZalbetoAvision.Project.Instance.curEngine.L_jobList.Count; i++)
+            comboBoxSelect.Items.Clear();
+            for (int i = 0; i < QuintinAvision.Project.Instance.curEngine.L_jobList.Count; i++)
             {
-                comboBoxUpdataImage.Items.Add(ZalbetoAvision.Project.Instance.curEngine.L_jobList[i].ProjectInfo.ProjectName);
+                comboBoxSelect.Items.Add(QuintinAvision.Project.Instance.curEngine.L_jobList[i].ProjectInfo.ProjectName);
             }
 
-            if (comboBoxUpdataImage.Items.Count > 0)
+            if (comboBoxSelect.Items.Count > 0)
             {
-                comboBoxUpdataImage.SelectedIndex = 0;
+                comboBoxSelect.SelectedIndex = 0;
             }
             #region LogViewer_按钮
             // LogNameEx receives the Name parameter, which hides the control's own Name property

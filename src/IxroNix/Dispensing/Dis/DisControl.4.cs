@@ -35,12 +35,12 @@ namespace IxroNix.Dispensing.Dis
         {
             // The dual Y-axis stage always runs first, before the numbered steps.
             ExDoubleY();
-            ExStep1();
-            ExStep2();
-            ExStep3();
-            ExStep4();
-            ExStep5();
-            ExStep6();
+            UpDisControlValuleDoubleY();
+            UpDisControlValulePlatformCylinder();
+            UpDisControlValulecj();
+            UpDisControlValuleFOF();
+            UpDisControlValuleUV();
+            UpDisControlValuleUVFOF();
         }
     }
 }

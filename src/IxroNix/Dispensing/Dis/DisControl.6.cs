@@ -121,12 +121,12 @@ namespace IxroNix.Dispensing.Dis
                 // The job list is indexed by the combo box position, so its items must stay in the
                 // same order as curEngine.L_jobList; SelectedIndex is -1 when nothing is chosen,
                 // which skips the trigger.
-                if (PxhhLXIegO.SelectedIndex >= 0)
+                if (comboBoxSelect.SelectedIndex >= 0)
                 {
                     // TextStr is one-based in the panel and the camera takes a zero-based index,
                     // so TextStr 1 selects camera operation 0; the guard above keeps this at 0 or
                     // more.
-                    Main.Camera.Camera.Cam.SetTrigger(c_NdividualImage1.TextStr - 1, QuintinAvision.Project.Instance.curEngine.L_jobList[PxhhLXIegO.SelectedIndex].ProjectInfo.ProjectID, 0.0, 0.0, 0.0);
+                    Main.Camera.Camera.Cam.SetTrigger(c_NdividualImage1.TextStr - 1, QuintinAvision.Project.Instance.curEngine.L_jobList[comboBoxSelect.SelectedIndex].ProjectInfo.ProjectID, 0.0, 0.0, 0.0);
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace IxroNix.Dispensing.Dis
 
             // The image path is opened synchronously on the UI thread; the notice was shown and
             // refreshed first so it is painted before this call blocks.
-            FWKhSYouCl?.Invoke(Dis);
+            OpenPathChange?.Invoke(Dis);
             // Closes the notice whether or not it was created here; the null-conditional covers
             // the case where DisForm was already set and no notice was shown.
             Base.MessgForm?.Close();
@@ -427,7 +427,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // The theme is applied before the design-mode check, so the designer preview also
             // shows it.
-            OnCurrThemeChanged(BaseTheme.CurrTheme);
+            BaseTheme_ThemeChage(BaseTheme.CurrTheme);
 
             if (Base.IsDesignMode) return;
             // Cleared first so a repeated load does not duplicate entries; the list always holds
@@ -516,9 +516,9 @@ namespace IxroNix.Dispensing.Dis
         {
             // Only managed disposal releases this field; the finalizer path goes straight to the
             // base class.
-            if (disposing == true && r1DhMtyAoM != null)
+            if (disposing == true && components != null)
             {
-                r1DhMtyAoM.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
 

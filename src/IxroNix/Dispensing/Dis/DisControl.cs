@@ -2,7 +2,7 @@ using IxroNix.Control.Main;
 using IxroNix.Data;
 using IxroNix.DispensingEx;
 using IxroNix.DispensingExcol;
-using ZalbetoAvision;
+using QuintinAvision;
 using System.Windows.Forms;
 using System.Resources;
 using System;
@@ -33,17 +33,17 @@ namespace IxroNix.Dispensing.Dis
         public Dispensing Dis;
         public int GroupIndex;
         public int CameraNum;
-        private bool stateFlag1;
-        private bool stateFlag2;
-        private bool stateFlag3;
-        private bool stateFlag4;
-        private bool stateFlag5;
-        private bool stateFlag6;
-        private bool stateFlag7;
-        private bool stateFlag8;
-        private bool stateFlag9;
-        private bool stateFlag10;
-        private bool stateFlag11;
+        private bool DJ9hVI3j0f;
+        private bool wKthm5HpJG;
+        private bool X05hy2dB2F;
+        private bool FikhGwsoVg;
+        private bool QSahCmNIcU;
+        private bool eBwhZL5RAG;
+        private bool e6DhQvDItn;
+        private bool MxqhPxsrW7;
+        private bool q47higjRaq;
+        private bool pCWhbo1lJ6;
+        private bool BIPhHQbyd0;
         private System.ComponentModel.IContainer components;
         public PLCButton JogZD;
         public PLCButton JogZU;
@@ -435,10 +435,10 @@ namespace IxroNix.Dispensing.Dis
             // These subscriptions are never removed in this code. Apart from Paint, they are
             // static events, so they keep this instance reachable for as long as they stay
             // attached.
-            base.Paint += new PaintEventHandler(DisControl_Paint);
+            base.Paint += new PaintEventHandler(PaintFormBorderIfInPicturebox);
             // Subscribed so the control can react to the vision module's ChangeCthread
             // notification.
-            ZalbetoAvision.C_KTvision.ChangeCthread += new Changecthread(C_KTvision_ChangeCthread);
+            QuintinAvision.C_KTvision.ChangeCthread += new Changecthread(ShowJob);
             // Theme and language changes are broadcast through static events, so every open
             // instance of this control updates together.
             BaseTheme.ThemeChage += new BaseTheme.ThemeChageEventHandler(BaseTheme_ThemeChage);
@@ -477,7 +477,7 @@ namespace IxroNix.Dispensing.Dis
             ForeColor = BaseTheme.FormForeColor;
             // Runs after BackColor and ForeColor are set, so child colours are applied on top of
             // the new form colours.
-            UpdateThemeColors();
+            Displaer();
 
             // Walking all child controls only happens in design mode. At runtime,
             // UpdateThemeColors alone has to cover the children.
