@@ -1,9 +1,10 @@
-using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.YKM;
 
 namespace IxroNix.DispensingEx
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>
     /// 工站在 PLC 中的位与寄存器：操作面板 DisControl 与设置页 DisSet 按地址绑定到它们。
     /// 地址按组号分块（YK_Controler.AddrWX/AddrHR/AddrDT）：请求位在 WX、反馈位在 WY 的同一地址，

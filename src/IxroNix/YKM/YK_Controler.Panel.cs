@@ -1,9 +1,10 @@
 using System;
-using IxroNix.Data;
 using Bit_Type = IxroNix.Data.PLC.Bit_Type;
 
 namespace IxroNix.YKM
 {
+    using PLC = IxroNix.Data.PLC;
+
     /// <summary>
     /// 工站在 PLC 中的地址分块，以及每次 PLC 扫描时卡对 PLC 位的响应：
     /// 点动位按住时轴按点动速度移动，工站请求位（WX）的状态作为反馈位（WY）送回，轴组位置写入显示寄存器。

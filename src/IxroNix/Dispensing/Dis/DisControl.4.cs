@@ -1,27 +1,10 @@
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
-using EquipmentModbus.Epson;
 using Garretor;
-using Garretor.Motion.TrajectoryPlanning;
-using Garretor.ZalbetoVision;
-using Garretor.Repository.CoordinateTransform;
-using ModbusTCP;
 using IxroNix.Control;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.HMI;
-using IxroNix.DispensingEx.Model;
-using IxroNix.DispensingEx.Model.Feeders;
-using IxroNix.DispensingEx.Model.Vacuums;
-using IxroNix.DispensingEx.Property;
-using IxroNix.PLCDriver;
-using IxroNix.Tools;
-using IxroNix.Tools.AddressFind;
-using IxroNix.Tools.Define;
-using IxroNix.Tools.Utility;
-using IxroNix.Tools.Utility.Robot;
 using HelixToolkit.Wpf.SharpDX;
 using System.Numerics;
-using System.Text.Json;
 
 namespace IxroNix.Dispensing.Dis
 {

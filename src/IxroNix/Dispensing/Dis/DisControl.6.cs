@@ -1,4 +1,3 @@
-using IxroNix.Control.Foundation;
 using IxroNix.Control.Main;
 using System;
 using System.Runtime.CompilerServices;

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using IxroNix.Control.Control;
 using IxroNix.Control.Main;
+using C_NdividualImage = QuintinAvision.C_NdividualImage;
 using Bit_Type = IxroNix.Data.PLC.Bit_Type;
 using DT_Type = IxroNix.Data.PLC.DT_Type;
 
@@ -426,8 +427,7 @@ namespace IxroNix.Dispensing.Dis
             Grid(tableLayoutPanel2, 4,
                 JogXL, JogXR, JogZU, JogZD,
                 JogAYU, JogAYD, JogBYU, JogBYD,
-                JogAL, JogAR, JogCL, JogCR,
-                pJogMode, p操作模式, plcButton6);
+                JogAL, JogAR, JogCL, JogCR);
 
             // ---- 轴位置
             Grid(tableLayoutPanel4, 3,
@@ -450,7 +450,7 @@ namespace IxroNix.Dispensing.Dis
 
             Grid(tableLayoutPanel3, 1,
                 Flow(false, c_NdividualImage1, comboBoxSelect, buttonAction1, buttonAction2, IvEhvbA4Ix, buttonAction3, myButton打开路径),
-                tableLayoutPanel2, tableLayoutPanel4);
+                tableLayoutPanel2, Flow(false, pJogMode, p操作模式, plcButton6), tableLayoutPanel4);
             tableLayoutPanel3.Dock = DockStyle.Fill;
 
             // ---- 操作页：工位 IO
@@ -736,7 +736,7 @@ namespace IxroNix.Dispensing.Dis
             g.Text = text;
             g.AutoSize = true;
             g.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            content.Dock = DockStyle.Fill;
+            content.Location = new Point(6, 20);
             g.Controls.Add(content);
         }
 
@@ -744,6 +744,8 @@ namespace IxroNix.Dispensing.Dis
         {
             p.Text = text;
             p.AutoScroll = true;
+            p.BackColor = Color.FromArgb(40, 40, 40);
+            p.ForeColor = Color.White;
             p.Controls.Add(content);
         }
 

@@ -1,30 +1,17 @@
 using IxroNix.Control.Main;
 using IxroNix.Data;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingExcol;
 using QuintinAvision;
+using C_NdividualImage = QuintinAvision.C_NdividualImage;
 using System.Windows.Forms;
 using System.Resources;
 using System;
 using IxroNix.Control.Control;
 using System.Drawing;
-using Garretor.ZalbetoVision;
 using IxroNix.YKM;
-using ZalbetoCore;
-using Garretor.VisionCore.Models;
-using ZalbetoCore.ToolEntity;
-using Garretor.VisionCore;
-using Garretor.Motion.TrajectoryPlanning.Models;
 using HelixToolkit.Wpf;
 using Garretor.DXFParser;
-using Garretor.Motion.TrajectoryPlanning;
-using System.Text.Json;
-using IxroNix.YKM.ToolMgr;
 using System.Windows.Media;
-using Pen = HelixToolkit.Wpf.Pen;
-using IxroNix.Data.PlcDef;
-using static IxroNix.Dispensing.Platform.PositionLaSWire;
-using static IxroNix.Dispensing.Dis.DisProductionView;
 
 namespace IxroNix.Dispensing.Dis
 {
