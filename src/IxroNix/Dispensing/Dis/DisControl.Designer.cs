@@ -6,6 +6,7 @@ using IxroNix.Control.Main;
 using C_NdividualImage = QuintinAvision.C_NdividualImage;
 using Bit_Type = IxroNix.Data.PLC.Bit_Type;
 using DT_Type = IxroNix.Data.PLC.DT_Type;
+using ShowModeEnum = IxroNix.Data.PLC.ShowModeEnum;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -431,12 +432,12 @@ namespace IxroNix.Dispensing.Dis
 
             // ---- 轴位置
             Grid(tableLayoutPanel4, 3,
-                Lbl(lAxis0, "X"), Show(Axis0_Position), Lbl(label4, "mm"),
-                Lbl(lAxis1, "Y"), Show(Axis1_Position), Lbl(label5, "mm"),
-                Lbl(lAxis2, "Z"), Show(Axis2_Position), Lbl(lBY1, "mm"),
-                Lbl(lAxis3, "A"), Show(Axis3_Position), Lbl(l1Axis3, "°"),
-                Lbl(lAxis4, "C"), Show(Axis4_Position), Lbl(l1Axis4, "°"),
-                Lbl(lAxis5, ""), Show(Axis5_Position), Lbl(l1Axis5, ""));
+                Lbl(lAxis0, "X"), Show(Axis0_Position, 3, ShowModeEnum.Axis), Lbl(label4, "mm"),
+                Lbl(lAxis1, "Y"), Show(Axis1_Position, 3, ShowModeEnum.Axis), Lbl(label5, "mm"),
+                Lbl(lAxis2, "Z"), Show(Axis2_Position, 3, ShowModeEnum.Axis), Lbl(lBY1, "mm"),
+                Lbl(lAxis3, "A"), Show(Axis3_Position, 3, ShowModeEnum.Axis), Lbl(l1Axis3, "°"),
+                Lbl(lAxis4, "C"), Show(Axis4_Position, 3, ShowModeEnum.Axis), Lbl(l1Axis4, "°"),
+                Lbl(lAxis5, ""), Show(Axis5_Position, 3, ShowModeEnum.Axis), Lbl(l1Axis5, ""));
 
             // ---- 视觉：相机号、作业、触发、多帧、自适应；打开路径
             comboBoxSelect.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -678,6 +679,8 @@ namespace IxroNix.Dispensing.Dis
             n.Minimum = -99999D;
             n.Maximum = 99999D;
             n.Size = new Size(100, 26);
+            n.BackColor = Color.DodgerBlue;
+            n.ForeColor = Color.White;
             return n;
         }
 
@@ -691,8 +694,10 @@ namespace IxroNix.Dispensing.Dis
             return n;
         }
 
-        private static PLCNumShow Show(PLCNumShow n, ushort decimals = 3)
+        /// <summary>读数：数据寄存器中的实数，或（ShowModeEnum.Axis）轴号 Addr 的位置。</summary>
+        private static PLCNumShow Show(PLCNumShow n, ushort decimals = 3, ShowModeEnum mode = ShowModeEnum.AddrType)
         {
+            n.ShowMode = mode;
             n.DTType = DT_Type.REAL;
             n.DecimalPlaces = decimals;
             n.AutoSize = false;
