@@ -1,26 +1,19 @@
-using Kintai.QuintinVision;
 using MathNet.Numerics.LinearAlgebra;
 using Microsoft.Win32;
 using PLC.Viewport;
 using IxroNix.Control.Control;
-using IxroNix.Control.Language;
 using static IxroNix.Control.Main.Language;
 using static IxroNix.Data.PLC;
-using IxroNix.Data.Struct;
 using IxroNix.DispensingEx;
-using IxroNix.QuintinLaser;
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Security.Principal;
 using System.Windows.Forms;
-using _4MC_DLL;
 using IxroNix.Control;
-using static IxroNix.Control.Control.MyMsg;
 using BrightIdeasSoftware;
 using System.Runtime.Remoting.Messaging;
 using HelixToolkit.Wpf.SharpDX;
-using _3MC_DLL;
 using TableMode = IxroNix.DispensingEx.DispensingEx.TableMode;
 namespace IxroNix.Dispensing.Dis
 {
@@ -41,10 +34,10 @@ namespace IxroNix.Dispensing.Dis
             TreeListNode node = (TreeListNode) treeView1.SelectedObjects[0];
             // Connect is called before the tree is changed, in the same way as each branch of
             // UpdateNodePosition_Click.
-            Connect(treeView1);
+            add_undo(treeView1);
 
             // The point is built from SelectionPosition, not from the live axis positions.
-            Dispensing.DJ_Position P= SelectionPosition_to_DJPostion(this.SelectionPosition);
+            Dispensing.DJ_Position P= GetLastPosition(this.SelectionPosition);
 
             node.Nodes.Add(Dis.NewPositionDot(node.Nodes.Count, P));
             // The new point is saved right away, so the stored program matches the tree.
@@ -70,17 +63,17 @@ namespace IxroNix.Dispensing.Dis
             // Only these item names get the full axis set for the mode: up to six values in E_6C
             // (X, Y, Z, A, B, C), five in E_5C (A and C), four in E_1C (C only). Each of these
             // items must have at least that many children, or the index throws.
-            if(node.Name == "TreeListNode_Start" ||
-               node.Name == "TreeListNode_Stop"  ||
-               node.Name == "TreeListNode_Round" ||
-               node.Name == "CircleMoveNode"     ||
-               node.Name == "__IOTrigger"        ||
-               node.Name == "node_Point"         ||
-               node.Name == "node_Spiral"        ||
-               node.Name == "node_PointGlue"
+            if(node.Name == R.Get(30308) ||
+               node.Name == R.Get(4346)  ||
+               node.Name == R.Get(30320) ||
+               node.Name == R.Get(30332)     ||
+               node.Name == R.Get(63310)        ||
+               node.Name == R.Get(63336)         ||
+               node.Name == R.Get(30156)        ||
+               node.Name == R.Get(30176)
                )
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -153,9 +146,9 @@ namespace IxroNix.Dispensing.Dis
                         break;
                 }
             }
-            else if(node.Parent.Name == "ArcMoveNode" || node.Name == "FindCirclePoint" )
+            else if(node.Parent.Name == R.Get(30156) || node.Name == "CEN" )
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -200,7 +193,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if (node.Parent.Name == "CircleMoveNode" && node.Name == "CircleMove")
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -236,7 +229,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if (node.Parent.Name == "__IOTrigger" && node.Name == "OP_Trigger")
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -259,10 +252,10 @@ namespace IxroNix.Dispensing.Dis
                         break;
                 }
             }
-            else if (node.Parent.Name == "Node_13760" &&
-                     (node.Name == "Node_20478" || node.Name == "Node_47272" || node.Name == "Node_20472"))
+            else if (node.Parent.Name == "阵列点" &&
+                     (node.Name == "A" || node.Name == "B" || node.Name == "C"))
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -287,7 +280,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else if(node.Parent.Name == "ArcMoveNode_Child" && node.Nodes.Count >0)
             {
-                Connect(treeView1);
+                add_undo(treeView1);
                 switch (Dis.Mode)
                 {
                     case TableMode.Normal:
@@ -340,32 +333,32 @@ namespace IxroNix.Dispensing.Dis
                     switch (b.KeyCode)
                     {
                         case Keys.Up:
-                            if (P8RgGAl9f5.Enabled) 點膠1號_編輯_上移點_Click();
+                            if (P8RgGAl9f5.Enabled) MoveNodeUp();
                             break;
                         case Keys.Down:
-                            if (takgCFpvRj.Enabled) 點膠1號_編輯_下移點_Click();
+                            if (takgCFpvRj.Enabled) MoveNodeDown();
                             break;
                         case Keys.I:
-                            YbLEYSalmR.Show();
+                            contextMenuStrip1.Show();
                             WUAEdemw5I.ShowDropDown();
                             break;
                         case Keys.X:
-                            if (WKwgHmJsoF.Enabled) 點膠1號_編輯_剪切點_Click();
+                            if (WKwgHmJsoF.Enabled) CutNodes();
                             break;
                         case Keys.C:
-                            if (hYhgbAIg2N.Enabled) 點膠1號_編輯_複製點_Click();
+                            if (hYhgbAIg2N.Enabled) CopyNodes();
                             break;
                         case Keys.V:
-                            if (T3igMTksSO.Enabled) 點膠1號_編輯_粘貼點_Click();
+                            if (T3igMTksSO.Enabled) PasteNodes();
                             break;
                         case Keys.Z:
-                            if (vVfgnuqEiD.Enabled) 點膠1號_編輯_撤消_Click();
+                            if (vVfgnuqEiD.Enabled) undo(treeView1);
                             break;
                         case Keys.U:
-                            if (zv0gQ5cLFT.Enabled) 點膠1號_編輯_更新現在座標_Click(treeView1);
+                            if (zv0gQ5cLFT.Enabled) UpdateNodePosition_Click(treeView1, EventArgs.Empty);
                             break;
                         case Keys.R:
-                            if (QrHgPRFYkE.Enabled) 點膠1號_編輯_刷新顯示_Click(treeView1);
+                            if (QrHgPRFYkE.Enabled) RefreshEditor();
                             break;
 
                     }
@@ -375,7 +368,7 @@ namespace IxroNix.Dispensing.Dis
                     // Delete works without Ctrl; every other shortcut needs Ctrl.
                     if (b.KeyCode == Keys.Delete)
                     {
-                        if (mkBgivXowB.Enabled) 點膠1號_編輯_刪除點_Click();
+                        if (mkBgivXowB.Enabled) DeleteNodes();
                     }
                 }
 

@@ -6,25 +6,15 @@ using System.Numerics;
 
 using IxroNix.Control.Main;
 using IxroNix.Data;
-using IxroNix.Data.Repo;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.ModelStructure;
-using IxroNix.Data.Main.ModelStructure.Menu;
-using IxroNix.Data.Main.ModelStructure.Menu.ExtraMenu;
-using IxroNix.Data.Main.ModelStructure.PropertyGridExtend;
-using IxroNix.Data.Main.WorkStructure;
-using IxroNix.Data.Main.VisionStructure;
-using IxroNix.Data.Forms;
-using IxroNix.Data.Forms.DataExchange;
 using PLC.Viewport;
-using PLC.Viewport.Models;
-using IxroNix.DispensingEx.DispensingEx;
-using Garretor.QuintinVision;
-using IxroNix.Dispensing.DispensingEx;
+using static IxroNix.DispensingEx.DispensingEx;
 using System.Diagnostics.Eventing.Reader;
-using IxroNix.DispensingEx.DispensingEx.DispensingExModel;
 using System.Drawing.Drawing2D;
-using Dispensing;
+
+using static IxroNix.Dispensing.Dis.Dispensing;
+
+using static DisEditStrings;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -38,7 +28,7 @@ namespace IxroNix.Dispensing.Dis
         /// up under this method in the trace.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddCommand(DJ_Type Type)
+        private unsafe void AddCommand(DJ_Type Type)
         {
             // Each case follows the same order: create the command, Init it, fill in positions if
             // it has any, recolour, append the node, then log. Logging reads the tree after the
@@ -54,7 +44,7 @@ namespace IxroNix.Dispensing.Dis
                         // TreeNodeTextColor runs before the new node is added. Whatever it does to
                         // node text applies only to the nodes already in the tree, not to the one
                         // added next.
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         // Every step is appended as the last child of the first root node, never
                         // inserted at the current selection. The log index relies on this being
                         // the last position.
@@ -71,7 +61,7 @@ namespace IxroNix.Dispensing.Dis
                         // This step has no position and is added with only its Init defaults.
                         DJ_SetMoveSelect Cmd = new DJ_SetMoveSelect();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -91,17 +81,17 @@ namespace IxroNix.Dispensing.Dis
                                 // Position minus origin gives coordinates relative to the program
                                 // origin. For example, axis X at 250 with origin X at 200 stores X
                                 // = 50.
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 // Z is offset by CamPos_Z as well as the origin, while X and Y are
                                 // not. For example, axis Z at 50, origin Z at 10 and CamPos_Z at 5
                                 // store Z = 35. Every XYZTheta branch below uses the same formula,
                                 // so a change here has to be made in all of them.
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -119,7 +109,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -135,13 +125,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -155,7 +145,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -165,7 +155,7 @@ namespace IxroNix.Dispensing.Dis
                         DJ_End Cmd = new DJ_End();
                         // Init takes Dis for the end step, the same as the init step.
                         Cmd.Init(Dis);
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -180,13 +170,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -200,7 +190,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -218,15 +208,15 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 // The same Z rule as the single-point steps applies: origin Z and
                                 // CamPos_Z are both subtracted.
-                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -246,7 +236,7 @@ namespace IxroNix.Dispensing.Dis
                         // after the switch.
                         Cmd.Position[0] = pos;
 
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -263,8 +253,8 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                pos1.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos1.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 // The end point is placed 10 units further along +X with the same
                                 // Y (and Z), so a new group line never has zero length. For
                                 // example, a start at X = 120, Y = 40 gives an end at X = 130, Y =
@@ -273,9 +263,9 @@ namespace IxroNix.Dispensing.Dis
                                 pos2.Y = pos1.Y;
                                 break;
                             case TableMode.XYZTheta:
-                                pos1.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                pos1.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                pos1.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos1.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                pos1.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
 
                                 pos2.X = pos1.X + 10;
                                 pos2.Y = pos1.Y;
@@ -303,7 +293,7 @@ namespace IxroNix.Dispensing.Dis
                         Cmd.End = pos2;
 
 
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -317,13 +307,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -336,7 +326,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.Z = dp_position.Position.Z;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -345,7 +335,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Delay Cmd = new DJ_Delay();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         // Delay builds its node without Dis. Some steps call ToNode with no
                         // argument, and which form a type takes must match what that type
                         // provides.
@@ -359,7 +349,7 @@ namespace IxroNix.Dispensing.Dis
                         // added with Init defaults and a ToNode that takes Dis.
                         DJ_Actuate Cmd = new DJ_Actuate();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -368,7 +358,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Out Cmd = new DJ_Out();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -377,7 +367,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_In Cmd = new DJ_In();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -386,7 +376,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_AxisWait Cmd = new DJ_AxisWait();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -401,13 +391,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -421,7 +411,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -436,13 +426,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -456,7 +446,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -473,13 +463,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                pos.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                pos.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                pos.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                pos.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                pos.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -497,7 +487,7 @@ namespace IxroNix.Dispensing.Dis
                         // multi-point lines.
                         Cmd.Position[0] = pos;
 
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -506,7 +496,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_AxisRun Cmd = new DJ_AxisRun();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -521,13 +511,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -541,7 +531,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -551,7 +541,7 @@ namespace IxroNix.Dispensing.Dis
                         // Calculate has no position and builds its node without Dis.
                         DJ_Calculate Cmd = new DJ_Calculate();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -567,13 +557,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -587,7 +577,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -602,13 +592,13 @@ namespace IxroNix.Dispensing.Dis
                         switch (Dis.Mode)
                         {
                             case TableMode.XYTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
                                 break;
                             case TableMode.XYZTheta:
-                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos.X;
-                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos.Y;
-                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+                                Cmd.X = Dis.AxisX.Position - Dis.OriginPos->X;
+                                Cmd.Y = Dis.AxisY.Position - Dis.OriginPos->Y;
+                                Cmd.Z = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
@@ -622,7 +612,7 @@ namespace IxroNix.Dispensing.Dis
                                 Cmd.C = dp_position.C;
                                 break;
                         }
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -632,7 +622,7 @@ namespace IxroNix.Dispensing.Dis
                         DJ_Action Cmd = new DJ_Action();
                         // Action is initialised from Dis and has no coordinates.
                         Cmd.Init(Dis);
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -643,7 +633,7 @@ namespace IxroNix.Dispensing.Dis
                         // with no argument.
                         DJ_Array Cmd = new DJ_Array();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -652,7 +642,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_ArrayFollow Cmd = new DJ_ArrayFollow();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -663,7 +653,7 @@ namespace IxroNix.Dispensing.Dis
                         // matching Array comes before it.
                         DJ_ArrayEnd Cmd = new DJ_ArrayEnd();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -674,7 +664,7 @@ namespace IxroNix.Dispensing.Dis
                         // Goto, Pause, Label, Clear, BackParameter and LineSpeed are added with
                         // Init defaults only, and their targets and values are edited afterwards.
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -683,7 +673,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Pause Cmd = new DJ_Pause();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -694,7 +684,7 @@ namespace IxroNix.Dispensing.Dis
                         // Sub and SubEnd are separate sibling nodes. No pairing between them is
                         // enforced when they are added.
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -704,7 +694,7 @@ namespace IxroNix.Dispensing.Dis
                         // SubEnd is never given an Init call, so its node is built from the
                         // constructor's state alone.
                         DJ_SubEnd Cmd = new DJ_SubEnd();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -715,7 +705,7 @@ namespace IxroNix.Dispensing.Dis
                         // CallSub is added with Init defaults. Which subroutine it calls is not
                         // set here.
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -725,7 +715,7 @@ namespace IxroNix.Dispensing.Dis
                         // ProEnd also skips Init. More than one can be appended, because nothing
                         // checks for an existing one.
                         DJ_ProEnd Cmd = new DJ_ProEnd();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -734,7 +724,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Clear Cmd = new DJ_Clear();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -745,7 +735,7 @@ namespace IxroNix.Dispensing.Dis
                         // DotParameter takes Dis in both Init and ToNode, so its defaults can
                         // follow the current machine object.
                         Cmd.Init(Dis);
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode(Dis));
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -754,7 +744,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_BackParameter Cmd = new DJ_BackParameter();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -763,7 +753,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_LineSpeed Cmd = new DJ_LineSpeed();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;
@@ -772,7 +762,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         DJ_Label Cmd = new DJ_Label();
                         Cmd.Init();
-                        TreeNodeTextColor(treeView1);
+                        add_undo(treeView1);
                         treeView1.Nodes[0].Nodes.Add(Cmd.ToNode());
                         Base.AddLog(string.Format(strLog10, Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
                         break;

@@ -17,7 +17,7 @@ namespace IxroNix.Dispensing.Dis
         internal void UpdateDebugSelection(TreeListNode n)
         {
             //取消所有调试状态
-            Dispensing.DJ_Position jobj = new IxroNix.Dispensing.Dispensing.DJ_Position();
+            Dispensing.DJ_Position jobj = new IxroNix.Dispensing.Dis.Dispensing.DJ_Position();
             // boolInited is held false for the whole update and set back to true in the finally
             // block, even when an exception is caught. Any handler that tests this flag sees the
             // marker and Go_ changes below as one batch.
@@ -890,7 +890,7 @@ namespace IxroNix.Dispensing.Dis
                             this.Dis.Go_Type = IxroNix.DispensingEx.DispensingEx.DJ_Type.NONE;
                         }
                     }
-                    else if (n.Name == R.Get(13760))
+                    else if (n.Name == "阵列点")
                     {
                         // An array uses its corner points A, B and C as targets, with Z, the
                         // angles and MoveSelect set to zero. The result is passed through
@@ -908,7 +908,7 @@ namespace IxroNix.Dispensing.Dis
                                 jobj.B = 0;
                                 jobj.C = 0;
                                 jobj.MoveSelect = 0;
-                                jobj2 = ConvertToPoint6(jobj);
+                                jobj2 = ToYK(jobj);
                                 this.Dis.Go_X = jobj2.x;
                                 this.Dis.Go_Y = jobj2.y;
                                 this.Dis.Go_Z = jobj2.z;
@@ -925,7 +925,7 @@ namespace IxroNix.Dispensing.Dis
                                 jobj.B = 0;
                                 jobj.C = 0;
                                 jobj.MoveSelect = 0;
-                                jobj2 = ConvertToPoint6(jobj);
+                                jobj2 = ToYK(jobj);
                                 this.Dis.Go_X = jobj2.x;
                                 this.Dis.Go_Y = jobj2.y;
                                 this.Dis.Go_Z = jobj2.z;
@@ -942,7 +942,7 @@ namespace IxroNix.Dispensing.Dis
                                 jobj.B = 0;
                                 jobj.C = 0;
                                 jobj.MoveSelect = 0;
-                                jobj2 = ConvertToPoint6(jobj);
+                                jobj2 = ToYK(jobj);
                                 this.Dis.Go_X = jobj2.x;
                                 this.Dis.Go_Y = jobj2.y;
                                 this.Dis.Go_Z = jobj2.z;

@@ -23,16 +23,9 @@ using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Dispensing.Kuka;
 using IxroNix.Dispensing.Dis;
 using IxroNix.Dispensing.Properties;
-using IxroNix.Dispensing.TreeNodeNs.Logging;
-using IxroNix.Data.Bytes;
 using IxroNix.Control;
-using IxroNix.Control.Guids;
-using IxroNix.Control.Options;
-using IxroNix.Control.Data;
-using IxroNix.Control.Main.File;
 using PLC.Viewport;
 using PLC.Viewport.Main;
-using IxroNix.Data.Config.IsoView;
 using LangMessage = IxroNix.Control.Main.Language.Message;
 using LangMessageBox = IxroNix.Control.Main.Language.MessageBox;
 using DispensingMxt = IxroNix.Dispensing.Dis.Dispensing;
@@ -216,7 +209,7 @@ namespace IxroNix.Dispensing.Main
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CADForm));
+			System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(CADForm));
 			this.BaseTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.ElementHost1 = new System.Windows.Forms.Integration.ElementHost();
 			this.TableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();

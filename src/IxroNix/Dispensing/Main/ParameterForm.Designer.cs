@@ -1,6 +1,6 @@
 using IxroNix.Control.Control;
 using HelixToolkit.Wpf.SharpDX;
-using static DisParameter;
+using static IxroNix.Dispensing.Main.DisParameter;
 using PLC.Viewport;
 using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
@@ -55,7 +55,7 @@ namespace IxroNix.Dispensing.Main
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ParameterForm));
+            ComponentResourceManager componentResourceManager = new HiddenResourceManager(typeof(ParameterForm));
             modelGroupBox = new IxroNix.Control.Control.MyGroupBox();
             modelTableLayoutPanel = new TableLayoutPanel();
             modelPathLabel = new Label();
