@@ -40,6 +40,7 @@ namespace IxroNix.Dispensing.Tests
                 // The pad opens on the input's value; 150 is past Maximum and keeps it open, 12.5 closes it.
                 double source = -1;
                 DialogResult afterBad = DialogResult.None;
+                Base.NumPad.Dispose(); // a pad raises Shown on its first showing only: take a fresh one
                 EventHandler shown = null;
                 shown = (s, e) =>
                 {

@@ -643,7 +643,7 @@ namespace IxroNix.Dispensing.Dis
             buttonAction2.Click += Multipleframe;
             buttonAction3.Click += zishiying;
             myButton打开路径.Click += OpenImage;
-            c_NdividualImage1.Click += IvButtonJudeg_;
+            c_NdividualImage1.ValueChanged += IvButtonJudeg_;
             pJogMode.Click += (s, e) => UpPLCValue(s);
             ResumeLayout(false);
         }

@@ -110,7 +110,7 @@ namespace IxroNix.Dispensing.Dis
         public DisSet()
         {
             this.InitializeComponent();//控件初始化
-            this.LayoutRows();//资源中没有位置与文字：逐行排布
+            this.LayoutRows();//设计器资源未随代码提供：逐行排布
             BaseTheme.ThemeChage += ThemeChange;/*订阅事件*/
         }
 
@@ -155,7 +155,7 @@ namespace IxroNix.Dispensing.Dis
         #region InitializeComponent
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DisSet));
+            System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(DisSet));
             this.myTabControl1 = new IxroNix.Control.Control.MyTabControl();
             this.常规 = new System.Windows.Forms.TabPage();
             this.LZ等待位置 = new IxroNix.Control.Control.PLCNumInput();

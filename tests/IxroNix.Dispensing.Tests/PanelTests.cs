@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using IxroNix.Control.Main;
+using IxroNix.Dispensing.Dis;
+using IxroNix.YKM;
+using Xunit;
+
+namespace IxroNix.Dispensing.Tests
+{
+    using PLC = IxroNix.Data.PLC;
+    using TableMode = IxroNix.DispensingEx.DispensingEx.TableMode;
+
+    [Collection("Machine")]
+    public class PanelTests
+    {
+        /// <summary>A unit on its own axis group, shown on an operator panel and a settings page in one window.</summary>
+        private static (Form, DisControl, DisSet, Dis.Dispensing) Panel(TableMode mode, bool doubleY)
+        {
+            if (Dis.Dispensing.Dis == null)
+            {
+                Dis.Dispensing.Dis = new List<Dis.Dispensing>();
+            }
+            Dis.Dispensing d = new Dis.Dispensing { Mode = mode };
+            Dis.Dispensing.Dis.Add(d);
+            uint[] a = YK_Controler.Groups[d.GroupIndex].Axiss;
+            d.AxisX = YK_Controler.Card.Axis[a[0]];
+            d.AxisY = YK_Controler.Card.Axis[a[1]];
+            d.AxisZ = YK_Controler.Card.Axis[a[2]];
+            d.AxisYx.Add(d.AxisY);
+            d.AxisYx.Add(YK_Controler.Card.Axis[a[4]]);
+            YK_Controler.DisBase.Bit_Base[d.GroupIndex].IsDoubleY = doubleY;
+            Form form = new Form();
+            DisControl panel = new DisControl();
+            DisSet set = new DisSet();
+            form.Controls.Add(panel);
+            form.Controls.Add(set);
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            panel.Init(d, "Dis");
+            set.Init(d, "Dis");
+            return (form, panel, set, d);
+        }
+
+        private static void Raise(System.Windows.Forms.Control c, string method, EventArgs e)
+        {
+            typeof(System.Windows.Forms.Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        [Fact]
+        public void NumberEnteredOnThePanelIsTheUnitsValueAndTheSettingsPageShowsIt()
+        {
+            var (form, panel, set, d) = Panel(TableMode.XYZ, false);
+            using (form)
+            {
+                // A pad raises Shown once only: this test types into a fresh one and leaves none behind.
+                Base.NumPad.Dispose();
+                Base.NumPad.Shown += (s, e) =>
+                {
+                    ((TextBox)Base.NumPad.Controls.Find("value", true)[0]).Text = "12.5";
+                    Base.NumPad.Confirm();
+                };
+                Raise(panel.LZ等待位置, "OnClick", EventArgs.Empty);
+                Base.NumPad.Dispose();
+
+                Assert.Equal(12.5, d.LZ等待位置.Value, 3);
+                Assert.NotEqual(IntPtr.Zero, set.LZ等待位置.Handle);
+                PLC.Scan();
+                Assert.Equal("12.500", set.LZ等待位置.Text);
+            }
+        }
+
+        [Fact]
+        public void HeldJogButtonMovesTheAxisUntilReleased()
+        {
+            var (form, panel, set, d) = Panel(TableMode.XYZ, false);
+            using (form)
+            {
+                MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                double start = d.AxisX.Position;
+                Raise(panel.JogXR, "OnMouseDown", left);
+                PLC.Scan();
+                Thread.Sleep(30);
+                PLC.Scan();
+                double moved = d.AxisX.Position;
+                Assert.True(moved > start);
+                Raise(panel.JogXR, "OnMouseUp", left);
+                PLC.Scan();
+                Thread.Sleep(30);
+                PLC.Scan();
+                Assert.Equal(moved, d.AxisX.Position);
+                Assert.NotEqual(IntPtr.Zero, panel.Axis0_Position.Handle);
+                PLC.Scan();
+                Assert.Equal(moved.ToString("F3"), panel.Axis0_Position.Text);
+            }
+        }
+
+        [Fact]
+        public void OpenPathHandsTheUnitToTheListener()
+        {
+            var (form, panel, set, d) = Panel(TableMode.XYZ, false);
+            using (form)
+            {
+                Dis.Dispensing opened = null;
+                panel.OpenPathChange += u => opened = u;
+                Raise(panel.myButton打开路径, "OnClick", EventArgs.Empty);
+                Assert.Same(d, opened);
+            }
+        }
+
+        [Fact]
+        public void PagesFollowTheUnitsModeAndDoubleY()
+        {
+            var (form, panel, set, d) = Panel(TableMode.标准模式, false);
+            using (form)
+            {
+                Assert.DoesNotContain(panel.平台B, panel.DismyTabControl1.TabPages.Cast());
+                Assert.DoesNotContain(set.平台B, set.myTabControl1.TabPages.Cast());
+                Assert.DoesNotContain(panel.坐标系tabPage, panel.监控myTabControl.TabPages.Cast());
+            }
+            (form, panel, set, d) = Panel(TableMode.补光模式, true);
+            using (form)
+            {
+                Assert.Contains(panel.平台B, panel.DismyTabControl1.TabPages.Cast());
+                Assert.Contains(set.平台B, set.myTabControl1.TabPages.Cast());
+                Assert.Contains(panel.坐标系tabPage, panel.监控myTabControl.TabPages.Cast());
+                YK_Controler.DisBase.Bit_Base[d.GroupIndex].IsDoubleY = false;
+            }
+        }
+    }
+
+    internal static class TabPages
+    {
+        public static IEnumerable<TabPage> Cast(this TabControl.TabPageCollection pages)
+        {
+            foreach (TabPage p in pages)
+            {
+                yield return p;
+            }
+        }
+    }
+}
