@@ -93,6 +93,7 @@ namespace IxroNix.Dispensing.Tests
                 Assert.NotEqual(IntPtr.Zero, panel.Axis0_Position.Handle);
                 PLC.Scan();
                 Assert.Equal(moved.ToString("F3"), panel.Axis0_Position.Text);
+                Assert.Equal(moved, d.LGroupShowX.Value, 3);
             }
         }
 

@@ -26,7 +26,7 @@ namespace IxroNix.Control.Control
     }
 
     /// <summary>选项卡。</summary>
-    public class MyTabControl : TabControl
+    public partial class MyTabControl : TabControl
     {
     }
 }

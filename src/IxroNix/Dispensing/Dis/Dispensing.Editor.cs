@@ -33,10 +33,6 @@ public partial class Dispensing
 	/// <summary>PWM 输出。</summary>
 	public List<YK_Pwm> YPdo = new List<YK_Pwm>();
 
-	/// <summary>轴组位置显示（X、Y、Z、A、B、C、速度）所在的数据寄存器。</summary>
-	public DoubleClass LGroupShowX = new DoubleClass(), LGroupShowY = new DoubleClass(), LGroupShowZ = new DoubleClass(),
-		LGroupShowA = new DoubleClass(), LGroupShowB = new DoubleClass(), LGroupShowC = new DoubleClass(), LGroupShowVel = new DoubleClass();
-
 	/// <summary>按步骤记录的标记号表：每步一行，第 0 列为该步开始的标记号。</summary>
 	public uint[] MarkData = new uint[0];
 
