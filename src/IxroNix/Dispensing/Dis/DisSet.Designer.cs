@@ -1571,7 +1571,7 @@ namespace IxroNix.Dispensing.Dis
                 this.luv5, "固化位置", this.L固化位置B, this.luv6, "mm");
         }
 
-        /// <summary>每行五项：名称标签、名称、输入、单位标签、单位。column 为组在页中的列。</summary>
+        /// <summary>每行五项：名称标签、名称、输入、单位标签、单位。</summary>
         private static void Rows(System.Windows.Forms.Control parent, int top, params object[] row)
         {
             for (int i = 0; i < row.Length / 5; i++)
@@ -1591,6 +1591,7 @@ namespace IxroNix.Dispensing.Dis
             }
         }
 
+        /// <summary>组放在页中第 column 列，组内按行排布。</summary>
         private static void Group(IxroNix.Control.Control.MyGroupBox group, string text, int column, params object[] row)
         {
             group.Text = text;
