@@ -13,7 +13,7 @@ namespace IxroNix.YKM
 
         public fixed double X[Count], Y[Count], Z[Count], Xp[Count], Yp[Count], Zp[Count], Cp[Count];
         public XYCPosition XYC;
-        public PLC.CalculateMode Mode;
+        public IxroNix.Data.PLC.CalculateMode Mode;
         public bool IsCalculateComplete;
 
         /// <summary>清除标定结果。</summary>
