@@ -570,7 +570,8 @@ namespace IxroNix.Dispensing
             None,
             CanImport,
             Dots,
-            Text
+            Text,
+            Move
         }
     }
 }

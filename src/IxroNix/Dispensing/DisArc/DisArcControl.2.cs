@@ -29,7 +29,7 @@ namespace IxroNix.Dispensing.DisArc
             {
                 // TextStr is used as a 1-based group number, so group 1 reads visionOperates[0];
                 // zero or a value past the array end throws.
-                ifi75FxNji.Checked = Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
+                btnUse.Checked = Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,9 +103,9 @@ namespace IxroNix.Dispensing.DisArc
         {
             // The null check covers disposal before the field was created, for example when
             // construction fails.
-            if (disposing && this.uUF701M6Fr != null)
+            if (disposing && this.components != null)
             {
-                this.uUF701M6Fr.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -6,7 +6,7 @@ using IxroNix.Control.Control;
 using IxroNix.Control.Main;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Main.Camera;
-using ZalbetoAvision;
+using QuintinAvision;
 
 namespace IxroNix.Dispensing.DisArc
 {

@@ -1,38 +1,9 @@
 using BrightIdeasSoftware;
-using PLC.Graphics;
 using PLC.Viewport;
-using IxroNix.Control.CADEx;
-using IxroNix.Control.Graphics.Primitives;
 using IxroNix.Control.Main;
-using IxroNix.Control.Main.Extend;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Properties;
-using IxroNix.Control.UI;
-using IxroNix.Data.Files;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.DisArc;
-using IxroNix.DispensingEx.DispensingArcEx;
-using IxroNix.DispensingEx.DispensingArcEx.Unit;
-using IxroNix.DispensingEx.DispensingArcEx.Unit.ArcUnit;
-using IxroNix.DispensingEx.DispensingArcEx.Unit.PositUnit;
-using IxroNix.DispensingEx.DispensingArcEx.Unit.VisionUnit;
-using IxroNix.DispensingEx.DispensingArcEx.Unit.XWUnit;
-using IxroNix.DispensingEx.UserControls;
-using IxroNix.DispensingEx.UserControls.FileWrapper;
-using IxroNix.DispensingEx.UserControls.Unit;
-using IxroNix.DispensingEx.UserControls.Unit.Arc;
-using IxroNix.DispensingEx.UserControls.Unit.Positioning;
-using IxroNix.DispensingEx.UserControls.Unit.Teaching;
-using IxroNix.DispensingEx.UserControls.Unit.TXT;
-using IxroNix.DispensingEx.UserControls.Unit.Vision;
-using IxroNix.DispensingEx.UserControls.Unit.XW;
-using IxroNix.EquipSelect;
-using IxroNix.EquipSelect.Extend;
-using IxroNix.Image;
-using IxroNix.Motion.TrajectoryPlanning;
-using IxroNix.Pictures;
-using IxroNix.SYTARIX;
-using Properties;
+using static IxroNix.DispensingEx.DispensingArcEx;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -84,7 +55,7 @@ namespace IxroNix.Dispensing.DisArc
             })), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
             {
                 // Every case follows the same order: build and initialise the step, call
-                // Tv27aRITas, insert, log, then select the new node. Logging comes after the
+                // SaveUndoState, insert, log, then select the new node. Logging comes after the
                 // insert because it reads the name of the node just placed at SelectionPosition +
                 // 1.
                 switch (stepType)
@@ -95,7 +66,7 @@ namespace IxroNix.Dispensing.DisArc
                             // from default() and initialised against Dis.
                             DispensingArc.DJ_Init dj_Init = default(DispensingArc.DJ_Init);
                             dj_Init.Init(Dis);
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             // The insert index is SelectionPosition + 1, so the step lands below
                             // the selection. With SelectionPosition at -1 it lands at index 0, the
                             // top of the list.
@@ -117,7 +88,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_Circular dj_Circular = default(DispensingArc.DJ_Circular);
                             dj_Circular.Init(Dis);
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_Circular.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -134,7 +105,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_Runway dj_Runway = default(DispensingArc.DJ_Runway);
                             dj_Runway.Init(Dis);
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_Runway.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -154,7 +125,7 @@ namespace IxroNix.Dispensing.DisArc
                             // steps.
                             DispensingArc.DJ_Vision dj_Vision = new DispensingArc.DJ_Vision();
                             dj_Vision.Init();
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_Vision.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -171,7 +142,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_Calculate dj_Calculate = default(DispensingArc.DJ_Calculate);
                             dj_Calculate.Init();
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             // Calculate is the only step whose node is built without Dis.
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_Calculate.ToNode());
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
@@ -189,7 +160,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_AOI dj_AOI = default(DispensingArc.DJ_AOI);
                             dj_AOI.Init(Dis);
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_AOI.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -206,7 +177,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_Altimetry dj_Altimetry = new DispensingArc.DJ_Altimetry();
                             dj_Altimetry.Init();
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_Altimetry.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -223,7 +194,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_ThkMeas dj_ThkMeas = new DispensingArc.DJ_ThkMeas();
                             dj_ThkMeas.Init();
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_ThkMeas.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -240,7 +211,7 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             DispensingArc.DJ_Action dj_Action = default(DispensingArc.DJ_Action);
                             dj_Action.Init(Dis);
-                            Tv27aRITas(treeView1);
+                            SaveUndoState(treeView1);
                             treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj_Action.ToNode(Dis));
                             Base.AddLog(string.Format("{0}さんが{1}で第{2}行《{3}⇒{4}》を挿入しました。", new object[]
                             {
@@ -265,10 +236,10 @@ namespace IxroNix.Dispensing.DisArc
         {
             // Needs something on the clipboard and a selected row. The clipboard contents are
             // inserted as a block directly below that row, keeping their copied order.
-            if (SV6uSBjteP.Count > 0 && SelectionPosition >= 0)
+            if (cachedNodes.Count > 0 && SelectionPosition >= 0)
             {
-                Tv27aRITas(treeView1);
-                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, SV6uSBjteP.ToArray());
+                SaveUndoState(treeView1);
+                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, cachedNodes.ToArray());
                 Base.AddLog(string.Format("{0}さんが{1}の第{2}行で《{3}⇒{4}》を貼り付けしまた。", new object[]
                 {
                     Base.LoginName,
@@ -289,18 +260,18 @@ namespace IxroNix.Dispensing.DisArc
         {
             if (treeView1.SelectedNodes.Count > 0)
             {
-                SV6uSBjteP.Clear();
+                cachedNodes.Clear();
                 foreach (TreeListNode treeListNode in treeView1.SelectedNodes)
                 {
                     TreeListNode treeListNode2 = (TreeListNode)treeListNode.Clone();
-                    SV6uSBjteP.Add(treeListNode2);
+                    cachedNodes.Add(treeListNode2);
                 }
                 // Once the clipboard holds at least one node, these four controls are switched on.
                 // Init starts them disabled.
-                lmxua5iQ1u.Enabled = true;
-                k8Bun8AEwr.Enabled = true;
-                pBju43xY2V.Enabled = true;
-                Sp2uL0hK5g.Enabled = true;
+                btnPaste.Enabled = true;
+                toolStripButton1.Enabled = true;
+                toolStripMenuItem5.Enabled = true;
+                toolStripMenuItem6.Enabled = true;
             }
         }
 
@@ -313,9 +284,9 @@ namespace IxroNix.Dispensing.DisArc
         {
             if (Language.MessageBox.Show(FindForm(), new Language.Message("選択した行をカットしますか？", "Cut Selected Line.", "Cut Selected Line.", "选择的行被剪切吗？", "Selektovana linija je izrezana?", "La ligne sélectionnée est-elle coupée ?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.SelectedNodes.Count > 0)
             {
-                Tv27aRITas(treeView1);
+                SaveUndoState(treeView1);
                 Base.AddLog(string.Format("{0}さんが{1}で第{2}行の《{3}⇒{4}》名をカットしました。", new object[] { Base.LoginName, LogName, SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name }));
-                SV6uSBjteP.Clear();
+                cachedNodes.Clear();
                 foreach (TreeListNode treeListNode in treeView1.SelectedNodes)
                 {
                     // For a "キャリパ検査" node, its "拡張処理" and "キャリパ補正" children are set to 1 before
@@ -335,7 +306,7 @@ namespace IxroNix.Dispensing.DisArc
                             }
                         }
                     }
-                    SV6uSBjteP.Add(treeListNode);
+                    cachedNodes.Add(treeListNode);
                 }
                 // Removal runs in a second pass, after every selected node has been collected in
                 // the first.
@@ -343,10 +314,10 @@ namespace IxroNix.Dispensing.DisArc
                 {
                     treeView1.Nodes[0].Nodes.Remove(treeListNode3);
                 }
-                lmxua5iQ1u.Enabled = true;
-                k8Bun8AEwr.Enabled = true;
-                pBju43xY2V.Enabled = true;
-                Sp2uL0hK5g.Enabled = true;
+                btnPaste.Enabled = true;
+                toolStripButton1.Enabled = true;
+                toolStripMenuItem5.Enabled = true;
+                toolStripMenuItem6.Enabled = true;
             }
         }
 
@@ -357,19 +328,19 @@ namespace IxroNix.Dispensing.DisArc
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PasteReplaceSelection()
         {
-            if (SV6uSBjteP == null)
+            if (cachedNodes == null)
             {
                 return;
             }
             if (SelectionPosition >= 0)
             {
-                Tv27aRITas(treeView1);
+                SaveUndoState(treeView1);
                 // The index is captured before removal. The clipboard block is then inserted at
                 // that same index, so its first node takes the removed row's place. Example: row 2
                 // is replaced by three nodes, which become rows 2 to 4.
                 int selectionPosition = SelectionPosition;
                 treeView1.Nodes[0].Nodes.RemoveAt(selectionPosition);
-                treeView1.Nodes[0].Nodes.InsertRange(selectionPosition, SV6uSBjteP.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(selectionPosition, cachedNodes.ToArray());
                 // The log names the node now at the captured index, which is the first pasted
                 // node.
                 Base.AddLog(string.Format("{0}さんが{1}の第{2}行で《{3}⇒{4}》を貼り付けしました。", new object[]
@@ -384,8 +355,8 @@ namespace IxroNix.Dispensing.DisArc
             }
             // Append path, taken when there is no selection. The log names the last node in the
             // list, which is the last pasted node.
-            Tv27aRITas(treeView1);
-            treeView1.Nodes[0].Nodes.AddRange(SV6uSBjteP.ToArray());
+            SaveUndoState(treeView1);
+            treeView1.Nodes[0].Nodes.AddRange(cachedNodes.ToArray());
             Base.AddLog(string.Format("{0}さんが{1}の第{2}行で《{3}⇒{4}》を貼り付けしました。", new object[]
             {
                 Base.LoginName,
@@ -405,7 +376,7 @@ namespace IxroNix.Dispensing.DisArc
         {
             if (Language.MessageBox.Show(FindForm(), new Language.Message("選択した行を削除しますか？", "Delete Selected Line.", "Delete Selected Line.", "删除选定的行吗？", "Izbrisati odabrani red?", "Supprimer la ligne sélectionnée ?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.SelectedNodes.Count > 0)
             {
-                Tv27aRITas(treeView1);
+                SaveUndoState(treeView1);
                 foreach (TreeListNode treeListNode in treeView1.SelectedNodes)
                 {
                     Base.AddLog(string.Format("{0}さんが{1}で第{2}行の《{3}⇒{4}》名を削除しました。", new object[]
@@ -430,7 +401,7 @@ namespace IxroNix.Dispensing.DisArc
         {
             if (Language.MessageBox.Show(FindForm(), new Language.Message("リストをすべて削除しますか？", "Do you remove the entire list?", "Do you remove the entire list?", "是否全部移除列出？", "Da li cete ukloniti čitavu listu?", "Supprimez-vous toute la liste ?"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK && treeView1.Nodes[0].Nodes.Count > 0)
             {
-                Tv27aRITas(treeView1);
+                SaveUndoState(treeView1);
                 treeView1.Nodes[0].Nodes.Clear();
                 Base.AddLog(Base.LoginName + "さんが" + LogName + "の《" + treeView1.Nodes[0].Name);
             }
@@ -460,7 +431,7 @@ namespace IxroNix.Dispensing.DisArc
             {
                 return;
             }
-            Tv27aRITas(treeView1);
+            SaveUndoState(treeView1);
             TreeListNode selectedNode = treeView1.SelectedNodes[0];
             TreeListNode prevNode = selectedNode.PrevNode;
             if (prevNode != null && selectedNode.Parent != null)
@@ -501,7 +472,7 @@ namespace IxroNix.Dispensing.DisArc
             {
                 return;
             }
-            Tv27aRITas(treeView1);
+            SaveUndoState(treeView1);
             TreeListNode selectedNode = treeView1.SelectedNodes[0];
             TreeListNode nextNode = selectedNode.NextNode;
             if (nextNode != null && selectedNode.Parent != null)
@@ -517,12 +488,12 @@ namespace IxroNix.Dispensing.DisArc
         }
 
         /// <summary>
-        /// Event handler that clears z77uVbAtuy.
+        /// Event handler that clears isDbWritten.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisableEditing(object sender, EventArgs e)
         {
-            z77uVbAtuy = false;
+            isDbWritten = false;
         }
 
         /// <summary>
@@ -541,45 +512,45 @@ namespace IxroNix.Dispensing.DisArc
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateMenuVisibility()
         {
-            Hd0N1xQGZR.Visible = true;
-            P8oNEpbU1l.Visible = Dis.EditNum == 1 || Dis.EditNum == 2;
-            iulNgsXP8Y.Visible = false;
-            QN5NhtesRo.Visible = Dis.EditNum == 0;
-            S9YN9iEUnt.Visible = true;
-            n4qN6GcG4h.Visible = Dis.AOI.Count > 0 && Dis.EditNum == 3;
-            BgxNXumXGF.Visible = Dis.EditNum == 0;
-            XhoNppStxp.Visible = Dis.EditNum == 3;
-            tTaNBCwc4i.Visible = Dis.Action.Count > 0 && Dis.EditNum == 3;
+            toolStripMenuItem11.Visible = true;
+            toolStripMenuItem12.Visible = Dis.EditNum == 1 || Dis.EditNum == 2;
+            toolStripMenuItem13.Visible = false;
+            toolStripMenuItem14.Visible = Dis.EditNum == 0;
+            toolStripMenuItem15.Visible = true;
+            toolStripMenuItem16.Visible = Dis.AOI.Count > 0 && Dis.EditNum == 3;
+            toolStripMenuItem17.Visible = Dis.EditNum == 0;
+            toolStripMenuItem18.Visible = Dis.EditNum == 3;
+            toolStripMenuItem19.Visible = Dis.Action.Count > 0 && Dis.EditNum == 3;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
             // Links the tree and Dis both ways before anything reads or fills the tree.
-            treeView1.WneNKAxM5o = Dis;
+            treeView1.Arc = Dis;
             Dis.TreeView = treeView1;
             // Every log line from this panel is tagged with this name, for example "TIF PRG #2"
             // for GroupIndex 2.
             LogName = "TIF PRG #" + Dis.GroupIndex.ToString();
             Base.SetProgramNum(this, Dis.ProgramNum, Dis.UnitNum);
-            // z77uVbAtuy is held false while the combo boxes are filled and Read_db runs. It is
+            // isDbWritten is held false while the combo boxes are filled and Read_db runs. It is
             // set true only once setup is finished.
-            z77uVbAtuy = false;
+            isDbWritten = false;
             // These controls start disabled. Copy and cut turn the first four on once the
             // clipboard is filled.
-            lmxua5iQ1u.Enabled = false;
-            k8Bun8AEwr.Enabled = false;
-            pBju43xY2V.Enabled = false;
-            Sp2uL0hK5g.Enabled = false;
-            yWCuqpY3h8.Enabled = false;
-            zu1uUn9mSF.Enabled = false;
+            btnPaste.Enabled = false;
+            toolStripButton1.Enabled = false;
+            toolStripMenuItem5.Enabled = false;
+            toolStripMenuItem6.Enabled = false;
+            btnUndo.Enabled = false;
+            btnRedo.Enabled = false;
             // The order of the control-mode entries matters: the selected index becomes
             // Dis.EditNum, so 0 to 3 map to these four entries in this order.
-            t2FNem3jb2.Items.Clear();
-            t2FNem3jb2.Items.Add("通信設定1");
-            t2FNem3jb2.Items.Add("ShotRefCtrl");
-            t2FNem3jb2.Items.Add("ShotRefCtrl2");
-            t2FNem3jb2.Items.Add("固定制御");
+            toolStripComboBox1.Items.Clear();
+            toolStripComboBox1.Items.Add("通信設定1");
+            toolStripComboBox1.Items.Add("ShotRefCtrl");
+            toolStripComboBox1.Items.Add("ShotRefCtrl2");
+            toolStripComboBox1.Items.Add("固定制御");
             // Run range: index 0 runs all rows, index 1 runs by DoNumber. The index is stored in
             // Dis.GoNum.
             DisNum.Items.Clear();
@@ -588,15 +559,15 @@ namespace IxroNix.Dispensing.DisArc
             DisNum.SelectedIndex = 0;
             // The default control mode is index 1. The cast to byte holds because there are only
             // four entries.
-            t2FNem3jb2.SelectedIndex = 1;
+            toolStripComboBox1.SelectedIndex = 1;
             Dis.GoNum = DisNum.SelectedIndex;
-            Dis.EditNum = (byte)t2FNem3jb2.SelectedIndex;
+            Dis.EditNum = (byte)toolStripComboBox1.SelectedIndex;
             // Must follow the EditNum assignment, since the menu visibility is computed from it.
             UpdateMenuVisibility();
             Read_db();
-            z77uVbAtuy = true;
+            isDbWritten = true;
             // The timer starts last, after the flag is set and the data has been read.
-            r6ANIYT83w.Start();
+            timer2.Start();
         }
     }
 }

@@ -1,7 +1,5 @@
 using BrightIdeasSoftware;
-using IxroNix.Control.Dis;
 using IxroNix.Data;
-using IxroNix.Data.Dis;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.DispensingEx;
@@ -11,6 +9,8 @@ using System.Windows.Forms;
 
 namespace IxroNix.Dispensing.DisArc
 {
+	using PLC = IxroNix.Data.PLC;
+
 	
 	public partial class DisArcEdit : UserControl
 	{
@@ -20,8 +20,8 @@ namespace IxroNix.Dispensing.DisArc
 		/// </summary>
 		private void WriteTimer_Tick(object sender, EventArgs e)
 		{
-			this.KNvNOcJ1c5.Stop();
-			if (this.z77uVbAtuy)
+			this.timer1.Stop();
+			if (this.isDbWritten)
 			{
 				this.SaveData();
 			}
@@ -29,12 +29,12 @@ namespace IxroNix.Dispensing.DisArc
 
 		private void TreeView_NodeMouseDown(object sender, TreeListNode node)
 		{
-			if (this.z77uVbAtuy)
+			if (this.isDbWritten)
 			{
 				// Every click restarts the countdown, so a save only happens after the user
 				// pauses.
-				this.KNvNOcJ1c5.Stop();
-				this.KNvNOcJ1c5.Start();
+				this.timer1.Stop();
+				this.timer1.Start();
 			}
 		}
 
@@ -44,10 +44,10 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				this.VisitNode(node);
 			}
-			if (this.z77uVbAtuy)
+			if (this.isDbWritten)
 			{
-				this.KNvNOcJ1c5.Stop();
-				this.KNvNOcJ1c5.Start();
+				this.timer1.Stop();
+				this.timer1.Start();
 			}
 		}
 
@@ -68,10 +68,10 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				node
 			});
-			if (this.z77uVbAtuy)
+			if (this.isDbWritten)
 			{
-				this.KNvNOcJ1c5.Stop();
-				this.KNvNOcJ1c5.Start();
+				this.timer1.Stop();
+				this.timer1.Start();
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace IxroNix.Dispensing.DisArc
 			this.Position = this.SelectionPosition;
 			try
 			{
-				if (this.z77uVbAtuy)
+				if (this.isDbWritten)
 				{
 					// SelectionPosition indexes the children of the first root node. A negative
 					// value, or an empty step list, clears the target to None.
@@ -128,11 +128,11 @@ namespace IxroNix.Dispensing.DisArc
 		{
 			// Both lists are emptied before Read_db so that the data for the new edit number
 			// replaces the old data instead of mixing with it.
-			this.Dis.EditNum = (byte)this.t2FNem3jb2.SelectedIndex;
-			this.Dis.ByZNzrNa3k.Clear();
-			this.Dis.U8A2IAfqw3.Clear();
+			this.Dis.EditNum = (byte)this.toolStripComboBox1.SelectedIndex;
+			this.Dis.pendingNodes.Clear();
+			this.Dis.doneNodes.Clear();
 			this.Read_db();
-			this.Display();
+			this.UpdateMenuVisibility();
 		}
 
 		internal void UpdateGoPosition(object Param, int Index)
@@ -140,7 +140,7 @@ namespace IxroNix.Dispensing.DisArc
 			// Clearing the flag stops the selection and click handlers from restarting the save
 			// timer while Go_ values are being written. The finally block always sets it back,
 			// even if an exception is raised.
-			this.z77uVbAtuy = false;
+			this.isDbWritten = false;
 			try
 			{
 				if (Param is DispensingArc.DJ_Circular)
@@ -231,7 +231,7 @@ namespace IxroNix.Dispensing.DisArc
 			}
 			finally
 			{
-				this.z77uVbAtuy = true;
+				this.isDbWritten = true;
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.ScanTip);
+			this.InsertStep(DispensingArcEx.DJ_Type.ScanTip);
 		}
 
 		private void BAddAction_Click(object sender, EventArgs e)
@@ -257,7 +257,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.Action);
+			this.InsertStep(DispensingArcEx.DJ_Type.Action);
 		}
 
 		private void BAddCircular_Click(object sender, EventArgs e)
@@ -266,7 +266,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.Circular);
+			this.InsertStep(DispensingArcEx.DJ_Type.Circular);
 		}
 
 		private void BAddDelay_Click(object sender, EventArgs e)
@@ -275,7 +275,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.Delay);
+			this.InsertStep(DispensingArcEx.DJ_Type.Delay);
 		}
 
 		private void BAddVision_Click(object sender, EventArgs e)
@@ -284,7 +284,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.Vision);
+			this.InsertStep(DispensingArcEx.DJ_Type.Vision);
 		}
 
 		private void BAddRotationPush_Click(object sender, EventArgs e)
@@ -293,7 +293,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.RotationPush);
+			this.InsertStep(DispensingArcEx.DJ_Type.RotationPush);
 		}
 
 		private void BAddAOIVision_Click(object sender, EventArgs e)
@@ -303,7 +303,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.AOI);
+			this.InsertStep(DispensingArcEx.DJ_Type.AOI);
 		}
 
 		private void BAddAltimetry_Click(object sender, EventArgs e)
@@ -312,7 +312,7 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.Altimetry);
+			this.InsertStep(DispensingArcEx.DJ_Type.Altimetry);
 		}
 
 		private void BAddAOICustomAction_Click(object sender, EventArgs e)
@@ -321,14 +321,14 @@ namespace IxroNix.Dispensing.DisArc
 			{
 				return;
 			}
-			this.InitTreeData(DispensingArcEx.DJ_Type.AOICustomAction);
+			this.InsertStep(DispensingArcEx.DJ_Type.AOICustomAction);
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && this.GkDumU8mAj != null)
+			if (disposing && this.components != null)
 			{
-				this.GkDumU8mAj.Dispose();
+				this.components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

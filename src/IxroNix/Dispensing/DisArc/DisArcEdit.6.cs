@@ -1,20 +1,4 @@
-using KT.Motion.Definitions;
-using Garretor.API.DX.DIS;
-using Garretor.API.Dispensing.Node;
-using Garretor.DXFParser.Commands;
-using Garretor.DXFParser.Entities;
-using Garretor.Motion.TrajectoryPlanning;
-using GarretorExtention;
-using LT.DA;
-using Microsoft.CSharp.RuntimeBinder;
-using MyCode.My;
-using IxroNix.Control.Communications.Trigger;
 using IxroNix.Data;
-using IxroNix.Data.Json;
-using IxroNix.Data.PlcTarget;
-using IxroNix.Dispensing.DrawForms;
-using IxroNix.Dispensing.Motion;
-using IxroNix.Dispensing.Properties;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
 

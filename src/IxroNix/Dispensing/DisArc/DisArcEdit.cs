@@ -85,7 +85,7 @@ namespace IxroNix.Dispensing.DisArc
 
         public DisArcEdit()
         {
-            yPpuwhKj7J();
+            InitializeComponent();
             treeView1.DisEdit = this;
 
             // 设置右键菜单渲染器
@@ -182,7 +182,7 @@ namespace IxroNix.Dispensing.DisArc
             if (Control.Main.Base.IsDesignMode) { return; }
 
             LanguageEx();
-            pXbu3vomtE();
+            UpdateMenuVisibility();
 
         }
 
@@ -253,7 +253,7 @@ namespace IxroNix.Dispensing.DisArc
         {
             // CurrentID 0 means no product is loaded, so every editing action does nothing.
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            BeR7zhoaeV(); ;
+            PasteAfterSelection(); ;
 
         }
 
@@ -262,7 +262,7 @@ namespace IxroNix.Dispensing.DisArc
         private void Delete_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            hxduse2BGQ();
+            DeleteSelection();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -271,7 +271,7 @@ namespace IxroNix.Dispensing.DisArc
         {
 
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            lEWu88O974();
+            DeleteAll();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -280,7 +280,7 @@ namespace IxroNix.Dispensing.DisArc
         {
 
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            sLqu5USBvI();
+            MoveUp();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -288,7 +288,7 @@ namespace IxroNix.Dispensing.DisArc
         private void MoveDown_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            SncuAmP7t7();
+            MoveDown();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,7 +297,7 @@ namespace IxroNix.Dispensing.DisArc
         {
 
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            SKnuIg01Fc();
+            CopySelection();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -305,7 +305,7 @@ namespace IxroNix.Dispensing.DisArc
         private void Cut_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            QjwuOsTu3q();
+            CutSelection();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -313,7 +313,7 @@ namespace IxroNix.Dispensing.DisArc
         private void Paste_Click(object sender, EventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
-            NAru0L8wob();
+            PasteReplaceSelection();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -356,13 +356,13 @@ namespace IxroNix.Dispensing.DisArc
                         case Keys.Up:
                             if (btnMoveUp.Enabled)
                             {
-                                sLqu5USBvI();
+                                MoveUp();
                             }
                             break;
                         case Keys.Down:
                             if (btnMoveDown.Enabled)
                             {
-                                SncuAmP7t7();
+                                MoveDown();
                             }
                             break;
                         // These keys are swallowed on purpose and do nothing here.
@@ -378,25 +378,25 @@ namespace IxroNix.Dispensing.DisArc
                         case Keys.X:
                             if (btnCut.Enabled)
                             {
-                                QjwuOsTu3q();
+                                CutSelection();
                             }
                             break;
                         case Keys.C:
                             if (btnCopy.Enabled)
                             {
-                                SKnuIg01Fc();
+                                CopySelection();
                             }
                             break;
                         case Keys.V:
                             if (btnPaste.Enabled)
                             {
-                                NAru0L8wob();
+                                PasteReplaceSelection();
                             }
                             break;
                         case Keys.Z:
                             if (toolStripButton1.Enabled)
                             {
-                                BeR7zhoaeV();
+                                PasteAfterSelection();
                             }
                             break;
                         case Keys.U:
@@ -415,7 +415,7 @@ namespace IxroNix.Dispensing.DisArc
                 }
                 else if (e.KeyCode == Keys.Delete && btnDelete.Enabled)
                 {
-                    hxduse2BGQ();
+                    DeleteSelection();
                 }
             }
         }
@@ -444,7 +444,7 @@ namespace IxroNix.Dispensing.DisArc
                 // Reads and all three writes share this mutex across every device editor. Write_db
                 // is called below while the mutex is held, so this depends on it being re-entrant
                 // for the same thread, as a Mutex is.
-                DispensingArc.bRwN4vcfet.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 // Returning here still runs the finally block, which releases the mutex taken
                 // above and sets isDbWritten.
                 if (IxroNix.Data.PLC.CurrentID == 0) { return; }
@@ -463,7 +463,7 @@ namespace IxroNix.Dispensing.DisArc
                     IxroNix.DispensingEx.SaveNode node = IxroNix.Data.SerializerTool.BinarySerializer.Deserialize<IxroNix.DispensingEx.SaveNode>(dis[0].Command);//数据库中的动作列表
                     foreach (IxroNix.DispensingEx.SaveNode var in node.Nodes)
                     {
-                        IxroNix.Dispensing.DisArc.TreeListNode tlnd = new TreeListNode();
+                        TreeListNode tlnd = new TreeListNode();
                         tlnd.FormSaveNode(var);
                         treeView1.Nodes[0].Nodes.Add(DispensingArc.GetNode(DispensingArc.GetObject(tlnd, this.Dis), this.Dis));
                         // The node GetNode builds does not carry over the enabled flag, so it is
@@ -485,12 +485,12 @@ namespace IxroNix.Dispensing.DisArc
 
                 // Undo and redo history belongs to the tree that was just replaced, so it is
                 // cleared after every reload.
-                this.Dis.ByZNzrNa3k.Clear();
-                this.Dis.U8A2IAfqw3.Clear();
+                this.Dis.pendingNodes.Clear();
+                this.Dis.doneNodes.Clear();
 
                 treeView1.Expand(this.treeView1.Nodes[0]);
-                btnRedo.Enabled = this.Dis.U8A2IAfqw3.Count > 0;
-                btnUndo.Enabled = this.Dis.ByZNzrNa3k.Count > 0;
+                btnRedo.Enabled = this.Dis.doneNodes.Count > 0;
+                btnUndo.Enabled = this.Dis.pendingNodes.Count > 0;
                 redoMenuItem.Enabled = btnRedo.Enabled;
                 undoMenuItem.Enabled = btnUndo.Enabled;
             }
@@ -500,7 +500,7 @@ namespace IxroNix.Dispensing.DisArc
             }
             finally
             {
-                DispensingArc.bRwN4vcfet.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
                 // Set only after the mutex is released, even when loading failed.
                 isDbWritten = true;
             }
@@ -514,7 +514,7 @@ namespace IxroNix.Dispensing.DisArc
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
             try
             {
-                DispensingArc.bRwN4vcfet.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 // If the tree has no root, an empty byte array is stored in place of a serialized
                 // tree.
                 byte[] command = new byte[0];
@@ -543,8 +543,8 @@ namespace IxroNix.Dispensing.DisArc
                 this.Dis.UpDate = true;
                 // Runs even after a failed write, so devices are marked as updated whether or not
                 // the row was stored.
-                this.Dis.ppFNVUJTEl();
-                DispensingArc.bRwN4vcfet.ReleaseMutex();
+                this.Dis.OnPathChange();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
@@ -555,7 +555,7 @@ namespace IxroNix.Dispensing.DisArc
         {
             try
             {
-                DispensingArc.bRwN4vcfet.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 byte[] command = new byte[0];
                 List<Dis_row> dis = DispensingArc.Dis_db.Find(IxroNix.Data.PLC.CurrentID, GroupIndex, this.Dis.EditNum);
                 if (dis.Count > 0)
@@ -581,7 +581,7 @@ namespace IxroNix.Dispensing.DisArc
                 // before being flagged for update.
                 if (DispensingArc.Dis[(int)GroupIndex].TreeView == null) DispensingArc.Dis[(int)GroupIndex].TreeView = new DisArcTreeListView();
                 DispensingArc.Dis[(int)GroupIndex].UpDate = true;
-                DispensingArc.bRwN4vcfet.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
@@ -593,7 +593,7 @@ namespace IxroNix.Dispensing.DisArc
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
             try
             {
-                DispensingArc.bRwN4vcfet.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 byte[] command = new byte[0];
                 List<Dis_row> dis = DispensingArc.Dis_db.Find(IxroNix.Data.PLC.CurrentID, this.Dis.GroupIndex, 0);
                 if (dis.Count > 0)
@@ -646,7 +646,7 @@ namespace IxroNix.Dispensing.DisArc
             finally
             {
                 this.Dis.UpDate = true;
-                DispensingArc.bRwN4vcfet.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
@@ -657,15 +657,15 @@ namespace IxroNix.Dispensing.DisArc
             // Pushes a deep copy of the whole tree, not a reference, so later edits to the live
             // nodes do not alter the saved snapshot. The history holds at most 100 entries; the
             // 101st push drops the oldest, so a 150-step session can only undo the last 100 edits.
-            this.Dis.ByZNzrNa3k.Add((TreeListNode)tree.Nodes[0].Clone());
-            if (this.Dis.ByZNzrNa3k.Count > 100)
+            this.Dis.pendingNodes.Add((TreeListNode)tree.Nodes[0].Clone());
+            if (this.Dis.pendingNodes.Count > 100)
             {
-                this.Dis.ByZNzrNa3k.RemoveAt(0);
+                this.Dis.pendingNodes.RemoveAt(0);
             }
             // Any new edit clears the redo list, so redo only replays states that came from undo.
-            this.Dis.U8A2IAfqw3.Clear();
-            btnRedo.Enabled = this.Dis.U8A2IAfqw3.Count > 0;
-            btnUndo.Enabled = this.Dis.ByZNzrNa3k.Count > 0;
+            this.Dis.doneNodes.Clear();
+            btnRedo.Enabled = this.Dis.doneNodes.Count > 0;
+            btnUndo.Enabled = this.Dis.pendingNodes.Count > 0;
             redoMenuItem.Enabled = btnRedo.Enabled;
             undoMenuItem.Enabled = btnUndo.Enabled;
         }
@@ -677,19 +677,19 @@ namespace IxroNix.Dispensing.DisArc
             // The current tree goes onto the redo list before the undo snapshot replaces it, so
             // redo can return to it. This happens even when the undo list is empty, so a call with
             // nothing to undo still adds a redo entry.
-            this.Dis.U8A2IAfqw3.Add((TreeListNode)tree.Nodes[0].Clone());
-            if (this.Dis.U8A2IAfqw3.Count > 100)
+            this.Dis.doneNodes.Add((TreeListNode)tree.Nodes[0].Clone());
+            if (this.Dis.doneNodes.Count > 100)
             {
-                this.Dis.U8A2IAfqw3.RemoveAt(0);
+                this.Dis.doneNodes.RemoveAt(0);
             }
 
-            if (this.Dis.ByZNzrNa3k.Count > 0)
+            if (this.Dis.pendingNodes.Count > 0)
             {
                 tree.Nodes.Clear();
                 // The snapshot object itself becomes the live root and is removed from the list,
                 // so the list never shares a node with the tree on screen.
-                tree.Nodes.Add(this.Dis.ByZNzrNa3k[this.Dis.ByZNzrNa3k.Count - 1]);
-                this.Dis.ByZNzrNa3k.RemoveAt(this.Dis.ByZNzrNa3k.Count - 1);
+                tree.Nodes.Add(this.Dis.pendingNodes[this.Dis.pendingNodes.Count - 1]);
+                this.Dis.pendingNodes.RemoveAt(this.Dis.pendingNodes.Count - 1);
                 tree.Nodes[0].Expand();
 
                 Control.Main.Base.AddLog(Control.Main.Base.LoginName + ResourceLanguage.Undo2 + LogName + ResourceLanguage.Undo2_ + treeView1.Nodes[0].Name);
@@ -697,8 +697,8 @@ namespace IxroNix.Dispensing.DisArc
                 treeView1.OnNodeValueChanged(null);
 
             }
-            btnRedo.Enabled = this.Dis.U8A2IAfqw3.Count > 0;
-            btnUndo.Enabled = this.Dis.ByZNzrNa3k.Count > 0;
+            btnRedo.Enabled = this.Dis.doneNodes.Count > 0;
+            btnUndo.Enabled = this.Dis.pendingNodes.Count > 0;
             redoMenuItem.Enabled = btnRedo.Enabled;
             undoMenuItem.Enabled = btnUndo.Enabled;
         }
@@ -709,25 +709,25 @@ namespace IxroNix.Dispensing.DisArc
         {
             // Same as undo with the lists swapped: the current state goes onto the undo list,
             // capped at 100, before the last redo snapshot is restored.
-            this.Dis.ByZNzrNa3k.Add((TreeListNode)tree.Nodes[0].Clone());
-            if (this.Dis.ByZNzrNa3k.Count > 100)
+            this.Dis.pendingNodes.Add((TreeListNode)tree.Nodes[0].Clone());
+            if (this.Dis.pendingNodes.Count > 100)
             {
-                this.Dis.ByZNzrNa3k.RemoveAt(0);
+                this.Dis.pendingNodes.RemoveAt(0);
             }
 
-            if (this.Dis.U8A2IAfqw3.Count > 0)
+            if (this.Dis.doneNodes.Count > 0)
             {
                 tree.Nodes.Clear();
-                tree.Nodes.Add(this.Dis.U8A2IAfqw3[this.Dis.U8A2IAfqw3.Count - 1]);
-                this.Dis.U8A2IAfqw3.RemoveAt(this.Dis.U8A2IAfqw3.Count - 1);
+                tree.Nodes.Add(this.Dis.doneNodes[this.Dis.doneNodes.Count - 1]);
+                this.Dis.doneNodes.RemoveAt(this.Dis.doneNodes.Count - 1);
                 tree.Nodes[0].Expand();
 
                 Control.Main.Base.AddLog(Control.Main.Base.LoginName + ResourceLanguage.Undo2 + LogName + ResourceLanguage.Redo2_ + treeView1.Nodes[0].Name);
                 treeView1.OnNodeValueChanged(null);
 
             }
-            btnRedo.Enabled = this.Dis.U8A2IAfqw3.Count > 0;
-            btnUndo.Enabled = this.Dis.ByZNzrNa3k.Count > 0;
+            btnRedo.Enabled = this.Dis.doneNodes.Count > 0;
+            btnUndo.Enabled = this.Dis.pendingNodes.Count > 0;
             redoMenuItem.Enabled = btnRedo.Enabled;
             undoMenuItem.Enabled = btnUndo.Enabled;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MyCode.My;
 using IxroNix.Control.Forms;
 
 namespace IxroNix.Dispensing.DisArc
@@ -50,7 +49,7 @@ namespace IxroNix.Dispensing.DisArc
 
 		private void DisArcForm_Load(object sender, EventArgs e)
 		{
-			_ = IxroNix.Control.Main.Base.IsDesignMode;
+			if (!IxroNix.Control.Main.Base.IsDesignMode) DisEdit.Init();
 		}
 
 		private void DisArcForm_FormClosing(object sender, FormClosingEventArgs e)

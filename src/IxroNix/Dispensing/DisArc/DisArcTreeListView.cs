@@ -5,14 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using IxroNix.Dispensing;
-using Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning;
 using IxroNix.Data;
 using static IxroNix.Control.Main.Language;
 using System.Drawing.Printing;
-using IxroNix.Viewport;
-using System.Text.Json.Nodes;
 using Garretor.Motion.TrajectoryPlannings;
-using Main = IxroNix.Control.Main;
 
 #pragma warning disable CS8600
 #pragma warning disable CS8602
@@ -21,6 +18,8 @@ using Main = IxroNix.Control.Main;
 #pragma warning disable CS0168
 namespace IxroNix.Dispensing.DisArc
 {
+    using Main = IxroNix.Control.Main;
+
     public class DisArcTreeListView: MyTreeListView
     {
         internal DispensingArc Arc;
@@ -100,7 +99,7 @@ namespace IxroNix.Dispensing.DisArc
                     return;
                 // This runs only after the keypad returns OK and before the node value is
                 // overwritten. A cancelled edit returns above and never reaches it.
-                DisEdit.WriteToCicle(this);
+                DisEdit.SaveUndoState(this);
                 double v = Main.Base.NumPad.NumOutput;
                 switch(treeListNode.Value)
                 {
@@ -176,7 +175,7 @@ namespace IxroNix.Dispensing.DisArc
                     {
                         // IsNotData lets the permission check at the top of the click handler let
                         // this entry through for any user.
-                        TreeListNode all = new TreeListNode(IxroNix.Dispensing.Resources_Dispensing.不在用的配方, DisLanguage.DataMessage.String, Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning.MyTreeListView.OperationType.None) { IsNotData = true };
+                        TreeListNode all = new TreeListNode(IxroNix.Dispensing.Resources_Dispensing.不在用的配方, DisLanguage.DataMessage.String, MyTreeListView.OperationType.None) { IsNotData = true };
                         all.Nodes.AddRange(Arc.AOI[(int)treeListNode.Value].Nodes.ToArray());
                         treeListNode.Parent.Nodes.Add(all);
                     }
@@ -210,7 +209,7 @@ namespace IxroNix.Dispensing.DisArc
                     //若下一级不存在不在用的配方，则添加该子节点,用NotData标识
                     if (ind < 0 && Arc.Action[(int)treeListNode.Value].Data != null)
                     {
-                        TreeListNode all = new TreeListNode(IxroNix.Dispensing.Resources_Dispensing.不在用的配方, DisLanguage.DataMessage.String, Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning.MyTreeListView.OperationType.None) { IsNotData = true };
+                        TreeListNode all = new TreeListNode(IxroNix.Dispensing.Resources_Dispensing.不在用的配方, DisLanguage.DataMessage.String, MyTreeListView.OperationType.None) { IsNotData = true };
                         all.Nodes.AddRange(Arc.Action[(int)treeListNode.Value].Nodes.ToArray());
                         treeListNode.Parent.Nodes.Add(all);
                     }
@@ -251,7 +250,7 @@ namespace IxroNix.Dispensing.DisArc
                 // A bool with an Enumterm is not toggled here, so nothing happens on double-click.
                 if (treeListNode.Enumterm == null)
                 {
-                    DisEdit.WriteToCicle(this);
+                    DisEdit.SaveUndoState(this);
                     string logName = treeListNode.Text;
                     // The old value is kept before the flip so that the log can show both states.
                     var r = bv;
@@ -282,7 +281,7 @@ namespace IxroNix.Dispensing.DisArc
                     // written, logged or raised.
                     if (Main.Base.TypePad.ShowDialog(this.FindForm()) != DialogResult.OK || treeListNode.Enumterm[iv] == Main.Base.TypePad.ReturnString)
                         return;
-                    DisEdit.WriteToCicle(this);
+                    DisEdit.SaveUndoState(this);
                     string logName = treeListNode.Text;
                     string lastv = treeListNode.Enumterm[iv];
                     // The stored value becomes the position of the chosen text in Enumterm.
@@ -331,6 +330,20 @@ namespace IxroNix.Dispensing.DisArc
                         );
                     OnNodeValueChanged(treeListNode);
                 }
+            }
+            else if (treeListNode.Value is double[] offsets)
+            {
+                // Z 高度补偿（每 30° 一个值）在 OffsetEditForm 中编辑；复位会换成新数组，所以关闭后写回节点。
+                if (OffsetForm == null) OffsetForm = new OffsetEditForm();
+                OffsetForm.InputControl = this;
+                OffsetForm.InputControlOffset = e.Item.Bounds.Location;
+                DisEdit.SaveUndoState(this);
+                OffsetForm.Z_Offset = offsets;
+                OffsetForm.ShowDialog(this.FindForm());
+                treeListNode.Value = OffsetForm.Z_Offset;
+                RefreshObject(treeListNode);
+                Main.Base.AddLog(Main.Base.LoginName + "." + LogName + "." + treeListNode.Name);
+                OnNodeValueChanged(treeListNode);
             }
         }
     }

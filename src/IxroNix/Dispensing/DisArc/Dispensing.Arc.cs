@@ -8,9 +8,7 @@ using IxroNix.Control.Forms;
 using IxroNix.Control.Control;
 using static IxroNix.Data.PLC;
 using IxroNix.Data.Main;
-using IxroNix.Data.Main.Language_Cm;
-using IxroNix.Data.Main.RTF;
-using IxroNix.Dispensing.Dis.Dispensing;
+using static IxroNix.Dispensing.Dis.Dispensing;
 using System.Runtime.CompilerServices;
 
 namespace IxroNix.Dispensing.DisArc
@@ -111,7 +109,7 @@ namespace IxroNix.Dispensing.DisArc
             {
                 // Builds the command node; its Num child is bounded to 0..Action.Count-1, so Num
                 // always selects an existing action when edited through the tree.
-                TreeListNode Node = new TreeListNode(Conversion.MessageLine(81550), string.Format("{0}{1}{2}", Conversion.MessageLine(101924) + CmdMessages.String[8] + Conversion.MessageLine(31800), DisLanguage.NumMessage.String /*Num*/ + Conversion.MessageLine(104498), Num),
+                TreeListNode Node = new TreeListNode(Root, string.Format("{0}{1}{2}", Conversion.MessageLine(101924) + CmdMessages.String[8] + Conversion.MessageLine(31800), DisLanguage.NumMessage.String /*Num*/ + Conversion.MessageLine(104498), Num),
                     MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 8,
@@ -127,7 +125,7 @@ namespace IxroNix.Dispensing.DisArc
                 // child.
                 if (Dis.Action[Num].Data != null)
                 {
-                    TreeListNode N = new TreeListNode(Conversion.MessageLine(8034), DisLanguage.DataMessage.String/*Data*/,
+                    TreeListNode N = new TreeListNode("Data", DisLanguage.DataMessage.String/*Data*/,
                         MyTreeListView.OperationType.None) { IsNotData = true };
 
                     N.Nodes.AddRange(Dis.Action[Num].Nodes);
@@ -205,6 +203,14 @@ namespace IxroNix.Dispensing.DisArc
             /// 点胶速度(点击"开始"时重新赋值)
             /// </summary>
             public double DispensingVel;
+        }
+
+        /// <summary>
+        /// 指令标题的前缀（与 DJ_Init、DJ_Action 标题的前缀为同一隐藏文本）
+        /// </summary>
+        internal static class Cmd
+        {
+            internal static readonly string DJ = L84vNH5Fot.H0uSRK2Fqk(101924);
         }
 
         #endregion

@@ -1,21 +1,14 @@
-using KT_Viewer;
 using Garretor.DXFParser;
-using Garretor.Motion.TrajectoryPlanning;
-using Garretor.QuintinVision;
 using Garretor.Repository;
-using Garretor.VisionandPlc;
 using IxroNix.Control;
+using IxroNix.Control.Main;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.Vision;
-using IxroNix.Data.Splines;
-using IxroNix.Data.Units;
 using IxroNix.Dispensing.Main;
 using IxroNix.DispensingEx;
-using IxroNix.Vision;
 using IxroNix.YKM;
-using IxroNix.YKM.YK_Manager;
+using static IxroNix.YKM.YK_Manager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +33,7 @@ namespace IxroNix.Dispensing.DisArc
             // Stations whose UseNum is 1 or 2 drive the X and Z axes at index 1. Any other value
             // uses index 0. The Y, A and C axes are always indexed by Num itself.
             int AxisNum = (UseNum((byte)Num) is byte Use && Use >= 1 && Use <= 2) ? 1 : 0;
-            YK_Controler.DisBase.Bit_Base[(int)GroupIndex + Num].IsAlive = sny2srE1v7[Num].IsAlive;
+            YK_Controler.DisBase.Bit_Base[(int)GroupIndex + Num].IsAlive = workThread[Num].IsAlive;
             GetState(Num);
             if (Busy(Num)) CurMark(Num, (int)YK_Controler.DisBase.Bit_Base[(int)GroupIndex + Num].GroupStatus.running_mark);
             else CurMark(Num, -1);
@@ -50,7 +43,7 @@ namespace IxroNix.Dispensing.DisArc
                 if (Run(Num, AxisNum)) YK_Controler.DisBase.Bit_Base[(int)GroupIndex + Num].RunEn = false;
             // Offsets are copied only when one of X, Y or Z changes. This way drrNmuOk0S runs once
             // per change, not on every poll.
-            if (MoveOffset[Num].X[1] != e4t25vKuNj[Num].X || MoveOffset[Num].Y[1] != e4t25vKuNj[Num].Y || MoveOffset[Num].Z[1] != e4t25vKuNj[Num].Z) { e4t25vKuNj[Num].X = MoveOffset[Num].X[1]; e4t25vKuNj[Num].Y = MoveOffset[Num].Y[1]; e4t25vKuNj[Num].Z = MoveOffset[Num].Z[1]; drrNmuOk0S(); }
+            if (MoveOffset[Num].X[1] != lastMoveOffset[Num].X || MoveOffset[Num].Y[1] != lastMoveOffset[Num].Y || MoveOffset[Num].Z[1] != lastMoveOffset[Num].Z) { lastMoveOffset[Num].X = MoveOffset[Num].X[1]; lastMoveOffset[Num].Y = MoveOffset[Num].Y[1]; lastMoveOffset[Num].Z = MoveOffset[Num].Z[1]; OnMoveOffsetChange(); }
             GroupPositionX(Num, AxisX[AxisNum].Position);
             GroupPositionY(Num, AxisY[Num].Position);
             GroupPositionZ(Num, AxisZ[AxisNum].Position);
@@ -81,9 +74,9 @@ namespace IxroNix.Dispensing.DisArc
         {
             if (!Busy(Num))
                 return;
-            // x6w28jFb0o holds the valve output from the moment of the pause. Resume writes it
+            // stopFlag holds the valve output from the moment of the pause. Resume writes it
             // back.
-            x6w28jFb0o[Num] = Valve[Num].Out;
+            stopFlag[Num] = Valve[Num].Out;
             Valve[Num].Out = false;
             YKE_RESULT_CODE Result = ProCon.YKM_PauseGroup(0, GroupIndex + (uint)Num);
             IxroNix.Data.PLC.ErrProcess(Language.rb_Eer_Catch_7, Result, true);
@@ -96,7 +89,7 @@ namespace IxroNix.Dispensing.DisArc
                 return;
             // The valve is restored before the group restarts, so dispensing continues together
             // with the motion.
-            Valve[Num].Out = x6w28jFb0o[Num];
+            Valve[Num].Out = stopFlag[Num];
             YKE_RESULT_CODE Result = ProCon.YKM_StartGroup(0, GroupIndex + (uint)Num);
             IxroNix.Data.PLC.ErrProcess(Language.rb_Eer_Catch_6, Result, true);
         }
@@ -124,7 +117,7 @@ namespace IxroNix.Dispensing.DisArc
                     break;
                 case DJ_Vision.Root2:
                     DJ_Vision VisionItem = new DJ_Vision();
-                    if (VisionItem.ToObj(Node, Dis)) return VisionItem;
+                    if (VisionItem.ToObj(Node)) return VisionItem;
                     break;
                 case DJ_Calculate.Root:
                     DJ_Calculate CalculateItem = new DJ_Calculate();
@@ -210,9 +203,9 @@ namespace IxroNix.Dispensing.DisArc
         {
             try
             {
-                // All database access goes through the bRwN4vcfet mutex. This includes the worker
+                // All database access goes through the groupMutex mutex. This includes the worker
                 // thread reading rows through Read_db.
-                bRwN4vcfet.WaitOne();
+                groupMutex.WaitOne();
                 var Rows = Dis_db.Find(SourceProductID);
                 if (Rows.Count > 0)
                 {
@@ -230,7 +223,7 @@ namespace IxroNix.Dispensing.DisArc
             finally
             {
 
-                bRwN4vcfet.ReleaseMutex();
+                groupMutex.ReleaseMutex();
             }
         }
 
@@ -243,7 +236,7 @@ namespace IxroNix.Dispensing.DisArc
         {
             try
             {
-                bRwN4vcfet.WaitOne();
+                groupMutex.WaitOne();
 
                 var Rows = Dis_db.Find(IxroNix.Data.PLC.CurrentID, GroupIndex, UseNum((byte)Num));
                 if (Rows.Count > 0)
@@ -257,7 +250,7 @@ namespace IxroNix.Dispensing.DisArc
             }
             finally
             {
-                bRwN4vcfet.ReleaseMutex();
+                groupMutex.ReleaseMutex();
             }
         }
 
@@ -272,7 +265,7 @@ namespace IxroNix.Dispensing.DisArc
             List<object> Commands = new List<object>();
             try
             {
-                bRwN4vcfet.WaitOne();
+                groupMutex.WaitOne();
                 var Rows = Dis_db.Find(Data.PLC.CurrentID, GroupIndex, Num);
                 if (Rows.Count > 0)
                 {
@@ -296,7 +289,7 @@ namespace IxroNix.Dispensing.DisArc
                 // The temporary tree is emptied even on failure. The commands already created stay
                 // in the returned list.
                 DataRow.Nodes.Clear();
-                bRwN4vcfet.ReleaseMutex();
+                groupMutex.ReleaseMutex();
 
             }
             return Commands;
@@ -311,7 +304,7 @@ namespace IxroNix.Dispensing.DisArc
         {
             try
             {
-                bRwN4vcfet.WaitOne();
+                groupMutex.WaitOne();
                 var Rows = Dis_db.Find(IxroNix.Data.PLC.CurrentID, GroupIndex, Index);
                 if (Rows.Count > 0)
                 {
@@ -328,7 +321,7 @@ namespace IxroNix.Dispensing.DisArc
             }
             finally
             {
-                bRwN4vcfet.ReleaseMutex();
+                groupMutex.ReleaseMutex();
             }
         }
 
@@ -352,99 +345,23 @@ namespace IxroNix.Dispensing.DisArc
                 // The stored program and the origin are reloaded on every start. The thread then
                 // runs from this snapshot, not from the live database row.
                 Read_db(Num);
-                KyiNa06LtH[Num].X = OriginPos(Num).X;
-                KyiNa06LtH[Num].Y = OriginPos(Num).Y;
-                KyiNa06LtH[Num].Z = OriginPos(Num).Z;
-                KyiNa06LtH[Num].C = OriginPos(Num).C;
+                lastPosition[Num].X = OriginPos(Num).X;
+                lastPosition[Num].Y = OriginPos(Num).Y;
+                lastPosition[Num].Z = OriginPos(Num).Z;
+                lastPosition[Num].C = OriginPos(Num).C;
                 Set_Inv(0);
                 // This check guards against a second worker for the same station. Busy can already
                 // be cleared by Stop while the old thread is still finishing its current step.
-                if (!sny2srE1v7[Num].IsAlive)
+                if (!workThread[Num].IsAlive)
                 {
-                    wRjNbCrKpI(Num);
+                    VylNPSyJOS(Num);
                     S[Num][0] = true;
                     // Busy is raised before the thread starts. A poll of WorkEx1 that runs in
                     // between then sees the station as running and does not start it a second
                     // time.
                     YK_Controler.DisBase.Bit_Base[(int)GroupIndex + Num].Busy = true;
-                    sny2srE1v7[Num] = new Thread(delegate ()
-                    {
-                        RunMode = YK_Controler.DisBase.Bit_Base[Num + (int)GroupIndex].RunMode;
-                        YK_Manager.PlatformPosition Platform = new YK_Manager.PlatformPosition();
-                        Platform.X = KyiNa06LtH[Num].X;
-                        Platform.Y = KyiNa06LtH[Num].Y;
-                        Platform.Z = KyiNa06LtH[Num].Z;
-                        Platform.C = KyiNa06LtH[Num].C;
-                        uint PointNum = 0;
-                        double Velocity = 0;
-
-                        IItem CurItem = null;
-                        bool Break = false;
-                        // This is a second reload, done only when UpDate is set. Read_db clears
-                        // UpDate, so a change made after the first load is picked up once here.
-                        if (UpDate) Read_db(Num);
-
-                        StructNextLength VisonLine = null;
-                        Array.Clear(VisionData[Num], 0, VisionData[Num].Length);
-                        FormStr(ref CurItem, Num);
-                        // The loop index is also moved by the step handlers. Init, and a Line
-                        // without GroupNumber, skip the node that follows them. The show* handlers
-                        // return the index to continue from, so the nodes they consume are not run
-                        // twice.
-                        for (int i = 0; i < DataRow[Num].Nodes.Count; i++)
-                        {
-                            if (!DataRow[Num].Nodes[i].Enabled) continue;
-                            switch (GetType(DataRow[Num].Nodes[i].ValueObj))
-                            {
-                                case DJ_Type.Init:
-                                    DataRow[Num].Nodes[i].ValueObj.ShiftSpeed(Velocity);
-                                    if (!Work((DJ_Init)DataRow[Num].Nodes[i].ValueObj, Num)) Break = true;
-                                    i++;
-                                    break;
-
-                                case DJ_Type.Line:
-                                    DJ_Runway c;
-
-                                    if (!Work((c = (DJ_Runway)DataRow[Num].Nodes[i].ValueObj), Num)) Break = true;
-                                    int Bool;
-                                    // UseLocalIndex values 1 and 2 pick a Grainaries entry with a
-                                    // zero-based offset of minus one. A value of 3 takes the
-                                    // direction from UseState instead. Bool is -1 or +1.
-                                    if (c.UseLocalIndex != 3) Bool = Grainaries[Num][c.UseLocalIndex - 1].Value ? -1 : 1;
-                                    else Bool = c.UseState == 0 ? -1 : 1;
-                                    ShadowNode(c, Bool, Cam_Dis, Num);
-                                    if (!c.GroupNumber)
-                                    {
-                                        i++;
-                                    }
-                                    break;
-
-                                case DJ_Type.Vision:
-                                    DJ_Vision z;
-
-                                    // The assignment inside the condition records the failure and
-                                    // leaves the switch. The check after the switch then ends the
-                                    // whole program.
-                                    if (Break = !Work(z = (DJ_Vision)DataRow[Num].Nodes[i].ValueObj, Num)) break;
-                                    i = showVision(z, Num, Platform, ref CurItem, DataRow[Num].Nodes, i, ref Velocity, ref PointNum, ref VisonLine);
-                                    break;
-
-                                case DJ_Type.Calculate:
-                                    if (Break = !Work((DJ_Calculate)DataRow[Num].Nodes[i].ValueObj, Num)) break;
-                                    i = showCalculate(Num, Platform, ref CurItem, DataRow[Num].Nodes, i);
-                                    break;
-
-                                case DJ_Type.AOI:
-                                    DataRow[Num].Nodes[i].ValueObj.ShiftSpeed(Velocity);
-                                    if (Break = !Work((DJ_AOI)DataRow[Num].Nodes[i].ValueObj, Num)) break;
-                                    i = showAOI(Num, Platform, DataRow[Num].Nodes, i, ref PointNum, ref Velocity);
-                                    break;
-                            }
-                            if (Break) break;
-                        }
-
-                    });
-                    sny2srE1v7[Num].Start();
+                    workThread[Num] = new Thread(() => MoveState(Num, Cam_Dis));
+                    workThread[Num].Start();
                     return true;
                 }
                 else return false;

@@ -11,8 +11,17 @@ using WorkState = IxroNix.Dispensing.Dis.Dispensing.State;
 
 namespace IxroNix.Dispensing.DisArc
 {
+    using PLC = IxroNix.Data.PLC;
+
     public partial class DispensingArc : DispensingArcEx
     {
+        private int[] CTSNoY5duf = new int[2], nNN20cKaTe = new int[2];
+        private int rAoNWiVUv5;
+
+        private void tbHNnWXYYr() => MoveState(0, 0);
+
+        private void QfyNLh2eJa() => MoveState(1, 0);
+
         /// <summary>
         /// Step machine for one head. S[ID] flags: 0 = load step list, 1 = run motion steps until a
         /// step needs a result, 2 = dispatch the waiting step, 3 = wait for vision, 5 = wait for
@@ -36,7 +45,7 @@ namespace IxroNix.Dispensing.DisArc
                 RstWarnning(ID);
                 Thread.Sleep(100);
             }
-            Busy();
+            OnDisStart();
             while (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy)//运行控制
             {
                 try
@@ -120,11 +129,11 @@ namespace IxroNix.Dispensing.DisArc
                                     throw new ArgumentException(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47522) + Start + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47572));
                                 }
                                 DJINIT[ID] = init;
-                                DJINIT[ID].Work(ID, x, Start, this);
+                                DJINIT[ID].BeginRun(ID, x, Start, this);
                             }
                             else if (Continue_Obj[ID][Start] is DJ_Circular circular)
                             {
-                                circular.Work(ID, x, Start, this);
+                                circular.Circular(ID, x, Start, this);
                                 同轴光源HR.Value = false;
                                 背光光源HR.Value = false;
                             }
@@ -134,7 +143,7 @@ namespace IxroNix.Dispensing.DisArc
                                 {
                                     throw new ArgumentException(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(47522) + Start + zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(98584));
                                 }
-                                Vision1.Work(ID, x, Start, this);
+                                Vision1.Execute(ID, x, Start, this);
                                 switch (Vision1.LightSelect)
                                 {
                                     case LightSelect.全开:
@@ -161,7 +170,7 @@ namespace IxroNix.Dispensing.DisArc
                             }
                             else if (Continue_Obj[ID][Start] is DJ_Calculate Calculate)
                             {
-                                PLC.ResultType DResult = Calculate.Work(ID, x, Start, this);
+                                PLC.ResultType DResult = Calculate.Execute(ID, x, Start, this);
                                 switch (DResult)
                                 {
                                     case PLC.ResultType.Ok:
@@ -189,7 +198,7 @@ namespace IxroNix.Dispensing.DisArc
                                 // When aoi.Work returns true, the loop stops at this step so stage
                                 // 2 can trigger the inspection. When it returns false, only the
                                 // lights are set and the loop moves on.
-                                if (aoi.Work(ID, x, Start, this)) { break; }
+                                if (aoi.Excute(ID, x, Start, this)) { break; }
                                 else
                                 {
                                     switch (aoi.LightSelect)
@@ -215,21 +224,21 @@ namespace IxroNix.Dispensing.DisArc
                             }
                             else if (Continue_Obj[ID][Start] is DJ_Altimetry altimetry)
                             {
-                                altimetry.Work(ID, x, Start, this);
+                                altimetry.Excute(ID, x, Start, this);
                                 同轴光源HR.Value = false;
                                 背光光源HR.Value = false;
                                 break;
                             }
                             else if (Continue_Obj[ID][Start] is DJ_ThkMeas ThkMeas1)
                             {
-                                ThkMeas1.Work(ID, x, Start, this);
+                                ThkMeas1.Excute(ID, x, Start, this);
                                 同轴光源HR.Value = false;
                                 背光光源HR.Value = false;
                                 break;
                             }
                             else if (Continue_Obj[ID][Start] is DJ_Action JAction)
                             {
-                                if (JAction.Work(ID, this))
+                                if (JAction.GetAction(ID, this))
                                 {
                                     break;
                                 }
@@ -352,7 +361,7 @@ namespace IxroNix.Dispensing.DisArc
                                 // The height result is accepted only when it is enabled and lies
                                 // within ±Tolerance. For example, Tolerance 0.05 accepts values
                                 // from -0.05 to 0.05.
-                                SETCM(false, 0, Altimetry1.Tolerance);
+                                RequestAltimetry(false, 0, Altimetry1.Tolerance);
                                 if (Altimetry.IsEn && Altimetry.Value >= -Altimetry1.Tolerance && Altimetry.Value <= Altimetry1.Tolerance)
                                 {
                                     CTSNoY5duf[ID] = Altimetry1.SavePos;
@@ -394,7 +403,7 @@ namespace IxroNix.Dispensing.DisArc
                                 ThkMeas = ThkMeas2;
                                 // Thickness measurement only configures the sensor here. No result
                                 // is read before moving on.
-                                SETCM(true, ThkMeas.Angle, ThkMeas.Tolerance);
+                                RequestAltimetry(true, ThkMeas.Angle, ThkMeas.Tolerance);
                                 S[ID][2] = false;
                                 if (Start >= Continue_Obj[ID].Count - 1)
                                 {
@@ -416,7 +425,7 @@ namespace IxroNix.Dispensing.DisArc
                                     Camera.Cam.UpdateImage(CameraNum);
                                     // In simulation the AOI flag is set straight to success, so
                                     // stage 5 is skipped.
-                                    AOI[XCu2OQbx1P[ID]].Flag = WorkState.成功;
+                                    AOI[Aoi_Num[ID]].Flag = WorkState.成功;
                                     S[ID][2] = false;
                                     if (Start >= Continue_Obj[ID].Count - 1)
                                     {
@@ -430,7 +439,7 @@ namespace IxroNix.Dispensing.DisArc
                                 }
                                 else
                                 {
-                                    AOI[XCu2OQbx1P[ID]].Flag = WorkState.执行;
+                                    AOI[Aoi_Num[ID]].Flag = WorkState.执行;
                                     // rAoNWiVUv5 holds the step's Num. Stage 5 and stage 6 use it
                                     // as the index of the AOI or Action entry whose Work is
                                     // called.
@@ -481,8 +490,8 @@ namespace IxroNix.Dispensing.DisArc
                             CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Z = Vision.Z;
                             // Q_COL and Q_ROW are divided by 1000, then the taught offset is
                             // added. For example, Q_COL 1500 with OffPost.X 0.2 gives Xp = 1.7.
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Xp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000 + Vision.OffPost.X;
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Yp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000 + Vision.OffPost.Y;
+                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Xp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000 + Vision.FollowOffset.X;
+                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Yp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000 + Vision.FollowOffset.Y;
                             CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Cp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_Angle;
                             CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].OK = true;
                             S[ID][3] = false;
@@ -507,7 +516,7 @@ namespace IxroNix.Dispensing.DisArc
                     }
                     // The timeout retries only while the flag is still 执行. Once a result flag is
                     // set, the timeout no longer applies.
-                    if (S[ID][5] && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy && AOI[XCu2OQbx1P[ID]].Flag == WorkState.执行 && Camera.Cam.Watchs[GroupIndex + ID].ElapsedMilliseconds > 5000)
+                    if (S[ID][5] && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy && AOI[Aoi_Num[ID]].Flag == WorkState.执行 && Camera.Cam.Watchs[GroupIndex + ID].ElapsedMilliseconds > 5000)
                     {
                         Camera.Cam.Watchs[GroupIndex + ID].Stop();
                         S[ID][5] = false;
@@ -515,10 +524,10 @@ namespace IxroNix.Dispensing.DisArc
                     }
                     if (S[ID][5] && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy)
                     {   
-                        switch (AOI[XCu2OQbx1P[ID]].Flag)
+                        switch (AOI[Aoi_Num[ID]].Flag)
                         {
                             case WorkState.成功:
-                                AOI[XCu2OQbx1P[ID]].Flag = WorkState.无效;
+                                AOI[Aoi_Num[ID]].Flag = WorkState.无效;
                                 S[ID][5] = false;
                                 if (Start >= Continue_Obj[ID].Count - 1)
                                 {
@@ -531,7 +540,7 @@ namespace IxroNix.Dispensing.DisArc
                                 }
                                 break;
                             case WorkState.失败:
-                                AOI[XCu2OQbx1P[ID]].Flag = WorkState.无效;
+                                AOI[Aoi_Num[ID]].Flag = WorkState.无效;
                                 ALM_Code(ID, DJ_ALM.外部条件异常);
                                 S[ID][5] = false;
                                 IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy = false;
@@ -546,32 +555,32 @@ namespace IxroNix.Dispensing.DisArc
                                     {
                                         if (IsRetry)
                                         {
-                                            AOI[XCu2OQbx1P[ID]].Flag = WorkState.执行;
+                                            AOI[Aoi_Num[ID]].Flag = WorkState.执行;
                                         }
                                         else
                                         {
-                                            AOI[XCu2OQbx1P[ID]].Flag = WorkState.成功;
+                                            AOI[Aoi_Num[ID]].Flag = WorkState.成功;
                                         }
                                     }
                                     else
                                     {
-                                        AOI[XCu2OQbx1P[ID]].Flag = WorkState.失败;
+                                        AOI[Aoi_Num[ID]].Flag = WorkState.失败;
                                     }
                                 }
                                 break;
                             default:
                                 // Any other flag value lets the AOI entry do its own work each
                                 // pass until that entry sets a result flag.
-                                AOI[XCu2OQbx1P[ID]].Work(current, AOI[rAoNWiVUv5], GroupIndex, ID, rAoNWiVUv5, nNN20cKaTe[ID]);
+                                AOI[Aoi_Num[ID]].Work(current, AOI[rAoNWiVUv5], GroupIndex, ID, rAoNWiVUv5, nNN20cKaTe[ID]);
                                 break;
                         }
                     }
                     if (S[ID][6] && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy)
                     {
-                        switch (Action[XCu2OQbx1P[ID]].Flag)
+                        switch (Action[OldAction[ID]].Flag)
                         {
                             case WorkState.成功:
-                                Action[XCu2OQbx1P[ID]].Flag = WorkState.无效;
+                                Action[OldAction[ID]].Flag = WorkState.无效;
                                 S[ID][6] = false;
                                 if (Start >= Continue_Obj[ID].Count - 1)
                                 {
@@ -584,7 +593,7 @@ namespace IxroNix.Dispensing.DisArc
                                 }
                                 break;
                             case WorkState.失败:
-                                Action[XCu2OQbx1P[ID]].Flag = WorkState.无效;
+                                Action[OldAction[ID]].Flag = WorkState.无效;
                                 ALM_Code(ID, DJ_ALM.外部条件异常);
                                 S[ID][6] = false;
                                 IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy = false;
@@ -594,16 +603,16 @@ namespace IxroNix.Dispensing.DisArc
                                 {
                                     if (Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0)
                                     {
-                                        Action[XCu2OQbx1P[ID]].Flag = WorkState.成功;
+                                        Action[OldAction[ID]].Flag = WorkState.成功;
                                     }
                                     else
                                     {
-                                        Action[XCu2OQbx1P[ID]].Flag = WorkState.失败;
+                                        Action[OldAction[ID]].Flag = WorkState.失败;
                                     }
                                 }
                                 break;
                             default:
-                                Action[XCu2OQbx1P[ID]].Work(obj2, Action[rAoNWiVUv5], GroupIndex, ID, rAoNWiVUv5, nNN20cKaTe[ID]);
+                                Action[OldAction[ID]].Work(obj2, Action[rAoNWiVUv5], GroupIndex, ID, rAoNWiVUv5, nNN20cKaTe[ID]);
                                 break;
                         }
                     }
@@ -647,7 +656,7 @@ namespace IxroNix.Dispensing.DisArc
             finally
             {
                 // The final alarm code is logged even if the shutdown steps threw an error.
-                LogCommand(ALM_Code(ID));
+                OnDisComplete(ALM_Code(ID));
             }
 
         }

@@ -1,17 +1,12 @@
 using System;
 using System.Threading;
 using IxroNix.Data;
-using IxroNix.Data.Method;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.Main.Tables;
 using IxroNix.YKM;
 using YKCat2;
-using YK_Export;
 using IxroNix.Control;
 using System.Windows.Forms;
 using Garretor.Repository;
-using IxroNix.Data.ReadExpendedData;
-using IxroNix.Data.Main.Vision;
 using IxroNix.Data.Main;
 using System.Runtime.CompilerServices;
 
@@ -65,9 +60,9 @@ namespace IxroNix.Dispensing.DisArc {
             // The target is the taught point plus the per-head offset plus the offset chosen by
             // EndDot.MoveSelect. For example, taught X 100, head offset 2.5 and selected offset
             // -0.3 command X 102.2. MoveSelect must be a valid index into each offset array.
-            cmdLinearMove.position.x = EndDot.Position.X + KyiNa06LtH[Num].X + MoveOffset[Num].X[EndDot.MoveSelect];
-            cmdLinearMove.position.y = EndDot.Position.Y + KyiNa06LtH[Num].Y + MoveOffset[Num].Y[EndDot.MoveSelect];
-            cmdLinearMove.position.z = EndDot.Position.Z + KyiNa06LtH[Num].Z + MoveOffset[Num].Z[EndDot.MoveSelect];
+            cmdLinearMove.position.x = EndDot.Position.X + lastPosition[Num].X + MoveOffset[Num].X[EndDot.MoveSelect];
+            cmdLinearMove.position.y = EndDot.Position.Y + lastPosition[Num].Y + MoveOffset[Num].Y[EndDot.MoveSelect];
+            cmdLinearMove.position.z = EndDot.Position.Z + lastPosition[Num].Z + MoveOffset[Num].Z[EndDot.MoveSelect];
             // The a and c values are sent as given, with no head or selection offset added.
             cmdLinearMove.position.a = EndDot.A;
             cmdLinearMove.position.c = EndDot.C;
@@ -137,7 +132,7 @@ namespace IxroNix.Dispensing.DisArc {
                 axis_mask = 36
             };
             cmdLinearMove.position.c = EndDot.C;
-            cmdLinearMove.position.z = EndDot.Position.Z + KyiNa06LtH[Num].Z + MoveOffset[Num].Z[EndDot.MoveSelect];
+            cmdLinearMove.position.z = EndDot.Position.Z + lastPosition[Num].Z + MoveOffset[Num].Z[EndDot.MoveSelect];
 
             if (Smooth) {
                 cmdLinearMove.buffer_mode = YKE_BUFFER_MODE.YK_LIMITED;
@@ -256,7 +251,7 @@ namespace IxroNix.Dispensing.DisArc {
                 mark = mark,
                 axis_mask = 04
             };
-            cmdLinearMove.position.z = EndDot.Position.Z + KyiNa06LtH[Num].Z + MoveOffset[Num].Z[EndDot.MoveSelect];
+            cmdLinearMove.position.z = EndDot.Position.Z + lastPosition[Num].Z + MoveOffset[Num].Z[EndDot.MoveSelect];
 
             if (Smooth) {
                 cmdLinearMove.buffer_mode = YKE_BUFFER_MODE.YK_LIMITED;

@@ -6,14 +6,12 @@ namespace IxroNix.Dispensing.DisArc
     using System.Runtime.CompilerServices;
     using global::IxroNix.YKM;
     using static global::IxroNix.Control.Main.Language;
-    using global::IxroNix.Control.Main.MessageBox;
     using global::IxroNix.Data.Main;
     using global::IxroNix.Data.Main.BaseStructure;
     using global::IxroNix.Dispensing.Dis;
     using global::IxroNix.Dispensing.Main;
     using global::IxroNix.DispensingEx;
-    using global::PlaneAlogrithm;
-    using global::PlaneAlogrithm.Trajectory;
+    using static global::IxroNix.Dispensing.Main.Trajectory;
     public partial class DispensingArc : DispensingArcEx
     {
         public struct DJ_Position
@@ -49,6 +47,8 @@ namespace IxroNix.Dispensing.DisArc
 
         public struct DJ_Init
         {
+            internal const string Root = "Init";
+
             public double MaxSpeed;
 
             public double MoveSpeed;
@@ -65,7 +65,7 @@ namespace IxroNix.Dispensing.DisArc
             {
                 // Only a node with the matching name and at least one child is read. Otherwise the
                 // struct is left untouched and false is returned.
-                if (Node.Name == L84vNH5Fot.H0uSRK2Fqk(28620) && Node.Nodes.Count > 0)
+                if (Node.Name == Root && Node.Nodes.Count > 0)
                 {
                     // Every field is reset to its default first, so settings missing from the node
                     // keep their defaults and not stale values.
@@ -113,7 +113,7 @@ namespace IxroNix.Dispensing.DisArc
                 TreeListNode treeListNode4 = new TreeListNode(L84vNH5Fot.H0uSRK2Fqk(101472), DisLanguage.AxixZSpeedMessage.String, AxixZSpeed, 2, 100.0, 0.01, L84vNH5Fot.H0uSRK2Fqk(17262));
                 // Corner distance uses three decimals and is limited to the range 0 to 1.
                 TreeListNode treeListNode5 = new TreeListNode(L84vNH5Fot.H0uSRK2Fqk(104636), DisLanguage.CornerDistanceMessage.String, CornerDistance, 3, 1.0, 0.0, L84vNH5Fot.H0uSRK2Fqk(17138));
-                return new TreeListNode(L84vNH5Fot.H0uSRK2Fqk(28620), L84vNH5Fot.H0uSRK2Fqk(101924) + CmdMessages.String[0] + L84vNH5Fot.H0uSRK2Fqk(31800), MyTreeListView.OperationType.None)
+                return new TreeListNode(Root, L84vNH5Fot.H0uSRK2Fqk(101924) + CmdMessages.String[0] + L84vNH5Fot.H0uSRK2Fqk(31800), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 0,
                     IsCommand = true,
@@ -237,6 +237,8 @@ namespace IxroNix.Dispensing.DisArc
 
         public partial struct DJ_Circular
         {
+            internal const string Root = "CircularNode";
+
             public double X;
 
             public double Y;
@@ -286,7 +288,7 @@ namespace IxroNix.Dispensing.DisArc
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, DispensingArc Dis)
             {
-                if (Node.Name == L84vNH5Fot.H0uSRK2Fqk(98196) && Node.Nodes.Count > 0)
+                if (Node.Name == Root && Node.Nodes.Count > 0)
                 {
                     // All fields are reset to defaults before reading, so any field the node does
                     // not contain keeps its default value.
@@ -319,49 +321,49 @@ namespace IxroNix.Dispensing.DisArc
                         {
                             C = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(5072))
+                        else if (text == "Diameter")
                         {
                             Diameter = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(9998))
+                        else if (text == "DisAngle")
                         {
                             DisAngle = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(103744))
+                        else if (text == "ValveDelay")
                         {
                             // The delays are stored as ints, so these values must hold a boxed
                             // int. A boxed double would throw here.
                             ValveDelay = (int)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(106826))
+                        else if (text == "StartDelay")
                         {
                             StartDelay = (int)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(106874))
+                        else if (text == "OnExtends")
                         {
                             OnExtends = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(106850))
+                        else if (text == "OffExtends")
                         {
                             OffExtends = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(3236))
+                        else if (text == "Speed")
                         {
                             Speed = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(106896))
+                        else if (text == "LiftDelay")
                         {
                             LiftDelay = (int)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(106918))
+                        else if (text == "ForwardLength")
                         {
                             ForwardLength = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(106948))
+                        else if (text == "ForwardLift")
                         {
                             ForwardLift = (double)current.Value;
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(104454))
+                        else if (text == "Z_Offset")
                         {
                             // If the value is not a double array, Z_Offset falls back to 12 zeros.
                             // The array that is found is shared by reference, not copied.
@@ -374,30 +376,30 @@ namespace IxroNix.Dispensing.DisArc
                                 Z_Offset = new double[12];
                             }
                         }
-                        else if (text == L84vNH5Fot.H0uSRK2Fqk(47342))
+                        else if (text == "BNode")
                         {
                             // The backtrack settings and the Z wait position are read from the
                             // children of a single nested group node.
                             foreach (TreeListNode current2 in current.Nodes)
                             {
                                 string text2 = current2.Name;
-                                if (text2 == L84vNH5Fot.H0uSRK2Fqk(101784))
+                                if (text2 == "BacktrackType")
                                 {
                                     BacktrackType = (BacktrackType)current2.Value;
                                 }
-                                else if (text2 == L84vNH5Fot.H0uSRK2Fqk(104688))
+                                else if (text2 == "BacktrackLength")
                                 {
                                     BacktrackLength = (double)current2.Value;
                                 }
-                                else if (text2 == L84vNH5Fot.H0uSRK2Fqk(104722))
+                                else if (text2 == "BacktrackGap")
                                 {
                                     BacktrackGap = (double)current2.Value;
                                 }
-                                else if (text2 == L84vNH5Fot.H0uSRK2Fqk(104750))
+                                else if (text2 == "BacktrackSpeed")
                                 {
                                     BacktrackSpeed = (double)current2.Value;
                                 }
-                                else if (text2 == L84vNH5Fot.H0uSRK2Fqk(106974))
+                                else if (text2 == "Z_WaitPosition")
                                 {
                                     Z_WaitPosition = (double)current2.Value;
                                 }

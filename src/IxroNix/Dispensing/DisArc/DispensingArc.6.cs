@@ -1,44 +1,22 @@
 using IxroNix.Data.Main;
-using IxroNix.Locate;
-using IxroNix.Viewport;
+using IxroNix.Data.Main.BaseStructure;
 using IxroNix.YKM;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms.Integration;
 using YKCat2;
-using Garretor.Recipe;
 using IxroNix.DispensingEx;
+using static IxroNix.Dispensing.Main.Trajectory;
 
 namespace IxroNix.Dispensing.DisArc {
-    public class DispensingArc : DispensingArcEx {
+    public partial class DispensingArc : DispensingArcEx {
 
         /// <summary>
         /// One circular dispensing command, given in machine units. Angles are in degrees, delays
         /// in ms, and speeds in mm/s.
         /// </summary>
-        public struct DJ_Circular {
-            public double X;
-            public double Y;
-            public double Z;
-            public double A;
-            public double C;
-            public double Diameter;
-            public double DisAngle;
-            public int ValveDelay;
-            public int StartDelay;
-            public double OnExtends;
-            public double OffExtends;
-            public double Speed;
-            public int LiftDelay;
-            public double ForwardLength;
-            public double ForwardLift;
-            public double[] Z_Offset;
-            public PlaneAlogrithm.Trajectory.BacktrackType BacktrackType;
-            public double BacktrackLength;
-            public double BacktrackGap;
-            public double BacktrackSpeed;
-            public double Z_WaitPosition;
+        public partial struct DJ_Circular {
 
             /// <summary>
             /// Builds the editable tree. Each leaf's name must match the field name, because
@@ -46,7 +24,7 @@ namespace IxroNix.Dispensing.DisArc {
             /// the editor's limits.
             /// </summary>
             public readonly TreeListNode ToNode(DispensingArc Dis) {
-                TreeListNode Node = new TreeListNode("CircularNode", $"{CmdMessages.String[1]},[{X:N3},{Y:N3},{Z:N3}]", OperationType.Move) {
+                TreeListNode Node = new TreeListNode("CircularNode", $"{CmdMessages.String[1]},[{X:N3},{Y:N3},{Z:N3}]", MyTreeListView.OperationType.Move) {
                     ImageIndex = 1, IsCommand = true, IsNotData = true, IsMove = true,
                     Nodes = {
                         new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"),
@@ -98,7 +76,7 @@ namespace IxroNix.Dispensing.DisArc {
                 ForwardLift = 0;
                 // Twelve presets at 30° spacing cover one full turn.
                 Z_Offset = new double[12];
-                BacktrackType = PlaneAlogrithm.Trajectory.BacktrackType.None;
+                BacktrackType = BacktrackType.None;
                 BacktrackLength = default;
                 BacktrackGap = 0;
                 BacktrackSpeed = 5;
@@ -125,7 +103,7 @@ namespace IxroNix.Dispensing.DisArc {
             /// while dispensing, then retract. The order of the queued moves is the order of
             /// execution, so reordering the calls changes the motion.
             /// </summary>
-            internal readonly void Circular(int C, int T, int i, DispensingArc Dis) {
+            internal readonly unsafe void Circular(int C, int T, int i, DispensingArc Dis) {
                 DJ_Position DotPos = new DJ_Position();
                 XYPosition CCD_Pos = new XYPosition();
                 XYPosition CCD_OperationPos = new XYPosition();
@@ -133,7 +111,7 @@ namespace IxroNix.Dispensing.DisArc {
                 XYZPosition MyPos = new XYZPosition();
                 CCD_Pos.X = X;
                 CCD_Pos.Y = Y;
-                Calculate.OperationPos(CCD_Pos, Dis.CCD_Pos(C), ref CCD_OperationPos);
+                Calculate.OperationPos(CCD_Pos, Dis.CCD_Pos(C), ref CCD_OperationPos, default);
                 double AA;
                 // Channel 0 mirrors the tilt and the radial offset compared with the other
                 // channel. The tilt sign and the sign of the half diameter always change together.
@@ -145,7 +123,7 @@ namespace IxroNix.Dispensing.DisArc {
                     CCD_Pos.X = Diameter / 2;
                 }
                 if (Dis.CCD_Pos(C).IsCalculateComplete) {
-                    CCD_Pos.Y = Z + YK_Controler.DisBase.Bit_Base[Dis.GroupIndex + C].CCD_Pos.Zp.FixedElementField;
+                    CCD_Pos.Y = Z + YK_Controler.DisBase.Bit_Base[Dis.GroupIndex + C].CCD_Pos.Zp[0];
                 } else {
                     CCD_Pos.Y = Z;
                 }
@@ -202,7 +180,7 @@ namespace IxroNix.Dispensing.DisArc {
                 // gives 5 / 3 / π × 360 ≈ 191 °/s.
                 Dis.CurrentDot[C].Vel = (Speed / Diameter / Math.PI) * 360;
                 Dis.Conti_CZ(C, T, Dis.CurrentDot[C], false, (uint)i);
-                YK_Controler.Line2(Dis.AxisX1[C], Dis.AxisY1[C], Dis.CurrentDot[C].PtPos.X, Dis.CurrentDot[C].PtPos.Y, (double)Dis.AxisX1[C].DotMaxVel, (YK_Controler.Posi_Mode)1);
+                YK_Controler.Line2(Dis.AxisX1[C], Dis.AxisY1[C], Dis.CurrentDot[C].PtPos.X, Dis.CurrentDot[C].PtPos.Y, *Dis.AxisX1[C].DotMaxVel, (YK_Controler.Posi_Mode)1);
 
                 Dis.BufDelay(C, StartDelay, (uint)i);
                 // With no opening extension, the valve opens before any rotation and ValveDelay
@@ -260,7 +238,7 @@ namespace IxroNix.Dispensing.DisArc {
                 // types continue it, and Plane types first drop by the gap at linear speed and
                 // then rotate.
                 switch (BacktrackType) {
-                case PlaneAlogrithm.Trajectory.BacktrackType.BackCross:
+                case BacktrackType.BackCross:
                     Dis.CurrentDot[C].Position.Z -= BacktrackGap;
                     Dis.CurrentDot[C].C -= BacktrackLength;
                     Dis.CurrentDot[C].Vel = (BacktrackSpeed / Diameter / Math.PI) * 360;
@@ -270,7 +248,7 @@ namespace IxroNix.Dispensing.DisArc {
                     Dis.CurrentDot[C].Position.Z = Z_WaitPosition + Dis.CamPos_Z(C);
                     Dis.Conti_CZ(C, T, Dis.CurrentDot[C], false, (uint)i);
                     break;
-                case PlaneAlogrithm.Trajectory.BacktrackType.PlaneCross:
+                case BacktrackType.PlaneCross:
                     Dis.CurrentDot[C].Position.Z -= BacktrackGap;
                     // In the Plane variants the gap move uses BacktrackSpeed unconverted, while
                     // the rotation after it uses the angular conversion.
@@ -284,7 +262,7 @@ namespace IxroNix.Dispensing.DisArc {
                     Dis.CurrentDot[C].Position.Z = Z_WaitPosition + Dis.CamPos_Z(C);
                     Dis.Conti_CZ(C, T, Dis.CurrentDot[C], true, (uint)i);
                     break;
-                case PlaneAlogrithm.Trajectory.BacktrackType.BackForward:
+                case BacktrackType.BackForward:
                     Dis.CurrentDot[C].Position.Z -= BacktrackGap;
                     Dis.CurrentDot[C].C += BacktrackLength;
                     Dis.CurrentDot[C].Vel = (BacktrackSpeed / Diameter / Math.PI) * 360;
@@ -294,7 +272,7 @@ namespace IxroNix.Dispensing.DisArc {
                     Dis.CurrentDot[C].Position.Z = Z_WaitPosition + Dis.CamPos_Z(C);
                     Dis.Conti_CZ(C, T, Dis.CurrentDot[C], false, (uint)i);
                     break;
-                case PlaneAlogrithm.Trajectory.BacktrackType.PlaneForward:
+                case BacktrackType.PlaneForward:
                     Dis.CurrentDot[C].Position.Z -= BacktrackGap;
                     Dis.CurrentDot[C].Vel = BacktrackSpeed;
                     Dis.Conti_CZ(C, T, Dis.CurrentDot[C], true, (uint)i);
@@ -329,6 +307,8 @@ namespace IxroNix.Dispensing.DisArc {
         }
 
         public partial struct DJ_Runway {
+            internal const string Root = "DJCNode";
+
             public double X1;
             public double Y1;
             public double X2;

@@ -25,7 +25,7 @@ namespace IxroNix.Dispensing.DisArc
 					Math.Round(X, 3),
 					Math.Round(Y, 3),
 					Math.Round(Z, 3)
-				}), OperationType.Move)
+				}), MyTreeListView.OperationType.Move)
 				{
 					ImageIndex = 5,
 					IsCommand = true,
@@ -39,7 +39,7 @@ namespace IxroNix.Dispensing.DisArc
 				// entries. With an empty AOI list the limit is -1.
 				treeListNode.Nodes.Add(new TreeListNode("Num", DisLanguage.NumMessage.String, Num, 0, (double)(Dis.AOI.Count - 1), 0.0, ""));
 				treeListNode.Nodes.Add(new TreeListNode("T_Num", DisLanguage.T_NumMessage.String, T_Num, 0, 999.0, 0.0, ""));
-				treeListNode.Nodes.Add(new TreeListNode("Light", DisLanguage.LightSelectMessage.String, (int)LightSelect, LightSelect.GetType(), LightSelectMessages.String));
+				treeListNode.Nodes.Add(new TreeListNode("LightSelect", DisLanguage.LightSelectMessage.String, (int)LightSelect, LightSelect.GetType(), LightSelectMessages.String));
 				treeListNode.Nodes.Add(new TreeListNode("Delay", DisLanguage.DelayMessage.String, Delay, 0, 100000.0, 0.0, "ms"));
 				// Dis.AOI[Num] is indexed directly, so Num must be within the AOI list here.
 				if (Dis.AOI[Num].Data != null)
@@ -105,7 +105,7 @@ namespace IxroNix.Dispensing.DisArc
 					Dis.AOI[Dis.Aoi_Num[GroupIndex]].Flag = IxroNix.Dispensing.Dis.Dispensing.State.执行;
 					xYPosition.X = X;
 					xYPosition.Y = Y;
-					Calculate.OperationPos(xYPosition, Dis.CCD_Pos(GroupIndex), out xYPosition2, default(BaseStructure.XYPosition));
+					Calculate.OperationPos(xYPosition, Dis.CCD_Pos(GroupIndex), ref xYPosition2, default(BaseStructure.XYPosition));
 					// This first line uses the offset of the MoveSelect still set by the previous
 					// step. MoveSelect changes only at the second move below.
 					Dis.DJ_Line[GroupIndex].Position.Z = Z + Dis.CamPos_Z(GroupIndex) - Dis.MoveOffset[GroupIndex].Z[Dis.DJ_Line[GroupIndex].MoveSelect];
@@ -118,7 +118,7 @@ namespace IxroNix.Dispensing.DisArc
 					Dis.DJ_Line[GroupIndex].Type = DJ_Type.AOI_Light;
 					Dis.DJ_Line[GroupIndex].Position.X = 0.0;
 					Dis.DJ_Line[GroupIndex].Position.Y = 0.0;
-					Dis.DJ_Line[GroupIndex].Position.Z = Z + Dis.CamPos_Z(GroupIndex) + YK_Controler.DisBase.Bit_Base[(int)(Dis.GroupIndex + GroupIndex)].CCD_Pos.Zp.FixedElementField;
+					Dis.DJ_Line[GroupIndex].Position.Z = Z + Dis.CamPos_Z(GroupIndex) + YK_Controler.DisBase.Bit_Base[(int)(Dis.GroupIndex + GroupIndex)].CCD_Pos.Zp[0];
 					// The target is the negated camera-relative position returned by OperationPos.
 					Dis.DJ_Line[GroupIndex].PtPos.X = -xYPosition2.X;
 					Dis.DJ_Line[GroupIndex].PtPos.Y = -xYPosition2.Y;

@@ -7,6 +7,8 @@ namespace IxroNix.Dispensing.DisArc
 	{
 		public partial struct DJ_Action
 		{
+			internal const string Root = "DJ_Action";
+
 			public int Num;
 
 			public double[] Data;

@@ -14,6 +14,8 @@ namespace IxroNix.Dispensing.DisArc
 		/// </summary>
 		public struct DJ_Altimetry
 		{
+			internal const string Root = "DJ_Altimetry";
+
 			public double X;
 
 			public double Y;
@@ -100,7 +102,7 @@ namespace IxroNix.Dispensing.DisArc
 					Math.Round(X, 3),
 					Math.Round(Y, 3),
 					Math.Round(Z, 3)
-				}), OperationType.Move)
+				}), MyTreeListView.OperationType.Move)
 				{
 					ImageIndex = 6,
 					IsCommand = true,
@@ -137,7 +139,7 @@ namespace IxroNix.Dispensing.DisArc
 				BaseStructure.XYPosition xYPosition2 = default(BaseStructure.XYPosition);
 				xYPosition.X = X;
 				xYPosition.Y = Y;
-				Calculate.OperationPos(xYPosition, Dis.CCD_Pos(GroupIndex), out xYPosition2, default(BaseStructure.XYPosition));
+				Calculate.OperationPos(xYPosition, Dis.CCD_Pos(GroupIndex), ref xYPosition2, default(BaseStructure.XYPosition));
 				Dis.DJ_Line[GroupIndex].Vel = Dis.DJINIT[GroupIndex].MoveSpeed * Dis.DJINIT[GroupIndex].MaxSpeed / 100.0;
 				// The approach Z uses the altimetry Z base minus the offset of the previous
 				// MoveSelect.

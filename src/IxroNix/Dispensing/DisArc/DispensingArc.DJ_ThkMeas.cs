@@ -14,6 +14,8 @@ namespace IxroNix.Dispensing.DisArc
 		/// </summary>
 		public struct DJ_ThkMeas
 		{
+			internal const string Root = "DJ_ThkMeas";
+
 			public double X;
 
 			public double Y;
@@ -117,7 +119,7 @@ namespace IxroNix.Dispensing.DisArc
 					Math.Round(X, 3),
 					Math.Round(Y, 3),
 					Math.Round(Z, 3)
-				}), OperationType.Move)
+				}), MyTreeListView.OperationType.Move)
 				{
 					ImageIndex = 6,
 					IsCommand = true,
@@ -160,7 +162,7 @@ namespace IxroNix.Dispensing.DisArc
 				double num2 = Diameter / 2.0 * Math.Sin(Angle * 3.1415926535897931 / 180.0);
 				xYPosition.X = X;
 				xYPosition.Y = Y;
-				Calculate.OperationPos(xYPosition, Dis.CCD_Pos(GroupIndex), out xYPosition2, default(BaseStructure.XYPosition));
+				Calculate.OperationPos(xYPosition, Dis.CCD_Pos(GroupIndex), ref xYPosition2, default(BaseStructure.XYPosition));
 				Dis.DJ_Line[GroupIndex].Vel = Dis.DJINIT[GroupIndex].MoveSpeed * Dis.DJINIT[GroupIndex].MaxSpeed / 100.0;
 				// The approach Z uses the altimetry Z base minus the offset of the previous
 				// MoveSelect. MoveSelect is switched only at the second move.
@@ -172,7 +174,7 @@ namespace IxroNix.Dispensing.DisArc
 				// The circle offset goes into Position, while PtPos keeps the centre point itself.
 				Dis.DJ_Line[GroupIndex].Position.X = num;
 				Dis.DJ_Line[GroupIndex].Position.Y = num2;
-				Dis.DJ_Line[GroupIndex].Position.Z = Z + Dis.CamPos_Z(GroupIndex) + YK_Controler.DisBase.Bit_Base[(int)(Dis.GroupIndex + GroupIndex)].CCD_Pos.Zp.FixedElementField;
+				Dis.DJ_Line[GroupIndex].Position.Z = Z + Dis.CamPos_Z(GroupIndex) + YK_Controler.DisBase.Bit_Base[(int)(Dis.GroupIndex + GroupIndex)].CCD_Pos.Zp[0];
 				Dis.DJ_Line[GroupIndex].PtPos.X = -xYPosition2.X;
 				Dis.DJ_Line[GroupIndex].PtPos.Y = -xYPosition2.Y;
 				Dis.DJ_Line[GroupIndex].Vel = Dis.DJINIT[GroupIndex].MoveSpeed * Dis.DJINIT[GroupIndex].MaxSpeed / 100.0;

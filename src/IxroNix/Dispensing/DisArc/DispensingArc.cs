@@ -5,27 +5,14 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Garretor.QuintinVision;
-using Garretor.Repository.CoreInterface.EntityFrameModel;
-using Garretor.Repository.CoreInterface.Model;
-using netDxf.Header;
-using PLC.Viewport.CCD;
-using IxroNix.Contol.Main.Error;
 using IxroNix.Control.Main;
 using static IxroNix.Control.Main.Language;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.PM.Model;
-using IxroNix.Data.Project;
-using IxroNix.Data.Project.Main;
-using IxroNix.Data.Project.Main.Runtime;
 using IxroNix.Dispensing.Main;
 using IxroNix.Dispensing.Main.Camera;
 using IxroNix.DispensingEx;
-using IxroNix.Repository;
 using IxroNix.YKM;
-using IxroNix.YKM.Conrtol;
-using TreeView;
 using YKCat2;
 
 namespace IxroNix.Dispensing.DisArc
@@ -129,8 +116,8 @@ namespace IxroNix.Dispensing.DisArc
             }
             // Camera position lists are written to file whenever a save is requested globally.
             IxroNix.Control.Main.Base.SaveWork += this.OnSaveWork;
-            IxroNix.Data.PLC.Work += this.FfqNvDIQwQ;
-            IxroNix.Data.PLC.Work += this.e0ENcicaoE;
+            IxroNix.Data.PLC.Work += this.OnWork0;
+            IxroNix.Data.PLC.Work += this.OnWork1;
             // Seed the last-applied offsets from element 1 of each head's MoveOffset, so a later
             // comparison starts with no change pending. This reads MoveOffset, which must already
             // be populated by the base constructor.
@@ -342,7 +329,7 @@ namespace IxroNix.Dispensing.DisArc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LineExtend(XYZPosition p1, XYZPosition p2, double mDistance, ref DJ_Position Result)
         {
-            double num = Calculate.GetDistance(p1, p2);
+            double num = IxroNix.Data.Main.Calculate.GetDistance(p1, p2);
             // Scale factor along p1→p2: with p1 at 0, p2 at 10 and mDistance 2, num2 is 1.2 and
             // the result lands at 12, two units past p2. A negative mDistance pulls the point back
             // toward p1. When p1 and p2 coincide the distance is zero and the result coordinates
@@ -439,33 +426,33 @@ namespace IxroNix.Dispensing.DisArc
 
         public Messages MoveOffsetMessages;
 
-        public static string[] LightSelectStr;
+        public static string[] LightSelectStr = GetEnumNames<LightSelect>();
 
-        public static string[] LightSelectStrE;
+        public static string[] LightSelectStrE = LightSelectStr;
 
-        public static string[] LightSelectStrJ;
+        public static string[] LightSelectStrJ = LightSelectStr;
 
-        public static string[] LightSelectStrK;
+        public static string[] LightSelectStrK = LightSelectStr;
 
-        public static string[] LightSelectStrV;
+        public static string[] LightSelectStrV = LightSelectStr;
 
-        public static string[] LightSelectStrT;
+        public static string[] LightSelectStrT = LightSelectStr;
 
-        public static Messages LightSelectMessages;
+        public static Messages LightSelectMessages = new Messages(LightSelectStr, LightSelectStrE, LightSelectStrJ, LightSelectStrK, LightSelectStrV, LightSelectStrT);
 
-        public static string[] CmdStr;
+        public static string[] CmdStr = { "Init", "Circular", "Line", "Vision", "Calculate", "AOI", "Altimetry", "ThkMeas", "Action", "Move", "AOI_Light", "T相机拍照", "ScanTip", "Delay", "RotationPush", "AOICustomAction", "Unknown", "None" };
 
-        public static string[] CmdStrE;
+        public static string[] CmdStrE = CmdStr;
 
-        public static string[] CmdStrJ;
+        public static string[] CmdStrJ = CmdStr;
 
-        public static string[] CmdStrK;
+        public static string[] CmdStrK = CmdStr;
 
-        public static string[] CmdStrV;
+        public static string[] CmdStrV = CmdStr;
 
-        public static string[] CmdStrT;
+        public static string[] CmdStrT = CmdStr;
 
-        public static Messages CmdMessages;
+        public static Messages CmdMessages = new Messages(CmdStr, CmdStrE, CmdStrJ, CmdStrK, CmdStrV, CmdStrT);
 
         private XYZPosition[] lastMoveOffset;
     }

@@ -1,6 +1,4 @@
-using ObjectListView;
 using IxroNix.Control;
-using IxroNix.Control.Style;
 using System;
 using System.Windows.Forms;
 
@@ -18,7 +16,7 @@ namespace IxroNix.Dispensing.DisArc
             public readonly TreeListNode ToNode(DispensingArc Dis)
             {
                 string name = DispensingArc.CmdMessages.String[2];
-                return new TreeListNode("DJ_Runway", string.Format("{0}({1:f3},{2:f3})-({3:f3},{4:f3}){5:f3}", new object[]
+                return new TreeListNode(Root, string.Format("{0}({1:f3},{2:f3})-({3:f3},{4:f3}){5:f3}", new object[]
                 {
                         "【" + name + "】",
                         Math.Round(this.X1, 3),
@@ -27,7 +25,7 @@ namespace IxroNix.Dispensing.DisArc
                         Math.Round(this.Y2, 3),
                         Math.Round(this.Z, 3)
 
-                }), IxroNix.DispensingEx.DispensingArcEx.OperationType.Move)
+                }), MyTreeListView.OperationType.Move)
                 {
                     ImageIndex = 2,
                     IsCommand = true,
@@ -41,7 +39,7 @@ namespace IxroNix.Dispensing.DisArc
                         new TreeListNode("Y2", "Y2", this.Y2, 3, Dis.Y_Max, Dis.Y_Min, "S_ReadOnly"),
                         new TreeListNode("Z" , "Z" , this.Z , 3, Dis.Z_Max, Dis.Z_Min, "S_ReadOnly"),
                         new TreeListNode("A" , "A" , this.A , 3, Dis.A_Max, Dis.A_Min, "S_Double3"),
-                        new TreeListNode("Dia", DisLanguage.DiameterMessage.String, this.Diameter, 3, 100,  0.1D, "S_ReadOnly"),
+                        new TreeListNode("Diameter", DisLanguage.DiameterMessage.String, this.Diameter, 3, 100,  0.1D, "S_ReadOnly"),
                         new TreeListNode("WaitDelay", DisLanguage.WaitDelayMessage.String, this.WaitDelay, 0, 10000, 0, "S_Int32"),
                         new TreeListNode("StartDelay", DisLanguage.StartDelayMessage.String, this.StartDelay, 0, 10000, 0, "S_Int32"),
                         new TreeListNode("OnAngle", DisLanguage.OnAngleMessage.String, this.OnAngle, 1, 360, 0, "S_Double3"),
@@ -86,6 +84,8 @@ namespace IxroNix.Dispensing.DisArc
 
         public struct DJ_Vision
         {
+            internal const string Root2 = "DJ_Vision";
+
             public double X;
             public double Y;
             public double Z;
@@ -171,7 +171,7 @@ namespace IxroNix.Dispensing.DisArc
                         Math.Round(this.Y, 3),
                         Math.Round(this.Z, 3)
 
-                }), IxroNix.DispensingEx.DispensingArcEx.OperationType.Move)
+                }), MyTreeListView.OperationType.Move)
                 {
                     ImageIndex = 3,
                     IsCommand = true,
@@ -296,6 +296,8 @@ namespace IxroNix.Dispensing.DisArc
 
         public struct DJ_Calculate
         {
+            internal const string Root = "DJ_Calculate";
+
             public int SavePos;
             
             public bool ToObj(TreeListNode Node)
@@ -378,6 +380,8 @@ namespace IxroNix.Dispensing.DisArc
 
         public partial struct DJ_AOI
         {
+            internal const string Root = "DJ_AOI";
+
             public double X;
             public double Y;
             public double Z;

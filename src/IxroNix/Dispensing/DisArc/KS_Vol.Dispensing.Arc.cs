@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using IxroNix.DispensingEx;
-using IxroNix.Control.Dialog;
 using static IxroNix.Control.Main.Language;
 using IxroNix.Control.Forms;
 using IxroNix.Control.Control;
 using static IxroNix.Data.PLC;
 using IxroNix.Data.Main;
-using IxroNix.Data.Main.Language_Cm;
-using IxroNix.Data.Main.RTF;
-using IxroNix.Dispensing.Dis.Dispensing;
-using IxroNix.Dispensing.Dis.Dispensing.Command;
-using IxroNix.Dispensing.Dis.Dispensing.Standard;
-using IxroNix.Dispensing.DisCommands;
+using static IxroNix.Dispensing.Dis.Dispensing;
 using System.Runtime.CompilerServices;
 
 namespace IxroNix.Dispensing.DisArc

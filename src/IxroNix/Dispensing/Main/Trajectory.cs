@@ -1415,7 +1415,8 @@ namespace IxroNix.Dispensing.Main
             Back,
             SquareBack,
             Forward,
-            SquareForward
+            SquareForward,
+            None = Normal, BackCross = Back, PlaneCross = SquareBack, BackForward = Forward, PlaneForward = SquareForward
         }
         public enum CircleType
         {
