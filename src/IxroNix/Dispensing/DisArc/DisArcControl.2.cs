@@ -70,8 +70,8 @@ namespace IxroNix.Dispensing.DisArc
         {
             // Show values are in seconds; one second is 1e7 ticks, so 90.5 becomes 905,000,000
             // ticks before formatting. The cast drops any fraction of a tick.
-            胶剩余.Text = PexiJkYfUT(92298) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶剩余时间Show.Value * 1e+7)).ToString(PexiJkYfUT(92318));
-            胶预热.Text = PexiJkYfUT(92342) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶预热时间Show.Value * 1e+7)).ToString(PexiJkYfUT(92318));
+            胶剩余.Text = PexiJkYfUT(92298) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶剩余时间Show.Value * 1e+7)).ToString();
+            胶预热.Text = PexiJkYfUT(92342) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶预热时间Show.Value * 1e+7)).ToString();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetGlueRemaining(object sender, MouseEventArgs e)

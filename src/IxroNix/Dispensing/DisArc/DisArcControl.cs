@@ -224,7 +224,7 @@ namespace IxroNix.Dispensing.DisArc
         private MyButton btnUse;
         private MyComboBox cb_ProjectNum;
         private MyButton btnRest;
-        public C_NdividualImage c_NdividualImage1;
+        public QuintinAvision.C_NdividualImage c_NdividualImage1;
         public PLCNumShow AxisBX1_Position;
         public Label label84;
         public PLCNumShow AxisBC_Position;

@@ -168,7 +168,7 @@ namespace IxroNix.Dispensing.DisArc
         private MyToolStrip toolToolStrip;
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OffsetEditForm));
+            System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(OffsetEditForm));
             this.offset = new System.Windows.Forms.Label();
             this.toolToolStrip = new IxroNix.Control.Control.MyToolStrip();
             this.toolStripDelete = new System.Windows.Forms.ToolStripButton();
