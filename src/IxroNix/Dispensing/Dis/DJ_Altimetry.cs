@@ -1,6 +1,5 @@
 using BrightIdeasSoftware;
 using HelixToolkit.Wpf.SharpDX;
-using Garretor.Repository.WindowCopyData;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.DispensingEx;
@@ -25,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool ToObj(TreeListNode Node, Dispensing Dis)
 			{
-				if (Node.Name == "Altimetry" && Node.Nodes.Count > 0)
+				if (Node.Name == StringTable.Get(63336) && Node.Nodes.Count > 0)
 				{
 					Init();
 					foreach (TreeListNode Nd in Node.Nodes)
@@ -92,7 +91,7 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public readonly TreeListNode ToNode(Dispensing Dis)
 			{
-				TreeListNode node = new TreeListNode("Altimetry", string.Format("{0}(X:{1:F3},Y:{2:F3},Z:{3:F3})", "步骤--" + CmdMessages.String[21] + ":", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
+				TreeListNode node = new TreeListNode(StringTable.Get(63336), string.Format("{0}(X:{1:F3},Y:{2:F3},Z:{3:F3})", "步骤--" + CmdMessages.String[21] + ":", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
 				{
 					ImageIndex = 21,
 					IsCommand = true,
@@ -238,24 +237,24 @@ namespace IxroNix.Dispensing.Dis
 			/// point.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal readonly unsafe void AddToBuffer(int Index, Dispensing Dis)
+			internal readonly unsafe void Execute(int Index, Dispensing Dis)
 			{
 				Dis.CurrIndex = Index;
 				XYZPosition OffsetNewPos = default;
 				XYZCPosition CameraPos = default;
 
 				//将当前的灌胶命令从Table转到Camra坐标
-				OffsetNewPos.X = (X + Dis.GetOffsetX() + Dis.PosOffset.X);
-				OffsetNewPos.Y = (Y + Dis.GetOffsetY() + Dis.PosOffset.Y);
+				OffsetNewPos.X = (X + Dis.GetOffsetX() + Dis.CurrOffset.X);
+				OffsetNewPos.Y = (Y + Dis.GetOffsetY() + Dis.CurrOffset.Y);
 				// Modes below PZ add the camera's Z offset; modes from PZ to XYAC leave it out. A
 				// mode above XYAC leaves Z at zero.
 				if (Dis.Mode < TableMode.PZ)
 				{
-					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.PosOffset.Z + Dis.CamPos_Z);
+					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z);
 				}
 				else if (Dis.Mode <= TableMode.XYAC)
 				{
-					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.PosOffset.Z);
+					OffsetNewPos.Z = (Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z);
 				}
 				// Converts the offset table position into the camera position using the CCD
 				// position.

@@ -26,7 +26,7 @@ namespace IxroNix.Dispensing.Dis
             public readonly TreeListNode ToNode(Dispensing Dis)
             {
                 TreeListNode Nodes, Node;
-                Nodes = new TreeListNode("MoveLine", string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[5], Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
+                Nodes = new TreeListNode(StringTable.Get(30320), string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[5], Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), MyTreeListView.OperationType.CanImport)
                 {
                     ImageIndex = 5,
                     IsCommand = true,
@@ -152,21 +152,21 @@ namespace IxroNix.Dispensing.Dis
                 // The commanded X and Y are the stored point plus the table value and the shared
                 // XYZ offset. For example, X = 10, X_Value = 2 and XYZ_Offset.X = 0.5 gives 12.5
                 // before the position calculation.
-                XYZPosition.X = X + Dis.X_Value + Dis.XYZ_Offset.X;
-                XYZPosition.Y = Y + Dis.Y_Value + Dis.XYZ_Offset.Y;
+                XYZPosition.X = X + Dis.GetOffsetX() + Dis.CurrOffset.X;
+                XYZPosition.Y = Y + Dis.GetOffsetY() + Dis.CurrOffset.Y;
                 switch (Dis.Mode)
                 {
                     case TableMode._2_Axis_With_Rotary_Table:
                     case TableMode._3_Axis_With_Rotary_Table:
                     case TableMode._4_Axis:
-                        XYZPosition.Z = Z + Dis.Z_Value + Dis.ZOffset + Dis.XYZ_Offset.Z;
+                        XYZPosition.Z = Z + Dis.GetOffsetZ() + Dis.ZOffset + Dis.CurrOffset.Z;
                         break;
                     default:
                         // Only layouts ordered below the rotary-table layouts get the camera Z
                         // position (CamPos_Z) added. The three rotary and 4-axis layouts use only
                         // the Z value, ZOffset and XYZ offset.
                         if (Dis.Mode < TableMode._2_Axis_With_Rotary_Table)
-                            XYZPosition.Z = Z + Dis.Z_Value + Dis.XYZ_Offset.Z + Dis.CamPos_Z + Dis.ZOffset;
+                            XYZPosition.Z = Z + Dis.GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
                         break;
                 }
 
@@ -203,11 +203,11 @@ namespace IxroNix.Dispensing.Dis
                 Dis.DJ.MoveSelect = Dis.MoveOffset.Num;
                 // TimeDistRate is zeroed before every line move so the move is not affected by a
                 // value left by an earlier command.
-                Dis.Vel_Tmp.TimeDistRate = 0;
+                Dis.CurrActuate.TimeDistRate = 0;
 
                 // LastPos is recorded from StartDot and the target before the move is queued, so
                 // it reflects this command even while the buffer is still running.
-                Dis.LastPos = new(Dis.StartDot, Dis.DJ);
+                Dis.LastSegment = new(Dis.StartDot, Dis.DJ);
                 Dis.Conti_Line(Dis.DJ, Smooth, (uint)Index);
                 // The end delay is queued only when it is positive, and it carries the same index
                 // as the line, so it runs after this move in the buffer.
@@ -249,7 +249,7 @@ namespace IxroNix.Dispensing.Dis
                     Position = [];
                 // Only a node named MoveLines with children is read; anything else returns false
                 // and leaves the data unchanged.
-                if (Node.Name == "MoveLines" && Node.Nodes.Count > 0)
+                if (Node.Name == StringTable.Get(30342) && Node.Nodes.Count > 0)
                 {
                     Position.Clear();
                     // Init clears the previous points and settings, so values missing from the
@@ -348,7 +348,7 @@ namespace IxroNix.Dispensing.Dis
                 // show and the Dots node is never empty.
                 if (Position.Count == 0)
                     Position.Add(new BaseStructure.XYZABCPosition());
-                Nodes = new TreeListNode("MoveLines", string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[6], Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), MyTreeListView.OperationType.None)
+                Nodes = new TreeListNode(StringTable.Get(30342), string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[6], Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), MyTreeListView.OperationType.None)
                 {
                     ImageIndex = 6,
                     IsCommand = true,

@@ -1,12 +1,8 @@
-using Garretor.DXFParser.BlockGraphics;
-using Garretor.DXFParser.Vectors;
 using Garretor.Repository;
-using IxroNix.Control.Myc;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Main.Messages;
 using IxroNix.Data;
 using IxroNix.DispensingEx;
-using IxroNix.YKM.Group;
+using static IxroNix.YKM.Group;
 using System;
 using static IxroNix.Dispensing._Common;
 
@@ -484,7 +480,7 @@ namespace IxroNix.Dispensing.Dis
                                 Distance = (double)Child.Value;
                                 break;
                             case "AxisMode":
-                                AxisMode = (ExtAxisMode)Child.Value;
+                                AxisMode = (ExtAxisMode)(int)Child.Value;
                                 break;
                             case "PositionDistance":
                                 PositionDistance = (double)Child.Value;
