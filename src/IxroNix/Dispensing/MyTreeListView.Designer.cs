@@ -571,7 +571,8 @@ namespace IxroNix.Dispensing
             CanImport,
             Dots,
             Text,
-            Move
+            Move,
+            Calibration
         }
     }
 }
