@@ -12,28 +12,31 @@ internal static class HiddenKey
     internal static byte[] Bytes([CallerMemberName] string key = "") => Encoding.UTF8.GetBytes(Of(key));
 }
 
-public static class Resources
+namespace IxroNix.Dispensing.DisArc
 {
-    public static byte[] DisArc_DispensingArc_Obj() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_1() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_2() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_3() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_4() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_5() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_6() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_7() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_8() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_9() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_10() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_11() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_12() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_13() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_14() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_15() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_16() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_Obj_17() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_lR2NySIVIK() => HiddenKey.Bytes();
-    public static byte[] DisArc_DispensingArc_RstBusy() => HiddenKey.Bytes();
+    public static class Resources
+    {
+        public static byte[] DisArc_DispensingArc_Obj() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_1() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_2() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_3() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_4() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_5() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_6() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_7() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_8() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_9() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_10() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_11() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_12() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_13() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_14() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_15() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_16() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_Obj_17() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_lR2NySIVIK() => HiddenKey.Bytes();
+        public static byte[] DisArc_DispensingArc_RstBusy() => HiddenKey.Bytes();
+    }
 }
 
 public static class L84vNH5Fot

@@ -194,6 +194,7 @@ namespace YKCat2
             {
                 GroupState s = Group(g);
                 s.Started = s.Queue.Count > 0;
+                s.Paused = false;
             }
             if (AutoRun) Run(g);
             return YKE_RESULT_CODE.YKE_OK;

@@ -17,7 +17,7 @@ namespace IxroNix.DispensingEx
     /// 圆弧点胶工站的基类：两个胶头（Num 0/1）各占一个轴组（GroupIndex + Num），
     /// 轴、偏移、视觉/测高结果表、报警与示教移动（Go）。
     /// X/Z 轴按 Cam_Dis 取（0 相机侧，1 胶阀侧），Y/A/C/X1/Y1 按胶头取。
-    /// 工站按创建顺序占用轴组 0-1, 2-3 ...，每个工站在卡上占 14 个轴。
+    /// 工站按创建顺序自最后的轴组向前占用（30-31, 28-29 ...），轴也自卡的末尾向前每个工站占 14 个。
     /// </summary>
     public unsafe class DispensingArcEx
     {
@@ -48,11 +48,11 @@ namespace IxroNix.DispensingEx
         public double Go_X, Go_Y, Go_Z, Go_X1, Go_Y1, Go_A, Go_C;
         public DJ_Type Go_Type = DJ_Type.None;
         /// <summary>同轴光源、背光光源。</summary>
-        public BoolClass 同轴光源HR = new BoolClass(), 背光光源HR = new BoolClass();
+        public BoolClass 同轴光源HR, 背光光源HR;
         /// <summary>A 轴旋转中心（X, Z），按胶头。</summary>
-        public DoubleClass[] L轴线偏移X = { new DoubleClass(), new DoubleClass() }, L轴线偏移Z = { new DoubleClass(), new DoubleClass() };
+        public DoubleClass[] L轴线偏移X, L轴线偏移Z;
         /// <summary>胶水剩余时间、预热时间（秒）。</summary>
-        public DoubleClass L胶剩余时间Show = new DoubleClass(), L胶预热时间Show = new DoubleClass();
+        public DoubleClass L胶剩余时间Show, L胶预热时间Show;
         public BoolClass InterlockLinkUnLock;
         public InterlockArcClass InterlockLink;
         public InterlockArcClass.DisNo DisNo;
@@ -63,11 +63,20 @@ namespace IxroNix.DispensingEx
         {
             this.ProcessName = ProcessName;
             int Index = Count++ % (YK_Controler.Card.Axis.Length / 14);
-            GroupIndex = (uint)(Index * 2);
-            YK_Axis[] Axis(int First) => new[] { YK_Controler.Card.Axis[Index * 14 + First], YK_Controler.Card.Axis[Index * 14 + First + 1] };
+            GroupIndex = (uint)(YK_Controler.GroupCount - 2 - Index * 2);
+            int Base = YK_Controler.Card.Axis.Length - 14 * (Index + 1);
+            YK_Axis[] Axis(int First) => new[] { YK_Controler.Card.Axis[Base + First], YK_Controler.Card.Axis[Base + First + 1] };
             AxisX = Axis(0); AxisZ = Axis(2); AxisY = Axis(4); AxisA = Axis(6); AxisC = Axis(8); AxisX1 = Axis(10); AxisY1 = Axis(12);
             Valve = new[] { new YK_Y((byte)GroupIndex, 0), new YK_Y((byte)(GroupIndex + 1), 0) };
             CCD_Pos_List = new[] { new CCD_PosList(this, 0), new CCD_PosList(this, 1) };
+            // 寄存器：保持位区第 1000 + GroupIndex 字；数据寄存器区自 2000 + GroupIndex * 20 起，每个实数两字。
+            同轴光源HR = new BoolClass(PLC.WHRBase, 1000 + GroupIndex);
+            背光光源HR = new BoolClass(PLC.WHRBase, 1000 + GroupIndex + 0.01);
+            DoubleClass Real(int Offset) => new DoubleClass(PLC.DTBase, PLC.DT_Type.REAL, (ushort)(2000 + GroupIndex * 20 + Offset), 3);
+            L轴线偏移X = new[] { Real(0), Real(2) };
+            L轴线偏移Z = new[] { Real(4), Real(6) };
+            L胶剩余时间Show = Real(8);
+            L胶预热时间Show = Real(10);
         }
 
         ref YK_DisBit Bit(int Num) => ref YK_Controler.DisBase.Bit_Base[GroupIndex + Num];

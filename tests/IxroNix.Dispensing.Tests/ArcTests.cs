@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using IxroNix.Control.Forms;
+using IxroNix.Data;
+using IxroNix.Data.Main;
+using IxroNix.Dispensing.DisArc;
+using IxroNix.Dispensing.Main;
+using IxroNix.Dispensing.Main.Camera;
+using IxroNix.DispensingEx;
+using IxroNix.YKM;
+using Xunit;
+using YKCat2;
+
+namespace IxroNix.Dispensing.Tests
+{
+    using PLC = IxroNix.Data.PLC;
+
+    [Collection("Machine")]
+    public class ArcTests
+    {
+        static readonly DispensingArc Unit;
+
+        static ArcTests()
+        {
+            string old = IxroNix.Control.Main.Base.AppDataPath;
+            IxroNix.Control.Main.Base.AppDataPath = Path.Combine(Path.GetTempPath(), "ArcTests" + Guid.NewGuid().ToString("N"));
+            DispensingArc.Dis_db = new Dis_db("DisArc", 1);
+            Unit = new DispensingArc("Arc", new BoolClass(), new InterlockArcClass(), default);
+            IxroNix.Control.Main.Base.AppDataPath = old;
+            Unit.AOI.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("AOI")));
+            Unit.GetAltimetry += (d, thk, angle, tol) => new DispensingArcEx.AltimetryStatic { IsEn = true, Value = tol / 2 };
+            DispensingArc.Dis.Add(Unit);
+            if (Camera.Cam == null) Camera.Init();
+        }
+
+        static ref YK_DisBit Bit => ref YK_Controler.DisBase.Bit_Base[Unit.GroupIndex];
+
+        static object Call(object target, string name, params object[] args) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+
+        /// <summary>Runs act while a timer answers every modal dialog (confirmations, pads) with OK after prepare.</summary>
+        static void AnswerOk(Action act, Action<Form> prepare = null)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        prepare?.Invoke(f);
+                        if (f is PadForm pad) pad.Confirm(); else f.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        static DisArcEdit NewEditor(long id)
+        {
+            PLC.CurrentID = id;
+            PLC.User = PLC.UserClass.Engineer;
+            PLC.Manual[Unit.ProgramNum] = true;
+            var form = new Form();
+            var edit = new DisArcEdit { Dis = Unit, Dock = DockStyle.Fill };
+            form.Controls.Add(edit);
+            form.Show();
+            edit.Init();
+            return edit;
+        }
+
+        static void Insert(DisArcEdit edit, params string[] handlers)
+        {
+            foreach (string h in handlers)
+            {
+                edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes.Last();
+                AnswerOk(() => Call(edit, h, null, EventArgs.Empty));
+            }
+        }
+
+        static void DoubleClick(DisArcEdit edit, TreeListNode node)
+        {
+            node.Parent.Expand();
+            var e = new CellClickEventArgs();
+            typeof(CellClickEventArgs).GetProperty("ClickCount").SetValue(e, 2);
+            typeof(CellClickEventArgs).GetProperty("Item").SetValue(e, edit.treeView1.ModelToItem(node));
+            Call(edit.treeView1, "TreeListView_CellClick", edit.treeView1, e);
+        }
+
+        static bool WaitIdle()
+        {
+            var sw = Stopwatch.StartNew();
+            while (Unit.Busy(0) && sw.ElapsedMilliseconds < 10000) { Thread.Sleep(10); }
+            return !Unit.Busy(0);
+        }
+
+        [Fact]
+        public void ProgramMadeInEditorIsSavedReadBackAndRunOnTheController()
+        {
+            DisArcEdit edit = NewEditor(101);
+            Insert(edit, "BAddCircular_Click", "BAddDelay_Click", "BAddVision_Click", "BAddAOIVision_Click", "BAddAltimetry_Click");
+            TreeListNode circle = edit.treeView1.Nodes[0].Nodes[1];
+            circle.Nodes.First(n => n.Name == "Z_Offset").Value = Enumerable.Range(0, 12).Select(i => i * 0.01).ToArray();
+            edit.Write_db();
+
+            List<object> read = Unit.GetCommands(Unit.EditNum);
+            Assert.Equal(new[] { typeof(DispensingArc.DJ_Init), typeof(DispensingArc.DJ_Circular), typeof(DispensingArc.DJ_Vision), typeof(DispensingArc.DJ_AOI), typeof(DispensingArc.DJ_Altimetry) }, read.Select(o => o.GetType()));
+            var c = (DispensingArc.DJ_Circular)read[1];
+            Assert.Equal(0.11, c.Z_Offset[11]);
+
+            ProCon.Reset();
+            PLC.PLCRun = true;
+            Bit.UseNum = Unit.EditNum;
+            Bit.ValveEN = true;
+            Unit.VisionSimulation = Unit.AoiSimulation = true;
+            DispensingArcEx.DJ_ALM alarm = DispensingArcEx.DJ_ALM.运行出错;
+            DispensingArc.DisCompleteEventHandler done = (d, a) => alarm = a;
+            Unit.DisComplete += done;
+            Bit.RunEn = true;
+            PLC.Scan();
+            Assert.True(WaitIdle());
+            Unit.DisComplete -= done;
+            Assert.Equal(DispensingArcEx.DJ_ALM.无报警, alarm);
+            Assert.False(Bit.RunEn);
+
+            // The circle turns C from its start through DisAngle + both extensions in 30° steps, each with Z corrected for its angle.
+            List<object> sent = ProCon.Group(Unit.GroupIndex).Sent;
+            var turn = sent.OfType<YKS_MoveLinearAbsoluteConfig>().Where(m => m.axis_mask == 36).ToList();
+            double z0 = turn[0].position.z;
+            for (int q = 1; q <= 21; q++)
+            {
+                Assert.Equal(c.C + q * 30, turn[q].position.c, 6);
+                Assert.Equal(z0 + c.Get_Z_Offset(c.C + q * 30) - c.Get_Z_Offset(c.C), turn[q].position.z, 6);
+            }
+            var valve = sent.OfType<YKS_GroupDoConfig>().ToList();
+            Assert.Equal(new[] { (YKE_BOOL.YKE_BOOL_TRUE, c.OnExtends), (YKE_BOOL.YKE_BOOL_FALSE, c.OnExtends + c.DisAngle) }, valve.Select(v => (v.value, v.time_dist_rate)));
+            Assert.True(Unit.CCD_Pos_List[0].Bit_Base[0].OK);
+        }
+
+        [Fact]
+        public void ValuesEditedThroughThePadsAreSavedAndTheGoPositionIsTaught()
+        {
+            DisArcEdit edit = NewEditor(104);
+            Insert(edit, "BAddCircular_Click");
+            TreeListNode circle = edit.treeView1.Nodes[0].Nodes[1];
+            AnswerOk(() => DoubleClick(edit, circle.Nodes.First(n => n.Name == "Diameter")), f => ((TextBox)f.Controls.Find("value", true)[0]).Text = "4");
+            AnswerOk(() => DoubleClick(edit, circle.Nodes.First(n => n.Name == "Z_Offset")), f => ((NumericUpDown)f.Controls.Find("NUDMeasH", true)[0]).Value = 0.05m);
+            edit.Write_db();
+            var c = (DispensingArc.DJ_Circular)Unit.GetCommands(Unit.EditNum)[1];
+            Assert.Equal(4.0, c.Diameter);
+            Assert.Equal(0.05, c.Z_Offset[0]);
+
+            // Selecting the step teaches its position; holding Go moves head 0 there (X1/Y1 negated, Z above the camera height).
+            edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[0];
+            Application.DoEvents();
+            edit.treeView1.SelectedObject = circle;
+            Application.DoEvents();
+            Assert.Equal(DispensingArcEx.DJ_Type.Circular, Unit.Go_Type);
+            Assert.Equal(-2 * Math.Cos(c.A * Math.PI / 180), Unit.Go_X, 9);
+            Unit.Go_X1 = 1.5;
+            ProCon.Reset();
+            Call(edit, "Go_MouseDown", null, null);
+            Assert.Equal(-1.5, Unit.AxisX1[0].Position, 9);
+            Assert.Equal(Unit.Go_X, Unit.AxisX[Unit.EditNum].Position, 9);
+            Assert.Equal(Unit.Go_C, Unit.AxisC[0].Position, 9);
+        }
+
+        [Fact]
+        public void UndoAndRedoRestoreTheTree()
+        {
+            DisArcEdit edit = NewEditor(102);
+            int before = edit.treeView1.Nodes[0].Nodes.Count;
+            Insert(edit, "BAddVision_Click");
+            Assert.Equal(before + 1, edit.treeView1.Nodes[0].Nodes.Count);
+            Call(edit, "Undo_Click", null, EventArgs.Empty);
+            Assert.Equal(before, edit.treeView1.Nodes[0].Nodes.Count);
+            Call(edit, "Redo_Click", null, EventArgs.Empty);
+            Assert.Equal(before + 1, edit.treeView1.Nodes[0].Nodes.Count);
+            Assert.Equal(DispensingArc.DJ_Vision.Root2, edit.treeView1.Nodes[0].Nodes.Last().Name);
+        }
+
+        [Fact]
+        public void BacktrackVariantsRetractAlongTheirPath()
+        {
+            PLC.PLCRun = true;
+            Unit.DJINIT[0].Init(Unit);
+            var c = new DispensingArc.DJ_Circular();
+            c.Init(Unit);
+            c.BacktrackGap = 0.5;
+            c.BacktrackLength = 20;
+            // (C change, Z change) of each move after the dispense, up to the lift to the wait height.
+            var expected = new Dictionary<Trajectory.BacktrackType, (double, double)[]>
+            {
+                { Trajectory.BacktrackType.BackCross, new[] { (-20.0, -0.5) } },
+                { Trajectory.BacktrackType.PlaneCross, new[] { (0.0, -0.5), (-20.0, 0.0) } },
+                { Trajectory.BacktrackType.BackForward, new[] { (20.0, -0.5) } },
+                { Trajectory.BacktrackType.PlaneForward, new[] { (0.0, -0.5), (20.0, 0.0) } },
+                { Trajectory.BacktrackType.None, new[] { (0.0, -0.5) } },
+            };
+            foreach (var pair in expected)
+            {
+                ProCon.Reset();
+                c.BacktrackType = pair.Key;
+                c.Circular(0, 1, 0, Unit);
+                var moves = ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Where(m => m.axis_mask == 36).ToList();
+                int end = moves.FindIndex(m => m.position.c == c.C + c.DisAngle + c.OnExtends + c.OffExtends) + 1; // the end point is queued twice
+                var steps = moves.Skip(end + 1).Take(pair.Value.Length + 1).ToList();
+                var prev = moves[end];
+                for (int i = 0; i < pair.Value.Length; i++)
+                {
+                    Assert.Equal(pair.Value[i], (steps[i].position.c - prev.position.c, Math.Round(steps[i].position.z - prev.position.z, 6)));
+                    prev = steps[i];
+                }
+                Assert.Equal(c.Z_WaitPosition + Unit.CamPos_Z(0), steps.Last().position.z, 6);
+                Assert.Equal(prev.position.c, steps.Last().position.c);
+            }
+        }
+
+        [Fact]
+        public void ZOffsetIsInterpolatedBetweenThe30DegreePresetsAndWraps()
+        {
+            var c = new DispensingArc.DJ_Circular();
+            c.Init(Unit);
+            c.Z_Offset[2] = 0.2;
+            c.Z_Offset[3] = 0.4;
+            c.Z_Offset[11] = 0.6;
+            Assert.Equal(0.3, c.Get_Z_Offset(75), 9);
+            Assert.Equal(0.3, c.Get_Z_Offset(75 + 720), 9);
+            Assert.Equal(0.3, c.Get_Z_Offset(345), 9);
+            Assert.Equal(0.6, c.Get_Z_Offset(330), 9);
+        }
+
+        [Fact]
+        public void PauseResumeAndStopDuringARun()
+        {
+            DisArcEdit edit = NewEditor(103);
+            Insert(edit, "BAddCircular_Click", "BAddVision_Click");
+            edit.Write_db();
+            ProCon.Reset();
+            ProCon.AutoRun = false;
+            try
+            {
+                PLC.PLCRun = true;
+                Bit.UseNum = Unit.EditNum;
+                Assert.True(Unit.Run(0, 1));
+                var sw = Stopwatch.StartNew();
+                while (!Unit.S[0][2] && sw.ElapsedMilliseconds < 5000) { Thread.Sleep(10); }
+                Assert.True(Unit.S[0][2]);
+                Assert.NotEmpty(ProCon.Group(Unit.GroupIndex).Queue);
+                // Pause closes the valve and holds the group; Resume restores both.
+                Unit.Valve[0].Out = true;
+                Unit.Pause(0);
+                Assert.True(ProCon.Group(Unit.GroupIndex).Paused);
+                Assert.False(Unit.Valve[0].Out);
+                Unit.Resume(0);
+                Assert.False(ProCon.Group(Unit.GroupIndex).Paused);
+                Assert.True(Unit.Valve[0].Out);
+                Unit.Stop(0);
+                Assert.True(WaitIdle());
+                Assert.Empty(ProCon.Group(Unit.GroupIndex).Queue);
+                Assert.DoesNotContain(true, Unit.S[0]);
+                Assert.False(Unit.Valve[0].Out);
+            }
+            finally
+            {
+                ProCon.AutoRun = true;
+            }
+        }
+    }
+}
