@@ -2,20 +2,14 @@ using BrightIdeasSoftware;
 using EHelper;
 using HelixToolkit.Wpf.SharpDX;
 using netDxf;
-using netDxf.Header;
 using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
 using IxroNix.Control.Control;
 using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.PLCAlarm;
-using IxroNix.Data.Sys;
 using IxroNix.DispensingEx;
-using IxroNix.DispensingEx.Common;
 using IxroNix.YKM;
-using IxroNix.YKM.UI;
-using IxroNix.YKM.Unit_Model;
 using SharpDX;
 using System;
 using System.Collections.Generic;
@@ -25,8 +19,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
-using static netDxf.Header.HeaderVariables;
 using Point = System.Drawing.Point;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 using Vector = System.Drawing.Point;
@@ -38,7 +30,7 @@ namespace IxroNix.Dispensing.Dis
         #region 窗体加载/释放
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DisEdit_Load(object a, EventArgs b)
+        private unsafe void RefreshEnabled_Tick(object a, EventArgs b)
         {
             // Commands that edit the program need a user level of at least UserDJ; the other flags
             // are read for this program's station only.
@@ -67,7 +59,7 @@ namespace IxroNix.Dispensing.Dis
             SGGgpUlUkP.Visible = zv0gQ5cLFT.Visible;
             QrHgPRFYkE.Visible = result & manual && !Dis.Busy;
             IdZg7mUUme.Visible = QrHgPRFYkE.Visible;
-            YbLEYSalmR.Enabled = result;
+            contextMenuStrip1.Enabled = result;
 
             // Paste stays disabled while the copy buffer is empty.
             ghi6W8AMr2.Enabled = result & manual && !Dis.Busy && CopyStr.Count > 0;
@@ -155,7 +147,7 @@ namespace IxroNix.Dispensing.Dis
                 buVgVTlinb.Enabled = false;
             }
             fr7gUA2SnQ.Text = "当前加工点数:" + this.Dis.CurMark;
-            ei264OEMxc.Text = "系统报警:" + hdUECPkclA.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
+            ei264OEMxc.Text = "系统报警:" + EnumHelper.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
 
             // Outside automatic mode and while the station is idle, the needle model follows the
             // live axis values, and its colour shows the first valve: orange-red when the output
@@ -210,18 +202,18 @@ namespace IxroNix.Dispensing.Dis
                 // The overlay is placed only once per run, when its centre is still zero and the
                 // camera position has finished calculating; it is shifted by the negated XY offset
                 // and rotated by C converted from radians, for example π/2 gives -90 degrees.
-                if (View3D.Overlays["Imag"].Center.Length <= 0 && Dis.Busy && ShowRunCurve && Dis.CCD_Pos.IsCalculateComplete && View3D.Overlays.Children.Count > 0)
+                if (View3D.Overlays["Imag"].Center.Length <= 0 && Dis.Busy && ShowRunCurve && Dis.CCD_Pos->IsCalculateComplete && View3D.Overlays.Children.Count > 0)
                 {
                     XYZPosition XYZ = new XYZPosition();
-                    Calculate.OperationPos(new XYZPosition(), Dis.CCD_Pos, ref XYZ);
-                    View3D.Overlays["Imag"].Center.UpdataPosition(-XYZ.X, -XYZ.Y, 0, 0, 0, -Dis.CCD_Pos.XYC.C * 180 / Math.PI);
+                    Calculate.OperationPos(new XYZPosition(), *Dis.CCD_Pos, ref XYZ);
+                    View3D.Overlays["Imag"].Center.UpdataPosition(-XYZ.X, -XYZ.Y, 0, 0, 0, -Dis.CCD_Pos->XYC.C * 180 / Math.PI);
                 }
             }
             // Starts the position sampling timer once when live display is active in a
             // non-automatic mode.
-            if (ShowRunCurve && !IxroNix.Data.PLC.Auto[Dis.ProgramNum] && !YHa62Y3Avy.Enabled)
+            if (ShowRunCurve && !IxroNix.Data.PLC.Auto[Dis.ProgramNum] && !timer3.Enabled)
             {
-                YHa62Y3Avy.Start();
+                timer3.Start();
             }
             if (IxroNix.Data.PLC.Runing)
             {
@@ -234,11 +226,11 @@ namespace IxroNix.Dispensing.Dis
         {
             // The timer is stopped before sampling and restarted only if tracing is still needed,
             // so ticks never overlap and sampling ends by itself when the run stops.
-            YHa62Y3Avy.Stop();
+            timer3.Stop();
             XYZCOLLECTION();
             if (Dis.Busy && treeView1.Nodes[0].Nodes.Count > 0 && iRFEGpOYgw && !IxroNix.Data.PLC.Auto[Dis.ProgramNum])
             {
-                YHa62Y3Avy.Start();
+                timer3.Start();
             }
         }
 
@@ -334,7 +326,7 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DispensingReturnHomeEvent(Dispensing dispensing, int position)
         {
-            FindForm()?.BeginInvoke(new Action(ReturnHomeDisplay));
+            FindForm()?.BeginInvoke(new Action(显示当前运行的点位));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -480,14 +472,14 @@ namespace IxroNix.Dispensing.Dis
             // current node.
             if (treeView1.Nodes[0].Nodes.Count > 0 && treeView1.SelectedNodes.Count > 0)
             {
-                SavePointData(treeView1.SelectedNodes[0]);
+                UpdateDebugSelection(treeView1.SelectedNodes[0]);
             }
             else
             {
-                SavePointData(null);
+                UpdateDebugSelection(null);
             }
             Write_db();
-            Save_CoordinateSystem(View3D);
+            UpdataViewModel(View3D);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DataContainer_ImportListEvent(object sender, List<TreeListNode> foundNodes)
@@ -503,11 +495,11 @@ namespace IxroNix.Dispensing.Dis
                     // a selection exists in that case.
                     if (treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
                     {
-                        SavePointData(treeView1.SelectedNodes[0]);
+                        UpdateDebugSelection(treeView1.SelectedNodes[0]);
                     }
                     else
                     {
-                        SavePointData(null);
+                        UpdateDebugSelection(null);
                     }
                 }
             }

@@ -4,7 +4,6 @@ using PLC.Viewport.Main;
 using IxroNix.Data.Main.BaseStructure;
 using SharpDX;
 using System.Collections.Generic;
-using ObjectListView;
 using System.Linq;
 using PLC.Viewport.Overlay;
 using HelixToolkit.Wpf.SharpDX;
@@ -12,7 +11,11 @@ using IxroNix.Data.Main;
 using System.Windows.Media;
 using IxroNix.Control.Main;
 using static IxroNix.Control.Main.Language;
+using Message = IxroNix.Control.Main.Language.Message;
+using MessageBox = System.Windows.Forms.MessageBox;
 
+
+using static IxroNix.Dispensing.Dis.Dispensing;
 
 namespace IxroNix.Dispensing.Dis
 {
@@ -44,7 +47,7 @@ namespace IxroNix.Dispensing.Dis
             XYZABCPosition addPosition = new XYZABCPosition(); // 当前累计位置
             // Collects motion segments and valve actuations for timing. It is cleared at End, Dot
             // and GroupLine, which start a new timed run.
-            TimeCounter timeCount = new TimeCounter(0d);
+            Rajump timeCount = new Rajump(0d);
             // Starts from the machine defaults in Dis until a DJ_Init step in the program replaces
             // it.
             DJ_Init CurInit = default(DJ_Init);
@@ -142,10 +145,10 @@ namespace IxroNix.Dispensing.Dis
 
                 // Only a program that passes the check is previewed. Otherwise the status bar
                 // shows the returned message in red.
-                if (ProCheckedException(false, ProgList.ToArray(), ref message))
+                if (CheckCommands(false, ProgList.ToArray(), ref message))
                 {
-                    tss.ForeColor = BaseTheme.FormForeColor;
-                    tss.Text = new Message("CHIM_449", "수정성공,", "操作执行顺序预览..........").String;
+                    toolStripStatusLabel3.ForeColor = BaseTheme.FormForeColor;
+                    toolStripStatusLabel3.Text = new Message("CHIM_449", "수정성공,", "操作执行顺序预览..........").String;
                     // First pass: the index i is changed by Goto, array and subroutine steps. Any
                     // jump target is written as target - 1 because the for loop adds 1 before the
                     // next step.
@@ -177,11 +180,11 @@ namespace IxroNix.Dispensing.Dis
                                     S = Sub;
                                     // The call jumps to this index. After the loop increment,
                                     // execution begins with the step right after the DJ_Sub.
-                                    S.SubStartPosition = j;
+                                    S.StartRow = j;
                                 }
                                 else if (ProgList[j] is DJ_SubEnd)
                                 {
-                                    S.SubEndPosition = j;
+                                    S.EndRow = j;
                                     DJ_SubPositons.Add(S);
                                 }
                             }
@@ -195,7 +198,7 @@ namespace IxroNix.Dispensing.Dis
                                     DJ_ArrayEnd AE = (Dispensing.DJ_ArrayEnd)I;
                                     // Recorded so the array can leave its loop by jumping here
                                     // once all cells are done.
-                                    AE.NumPosition = j;
+                                    AE.EndRow = j;
                                     DJ_ArraysEnd.Add(AE);
                                 }
                             }
@@ -206,7 +209,7 @@ namespace IxroNix.Dispensing.Dis
                                 if (I is DJ_Array)
                                 {
                                     DJ_Array DArray = (Dispensing.DJ_Array)I;
-                                    // If no end with the same Num exists, RowPosition keeps the
+                                    // If no end with the same Num exists, EndRow keeps the
                                     // value it already had.
                                     if (DJ_ArraysEnd.Count > 0)
                                     {
@@ -214,15 +217,15 @@ namespace IxroNix.Dispensing.Dis
                                         {
                                             if (DJ_ArraysEnd[k].Num == DArray.Num)
                                             {
-                                                DArray.RowPosition = DJ_ArraysEnd[k].NumPosition;
+                                                DArray.EndRow = DJ_ArraysEnd[k].EndRow;
                                                 break;
                                             }
                                         }
                                     }
-                                    // Loop target for DJ_ArrayEnd. Jumping to NumPosition - 1
+                                    // Loop target for DJ_ArrayEnd. Jumping to StartRow - 1
                                     // re-runs the DJ_Array step itself, which picks the next
                                     // enabled cell.
-                                    DArray.NumPosition = j;
+                                    DArray.StartRow = j;
                                     // Counts become last indices, so counters run from 0 to
                                     // X_Count inclusive. For example, 3 columns give X_Count 2 and
                                     // CntX values 0, 1 and 2. These decrements happen each time an
@@ -245,13 +248,13 @@ namespace IxroNix.Dispensing.Dis
                                         {
                                             if (DJ_ArraysEnd[k].Num == DFollow.Num)
                                             {
-                                                DFollow.RowPosition = DJ_ArraysEnd[k].NumPosition;
+                                                DFollow.EndRow = DJ_ArraysEnd[k].EndRow;
                                                 break;
                                             }
                                         }
                                     }
-                                    DFollow.NumPosition = j;
-                                    DJ_ArrayOffsets.Add(new DJ_Array() { Num = DFollow.Num, NumPosition = DFollow.NumPosition, RowPosition = DFollow.RowPosition });
+                                    DFollow.StartRow = j;
+                                    DJ_ArrayOffsets.Add(new DJ_Array() { Num = DFollow.Num, StartRow = DFollow.StartRow, EndRow = DFollow.EndRow });
                                 }
                             }
                         }
@@ -281,7 +284,7 @@ namespace IxroNix.Dispensing.Dis
                                     // The placement is a pure translation. It is the sum of the
                                     // active array offsets and the subroutine offset, so the same
                                     // contour repeats shifted per cell or per call.
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -294,7 +297,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 // Counting the visit here also applies to repeats. The next visit
                                 // of this node is then treated as a repeat.
@@ -314,7 +317,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(start.X, start.Y, start.Z, start.A, start.B, start.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -331,7 +334,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -412,10 +415,10 @@ namespace IxroNix.Dispensing.Dis
                                     // changes this line.
                                     line.Start.Point.UpdataPosition(addPosition.X, addPosition.Y, addPosition.Z, addPosition.A, addPosition.B, addPosition.C);
                                     line.End.Point.UpdataPosition(Line.X, Line.Y, Line.Z, Line.A, Line.B, Line.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     // The segment is handed to the timer with the active Init
                                     // settings and this line's speed.
-                                    timeCount.AddLine(viewModel, CurInit, Line.Speed, line);
+                                    timeCount.Sim_Draw(viewModel, CurInit, Line.Speed, line);
                                     line.IsSelected = i == SelectionPosition;
                                     timeMinute += (line).Length;
                                     // The end point is kept for placing the End label.
@@ -429,7 +432,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -461,9 +464,9 @@ namespace IxroNix.Dispensing.Dis
                                     if (geometryModel.Instances == null)
                                         geometryModel.Instances = new List<SharpDX.Matrix>();
 
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
 
-                                    timeCount.AddPolyline(viewModel, CurInit, Lines.Speed, polyline);
+                                    timeCount.AddRouteOverlay(viewModel, CurInit, Lines.Speed, polyline);
                                     polyline.IsSelected = i == SelectionPosition;
                                     timeMinute += (polyline).Length;
                                     contourPoints.Add(polyline.Points.Last());
@@ -481,7 +484,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -511,7 +514,7 @@ namespace IxroNix.Dispensing.Dis
                                     // Extend_F and Extend_R.
                                     line.Line.StartExtend = GroupLine.Extend_F;
                                     line.Line.EndExtend = GroupLine.Extend_R;
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     // A positive Value is drawn orange, zero or less white. The
                                     // same rule is used for Dot.
                                     if (GroupLine.Value > 0)
@@ -522,7 +525,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
 
@@ -553,7 +556,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Dot.X, Dot.Y, Dot.Z, Dot.A, Dot.B, Dot.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     // The Value sign picks the color the same way as for a group
                                     // line.
                                     if (Dot.Value > 0)
@@ -571,7 +574,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                                 // A dot ends the current timed run.
@@ -585,9 +588,9 @@ namespace IxroNix.Dispensing.Dis
                                 // its start.
                                 if (actuate.Num <= 0)
                                 {
-                                    actuate.InitialState = timeCount.ValveState; //获取点胶阀初始状态
-                                    actuate.StartTime = actuate.TimeDistRate;
-                                    timeCount.Actuates.Add(actuate);
+                                    actuate.InitialState = timeCount.remain; //获取点胶阀初始状态
+                                    actuate.Period = actuate.TimeDistRate;
+                                    timeCount.actions.Add(actuate);
                                 }
                             }
                             else if (I is DJ_Arc_Pass)
@@ -615,8 +618,8 @@ namespace IxroNix.Dispensing.Dis
                                     curve.Points.Add(new PointContour3D());
                                     curve.Points[2].Point.UpdataPosition(Arc_Pass.X, Arc_Pass.Y, Arc_Pass.Z, Arc_Pass.A, Arc_Pass.B, Arc_Pass.C);
                                     curve.Points[2].MainIndex = i;
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
-                                    timeCount.AddCurve(viewModel, CurInit, Arc_Pass.Speed, curve);
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
+                                    timeCount.Sim_Draw(viewModel, CurInit, Arc_Pass.Speed, curve);
                                     curve.IsSelected = i == SelectionPosition;
                                     contourPoints.Add(curve.Points.Last());
                                     timeMinute += (curve).Length;
@@ -629,7 +632,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
 
@@ -664,8 +667,8 @@ namespace IxroNix.Dispensing.Dis
                                     curve.Points[1].MainIndex = i;
                                     curve.Points[2].Point.UpdataPosition(Arc_Cen.X, Arc_Cen.Y, Arc_Cen.Z, Arc_Cen.A, Arc_Cen.B, Arc_Cen.C);
                                     curve.Points[2].MainIndex = i;
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
-                                    timeCount.AddCurve(viewModel, CurInit, Arc_Cen.Speed, curve);
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
+                                    timeCount.Sim_Draw(viewModel, CurInit, Arc_Cen.Speed, curve);
                                     curve.IsSelected = i == SelectionPosition;
                                     timeMinute += (curve).Length;
                                     contourPoints.Add(curve.Points.Last());
@@ -678,7 +681,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -708,7 +711,7 @@ namespace IxroNix.Dispensing.Dis
                                         // A curve sets its render instances directly here, unlike
                                         // lines, which wait for the second pass. Repeats extend
                                         // these instances rather than Matrixs.
-                                        var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix() };
+                                        var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix() };
                                         curve.GeometryModel.Instances = m4.ToArray();
                                         for (int j = 0; j < curve.Points.Count; j++)
                                         {
@@ -716,7 +719,7 @@ namespace IxroNix.Dispensing.Dis
                                             // curve, so markers repeat together with it.
                                             curve.Points[j].MovePoint.Instances = m4.ToArray();
                                         }
-                                        timeCount.AddCurve(viewModel, CurInit, Curve.Speed, curve);
+                                        timeCount.Sim_Draw(viewModel, CurInit, Curve.Speed, curve);
                                         curve.IsSelected = i == SelectionPosition;
                                         contourPoints.Add(curve.Points.Last());
                                         timeMinute += (curve).Length;
@@ -739,7 +742,7 @@ namespace IxroNix.Dispensing.Dis
                                     // The instance list is copied, a placement is added, and the
                                     // result is reassigned to both the curve and its points.
                                     Matrix.AddRange(curve.GeometryModel.Instances.ToArray());
-                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     curve.GeometryModel.Instances = Matrix.ToArray();
                                     for (int j = 0; j < curve.Points.Count; j++)
                                     {
@@ -762,7 +765,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Camera.X, Camera.Y, Camera.Z, Camera.A, Camera.B, Camera.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -775,7 +778,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -793,7 +796,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Checks.X, Checks.Y, Checks.Z, Checks.A, Checks.B, Checks.C);
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -806,7 +809,7 @@ namespace IxroNix.Dispensing.Dis
                                 }
                                 else if (RCnt >= treeView1.Nodes[0].Nodes[i].Matrixs.Count)
                                 {
-                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
@@ -825,7 +828,7 @@ namespace IxroNix.Dispensing.Dis
                                     // Altimetry points store their placement directly in
                                     // MovePoint.Instances, counted the same way as curves.
                                     point.Point.UpdataPosition(Checks.X, Checks.Y, Checks.Z, Checks.A, Checks.B, Checks.C);
-                                    var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix() };
+                                    var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix() };
                                     point.MovePoint.Instances = m4.ToArray();
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
@@ -842,7 +845,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     List<SharpDX.Matrix> Matrix = new List<SharpDX.Matrix>();
                                     Matrix.AddRange(point.MovePoint.Instances.ToArray());
-                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetArrayOffsetX() + ArrayOffset.X, OffsetY = GetArrayOffsetY() + ArrayOffset.Y, OffsetZ = GetArrayOffsetZ() + ArrayOffset.Z }.ToMatrix());
+                                    Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     point.MovePoint.Instances = Matrix.ToArray();
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
@@ -864,19 +867,19 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.XY_Sort:
                                         while (true)
                                         {
-                                            int x = Array.CntX;
-                                            int y = Array.CntY;
+                                            int x = Array.X_Index;
+                                            int y = Array.Y_Index;
                                             // Enables is indexed [x, y] with bounds X_Count and
                                             // Y_Count, which are already last indices.
                                             if (Array.Enables[x, y] == true)
                                                 break;
 
-                                            Array.CntX++;
-                                            if (Array.CntX > Array.X_Count)
+                                            Array.X_Index++;
+                                            if (Array.X_Index > Array.X_Count)
                                             {
-                                                Array.CntX = 0;
-                                                Array.CntY++;
-                                                if (Array.CntY > Array.Y_Count)
+                                                Array.X_Index = 0;
+                                                Array.Y_Index++;
+                                                if (Array.Y_Index > Array.Y_Count)
                                                     break;
                                             }
                                         }
@@ -885,17 +888,17 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.YX_Sort:
                                         while (true)
                                         {
-                                            int x = Array.CntX;
-                                            int y = Array.CntY;
+                                            int x = Array.X_Index;
+                                            int y = Array.Y_Index;
                                             if (Array.Enables[x, y] == true)
                                                 break;
 
-                                            Array.CntY++;
-                                            if (Array.CntY > Array.Y_Count)
+                                            Array.Y_Index++;
+                                            if (Array.Y_Index > Array.Y_Count)
                                             {
-                                                Array.CntY = 0;
-                                                Array.CntX++;
-                                                if (Array.CntX > Array.X_Count)
+                                                Array.Y_Index = 0;
+                                                Array.X_Index++;
+                                                if (Array.X_Index > Array.X_Count)
                                                     break;
                                             }
                                         }
@@ -905,12 +908,12 @@ namespace IxroNix.Dispensing.Dis
                                 // the two step vectors, so a skewed grid works. For example,
                                 // X_Offset.X = 5, Y_Offset.X = 1, CntX = 2 and CntY = 3 give
                                 // OFFSET.X = 13.
-                                if (Array.CntX <= Array.X_Count && Array.CntY <= Array.Y_Count)
+                                if (Array.X_Index <= Array.X_Count && Array.Y_Index <= Array.Y_Count)
                                 {
-                                    Array.OFFSET.X = Array.X_Offset.X * Array.CntX + Array.Y_Offset.X * Array.CntY;
-                                    Array.OFFSET.Y = Array.Y_Offset.Y * Array.CntY + Array.X_Offset.Y * Array.CntX;
+                                    Array.CurrOffset.X = Array.X_Offset.X * Array.X_Index + Array.Y_Offset.X * Array.Y_Index;
+                                    Array.CurrOffset.Y = Array.Y_Offset.Y * Array.Y_Index + Array.X_Offset.Y * Array.X_Index;
                                     // Z depends only on the layer count CntZ times a single step.
-                                    Array.OFFSET.Z = Array.Z_Offset * Array.CntZ;
+                                    Array.CurrOffset.Z = Array.Z_Offset * Array.Z_Index;
 
                                 }
                                 else
@@ -918,7 +921,7 @@ namespace IxroNix.Dispensing.Dis
                                     // No enabled cell is left. Execution jumps to the matching
                                     // DJ_ArrayEnd, which resets the counters and decides on the
                                     // next layer.
-                                    i = Array.RowPosition - 1;
+                                    i = Array.EndRow - 1;
                                 }
                                 // Stores the updated counters and offset back into the list,
                                 // because the counters are read from this list on the next visit.
@@ -930,9 +933,9 @@ namespace IxroNix.Dispensing.Dis
                                 I = ProgList[i];
                                 ArrayFollow = (Dispensing.DJ_ArrayFollow)I;
                                 // A following array copies its grid shape, Enables, A, B, C and Z
-                                // step from the source array looked up by SourceNum. It keeps its
+                                // step from the source array looked up by FollowNum. It keeps its
                                 // own X and Y step vectors, mode and counters.
-                                DJ_Array Array = DJ_ArrayOffsets.Find(x => x.Num == ArrayFollow.SourceNum);
+                                DJ_Array Array = DJ_ArrayOffsets.Find(x => x.Num == ArrayFollow.FollowNum);
                                 DJ_Array ArrayFollowValue = DJ_ArrayOffsets.Find(x => x.Num == ArrayFollow.Num);
                                 int Pos = DJ_ArrayOffsets.IndexOf(ArrayFollowValue);
                                 // Before the source has Enables, nothing is copied and the
@@ -957,16 +960,16 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.XY_Sort:
                                         while (true)
                                         {
-                                            int x = ArrayFollowValue.CntX;
-                                            int y = ArrayFollowValue.CntY;
+                                            int x = ArrayFollowValue.X_Index;
+                                            int y = ArrayFollowValue.Y_Index;
                                             if (ArrayFollowValue.Enables[x, y] == true)
                                                 break;
-                                            ArrayFollowValue.CntX++;
-                                            if (ArrayFollowValue.CntX > ArrayFollowValue.X_Count)
+                                            ArrayFollowValue.X_Index++;
+                                            if (ArrayFollowValue.X_Index > ArrayFollowValue.X_Count)
                                             {
-                                                ArrayFollowValue.CntX = 0;
-                                                ArrayFollowValue.CntY++;
-                                                if (ArrayFollowValue.CntY > ArrayFollowValue.Y_Count)
+                                                ArrayFollowValue.X_Index = 0;
+                                                ArrayFollowValue.Y_Index++;
+                                                if (ArrayFollowValue.Y_Index > ArrayFollowValue.Y_Count)
                                                     break;
                                             }
                                         }
@@ -974,32 +977,32 @@ namespace IxroNix.Dispensing.Dis
                                     case ArrayMode.YX_Sort:
                                         while (true)
                                         {
-                                            int x = ArrayFollowValue.CntX;
-                                            int y = ArrayFollowValue.CntY;
+                                            int x = ArrayFollowValue.X_Index;
+                                            int y = ArrayFollowValue.Y_Index;
                                             if (ArrayFollowValue.Enables[x, y] == true)
                                                 break;
-                                            ArrayFollowValue.CntY++;
-                                            if (ArrayFollowValue.CntY > ArrayFollowValue.Y_Count)
+                                            ArrayFollowValue.Y_Index++;
+                                            if (ArrayFollowValue.Y_Index > ArrayFollowValue.Y_Count)
                                             {
-                                                ArrayFollowValue.CntY = 0;
-                                                ArrayFollowValue.CntX++;
-                                                if (ArrayFollowValue.CntX > ArrayFollowValue.X_Count)
+                                                ArrayFollowValue.Y_Index = 0;
+                                                ArrayFollowValue.X_Index++;
+                                                if (ArrayFollowValue.X_Index > ArrayFollowValue.X_Count)
                                                     break;
                                             }
                                         }
                                         break;
                                 }
-                                if (ArrayFollowValue.CntX <= ArrayFollowValue.X_Count && ArrayFollowValue.CntY <= ArrayFollowValue.Y_Count)
+                                if (ArrayFollowValue.X_Index <= ArrayFollowValue.X_Count && ArrayFollowValue.Y_Index <= ArrayFollowValue.Y_Count)
                                 {
-                                    ArrayFollowValue.OFFSET.X = ArrayFollowValue.X_Offset.X * ArrayFollowValue.CntX + ArrayFollowValue.Y_Offset.X * ArrayFollowValue.CntY;
-                                    ArrayFollowValue.OFFSET.Y = ArrayFollowValue.Y_Offset.Y * ArrayFollowValue.CntY + ArrayFollowValue.X_Offset.Y * ArrayFollowValue.CntX;
-                                    ArrayFollowValue.OFFSET.Z = ArrayFollowValue.Z_Offset * ArrayFollowValue.CntZ;
+                                    ArrayFollowValue.CurrOffset.X = ArrayFollowValue.X_Offset.X * ArrayFollowValue.X_Index + ArrayFollowValue.Y_Offset.X * ArrayFollowValue.Y_Index;
+                                    ArrayFollowValue.CurrOffset.Y = ArrayFollowValue.Y_Offset.Y * ArrayFollowValue.Y_Index + ArrayFollowValue.X_Offset.Y * ArrayFollowValue.X_Index;
+                                    ArrayFollowValue.CurrOffset.Z = ArrayFollowValue.Z_Offset * ArrayFollowValue.Z_Index;
                                 }
                                 else
                                 {
                                     // The follower is exhausted, so execution jumps to its
                                     // matching end.
-                                    i = ArrayFollowValue.RowPosition - 1;
+                                    i = ArrayFollowValue.EndRow - 1;
                                 }
                                 // Stores the follower back so its counters persist.
                                 DJ_ArrayOffsets[Pos] = ArrayFollowValue;
@@ -1016,7 +1019,7 @@ namespace IxroNix.Dispensing.Dis
                                     {
                                         DJ_Array Array = DJ_ArrayOffsets[j];
                                         // The array still points at a valid cell.
-                                        if (Array.CntX <= Array.X_Count && Array.CntY <= Array.Y_Count)
+                                        if (Array.X_Index <= Array.X_Count && Array.Y_Index <= Array.Y_Count)
                                         {
                                             switch (Array.Mode)
                                             {
@@ -1026,74 +1029,74 @@ namespace IxroNix.Dispensing.Dis
                                                     // and Z increments. For example, with X_Count 1 and
                                                     // Y_Count 1 the cells visited are (0,0), (1,0),
                                                     // (0,1) and (1,1).
-                                                    if (Array.CntX >= Array.X_Count)
+                                                    if (Array.X_Index >= Array.X_Count)
                                                     {
-                                                        Array.CntX = 0;
-                                                        if (Array.CntY >= Array.Y_Count)
+                                                        Array.X_Index = 0;
+                                                        if (Array.Y_Index >= Array.Y_Count)
                                                         {
-                                                            Array.CntY = 0;
+                                                            Array.Y_Index = 0;
                                                             // The last layer is done. Counters and offset return
                                                             // to zero so the next pass through this array starts
                                                             // fresh, and execution continues after the end.
-                                                            if (Array.CntZ >= Array.Z_Count)
+                                                            if (Array.Z_Index >= Array.Z_Count)
                                                             {
-                                                                Array.CntZ = 0;
-                                                                Array.OFFSET.X = 0;
-                                                                Array.OFFSET.Y = 0;
-                                                                Array.OFFSET.Z = 0;
+                                                                Array.Z_Index = 0;
+                                                                Array.CurrOffset.X = 0;
+                                                                Array.CurrOffset.Y = 0;
+                                                                Array.CurrOffset.Z = 0;
                                                             }
                                                             else
                                                             {
-                                                                Array.CntZ++;
-                                                                // Jumping to NumPosition - 1 re-runs the DJ_Array
+                                                                Array.Z_Index++;
+                                                                // Jumping to StartRow - 1 re-runs the DJ_Array
                                                                 // step for the new cell.
-                                                                i = Array.NumPosition - 1;
+                                                                i = Array.StartRow - 1;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            Array.CntY++;
-                                                            i = Array.NumPosition - 1;
+                                                            Array.Y_Index++;
+                                                            i = Array.StartRow - 1;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        Array.CntX++;
-                                                        i = Array.NumPosition - 1;
+                                                        Array.X_Index++;
+                                                        i = Array.StartRow - 1;
                                                     }
                                                     break;
                                                 // Column order: the same as row order with the roles
                                                 // of X and Y swapped.
                                                 case ArrayMode.YX_Sort:
-                                                    if (Array.CntY >= Array.Y_Count)
+                                                    if (Array.Y_Index >= Array.Y_Count)
                                                     {
-                                                        Array.CntY = 0;
-                                                        if (Array.CntX >= Array.X_Count)
+                                                        Array.Y_Index = 0;
+                                                        if (Array.X_Index >= Array.X_Count)
                                                         {
-                                                            Array.CntX = 0;
-                                                            if (Array.CntZ >= Array.Z_Count)
+                                                            Array.X_Index = 0;
+                                                            if (Array.Z_Index >= Array.Z_Count)
                                                             {
-                                                                Array.CntZ = 0;
-                                                                Array.OFFSET.X = 0;
-                                                                Array.OFFSET.Y = 0;
-                                                                Array.OFFSET.Z = 0;
+                                                                Array.Z_Index = 0;
+                                                                Array.CurrOffset.X = 0;
+                                                                Array.CurrOffset.Y = 0;
+                                                                Array.CurrOffset.Z = 0;
                                                             }
                                                             else
                                                             {
-                                                                Array.CntZ++;
-                                                                i = Array.NumPosition - 1;
+                                                                Array.Z_Index++;
+                                                                i = Array.StartRow - 1;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            Array.CntX++;
-                                                            i = Array.NumPosition - 1;
+                                                            Array.X_Index++;
+                                                            i = Array.StartRow - 1;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        Array.CntY++;
-                                                        i = Array.NumPosition - 1;
+                                                        Array.Y_Index++;
+                                                        i = Array.StartRow - 1;
                                                     }
                                                     break;
                                             }
@@ -1103,19 +1106,19 @@ namespace IxroNix.Dispensing.Dis
                                             // The cell search ran out before reaching the end. The
                                             // X and Y counters reset, and only the layer decides
                                             // whether to loop again.
-                                            Array.CntX = 0;
-                                            Array.CntY = 0;
-                                            if (Array.CntZ >= Array.Z_Count)
+                                            Array.X_Index = 0;
+                                            Array.Y_Index = 0;
+                                            if (Array.Z_Index >= Array.Z_Count)
                                             {
-                                                Array.CntZ = 0;
-                                                Array.OFFSET.X = 0;
-                                                Array.OFFSET.Y = 0;
-                                                Array.OFFSET.Z = 0;
+                                                Array.Z_Index = 0;
+                                                Array.CurrOffset.X = 0;
+                                                Array.CurrOffset.Y = 0;
+                                                Array.CurrOffset.Z = 0;
                                             }
                                             else
                                             {
-                                                Array.CntZ++;
-                                                i = Array.NumPosition - 1;
+                                                Array.Z_Index++;
+                                                i = Array.StartRow - 1;
                                             }
                                         }
                                         // Stores the advanced counters back into the list.
@@ -1158,16 +1161,16 @@ namespace IxroNix.Dispensing.Dis
                                     // and OFFSET counts the calls made. For example, X_Offset 10,
                                     // X_AddOffset 5 and OFFSET 2 give an X shift of 20 on the
                                     // third call.
-                                    ArrayOffset.X = CurCallSub.X_Offset + CurCallSub.OFFSET * CurCallSub.X_AddOffset;
-                                    ArrayOffset.Y = CurCallSub.Y_Offset + CurCallSub.OFFSET * CurCallSub.Y_AddOffset;
-                                    ArrayOffset.Z = CurCallSub.Z_Offset + CurCallSub.OFFSET * CurCallSub.Z_AddOffset;
+                                    ArrayOffset.X = CurCallSub.X_Offset + CurCallSub.ID * CurCallSub.X_AddOffset;
+                                    ArrayOffset.Y = CurCallSub.Y_Offset + CurCallSub.ID * CurCallSub.Y_AddOffset;
+                                    ArrayOffset.Z = CurCallSub.Z_Offset + CurCallSub.ID * CurCallSub.Z_AddOffset;
                                     // Incremented on this step object, so later calls of the same
                                     // step shift further.
-                                    CurCallSub.OFFSET++;
+                                    CurCallSub.ID++;
                                     CallBack = i;
                                     // Jumps to the DJ_Sub line. The loop increment moves on to its
                                     // first body step. A Num with no subroutine found is ignored.
-                                    i = DJ_SubPositons[Pos].SubStartPosition;
+                                    i = DJ_SubPositons[Pos].StartRow;
 
                                     // Records the called subroutine so the second pass visits its
                                     // body.
@@ -1385,7 +1388,7 @@ namespace IxroNix.Dispensing.Dis
                                 if (ReadActuated.Contains(CSub.Num))
                                 {
                                     CallBack = i;
-                                    i = DJ_SubPositons[Pos].SubStartPosition;
+                                    i = DJ_SubPositons[Pos].StartRow;
                                     ReadActuated.Remove(CSub.Num);
                                 }
                             }
@@ -1394,15 +1397,15 @@ namespace IxroNix.Dispensing.Dis
                     }
                     // Reapplies the selection highlight after the contours are rebuilt.
                     if (treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
-                        SelectNode(treeView1.SelectedNodes[0]);
+                        UpdateDebugSelection(treeView1.SelectedNodes[0]);
                     else
-                        SelectNode(null);
+                        UpdateDebugSelection(null);
 
                 }
                 else
                 {
-                    tss.Text = message;
-                    tss.ForeColor = System.Drawing.Color.Red;
+                    toolStripStatusLabel3.Text = message;
+                    toolStripStatusLabel3.ForeColor = System.Drawing.Color.Red;
                 }
             }
             catch (Exception ex)

@@ -6,6 +6,8 @@ using System.Linq;
 using PLC.Viewport.Main;
 using PLC.Viewport.Overlay;
 
+using static IxroNix.Dispensing.Dis.Dispensing;
+
 namespace IxroNix.Dispensing.Dis
 {
     public partial class DisEdit : UserControl
@@ -24,7 +26,7 @@ namespace IxroNix.Dispensing.Dis
         /// </summary>
         private void RefreshEditor()
         {
-            LFF9kfWhIL();
+            UpdataViewModel(View3D);
         }
 
         #region Simulation Functions
@@ -49,7 +51,7 @@ namespace IxroNix.Dispensing.Dis
         /// Carries the valve state from one path segment to the next. actions holds the pending
         /// valve actions, and remain is the current valve value; a value above zero means open.
         /// </summary>
-        private struct Rajump
+        private partial struct Rajump
         {
             public List<DJ_Actuate> actions;
             public double remain;
@@ -193,7 +195,7 @@ namespace IxroNix.Dispensing.Dis
                                     // With By_Length, On and Off are given in milliseconds and
                                     // converted to distance at the current speed. Otherwise they
                                     // are used as they are.
-                                    if (action.AlternateType == DJ_Actuate.ALTERNATE_TYPE.By_Length)
+                                    if (action.AlternateType == Dispensing.AlternateType.Dist)
                                     {
                                         double sp = speed;
                                         if (sp > 0)
@@ -428,7 +430,7 @@ namespace IxroNix.Dispensing.Dis
                                 {
                                     DJ_Actuate action = actions[acn];
                                     double on, off;
-                                    if (action.AlternateType == DJ_Actuate.ALTERNATE_TYPE.By_Length)
+                                    if (action.AlternateType == Dispensing.AlternateType.Dist)
                                     {
                                         double sp = speed;
                                         if (sp > 0)

@@ -9,15 +9,8 @@ using Garretor.DXFParser;
 using IxroNix.Data.Model;
 using IxroNix.Dispensing.Main;
 using IxroNix.DispensingEx;
-using IxroNix.Dispensing.Control;
-using IxroNix.Control.Main.Forms;
-using IxroNix.Dispensing.Dis.Draw.Model;
-using IxroNix.Dispensing.Main.Model;
-using IxroNix.Dispensing.Dis.Draw;
 using static IxroNix.Control.Main.Language;
-using Garretor.Repository.Language;
 using MathNet.Numerics.LinearAlgebra;
-using IxroNix.Dispensing.Control.Math;
 using MessageBox = IxroNix.Control.Main.Language.MessageBox;
 using Message = IxroNix.Control.Main.Language.Message;
 
@@ -31,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // Jogging is only started when a program is loaded. Dis.Go stays true only while the
             // button is held, and MouseUp and Leave clear it.
-            if (PLC.CurrentID == 0)
+            if (IxroNix.Data.PLC.CurrentID == 0)
             {
                 return;
             }
@@ -54,7 +47,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // The index must be at least 1 because the search walks toward index 0 and never
             // visits index 0 itself.
-            if (PLC.CurrentID <= 0 || treeView1.SelectedNodes.Count==0||treeView1.SelectedNodes[0].Index<1)
+            if (IxroNix.Data.PLC.CurrentID <= 0 || treeView1.SelectedNodes.Count==0||treeView1.SelectedNodes[0].Index<1)
             {
                 return;
             }
@@ -63,20 +56,20 @@ namespace IxroNix.Dispensing.Dis
             // and nothing moves.
             for (int i = treeView1.SelectedNodes[0].Index - 1; i > 0; i--)
             {
-                switch (treeView1.Nodes[0].Nodes[i].Name)
+                switch (Dispensing.GetType(Dispensing.GetObject(treeView1.Nodes[0].Nodes[i], Dis)))
                 {
-                    case "M1":
-                    case "L1":
-                    case "M2":
-                    case "L2":
-                    case "M3":
-                    case "M4":
-                    case "M5":
-                    case "M6":
-                    case "C1":
-                    case "CT":
-                    case "LT":
-                    case "S1":
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Move:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Start:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Line:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Lines:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.GroupLine:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Dot:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Pass:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Cen:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Curve:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Vision:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.AOI:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Altimetry:
                         treeView1.Nodes[0].Nodes[i].IsSelected = true;
                         Dis.Go = true;
                         break;
@@ -102,27 +95,27 @@ namespace IxroNix.Dispensing.Dis
         private void button_MoveDown_MouseDown(object sender, MouseEventArgs e)
         {
             // If the selection is already the last child, there is no later point to search.
-            if (PLC.CurrentID <= 0|| treeView1.SelectedNodes.Count == 0 || treeView1.SelectedNodes[0].Index >= treeView1.Nodes[0].Nodes.Count-1)
+            if (IxroNix.Data.PLC.CurrentID <= 0|| treeView1.SelectedNodes.Count == 0 || treeView1.SelectedNodes[0].Index >= treeView1.Nodes[0].Nodes.Count-1)
             {
                 return;
             }
             // This mirrors MoveUp but searches forward, up to and including the last child.
             for (int i = treeView1.SelectedNodes[0].Index + 1; i < treeView1.Nodes[0].Nodes.Count; i++)
             {
-                switch (treeView1.Nodes[0].Nodes[i].Name)
+                switch (Dispensing.GetType(Dispensing.GetObject(treeView1.Nodes[0].Nodes[i], Dis)))
                 {
-                    case "M1":
-                    case "L1":
-                    case "M2":
-                    case "L2":
-                    case "M3":
-                    case "M4":
-                    case "M5":
-                    case "M6":
-                    case "C1":
-                    case "CT":
-                    case "LT":
-                    case "S1":
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Move:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Start:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Line:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Lines:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.GroupLine:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Dot:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Pass:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Arc_Cen:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Curve:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Vision:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.AOI:
+                    case IxroNix.DispensingEx.DispensingEx.DJ_Type.Altimetry:
                         treeView1.Nodes[0].Nodes[i].IsSelected = true;
                         Dis.Go = true;
                         break;
@@ -146,7 +139,7 @@ namespace IxroNix.Dispensing.Dis
 
         private void button_PNew_Click(object sender, EventArgs e)
         {
-            if (PLC.CurrentID == 0)
+            if (IxroNix.Data.PLC.CurrentID == 0)
             {
                 return;
             }
@@ -154,8 +147,8 @@ namespace IxroNix.Dispensing.Dis
             // instead of loading one.
             using (CADForm form = new CADForm())
             {
-                form.treeView1 = this;
-                form.LoadFileMark = false;
+                form.DisEdit = this;
+                form.IsKuka = false;
                 try
                 {
                     if (form.ShowDialog() != DialogResult.OK)
@@ -165,7 +158,7 @@ namespace IxroNix.Dispensing.Dis
                     // The current path is replaced, not merged, so the tree is cleared before the
                     // generated points are added.
                     ClearNode(treeView1);
-                    AddPointMaintain(treeView1, form.Result);
+                    Refresh_Group(treeView1, form.Result);
                     // The new path is written to the database and then read back, so the tree
                     // shows what was actually stored.
                     Write_db();
@@ -185,7 +178,7 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// 按批量修改选项更新节点参数
         /// </summary>
-        private void Upvaler(TreeListNode node, double value, BatchChangeForm._Option option)
+        private void SetNode(TreeListNode node, double value, BatchChangeForm._Option option)
         {
             switch (option)
             {
