@@ -9,8 +9,5 @@ namespace IxroNix.Control.Main
 
         /// <summary>引发 SaveWork。</summary>
         public static void OnSaveWork() => SaveWork?.Invoke();
-
-        /// <summary>换产品（PLC.CurrentID 改变）之后引发 LoadProductAfter，编辑器重读程序。</summary>
-        public static void OnLoadProductAfter() => LoadProductAfter?.Invoke();
     }
 }
