@@ -571,6 +571,7 @@ namespace IxroNix.Dispensing
             CanImport,
             Dots,
             Text,
+            Move,
             Calibration
         }
     }

@@ -29,7 +29,7 @@ namespace IxroNix.Dispensing.DisArc
             {
                 // TextStr is used as a 1-based group number, so group 1 reads visionOperates[0];
                 // zero or a value past the array end throws.
-                ifi75FxNji.Checked = Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
+                btnUse.Checked = Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -70,8 +70,8 @@ namespace IxroNix.Dispensing.DisArc
         {
             // Show values are in seconds; one second is 1e7 ticks, so 90.5 becomes 905,000,000
             // ticks before formatting. The cast drops any fraction of a tick.
-            胶剩余.Text = PexiJkYfUT(92298) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶剩余时间Show.Value * 1e+7)).ToString(PexiJkYfUT(92318));
-            胶预热.Text = PexiJkYfUT(92342) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶预热时间Show.Value * 1e+7)).ToString(PexiJkYfUT(92318));
+            胶剩余.Text = PexiJkYfUT(92298) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶剩余时间Show.Value * 1e+7)).ToString();
+            胶预热.Text = PexiJkYfUT(92342) + new TimeSpan((long)(DispensingArc.Dis[GroupIndex].L胶预热时间Show.Value * 1e+7)).ToString();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetGlueRemaining(object sender, MouseEventArgs e)
@@ -103,9 +103,9 @@ namespace IxroNix.Dispensing.DisArc
         {
             // The null check covers disposal before the field was created, for example when
             // construction fails.
-            if (disposing && this.uUF701M6Fr != null)
+            if (disposing && this.components != null)
             {
-                this.uUF701M6Fr.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
