@@ -59,8 +59,8 @@ namespace IxroNix.Dispensing.Tests
         /// <summary>Lets the editor's rights timer set which controls are enabled for the current selection.</summary>
         private static void Rights()
         {
-            System.Threading.Thread.Sleep(150);
-            Application.DoEvents();
+            // Twice: the selection change is posted (as in ObjectListView), then the rights timer reads it.
+            for (int i = 0; i < 2; i++) { System.Threading.Thread.Sleep(150); Application.DoEvents(); }
         }
 
         /// <summary>Clicks a control of the editor; message boxes it opens are answered OK.</summary>

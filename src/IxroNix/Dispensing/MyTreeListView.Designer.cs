@@ -570,7 +570,9 @@ namespace IxroNix.Dispensing
             None,
             CanImport,
             Dots,
-            Text
+            Text,
+            Move,
+            Calibration
         }
     }
 }

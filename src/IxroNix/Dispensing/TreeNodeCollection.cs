@@ -7,7 +7,7 @@ namespace IxroNix.Dispensing
 {
     /// <summary>
     /// 节点的子节点集合。加入或插入的节点以集合所属节点为父节点、随其隶属的视图；
-    /// 移除的节点清除父节点与视图。
+    /// 移除的节点离开视图（父节点保留），清空或替换的节点清除父节点与视图。
     /// </summary>
     [Serializable]
     public class TreeNodeCollection : Collection<TreeListNode>
@@ -37,8 +37,9 @@ namespace IxroNix.Dispensing
 
         protected override void RemoveItem(int index)
         {
+            // 移除的节点保留父节点：编辑器移动指令时先 Remove，再以 Parent.Nodes.Insert 放回。
             TreeListNode item = this[index];
-            Detach(item);
+            SetOwner(item, null);
             base.RemoveItem(index);
             Changed(item, false);
         }
