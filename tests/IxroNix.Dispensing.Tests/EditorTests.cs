@@ -229,6 +229,11 @@ namespace IxroNix.Dispensing.Tests
                 host.Click(host.Edit.hYhgbAIg2N);
                 host.Click(host.Edit.T3igMTksSO);
                 Assert.Equal("INIT,Move,Move,Line,Dot", host.Program);
+                host.Select(host.Steps[2]);
+                host.Click(host.Edit.TkK6oBa70x);
+                Assert.False(host.Steps[2].Enabled);
+                host.Click(host.Edit.yPy6zIEZa8);
+                Assert.True(host.Steps[2].Enabled);
 
                 host.Select(host.Steps[4]);
                 host.Click(host.Edit.P8RgGAl9f5);
@@ -265,7 +270,7 @@ namespace IxroNix.Dispensing.Tests
         {
             using (EditorHost host = new EditorHost())
             {
-                host.Build(DJ_Type.Move);
+                host.Build(DJ_Type.Move, DJ_Type.Move);
                 ProCon.Axis(0).Position = 12.5;
                 ProCon.Axis(1).Position = 7.25;
                 ProCon.Axis(2).Position = 3;
@@ -285,6 +290,15 @@ namespace IxroNix.Dispensing.Tests
                 Assert.True(host.Dis.Go);
                 Assert.Equal(12.5, ProCon.Group(host.Dis.GroupIndex).Position.x, 3);
                 typeof(ToolStripItem).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(go, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.False(host.Dis.Go);
+
+                // Holding Previous on the second move selects the first and goes there.
+                host.Select(host.Steps[2]);
+                ToolStripItem previous = host.Item(host.Edit.toolStrip1.Items, "Previous");
+                typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(previous, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.Same(host.Steps[1], host.Tree.SelectedNodes[0]);
+                Assert.True(host.Dis.Go);
+                typeof(ToolStripItem).GetMethod("OnMouseLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(previous, new object[] { EventArgs.Empty });
                 Assert.False(host.Dis.Go);
             }
         }

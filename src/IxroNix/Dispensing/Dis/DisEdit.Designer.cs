@@ -307,6 +307,7 @@ namespace IxroNix.Dispensing.Dis
             Name = "DisEdit";
             Size = new Size(1184, 711);
             Load += DisEdit_Load;
+            Load += DisForm_Load;
             HandleDestroyed += ClearLoadedState;
             ResumeLayout(false);
         }
