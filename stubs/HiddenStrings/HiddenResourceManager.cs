@@ -1,5 +1,5 @@
 // Stand-in for the designers' hidden resources: the .resx files were not shipped, so the component resource
-// manager a designer reads applies nothing, and the only object the designers read from it (an image list's
+// manager a designer reads gives an item or control without text its key as a placeholder, and the only object the designers read from it (an image list's
 // ImageStream) is answered with 32 blank 16x16 images, enough for every index the designers name.
 using System;
 using System.ComponentModel;
@@ -13,7 +13,34 @@ public class HiddenResourceManager : ComponentResourceManager
 {
     public HiddenResourceManager(Type t) : base(t) { }
 
-    public override void ApplyResources(object value, string objectName, CultureInfo culture) { }
+    /// <summary>The texts the resource held are hidden: an item or control left without text shows its key instead.</summary>
+    public override void ApplyResources(object value, string objectName, CultureInfo culture)
+    {
+        switch (value)
+        {
+            case ToolStripSeparator _:
+            case ToolStripControlHost _:
+                break;
+            case ToolStripItem item when string.IsNullOrEmpty(item.Text):
+                item.Text = Placeholder(objectName);
+                // 图标也在资源里：只显示图标的项改为同时显示文字
+                if (item.DisplayStyle == ToolStripItemDisplayStyle.Image)
+                {
+                    item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+                }
+                break;
+            case ButtonBase _:
+            case Label _:
+            case TabPage _:
+            case GroupBox _:
+                System.Windows.Forms.Control control = (System.Windows.Forms.Control)value;
+                if (string.IsNullOrEmpty(control.Text)) control.Text = Placeholder(objectName);
+                break;
+        }
+    }
+
+    /// <summary>A key that is itself a hidden-string placeholder stays as it is.</summary>
+    private static string Placeholder(string key) => key.StartsWith("#") ? key : "#" + key;
 
     public override object GetObject(string name) => GetObject(name, null);
 
