@@ -42,6 +42,9 @@ public class HiddenResourceManager : ComponentResourceManager
     /// <summary>A key that is itself a hidden-string placeholder stays as it is.</summary>
     private static string Placeholder(string key) => key.StartsWith("#") ? key : "#" + key;
 
+    /// <summary>A hidden text read by its key (a combo box's items) is the key's placeholder.</summary>
+    public override string GetString(string name, CultureInfo culture) => Placeholder(name);
+
     public override object GetObject(string name) => GetObject(name, null);
 
     public override object GetObject(string name, CultureInfo culture)

@@ -143,7 +143,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 return;
             }
-            // The CAD form receives this control, and with LoadFileMark off it builds a new path
+            // The CAD form receives this control and, out of Kuka mode, builds a new path for it
             // instead of loading one.
             using (CADForm form = new CADForm())
             {

@@ -200,11 +200,67 @@ namespace IxroNix.Dispensing.Main
 		/// </summary>
 		private readonly List<DXFEntityArea> m_EntitiesIn;
 
-		[DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-		private static extern long WritePrivateProfileString(string s, string va, string vb, string filename1);
+		/// <summary>
+		/// Writes Key=Value into [Section] of the INI file as the Windows profile call does, creating
+		/// the file, the section or the key when missing; false when the file can't be written (kept
+		/// in managed code: Mono has no kernel32).
+		/// </summary>
+		private static bool WritePrivateProfileString(string s, string va, string vb, string filename1)
+		{
+			List<string> lines = File.Exists(filename1) ? File.ReadAllLines(filename1).ToList() : new List<string>();
+			int start = lines.FindIndex(a => a.Trim().Equals("[" + s + "]", StringComparison.OrdinalIgnoreCase));
+			if (start < 0)
+			{
+				lines.Add("[" + s + "]");
+				start = lines.Count - 1;
+			}
+			int end = lines.FindIndex(start + 1, a => a.TrimStart().StartsWith("["));
+			end = end < 0 ? lines.Count : end;
+			int at = lines.FindIndex(start + 1, end - start - 1, a => a.Split('=')[0].Trim().Equals(va, StringComparison.OrdinalIgnoreCase));
+			if (at < 0)
+			{
+				lines.Insert(end, va + "=" + vb);
+			}
+			else
+			{
+				lines[at] = va + "=" + vb;
+			}
+			try
+			{
+				File.WriteAllLines(filename1, lines);
+				return true;
+			}
+			catch (IOException)
+			{
+				return false; // 如 Windows：文件夹不存在时不写，返回 FALSE
+			}
+		}
 
-		[DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
-		private static extern long GetPrivateProfileString(string s, string key, string def, StringBuilder retVal, int size, string filePath);
+		/// <summary>
+		/// Reads Key from [Section] of the INI file into retVal (at most size - 1 characters), or def
+		/// when either is missing; returns the number of characters copied, as the Windows call does.
+		/// </summary>
+		private static uint GetPrivateProfileString(string s, string key, string def, StringBuilder retVal, int size, string filePath)
+		{
+			string value = def ?? string.Empty;
+			bool inSection = false;
+			foreach (string line in File.Exists(filePath) ? File.ReadAllLines(filePath) : new string[0])
+			{
+				string text = line.Trim();
+				if (text.StartsWith("["))
+				{
+					inSection = text.Equals("[" + s + "]", StringComparison.OrdinalIgnoreCase);
+				}
+				else if (inSection && text.Contains("=") && text.Split('=')[0].Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
+				{
+					value = text.Substring(text.IndexOf('=') + 1).Trim();
+					break;
+				}
+			}
+			value = value.Length < size ? value : value.Substring(0, Math.Max(0, size - 1));
+			retVal.Clear().Append(value);
+			return (uint)value.Length;
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
@@ -899,6 +955,44 @@ namespace IxroNix.Dispensing.Main
 		}
 
 		/// <summary>
+		/// 布局在没有随程序提供的资源文件里：按代码给出的表格位置排布（左边工具栏、三维预览、状态栏，
+		/// 右边偏移、轮廓的设定与颜色筛选）。
+		/// </summary>
+		private void LayoutPlain()
+		{
+			Size = new Size(1100, 720);
+			Grid(BaseTableLayoutPanel, new ColumnStyle(SizeType.Percent, 100f), new ColumnStyle(SizeType.Absolute, 340f));
+			BaseTableLayoutPanel.RowCount = 3;
+			BaseTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+			BaseTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
+			BaseTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+			BaseTableLayoutPanel.SetRowSpan(TableLayoutPanel4, 3);
+			Grid(TableLayoutPanel4, new ColumnStyle(SizeType.Absolute, 90f), new ColumnStyle(SizeType.Percent, 100f), new ColumnStyle(SizeType.Absolute, 50f));
+			TableLayoutPanel4.RowCount = 7;
+			TableLayoutPanel4.SetColumnSpan(GroupBox2, 3);
+			TableLayoutPanel4.SetColumnSpan(GroupBox9, 3);
+			Grid(TableLayoutPanel1, new ColumnStyle(SizeType.Percent, 50f), new ColumnStyle(SizeType.Percent, 50f));
+			Grid(TableLayoutPanel6, new ColumnStyle(SizeType.Absolute, 90f), new ColumnStyle(SizeType.Percent, 100f));
+			GroupBox2.Dock = GroupBox9.Dock = DockStyle.Top;
+			GroupBox2.Height = 130;
+			GroupBox9.Height = 150;
+		}
+
+		private static void Grid(TableLayoutPanel grid, params ColumnStyle[] columns)
+		{
+			grid.Dock = DockStyle.Fill;
+			grid.ColumnCount = columns.Length;
+			foreach (ColumnStyle column in columns)
+			{
+				grid.ColumnStyles.Add(column);
+			}
+			foreach (System.Windows.Forms.Control c in grid.Controls)
+			{
+				c.Dock = DockStyle.Fill;
+			}
+		}
+
+		/// <summary>
 		/// Returns an empty string when the file does not exist, which makes the Convert calls in
 		/// FormLoad throw so that the defaults are used. Values longer than 511 characters are
 		/// truncated by the 512-character buffer.
@@ -937,6 +1031,7 @@ namespace IxroNix.Dispensing.Main
 			m_FileName = "";
 			base.Load += FormLoad;
 			InitializeComponent();
+			LayoutPlain();
 			ToolStrip1.Renderer = new CustomStripRenderer();
 			View3D1 = new View3D();
 			View3D = (MainViewModel)View3D1.DataContext;
@@ -2298,9 +2393,10 @@ namespace IxroNix.Dispensing.Main
 					return;
 				}
 				Result.Clear();
-				for (int i = 0; i < m_EntitiesIn.Count; i++)
+				for (int n = 0; n < m_EntitiesIn.Count; n++)
 				{
-					int j = m_IndexInAll.IndexOf(i);
+					// i and j both name the contour whose order value is n, the one emitted n-th.
+					int i = m_IndexInAll.IndexOf(n), j = i;
 					int num;
 					for (int k = 0; k < m_EntitiesIn[j].Entities.Count; k++)
 					{
