@@ -352,9 +352,7 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripAddLayer.Image = global::IxroNix.Dispensing.Properties.Resources.Import;
             resources.ApplyResources(this.toolStripAddLayer, "toolStripAddLayer");
             this.toolStripAddLayer.Name = "toolStripAddLayer";
-#if KUKA_MAIN_FORMS
             this.toolStripAddLayer.Click += new System.EventHandler(this.ImportCad_Click);
-#endif
             // 
             // toolStripToOutputFile
             // 
@@ -795,9 +793,7 @@ namespace IxroNix.Dispensing.Kuka
             this.SetSpeedToolStripMenuItem.Image = global::IxroNix.Dispensing.Properties.Resources.Import;
             this.SetSpeedToolStripMenuItem.Name = "SetSpeedToolStripMenuItem";
             resources.ApplyResources(this.SetSpeedToolStripMenuItem, "SetSpeedToolStripMenuItem");
-#if KUKA_MAIN_FORMS
             this.SetSpeedToolStripMenuItem.Click += new System.EventHandler(this.BatchChange_Click);
-#endif
             // 
             // toolStripAddGroupItem
             // 

@@ -21,7 +21,6 @@ namespace IxroNix.Dispensing.Kuka
 {
 	public partial class DisEditKuka : UserControl
 	{
-#if KUKA_MAIN_FORMS // CAD 导入与批量修改：Main/CADForm、Main/BatchChangeForm 进入编译后去掉此条件
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ImportCad_Click(object sender, EventArgs e)
 		{
@@ -33,8 +32,8 @@ namespace IxroNix.Dispensing.Kuka
 			// disposes the dialog even when the import throws.
 			using (IxroNix.Dispensing.Main.CADForm cADForm = new IxroNix.Dispensing.Main.CADForm
 			{
-				dispensing = this,
-				Kuka = true
+				DisEditKuka = this,
+				IsKuka = true
 			})
 			{
 				try
@@ -431,7 +430,6 @@ namespace IxroNix.Dispensing.Kuka
 				MessageBox.Show(FindForm(), new Message(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29026), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29042), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29090), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29106), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29126), zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(29186)), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 			}
 		}
-#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DeleteNode_Click(object sender, EventArgs e)

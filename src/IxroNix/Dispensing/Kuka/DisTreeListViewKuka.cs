@@ -16,11 +16,9 @@ namespace IxroNix.Dispensing.Kuka
     public class DisTreeListViewKuka : MyTreeListView
     {
         //输入控件
-#if KUKA_MAIN_FORMS // 阵列层开关与偏移的编辑窗：Main/EnableSelectForm、Dis/OffsetEditForm 进入编译后去掉此条件
         internal EnableSelectForm enableSelectForm;//层开关点激活编辑输入控件
 
         internal OffsetEditForm offsetEditForm;//偏移输入控件
-#endif
         internal DispensingKuka dispensing;
 
         public DisEditKuka DisEdit;
@@ -611,7 +609,6 @@ namespace IxroNix.Dispensing.Kuka
             }
             // The enable grid is matched by node name as well as by type, so other bool[,] nodes
             // are not opened with this form.
-#if KUKA_MAIN_FORMS
             if (node.Value is bool[,] && //布尔数组
                 node.Name == zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(8204) &&
                 node.Enumterm == null)
@@ -625,7 +622,7 @@ namespace IxroNix.Dispensing.Kuka
 
                 enableSelectForm.InputControl = this;
                 enableSelectForm.InputControlOffset = e.Item.Bounds.Location;
-                enableSelectForm.pExJh2nwS0(true);
+                enableSelectForm.IsKuka = true;
                 // A DJ_Array is rebuilt from the parent's children, so the form sees this node's
                 // sibling values together.
                 DispensingKuka.DJ_Array arrayData = new DispensingKuka.DJ_Array();
@@ -685,7 +682,7 @@ namespace IxroNix.Dispensing.Kuka
 
                 offsetEditForm.InputControl = this;
                 offsetEditForm.InputControlOffset = e.Item.Bounds.Location;
-                offsetEditForm.hPBpKtvEgZ = true;
+                offsetEditForm.IsKuka = true;
                 DispensingKuka.DJ_Array arrayData = new DispensingKuka.DJ_Array();
                 arrayData.ToObj(node.Parent);
 
@@ -726,7 +723,6 @@ namespace IxroNix.Dispensing.Kuka
                 OnNodeValueChanged(node);
             }
             else
-#endif
             if (node.Value is string) //字符串
             {
                 // Strings have no limits or decimal places, so only the input fields are set on
