@@ -76,7 +76,7 @@ namespace IxroNix.Dispensing.Dis
         }
 
         /// <summary>
-        /// Command rows are greyed when disabled. Enabled command rows named メッセージ, ポート数, 先頭に戻る or
+        /// Command rows are greyed when disabled. Enabled command rows named 阵列点, ポート数, 先頭に戻る or
         /// 更新 take their colour from the Num of their bound command object. SelectedForeColor is a
         /// property of the whole control, so the row formatted last decides the selected-row
         /// colour.
@@ -100,14 +100,14 @@ namespace IxroNix.Dispensing.Dis
             }
             switch (treeListNode.Name)
             {
-                case "メッセージ":
+                case "阵列点":
                     {
                         if (!treeListNode.IsCommand)
                         {
                             break;
                         }
                         // The node name decides the concrete command type, so GetObject must
-                        // return a DJ_Array for a メッセージ command row or the cast throws.
+                        // return a DJ_Array for a 阵列点 command row or the cast throws.
                         Dispensing.DJ_Array array = (Dispensing.DJ_Array)Dispensing.GetObject(treeListNode, dispensing);
                         if (!treeListNode.Enabled)
                         {
@@ -335,10 +335,10 @@ namespace IxroNix.Dispensing.Dis
                         // SourceValue still holds the value the pad was opened with, so it serves
                         // as the "before" value in the log.
                         double sourceValue = Base.NumPad.SourceValue;
-                        // Under a メッセージ parent, Nodes[1] is the enable grid sized [chars, lines]
-                        // and Nodes[2] is the offset grid of the same size. Changing 文字数 rebuilds
+                        // Under a 阵列点 parent, Nodes[1] is the enable grid sized [X count, Y count]
+                        // and Nodes[2] is the offset grid of the same size. Changing X轴个数 rebuilds
                         // both grids, which discards earlier per-cell choices.
-                        if (treeListNode.Name == "文字数" && treeListNode.Parent.Name == "メッセージ")
+                        if (treeListNode.Name == "X轴个数" && treeListNode.Parent.Name == "阵列点")
                         {
                             // The node was edited as a number, so its Value is an int here; any
                             // other type would make this cast throw.
@@ -361,7 +361,7 @@ namespace IxroNix.Dispensing.Dis
                             treeListNode.Parent.Nodes[2].Value = new TrajectoryPlanning.XYZ[charCount, lineCount];
                             RefreshObject(treeListNode.Parent.Nodes[2]);
                         }
-                        else if (treeListNode.Name == "行数" && treeListNode.Parent.Name == "メッセージ")
+                        else if (treeListNode.Name == "Y轴个数" && treeListNode.Parent.Name == "阵列点")
                         {
                             int charCount = ((bool[,])treeListNode.Parent.Nodes[1].Value).GetLength(0);
                             int lineCount = (int)treeListNode.Value;
@@ -784,7 +784,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                 }
             }
-            else if (treeListNode.Value is bool[,] && treeListNode.Name == "イネーブル" && treeListNode.Enumterm == null)
+            else if (treeListNode.Value is bool[,] && treeListNode.Name == "启用" && treeListNode.Enumterm == null)
             {
                 if (enableSelectForm == null)
                 {
@@ -831,7 +831,7 @@ namespace IxroNix.Dispensing.Dis
                 }
                 OnNodeValueChanged(treeListNode);
             }
-            else if (treeListNode.Value is TrajectoryPlanning.XYZ[,] && treeListNode.Name == "ダミーオフセット" && treeListNode.Enumterm == null)
+            else if (treeListNode.Value is TrajectoryPlanning.XYZ[,] && treeListNode.Name == "点集" && treeListNode.Enumterm == null)
             {
                 if (offsetEditForm == null)
                 {

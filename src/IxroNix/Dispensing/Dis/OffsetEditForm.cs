@@ -291,12 +291,16 @@ namespace IxroNix.Dispensing.Dis
 			base.SuspendLayout();
 			obj.ApplyResources(this.labelX10, "labelX10");
 			this.labelX10.Name = "labelX10";
+			this.labelX10.Location = new System.Drawing.Point(10, 43);
 			obj.ApplyResources(this.labelX9, "labelX9");
 			this.labelX9.Name = "labelX9";
+			this.labelX9.Location = new System.Drawing.Point(10, 73);
 			obj.ApplyResources(this.label5, "label5");
 			this.label5.Name = "label5";
+			this.label5.Location = new System.Drawing.Point(10, 133);
 			obj.ApplyResources(this.label4, "label4");
 			this.label4.Name = "label4";
+			this.label4.Location = new System.Drawing.Point(10, 103);
 			obj.ApplyResources(this.toolStrip1, "toolStrip1");
 			this.toolStrip1.BackColor = System.Drawing.Color.FromArgb(40, 40, 40);
 			this.toolStrip1.ForeColor = System.Drawing.Color.White;
@@ -320,6 +324,7 @@ namespace IxroNix.Dispensing.Dis
 			this.doubleEditY.Increment = new decimal(new int[4] { 1, 0, 0, 131072 });
 			this.doubleEditY.Man = false;
 			this.doubleEditY.Name = "doubleEditY";
+			this.doubleEditY.Location = new System.Drawing.Point(120, 130);
 			this.doubleEditY.TabStop = false;
 			this.doubleEditY.UnitNum = 0;
 			this.doubleEditY.MaxDifferent = 0.0;
@@ -339,6 +344,7 @@ namespace IxroNix.Dispensing.Dis
 			this.doubleEditX.Increment = new decimal(new int[4] { 1, 0, 0, 131072 });
 			this.doubleEditX.Man = false;
 			this.doubleEditX.Name = "doubleEditX";
+			this.doubleEditX.Location = new System.Drawing.Point(120, 100);
 			this.doubleEditX.TabStop = false;
 			this.doubleEditX.UnitNum = 0;
 			this.doubleEditX.MaxDifferent = 0.0;
@@ -356,6 +362,7 @@ namespace IxroNix.Dispensing.Dis
 			this.numericUpDownEdit2.Home = false;
 			this.numericUpDownEdit2.Man = false;
 			this.numericUpDownEdit2.Name = "numericUpDownEdit2";
+			this.numericUpDownEdit2.Location = new System.Drawing.Point(120, 70);
 			this.numericUpDownEdit2.TabStop = false;
 			this.numericUpDownEdit2.UnitNum = 0;
 			this.numericUpDownEdit2.MaxDifferent = 0.0;
@@ -372,6 +379,7 @@ namespace IxroNix.Dispensing.Dis
 			this.numericUpDownEdit1.Home = false;
 			this.numericUpDownEdit1.Man = false;
 			this.numericUpDownEdit1.Name = "numericUpDownEdit1";
+			this.numericUpDownEdit1.Location = new System.Drawing.Point(120, 40);
 			this.numericUpDownEdit1.TabStop = false;
 			this.numericUpDownEdit1.UnitNum = 0;
 			this.numericUpDownEdit1.MaxDifferent = 0.0;
@@ -380,6 +388,7 @@ namespace IxroNix.Dispensing.Dis
 			this.numericUpDownEdit1.ValueChanged += new System.EventHandler(numericUpDownEdit1_ValueChanged);
 			obj.ApplyResources(this.label1, "label1");
 			this.label1.Name = "label1";
+			this.label1.Location = new System.Drawing.Point(10, 163);
 			obj.ApplyResources(this.numericUpDownEdit3, "numericUpDownEdit3");
 			this.numericUpDownEdit3.BackColor = System.Drawing.Color.DodgerBlue;
 			this.numericUpDownEdit3.ClickEdit = true;
@@ -392,6 +401,7 @@ namespace IxroNix.Dispensing.Dis
 			this.numericUpDownEdit3.Increment = new decimal(new int[4] { 1, 0, 0, 131072 });
 			this.numericUpDownEdit3.Man = false;
 			this.numericUpDownEdit3.Name = "numericUpDownEdit3";
+			this.numericUpDownEdit3.Location = new System.Drawing.Point(120, 160);
 			this.numericUpDownEdit3.TabStop = false;
 			this.numericUpDownEdit3.UnitNum = 0;
 			this.numericUpDownEdit3.MaxDifferent = 0.0;
@@ -401,7 +411,9 @@ namespace IxroNix.Dispensing.Dis
 			this.numericUpDownEdit3.ValueChanged += new System.EventHandler(numericUpDownEdit3_ValueChanged);
 			obj.ApplyResources(this, "$this");
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			base.ClientSize = new System.Drawing.Size(260, 200);
 			this.BackColor = System.Drawing.Color.FromArgb(40, 40, 40);
+			this.ForeColor = System.Drawing.Color.White;
 			base.Controls.Add(this.numericUpDownEdit3);
 			base.Controls.Add(this.label1);
 			base.Controls.Add(this.toolStrip1);

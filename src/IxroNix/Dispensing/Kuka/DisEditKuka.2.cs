@@ -315,11 +315,10 @@ namespace IxroNix.Dispensing.Kuka
 						{
 							ApplyBatchChange(item, form.Value, meOption);
 							// For kinds 3 and 13, a position shift must also move the SP child so
-							// the pair moves together. Find returns null when SP is missing, and
-							// ApplyBatchChange then dereferences it and throws. Angles and speed
-							// change only the item itself.
+							// the pair moves together; a step without an SP child moves alone.
+							// Angles and speed change only the item itself.
 							TreeListNode spNode = item.Nodes.Find((TreeListNode node) => node.Text == "SP");
-							ApplyBatchChange(spNode, form.Value, meOption);
+							if (spNode != null) ApplyBatchChange(spNode, form.Value, meOption);
 							break;
 						}
 						case BatchChangeForm._Option.A偏移:
@@ -344,7 +343,7 @@ namespace IxroNix.Dispensing.Kuka
 						{
 							ApplyBatchChange(item, form.Value, meOption);
 							TreeListNode spNode = item.Nodes.Find((TreeListNode node) => node.Text == "SP");
-							ApplyBatchChange(spNode, form.Value, meOption);
+							if (spNode != null) ApplyBatchChange(spNode, form.Value, meOption);
 							break;
 						}
 						case BatchChangeForm._Option.A偏移:
@@ -369,10 +368,10 @@ namespace IxroNix.Dispensing.Kuka
 						case BatchChangeForm._Option.A偏移:
 						case BatchChangeForm._Option.B偏移:
 						case BatchChangeForm._Option.C偏移:
-							// For kinds 5 and 6, position and angle shifts go to every point under
-							// SP, not to the item itself. The item must have an SP child,
-							// otherwise this line throws. Speed is applied to the item.
-							item.Nodes.Find((TreeListNode node) => node.Text == "SP").Nodes.ForEach(delegate(TreeListNode node)
+							// For kinds 5 and 6, position and angle shifts go to every point of the
+							// step's point list; a step holding its one point itself is shifted
+							// itself. Speed is applied to the item.
+							(item.Nodes.Find((TreeListNode node) => node.OperType == MyTreeListView.OperationType.Dots)?.Nodes.ToList() ?? new List<TreeListNode> { item }).ForEach(delegate(TreeListNode node)
 							{
 								ApplyBatchChange(node, form.Value, meOption);
 							});
@@ -396,7 +395,7 @@ namespace IxroNix.Dispensing.Kuka
 						case BatchChangeForm._Option.A偏移:
 						case BatchChangeForm._Option.B偏移:
 						case BatchChangeForm._Option.C偏移:
-							item.Nodes.Find((TreeListNode node) => node.Text == "SP").Nodes.ForEach(delegate(TreeListNode node)
+							(item.Nodes.Find((TreeListNode node) => node.OperType == MyTreeListView.OperationType.Dots)?.Nodes.ToList() ?? new List<TreeListNode> { item }).ForEach(delegate(TreeListNode node)
 							{
 								ApplyBatchChange(node, form.Value, meOption);
 							});

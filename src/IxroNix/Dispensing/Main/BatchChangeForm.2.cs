@@ -135,6 +135,7 @@ public partial class BatchChangeForm : IxroNix.Control.Forms.PLCForm
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16810));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16826));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16842));
+            MyComboBox1.Items.Add(ResourceStrings.Table.Get(17988));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(3270));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16858));
         }
@@ -145,6 +146,7 @@ public partial class BatchChangeForm : IxroNix.Control.Forms.PLCForm
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16928));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16954));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16980));
+            MyComboBox1.Items.Add(ResourceStrings.Table.Get(18414));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(3270));
             MyComboBox1.Items.Add(ResourceStrings.Table.Get(16858));
         }

@@ -70,6 +70,9 @@ partial class BatchChangeForm
         TableLayoutPanel1.Controls.Add(Panel1, 0, 0);
         TableLayoutPanel1.Controls.Add(Button1, 1, 1);
         TableLayoutPanel1.Name = "TableLayoutPanel1";
+        TableLayoutPanel1.ColumnCount = 2;
+        TableLayoutPanel1.RowCount = 2;
+        TableLayoutPanel1.Dock = DockStyle.Fill;
         // 
         // Panel1
         // 
@@ -77,6 +80,7 @@ partial class BatchChangeForm
         TableLayoutPanel1.SetColumnSpan(Panel1, 2);
         Panel1.Controls.Add(TableLayoutPanel2);
         Panel1.Name = "Panel1";
+        Panel1.Dock = DockStyle.Fill;
         // 
         // TableLayoutPanel2
         // 
@@ -93,6 +97,9 @@ partial class BatchChangeForm
         TableLayoutPanel2.Controls.Add(MyComboBox1, 1, 0);
         TableLayoutPanel2.GrowStyle = TableLayoutPanelGrowStyle.FixedSize;
         TableLayoutPanel2.Name = "TableLayoutPanel2";
+        TableLayoutPanel2.ColumnCount = 3;
+        TableLayoutPanel2.RowCount = 4;
+        TableLayoutPanel2.Dock = DockStyle.Fill;
         // 
         // Label13
         // 
@@ -202,6 +209,7 @@ partial class BatchChangeForm
         // 
         resources.ApplyResources(this, "$this");
         AutoScaleMode = AutoScaleMode.Font;
+        ClientSize = new Size(360, 190);
         Controls.Add(TableLayoutPanel1);
         FormBorderStyle = FormBorderStyle.FixedDialog;
         MaximizeBox = false;

@@ -84,10 +84,9 @@ namespace IxroNix.Dispensing.Main
 
         internal void ResetOffset()
         {
-            // Both branches write the new offset array into mDJArray; only the dimensions come
-            // from the array that IsKuka selects.
+            // Each branch writes the new offset array into the array that IsKuka selects.
             if (IsKuka)
-                mDJArray.Offset = new TrajectoryPlanning.XYZ[DJArrayK.X_Count, DJArrayK.Y_Count];
+                mDJArrayKuka.Offset = new TrajectoryPlanning.XYZ[DJArrayK.X_Count, DJArrayK.Y_Count];
             else
                 mDJArray.Offset = new TrajectoryPlanning.XYZ[DJArray.X_Count, DJArray.Y_Count];
             this.Invalidate();                          //Invalidateで本体のOnPaint関数を再起動させている為再描画することができる。マストメソッド

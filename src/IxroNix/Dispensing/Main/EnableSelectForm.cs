@@ -283,7 +283,7 @@ namespace IxroNix.Dispensing.Main
                         {
                             // The value passes through float, so the stored double carries float
                             // precision. For example, 0.1 is stored as 0.100000001490116.
-                            enableSelect1.DJArray.Offset[ix, iy].X = (double)(float)NumPad.NumOutput;
+                            (IsKuka ? enableSelect1.DJArrayK.Offset : enableSelect1.DJArray.Offset)[ix, iy].X = (double)(float)NumPad.NumOutput;
                         }
                     }
                 }
@@ -318,7 +318,7 @@ namespace IxroNix.Dispensing.Main
                     {
                         if (enableSelect1.selectIndex[ix, iy])
                         {
-                            enableSelect1.DJArray.Offset[ix,iy].Y = (double)(float)NumPad.NumOutput;
+                            (IsKuka ? enableSelect1.DJArrayK.Offset : enableSelect1.DJArray.Offset)[ix,iy].Y = (double)(float)NumPad.NumOutput;
                         }
                     }
                 }
@@ -448,6 +448,9 @@ namespace IxroNix.Dispensing.Main
             this.flowLayoutPanel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.flowLayoutPanel1.Controls.Add(this.enableSelect1);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+            this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 25);
+            this.flowLayoutPanel1.Size = new System.Drawing.Size(420, 300);
+            this.flowLayoutPanel1.AutoScroll = true;
             this.flowLayoutPanel1.SizeChanged += new System.EventHandler(this.flowLayoutPanel1_SizeChanged);
             // 
             // enableSelect1
@@ -534,6 +537,7 @@ namespace IxroNix.Dispensing.Main
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(420, 325);
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
             this.Controls.Add(this.flowLayoutPanel1);
             this.Controls.Add(this.toolStrip);
