@@ -128,9 +128,11 @@ namespace PLC.Viewport.Main
             HandMouseSelectedEvent?.Invoke(this, element);
         }
 
-        /// <summary>What dragging a point marker to a new pose raises.</summary>
+        /// <summary>What dragging a point marker to a new pose raises; only a marker the code made draggable (IsDrag) moves.</summary>
         public void DragPoint(PointContour3D point, double x, double y, double z)
         {
+            if (!point.IsDrag)
+                return;
             point.Point.UpdataPosition(x, y, z, point.Point.A, point.Point.B, point.Point.C);
             RoiChanged?.Invoke(this, point);
             HandMovedMouseDeltaEvent?.Invoke(this, point);

@@ -89,8 +89,8 @@ namespace PLC.Viewport.Overlay
             Children.Add(End);
         }
 
-        public PointContour3D Start { get; } = new PointContour3D();
-        public PointContour3D End { get; } = new PointContour3D();
+        public PointContour3D Start { get; } = new PointContour3D { Index = 0 };
+        public PointContour3D End { get; } = new PointContour3D { Index = 1 };
         public LineModel3D Line { get; } = new LineModel3D();
         public bool EnableStartMove { get; set; }
 
@@ -311,14 +311,23 @@ namespace PLC.Viewport.Overlay
         public void AddCurve(CurveContour3D curve, Color color, double[] stops = null, Color[] colors = null)
         {
             curve.Calculate();
+            Number(curve.Points);
             curve.Paint(color, stops, colors, null);
             Add(curve);
         }
 
         public void AddPolyline(PolylineContour3D polyline, Color color, double[] stops = null, Color[] colors = null, double[] values = null)
         {
+            Number(polyline.Points);
             polyline.Paint(color, stops, colors, values);
             Add(polyline);
+        }
+
+        /// <summary>A contour's points know their place in it (the start point is 0).</summary>
+        private static void Number(List<PointContour3D> points)
+        {
+            for (int i = 0; i < points.Count; i++)
+                points[i].Index = i;
         }
 
         public void AddModel(ModelContour3D model) => Add(model);

@@ -386,7 +386,7 @@ namespace IxroNix.Dispensing.Dis
                                             throw new ArgumentException(new Message($"机程行号：{num10}，指令：子程序调用，所调用的子程序不存在。", $"Line: {num10},Cmd: Sub Call,Subroutine does not exist.", $"机程行号：{num10}，指令：子程序调用，所调用的子程序不存在。").String);
                                         }
 
-                                        if (text5.FindAll(x => x.Num == dj_CallSub.Num).Count > 0)
+                                        if (text5.FindAll(x => x.Num == dj_CallSub.Num).Count > 1)
                                         {
                                             throw new ArgumentException(new Message($"机程行号：{num10}，指令：子程序调用，所调用的子程序编号存在重复。", $"Line: {num10},Cmd: Sub Call,Subroutine №repeat exists.", $"机程行号：{num10}，指令：子程序调用，所调用的子程序编号存在重复。").String);
                                         }

@@ -1321,6 +1321,7 @@ namespace IxroNix.Dispensing.Main
             MinimizeBox = false;
             Name = "ParameterForm";
             Load += Form1_Load;
+            LayoutGroups();
             modelGroupBox.ResumeLayout(false);
             modelTableLayoutPanel.ResumeLayout(false);
             modelTableLayoutPanel.PerformLayout();
@@ -1330,6 +1331,30 @@ namespace IxroNix.Dispensing.Main
             needleTableLayoutPanel.PerformLayout();
             needleButtonTableLayoutPanel.ResumeLayout(false);
             ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// 布局（原布局在资源文件中，资源不可得）：左料体、右针头，各表三列（名称、数值、单位），按钮表两列。
+        /// </summary>
+        private void LayoutGroups()
+        {
+            ClientSize = new Size(760, 540);
+            modelGroupBox.Dock = DockStyle.Left;
+            modelGroupBox.Width = 380;
+            needleGroupBox.Dock = DockStyle.Fill;
+            foreach (TableLayoutPanel table in new[] { modelTableLayoutPanel, needleTableLayoutPanel, modelButtonTableLayoutPanel, needleButtonTableLayoutPanel })
+            {
+                bool buttons = table == modelButtonTableLayoutPanel || table == needleButtonTableLayoutPanel;
+                table.Dock = DockStyle.Fill;
+                table.ColumnCount = buttons ? 2 : 3;
+                table.RowCount = buttons ? 1 : 15;
+                for (int i = 0; i < table.ColumnCount; i++)
+                    table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, buttons ? 50 : new[] { 40, 45, 15 }[i]));
+                for (int i = 0; i < table.RowCount; i++)
+                    table.RowStyles.Add(new RowStyle(SizeType.Absolute, buttons ? 30 : 33));
+                foreach (System.Windows.Forms.Control control in table.Controls)
+                    control.Dock = DockStyle.Fill;
+            }
         }
 
         #endregion
