@@ -5,7 +5,7 @@ namespace DelegateProxies
 {
     internal class DelegateProxyResolver
     {
-        internal static Module manifestModule;
+        internal static System.Reflection.Module manifestModule;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeDelegates(int typemdt)
@@ -26,13 +26,13 @@ namespace DelegateProxies
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DelegateProxyResolver()
         {
-            GFFIr2igNRIiLtpaTDe.AHRphFipnZiaHCWbTCf.uWixGEWz1BmNm();
+            IxroNix.Dispensing.Runtime.ModuleInitializer.Initialize();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static DelegateProxyResolver()
         {
-            GFFIr2igNRIiLtpaTDe.AHRphFipnZiaHCWbTCf.uWixGEWz1BmNm();
+            IxroNix.Dispensing.Runtime.ModuleInitializer.Initialize();
             // Set once per AppDomain; InitializeDelegates depends on it.
             manifestModule = typeof(DelegateProxyResolver).Assembly.ManifestModule;
         }

@@ -35,6 +35,7 @@ namespace IxroNix.Dispensing.Tests
             Unit = new DispensingArc("Arc", new BoolClass(), new InterlockArcClass(), default);
             IxroNix.Control.Main.Base.AppDataPath = old;
             Unit.AOI.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("AOI")));
+            Unit.Action.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("Action"), new[] { new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("P"), "mm", 2, 10, 0, 1) }));
             Unit.GetAltimetry += (d, thk, angle, tol) => new DispensingArcEx.AltimetryStatic { IsEn = true, Value = tol / 2 };
             DispensingArc.Dis.Add(Unit);
             if (Camera.Cam == null) Camera.Init();
@@ -170,6 +171,16 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(-1.5, Unit.AxisX1[0].Position, 9);
             Assert.Equal(Unit.Go_X, Unit.AxisX[Unit.EditNum].Position, 9);
             Assert.Equal(Unit.Go_C, Unit.AxisC[0].Position, 9);
+        }
+
+        [Fact]
+        public void ActionDataValuesAreSavedAndReadBack()
+        {
+            DisArcEdit edit = NewEditor(105);
+            Insert(edit, "BAddAction_Click");
+            edit.treeView1.Nodes[0].Nodes.Last().Nodes.First(n => n.Name == "Data").Nodes[0].Value = 7.5;
+            edit.Write_db();
+            Assert.Equal(new[] { 7.5 }, ((DispensingArc.DJ_Action)Unit.GetCommands(Unit.EditNum).Last()).Data);
         }
 
         [Fact]

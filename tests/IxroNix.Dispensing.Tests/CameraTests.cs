@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IxroNix.Control.Main;
@@ -53,6 +54,7 @@ namespace IxroNix.Dispensing.Tests
             Dispenser d = VisionProgram();
             YK_Controler.DisBase.Bit_Base[d.GroupIndex].VisionMan = true;
             Form main = null;
+            bool jogged = false;
             var ui = new Thread(() =>
             {
                 main = new Form();
@@ -61,6 +63,15 @@ namespace IxroNix.Dispensing.Tests
                 {
                     CCDForm f = Application.OpenForms.OfType<CCDForm>().FirstOrDefault(x => x.Visible);
                     if (f == null) return;
+                    // Holding X+ jogs the X axis forward (axis not negated); the jog buttons ask for the top user classes.
+                    var user = IxroNix.Data.PLC.User;
+                    IxroNix.Data.PLC.User = IxroNix.Data.PLC.UserClass.System;
+                    var jog = typeof(CCDForm).GetField("xPositiveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    object[] left = { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) };
+                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(jog, left);
+                    jogged = IxroNix.Data.PLC.GetBit(IxroNix.Data.PLC.Bit_Type.Axis_CWSend, f.AxisX);
+                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(jog, left);
+                    IxroNix.Data.PLC.User = user;
                     f.Pos.X = 300;
                     f.confirmButton.PerformClick();
                 };
@@ -84,6 +95,7 @@ namespace IxroNix.Dispensing.Tests
             }
 
             Assert.Equal(20.3, DotTarget(d).x, 6);
+            Assert.True(jogged);
         }
 
         [Fact]

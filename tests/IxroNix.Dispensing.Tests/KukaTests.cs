@@ -190,6 +190,10 @@ namespace IxroNix.Dispensing.Tests
             Rights();
             Key(Keys.Control | Keys.R);
             Assert.False(Step(3).Enabled);
+            Click("rHRe2MxIH7");
+            Assert.True(Step(3).Enabled);
+            Click("k0MefPldJo");
+            Assert.False(Step(3).Enabled);
             edit.treeView1.SelectedObject = Step(4);
             Rights();
             Key(Keys.Control | Keys.Up);

@@ -21,20 +21,4 @@ namespace IxroNix.Control.Control
             }
         }
     }
-
-    /// <summary>相机编号显示：TextStr 为从 1 起的相机号。</summary>
-    public class C_NdividualImage : Label
-    {
-        private int textStr;
-
-        public int TextStr
-        {
-            get => textStr;
-            set
-            {
-                textStr = value;
-                Text = value.ToString();
-            }
-        }
-    }
 }

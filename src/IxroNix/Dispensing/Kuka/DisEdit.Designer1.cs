@@ -1291,6 +1291,10 @@ namespace IxroNix.Dispensing.Kuka
             this.rTk13J6vNY.Click += new System.EventHandler(this.SaveFile_Click);
             this.edoeap4kPI.Click += new System.EventHandler(this.AddPositionDot_Click);
             this.xtbe4OxQbu.Click += new System.EventHandler(this.DeleteNode_Click);
+            this.rHRe2MxIH7.Click += (s, e) => ADD_Redo(treeView1); // 撤销（回退）
+            this.TyEer8yDVa.Click += (s, e) => ADD_Redo(treeView1);
+            this.k0MefPldJo.Click += (s, e) => ADD_Undo(treeView1); // 重做
+            this.BOael7bP99.Click += (s, e) => ADD_Undo(treeView1);
             this.TTI1EW24yG.Click += new System.EventHandler(this.TogglePointSource_Click);
             this.ToolButton1.Click += new System.EventHandler(this.ToolStripButton11_Click_1);
             this.MenuItem1.Click += new System.EventHandler(this.MenuView3D_ShowObject_Click);

@@ -5,7 +5,7 @@ namespace IxroNix.Dispensing.VisionCoreEx
 {
     internal class DelegateBinder
     {
-        internal static Module manifestModule;
+        internal static System.Reflection.Module manifestModule;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void BindDelegates(int typemdt)
@@ -28,14 +28,14 @@ namespace IxroNix.Dispensing.VisionCoreEx
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static DelegateBinder()
         {
-            h7J2jiiLdkhN7xLS27F.AYj98Fi5eFeUVhw3gkZ.xLVm3LyzZQwTJ();
+            Runtime.ModuleInitializer.Initialize();
             DelegateBinder.manifestModule = typeof(DelegateBinder).Assembly.ManifestModule;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DelegateBinder()
         {
-            h7J2jiiLdkhN7xLS27F.AYj98Fi5eFeUVhw3gkZ.xLVm3LyzZQwTJ();
+            Runtime.ModuleInitializer.Initialize();
         }
 
         internal delegate void ObjectHandler(object o);

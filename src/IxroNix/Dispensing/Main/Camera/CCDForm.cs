@@ -704,7 +704,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			((IxroNix.Control.Control.MyButton)yPositiveButton).ProgramNum = 0;
 			yPositiveButton.RAddr = 0.0;
 			yPositiveButton.Reverse = false;
-			yPositiveButton.RType = (Bit_Type)2;
+			yPositiveButton.RType = (Bit_Type)10;
 			yPositiveButton.SetType = (Base.SetType)3;
 			((IxroNix.Control.Control.MyButton)yPositiveButton).StickAlign = ContentAlignment.BottomCenter;
 			((IxroNix.Control.Control.MyButton)yPositiveButton).StickDistance = 1;
@@ -715,7 +715,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			((ButtonBase)yPositiveButton).UseVisualStyleBackColor = false;
 			yPositiveButton.WAddr = 0.0;
 			yPositiveButton.WriteEnabled = true;
-			yPositiveButton.WType = (Bit_Type)2;
+			yPositiveButton.WType = (Bit_Type)10;
 			((Control)(object)yPositiveButton).MouseDown += jogButton_MouseDown;
 			((Control)(object)yPositiveButton).MouseUp += jogButton_MouseUp;
 			buttonImages.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("按钮标图.ImageStream");
@@ -918,7 +918,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			xNegativeButton.RAddr = 0.0;
 			xNegativeButton.Reverse = false;
 			mainTable.SetRowSpan(xNegativeButton, 2);
-			xNegativeButton.RType = (Bit_Type)2;
+			xNegativeButton.RType = (Bit_Type)11;
 			xNegativeButton.SetType = (Base.SetType)3;
 			((IxroNix.Control.Control.MyButton)xNegativeButton).StickAlign = ContentAlignment.BottomCenter;
 			((IxroNix.Control.Control.MyButton)xNegativeButton).StickDistance = 1;
@@ -929,7 +929,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			((ButtonBase)xNegativeButton).UseVisualStyleBackColor = false;
 			xNegativeButton.WAddr = 0.0;
 			xNegativeButton.WriteEnabled = true;
-			xNegativeButton.WType = (Bit_Type)2;
+			xNegativeButton.WType = (Bit_Type)11;
 			((Control)(object)xNegativeButton).MouseDown += jogButton_MouseDown;
 			((Control)(object)xNegativeButton).MouseUp += jogButton_MouseUp;
 			xPositiveButton.Affirm = false;
@@ -960,7 +960,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			xPositiveButton.RAddr = 0.0;
 			xPositiveButton.Reverse = false;
 			mainTable.SetRowSpan(xPositiveButton, 2);
-			xPositiveButton.RType = (Bit_Type)2;
+			xPositiveButton.RType = (Bit_Type)10;
 			xPositiveButton.SetType = (Base.SetType)3;
 			((IxroNix.Control.Control.MyButton)xPositiveButton).StickAlign = ContentAlignment.BottomCenter;
 			((IxroNix.Control.Control.MyButton)xPositiveButton).StickDistance = 1;
@@ -971,7 +971,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			((ButtonBase)xPositiveButton).UseVisualStyleBackColor = false;
 			xPositiveButton.WAddr = 0.0;
 			xPositiveButton.WriteEnabled = true;
-			xPositiveButton.WType = (Bit_Type)2;
+			xPositiveButton.WType = (Bit_Type)10;
 			((Control)(object)xPositiveButton).MouseDown += jogButton_MouseDown;
 			((Control)(object)xPositiveButton).MouseUp += jogButton_MouseUp;
 			yNegativeButton.Affirm = false;
@@ -1001,7 +1001,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			((IxroNix.Control.Control.MyButton)yNegativeButton).ProgramNum = 0;
 			yNegativeButton.RAddr = 0.0;
 			yNegativeButton.Reverse = false;
-			yNegativeButton.RType = (Bit_Type)2;
+			yNegativeButton.RType = (Bit_Type)11;
 			yNegativeButton.SetType = (Base.SetType)3;
 			((IxroNix.Control.Control.MyButton)yNegativeButton).StickAlign = ContentAlignment.BottomCenter;
 			((IxroNix.Control.Control.MyButton)yNegativeButton).StickDistance = 1;
@@ -1012,7 +1012,7 @@ namespace IxroNix.Dispensing.Main.Camera
 			((ButtonBase)yNegativeButton).UseVisualStyleBackColor = false;
 			yNegativeButton.WAddr = 0.0;
 			yNegativeButton.WriteEnabled = true;
-			yNegativeButton.WType = (Bit_Type)2;
+			yNegativeButton.WType = (Bit_Type)11;
 			((Control)(object)yNegativeButton).MouseDown += jogButton_MouseDown;
 			((Control)(object)yNegativeButton).MouseUp += jogButton_MouseUp;
 			captureTimer.Interval = 50;

@@ -39,9 +39,9 @@ namespace IxroNix.Dispensing.Main.Camera
             {
                 for (int i = 0; i < Data.Length; i++)
                 {
-                    // One row per parameter in array order, keyed "小項目" plus its index (0, 1, 2…),
+                    // One row per parameter in array order, keyed "Data" plus its index (0, 1, 2…),
                     // seeded with the parameter's current value, limits and unit.
-                    Nodes.Add(new TreeListNode("小項目" + i.ToString(), Data[i].Name.String, Data[i].Value, Data[i].DecimalPlaces, Data[i].Max, Data[i].Min, Data[i].Unit));
+                    Nodes.Add(new TreeListNode("Data" + i.ToString(), Data[i].Name.String, Data[i].Value, Data[i].DecimalPlaces, Data[i].Max, Data[i].Min, Data[i].Unit));
                 }
             }
         }
