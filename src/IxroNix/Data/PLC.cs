@@ -13,6 +13,7 @@ namespace IxroNix.Data
         {
             Automatic = 0,
             Auto = Automatic,
+            Initial = Automatic,
             Operator = 1,
             OPERATOR = Operator,
             User = Operator,
@@ -21,9 +22,8 @@ namespace IxroNix.Data
             Engineer = 3,
             工程师 = Engineer,
             设备工程师 = Engineer,
-            Initial = 4,
-            Administrators = 5,
-            System = 6
+            Administrators = 4,
+            System = 5
         }
 
         /// <summary>当前登录用户的权限。</summary>
