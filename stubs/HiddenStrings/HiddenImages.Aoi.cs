@@ -1,26 +1,26 @@
 // Stand-in for the arc AOI editor's hidden toolbar and menu images (IxroNix.Dispensing.Properties.Resources):
-// each answers a blank 16x16 image, like the other areas' image files.
+// each answers a placeholder made from its name (HiddenImage.cs).
 using System.Drawing;
 
 namespace IxroNix.Dispensing.Properties
 {
     public static partial class Resources
     {
-        public static Bitmap Copy => new Bitmap(16, 16);
-        public static Bitmap Cut => new Bitmap(16, 16);
-        public static Bitmap Disable => new Bitmap(16, 16);
-        public static Bitmap Enable => new Bitmap(16, 16);
-        public static Bitmap Insert => new Bitmap(16, 16);
-        public static Bitmap InsertPaste => new Bitmap(16, 16);
-        public static Bitmap LineAoi => new Bitmap(16, 16);
-        public static Bitmap MoveDown => new Bitmap(16, 16);
-        public static Bitmap MoveTo => new Bitmap(16, 16);
-        public static Bitmap MoveUp => new Bitmap(16, 16);
-        public static Bitmap Redo => new Bitmap(16, 16);
-        public static Bitmap Undo => new Bitmap(16, 16);
-        public static Bitmap 定位拍照 => new Bitmap(16, 16);
-        public static Bitmap 定位计算 => new Bitmap(16, 16);
-        public static Bitmap 测高 => new Bitmap(16, 16);
-        public static Bitmap 视觉检测 => new Bitmap(16, 16);
+        public static Bitmap Copy => HiddenImage.Of();
+        public static Bitmap Cut => HiddenImage.Of();
+        public static Bitmap Disable => HiddenImage.Of();
+        public static Bitmap Enable => HiddenImage.Of();
+        public static Bitmap Insert => HiddenImage.Of();
+        public static Bitmap InsertPaste => HiddenImage.Of();
+        public static Bitmap LineAoi => HiddenImage.Of();
+        public static Bitmap MoveDown => HiddenImage.Of();
+        public static Bitmap MoveTo => HiddenImage.Of();
+        public static Bitmap MoveUp => HiddenImage.Of();
+        public static Bitmap Redo => HiddenImage.Of();
+        public static Bitmap Undo => HiddenImage.Of();
+        public static Bitmap 定位拍照 => HiddenImage.Of();
+        public static Bitmap 定位计算 => HiddenImage.Of();
+        public static Bitmap 测高 => HiddenImage.Of();
+        public static Bitmap 视觉检测 => HiddenImage.Of();
     }
 }

@@ -1,17 +1,17 @@
 // Stand-in for the program's hidden image resources (IxroNix.Dispensing.Properties.Resources): the images
-// are not in this build, so each answers a blank 16x16 image. Other areas add their images in their own file.
+// are not in this build, so each answers a placeholder made from its name. Other areas add theirs in their own file.
 using System.Drawing;
 
 namespace IxroNix.Dispensing.Properties
 {
     public static partial class Resources
     {
-        public static Bitmap 抓手 => new Bitmap(16, 16);
-        public static Bitmap 放大 => new Bitmap(16, 16);
-        public static Bitmap 放大镜1 => new Bitmap(16, 16);
-        public static Bitmap 缩小 => new Bitmap(16, 16);
-        public static Bitmap 自适应 => new Bitmap(16, 16);
-        public static Bitmap 选择框 => new Bitmap(16, 16);
+        public static Bitmap 抓手 => HiddenImage.Of();
+        public static Bitmap 放大 => HiddenImage.Of();
+        public static Bitmap 放大镜1 => HiddenImage.Of();
+        public static Bitmap 缩小 => HiddenImage.Of();
+        public static Bitmap 自适应 => HiddenImage.Of();
+        public static Bitmap 选择框 => HiddenImage.Of();
     }
 }
 
