@@ -125,9 +125,5 @@ namespace IxroNix.Dispensing
         public List<TreeListNode> FindAll(Predicate<TreeListNode> match) => ((List<TreeListNode>)Items).FindAll(match);
 
         public int FindIndex(Predicate<TreeListNode> match) => ((List<TreeListNode>)Items).FindIndex(match);
-
-        public void ForEach(Action<TreeListNode> action) => ((List<TreeListNode>)Items).ForEach(action);
-
-        public TreeListNode[] ToArray() => ((List<TreeListNode>)Items).ToArray();
     }
 }

@@ -63,7 +63,7 @@ namespace IxroNix.DispensingEx
             背光光源HR = new BoolClass(PLC.WHRBase, 1100 + GroupIndex + 0.01);
             L轴线偏移X = new DoubleClass(PLC.DTBase, PLC.DT_Type.REAL, (ushort)(3000 + GroupIndex * 4), 3);
             L轴线偏移Z = new DoubleClass(PLC.DTBase, PLC.DT_Type.REAL, (ushort)(3002 + GroupIndex * 4), 3);
-            CCD_Pos_List = new CCD_PosList(Path.Combine(Base.AppDataPath, "CCD_Pos", "DispensingArcAoi" + GroupIndex + ".bin"));
+            CCD_Pos_List = new CCD_PosList(Path.Combine(Base.AppDataPath, "CCD_Pos", "DispensingArcAoi" + GroupIndex + ".bin"), 1000);
         }
 
         ref YK_DisBit Bit => ref YK_Controler.DisBase.Bit_Base[GroupIndex];
@@ -191,40 +191,5 @@ namespace IxroNix.DispensingEx
             public double Value;
         }
 
-        /// <summary>各偏移位的 X/Y/Z；Num 为当前位。</summary>
-        public class MoveOffsetClass
-        {
-            public readonly double[] X, Y, Z;
-            public int Num;
-            public MoveOffsetClass(int Count) { X = new double[Count]; Y = new double[Count]; Z = new double[Count]; }
-            public double CurrentX => X[Num];
-            public double CurrentY => Y[Num];
-            public double CurrentZ => Z[Num];
-        }
-
-        [Serializable]
-        public struct CCD_PosItem
-        {
-            public double X, Y, Z, Xp, Yp, Zp, Cp;
-            public bool OK;
-            public void Init() { this = default(CCD_PosItem); }
-        }
-
-        /// <summary>结果表（1000 个保存位），WriteFile 存入文件，创建时读回。</summary>
-        public class CCD_PosList
-        {
-            public CCD_PosItem[] Bit_Base = new CCD_PosItem[1000];
-            readonly string FileName;
-            public CCD_PosList(string FileName)
-            {
-                this.FileName = FileName;
-                if (File.Exists(FileName)) { Bit_Base = File.ReadAllBytes(FileName).Deserialize<CCD_PosItem[]>(); }
-            }
-            public void WriteFile()
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FileName));
-                File.WriteAllBytes(FileName, Bit_Base.Serialize());
-            }
-        }
     }
 }

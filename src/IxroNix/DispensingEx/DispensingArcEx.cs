@@ -68,7 +68,8 @@ namespace IxroNix.DispensingEx
             YK_Axis[] Axis(int First) => new[] { YK_Controler.Card.Axis[Base + First], YK_Controler.Card.Axis[Base + First + 1] };
             AxisX = Axis(0); AxisZ = Axis(2); AxisY = Axis(4); AxisA = Axis(6); AxisC = Axis(8); AxisX1 = Axis(10); AxisY1 = Axis(12);
             Valve = new[] { new YK_Y((byte)GroupIndex, 0), new YK_Y((byte)(GroupIndex + 1), 0) };
-            CCD_Pos_List = new[] { new CCD_PosList(this, 0), new CCD_PosList(this, 1) };
+            CCD_PosList PosList(int Num) => new CCD_PosList(Path.Combine(Control.Main.Base.AppDataPath, "CCD_Pos", "DispensingArc" + (GroupIndex + Num) + ".bin"), 10000);
+            CCD_Pos_List = new[] { PosList(0), PosList(1) };
             // 寄存器：保持位区第 1000 + GroupIndex 字；数据寄存器区自 2000 + GroupIndex * 20 起，每个实数两字。
             同轴光源HR = new BoolClass(PLC.WHRBase, 1000 + GroupIndex);
             背光光源HR = new BoolClass(PLC.WHRBase, 1000 + GroupIndex + 0.01);
@@ -212,31 +213,35 @@ namespace IxroNix.DispensingEx
             public double Value;
         }
 
-        /// <summary>各偏移位的 X/Y/Z；Num 为当前位。</summary>
-        public class MoveOffsetClass
+    }
+
+    /// <summary>各偏移位的 X/Y/Z；Num 为当前位（圆弧与弧形 AOI 工站共用）。</summary>
+    public class MoveOffsetClass
+    {
+        public readonly double[] X, Y, Z;
+        public int Num;
+        public MoveOffsetClass(int Count) { X = new double[Count]; Y = new double[Count]; Z = new double[Count]; }
+        public double CurrentX => X[Num];
+        public double CurrentY => Y[Num];
+        public double CurrentZ => Z[Num];
+    }
+
+    /// <summary>视觉与测高的结果表（Count 个保存位），WriteFile 存入文件，创建时读回（圆弧与弧形 AOI 工站共用）。</summary>
+    public class CCD_PosList
+    {
+        public XYZ_XpYpZpCp_Position[] Bit_Base;
+        readonly string FileName;
+
+        public CCD_PosList(string FileName, int Count)
         {
-            public readonly double[] X, Y, Z;
-            public int Num;
-            public MoveOffsetClass(int Count) { X = new double[Count]; Y = new double[Count]; Z = new double[Count]; }
+            this.FileName = FileName;
+            Bit_Base = File.Exists(FileName) ? File.ReadAllBytes(FileName).Deserialize<XYZ_XpYpZpCp_Position[]>() : new XYZ_XpYpZpCp_Position[Count];
         }
 
-        /// <summary>结果表（按保存位），WriteFile 存入数据目录，创建时读回。</summary>
-        public class CCD_PosList
+        public void WriteFile()
         {
-            public XYZ_XpYpZpCp_Position[] Bit_Base = new XYZ_XpYpZpCp_Position[10000];
-            readonly string FileName;
-
-            public CCD_PosList(DispensingArcEx Dis, int Num)
-            {
-                FileName = Path.Combine(Base.AppDataPath, "CCD_Pos", "DispensingArc" + (Dis.GroupIndex + Num) + ".bin");
-                if (File.Exists(FileName)) { Bit_Base = File.ReadAllBytes(FileName).Deserialize<XYZ_XpYpZpCp_Position[]>(); }
-            }
-
-            public void WriteFile()
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FileName));
-                File.WriteAllBytes(FileName, Bit_Base.Serialize());
-            }
+            Directory.CreateDirectory(Path.GetDirectoryName(FileName));
+            File.WriteAllBytes(FileName, Bit_Base.Serialize());
         }
     }
 }

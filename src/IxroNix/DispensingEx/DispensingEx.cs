@@ -45,7 +45,7 @@ namespace IxroNix.DispensingEx
             X轴焦平面 = XYZCA, PAX = XYZCA, 老式二轴带二姿 = XYZCA, _3_Axis_With_Rotary_Table = XYZCA, SCARA = XYZCA, XYZRC = XYZCA,
             DOUBLE_1 = XYZCA, TDRA = XYZCA, DoubleHeadCycle = XYZCA, E_5C = XYZCA, X平板AC转台轴 = XYZCA, XYBAC = XYZCA,
             XYZA = 6,
-            MARK点模式 = XYZA, MARK = XYZA,
+            MARK点模式 = XYZA,
             XYZAB = 7,
             模板模式 = XYZAB,
             // 三轴 + A + B + C
@@ -55,7 +55,7 @@ namespace IxroNix.DispensingEx
             DoubleHeadStack = XYZABC, E_6C = XYZABC, X平板BC摆头轴 = XYZABC,
             // AOI 平台（XYZ + C，由运动学换算）
             AOIC = 9,
-            DXF模式 = AOIC, DXF = AOIC,
+            DXF模式 = AOIC,
         }
 
         /// <summary>
@@ -243,8 +243,8 @@ namespace IxroNix.DispensingEx
         /// <summary>平台实时位置（两轴、三轴机型由 WorkEx1 更新）。</summary>
         public double GroupPositionX, GroupPositionY, GroupPositionZ;
 
-        /// <summary>AOI 的选择号与其偏移组。</summary>
-        public int AOI_SelectNum, AOI_MoveSelectNum;
+        /// <summary>AOI 的偏移组。</summary>
+        public int AOI_MoveSelectNum;
 
         /// <summary>偏移组。</summary>
         public MoveOffsetPosition MoveOffset;

@@ -28,14 +28,7 @@ namespace IxroNix.YKM
 
         static DateTime lastScan;
 
-        static readonly bool scanHooked = HookScan();
-
-        static bool HookScan()
-        {
-            PLC.Work += PanelScan;
-            return true;
-        }
-
+        /// <summary>每次 PLC 扫描调用（静态构造时挂到 PLC.Work 上）。</summary>
         static void PanelScan()
         {
             DateTime now = DateTime.Now;

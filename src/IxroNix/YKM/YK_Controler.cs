@@ -29,7 +29,6 @@ namespace IxroNix.YKM
         public enum Posi_Mode
         {
             Absolute = 0,
-            ABS = Absolute,
             Relative = 1,
             Rel = Relative,
             快速定位移动_不带插补 = 2,
@@ -42,6 +41,7 @@ namespace IxroNix.YKM
                 Groups[g] = new Group(g, new uint[] { g * 6, g * 6 + 1, g * 6 + 2, g * 6 + 3, g * 6 + 4, g * 6 + 5 });
             }
             Enable = true;
+            IxroNix.Data.PLC.Work += PanelScan;
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace IxroNix.YKM
         public bool IsAlive;
         public bool OnlyVision, VisionMan, ValveEN, UpDate;
         public bool IsDoubleY, IsDoublePanle, IsPlatformCylinder, IsUV, IsUVCylinder, IsFOF, IsCJCylinder, IsCJ;
-        public int RunMode, ProgramNum, UnitNum, ALM_Code, MoveOffsetCount, MoveOffsetNum;
+        public int ProgramNum, UnitNum, ALM_Code, MoveOffsetCount, MoveOffsetNum;
         public byte UseNum, SubNo;
         /// <summary>控制卡上轴组的状态（由 YKM_ReadGroupStatusBase 刷新）。</summary>
         public YKS_GroupStatusBase GroupStatus;

@@ -49,28 +49,8 @@ namespace IxroNix.Control.Control
         }
     }
 
-    /// <summary>绑定 PLC 位的复选框：每次扫描按 Type/Addr 读位，点击时写入取反的值。</summary>
+    /// <summary>绑定 PLC 位的复选框。</summary>
     public class PLCCheckBox : MyCheckBox
     {
-        public PLC.Bit_Type Type { get; set; }
-        public double Addr { get; set; }
-
-        public PLCCheckBox()
-        {
-            AutoCheck = false;
-            ScanLink.Attach(this, () => Checked = PLC.GetBit(Type, Addr));
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            if (Authority.Allowed(this))
-            {
-                bool old = PLC.GetBit(Type, Addr);
-                PLC.SetBit(Type, Addr, !old);
-                Authority.Log(LogName, old, !old);
-                Checked = !old;
-            }
-            base.OnClick(e);
-        }
     }
 }

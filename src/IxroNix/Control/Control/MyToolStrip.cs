@@ -17,10 +17,6 @@ namespace IxroNix.Control.Control
     /// <summary>右键菜单；ThemeChage 按当前主题设置颜色。</summary>
     public class MyContextMenuStrip : ContextMenuStrip
     {
-        public MyContextMenuStrip()
-        {
-        }
-
         public MyContextMenuStrip(System.ComponentModel.IContainer container) : base(container)
         {
         }

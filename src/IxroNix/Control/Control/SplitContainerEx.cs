@@ -11,7 +11,6 @@ namespace IxroNix.Control.Control
         public enum SplitterPanelEnum
         {
             Panel1 = 0,
-            Panel2 = 1,
         }
 
         private int n1, n2, restore = -1;
@@ -43,17 +42,8 @@ namespace IxroNix.Control.Control
                 return;
             }
             restore = SplitterDistance;
-            int full = Orientation == Orientation.Vertical ? Width : Height;
-            if (CollpasePanel == SplitterPanelEnum.Panel1)
-            {
-                Panel1MinSize = 0;
-                SplitterDistance = 0;
-            }
-            else
-            {
-                Panel2MinSize = 0;
-                SplitterDistance = full - SplitterWidth;
-            }
+            Panel1MinSize = 0;
+            SplitterDistance = 0;
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)

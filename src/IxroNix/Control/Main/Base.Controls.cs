@@ -10,8 +10,6 @@ namespace IxroNix.Control.Main
         {
             /// <summary>置位。</summary>
             Set = 0,
-            /// <summary>复位。</summary>
-            Reset = 1,
             /// <summary>取反。</summary>
             Alternate = 2,
             /// <summary>点动：按下置位，松开复位。</summary>

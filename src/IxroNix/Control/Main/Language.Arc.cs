@@ -2,8 +2,7 @@ namespace IxroNix.Control.Main
 {
     public static partial class Language
     {
-        // 隐藏的资源文本（未解码），按键名给出占位文本，与 stubs/HiddenStrings 相同。
-        public static string rb_Eer_Catch_6 => "#" + nameof(rb_Eer_Catch_6);
-        public static string rb_Eer_Catch_7 => "#" + nameof(rb_Eer_Catch_7);
+        // 报警提示的隐藏文本（按键名取占位，见 stubs/HiddenStrings）
+        public static readonly string rb_Eer_Catch_6 = new HiddenText(nameof(rb_Eer_Catch_6)).DisLanguage, rb_Eer_Catch_7 = new HiddenText(nameof(rb_Eer_Catch_7)).DisLanguage;
     }
 }

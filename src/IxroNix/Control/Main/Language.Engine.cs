@@ -4,10 +4,8 @@ namespace IxroNix.Control.Main
     {
         public partial class Message
         {
-            // 隐藏的提示文字（占位：由名称生成）；Null 为空白提示的标记。
-            public static readonly string Null = "#Null";
-            public static readonly string Error = "#Error";
-            public static readonly string Camera_Image_MODE_No_Image = "#Camera_Image_MODE_No_Image";
+            // 隐藏的提示文字（按键名取占位，见 stubs/HiddenStrings）；Null 为空白提示的标记。
+            public static readonly string Null = new HiddenText(nameof(Null)).DisLanguage, Error = new HiddenText(nameof(Error)).DisLanguage, Camera_Image_MODE_No_Image = new HiddenText(nameof(Camera_Image_MODE_No_Image)).DisLanguage;
         }
     }
 }

@@ -17,8 +17,6 @@ namespace IxroNix.Data.Main.BaseStructure
             get { return data[i]; }
             set { data[i] = value; }
         }
-
-        public int Length => data.Length;
     }
 
     /// <summary>

@@ -48,11 +48,6 @@ namespace IxroNix.Data.Main
         /// <summary>小数位数（INT 的缩放）。</summary>
         public int DecimalPlaces;
 
-        public DoubleClass()
-        {
-            Area = PLC.DTBase;
-        }
-
         public DoubleClass(ushort[] Area, PLC.DT_Type Type, ushort Addr, int DecimalPlaces)
         {
             this.Area = Area;

@@ -8,7 +8,7 @@ using IxroNix.Dispensing.Main;
 namespace IxroNix.Dispensing.Dis
 {
     /// <summary>
-    /// 编辑界面中各文件调用而未写出的成员：状态标志、事件的转接、程序动作与最近点表。
+    /// 编辑界面的状态标志、事件的转接、程序动作与最近点表。
     /// </summary>
     public partial class DisEdit
     {
@@ -82,7 +82,7 @@ namespace IxroNix.Dispensing.Dis
         }
 
         /// <summary>
-        /// 按工艺类型重建程序（取自另一版本的 InitOk）。外部类型（Eexternal）不改程序树，AutoWork 给出真时重读库；
+        /// 按工艺类型重建程序。外部类型（Eexternal）不改程序树，AutoWork 给出真时重读库；
         /// 其余按面板数据生成的类型未接入（需要面板的银胶区数据与 ITO 轨迹库），不改程序。
         /// </summary>
         private void PrivateBtn_Input(DisTreeListView treeListView, Type type)

@@ -310,7 +310,8 @@ namespace IxroNix.Dispensing.Dis
 				Dis.BufDelay(Delay, (uint)Index);
 			}
 		}
-			public partial struct DJ_Calculate
+
+		public partial struct DJ_Calculate
 		{
 			/// <summary>
 			/// 把保存的视觉结果（SavePos0，拟合时再加 SavePos1）换算成相机修正 CCD_Pos，其后的点位经
@@ -365,7 +366,8 @@ namespace IxroNix.Dispensing.Dis
 				return PLC.ResultType.Ready;
 			}
 		}
-			public partial struct DJ_CallSub
+
+		public partial struct DJ_CallSub
 		{
 			/// <summary>本调用已执行的次数（每次调用多加一次 AddOffset）。</summary>
 			internal int c4DCkrnB8O;
