@@ -1,10 +1,7 @@
 using IxroNix.Control.Main;
-using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.SerializerTool;
 using IxroNix.YKM;
-using System;
 using System.IO;
 using YKCat2;
 
@@ -131,7 +128,7 @@ namespace IxroNix.DispensingEx
                 SetGroupInterAxis(MoveMode.XYZAC);
                 YKS_GroupVelConfig Vel = new YKS_GroupVelConfig { velocity = *AxisX.DotMaxVel, acceleration = AxisX.Acc, deceleration = AxisX.Acc, jerk = AxisX.Acc * 30 };
                 PLC.ErrProcess("轴组速度下发", ProCon.YKM_GroupWriteVelConfig(0, GroupIndex, Vel));
-                YKS_MoveLinearAbsoluteConfig Move = new YKS_MoveLinearAbsoluteConfig { axis_mask = (uint)MoveMode.XYZAC, buffer_mode = YKE_BUFFER_MODE.buffered, trans_mode = YKE_TRANSITION_MODE.none };
+                YKS_MoveLinearAbsoluteConfig Move = new YKS_MoveLinearAbsoluteConfig { axis_mask = (uint)InterAxis, buffer_mode = YKE_BUFFER_MODE.buffered, trans_mode = YKE_TRANSITION_MODE.none };
                 Move.position.x = Go_X + OriginPos.X + MoveOffset.X[Select];
                 Move.position.y = Go_Y + OriginPos.Y + MoveOffset.Y[Select];
                 Move.position.z = Go_Z + OriginPos.Z + MoveOffset.Z[Select] + CamPos_Z;

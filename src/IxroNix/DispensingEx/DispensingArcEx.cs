@@ -1,11 +1,8 @@
-using IxroNix.Control.Main;
-using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
 using IxroNix.Data.SerializerTool;
 using IxroNix.Dispensing.DisArc;
 using IxroNix.YKM;
-using System;
 using System.IO;
 using YKCat2;
 

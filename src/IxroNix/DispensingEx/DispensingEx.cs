@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Dispensing;
 using IxroNix.YKM;
 using YKCat2;
 

@@ -112,15 +112,13 @@ namespace IxroNix.YKM
         }
     }
 
-    /// <summary>轴组：组号与组内各轴（x, y, z, a, b, c）的轴号。</summary>
+    /// <summary>轴组：组内各轴（x, y, z, a, b, c）的轴号，创建时设给卡上的组 index。</summary>
     public partial class Group
     {
-        public readonly uint Index;
         public readonly uint[] Axiss;
 
         public Group(uint index, uint[] axiss)
         {
-            Index = index;
             Axiss = axiss;
             ProCon.YKM_GroupSetAxis(0, index, axiss);
         }

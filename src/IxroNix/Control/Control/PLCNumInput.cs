@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using IxroNix.Control.Main;
 
 namespace IxroNix.Control.Control

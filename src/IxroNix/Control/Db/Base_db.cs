@@ -1,6 +1,5 @@
 using Garretor.Entities;
 using Garretor.Repository;
-using System;
 using System.IO;
 
 namespace IxroNix.Control.Db

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using IxroNix.Data.Main;
 using IxroNix.YKM;
 using YKCat2;
 

@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using static IxroNix.Control.Main.Language;
-using IxroNix.Control.Main;
 using IxroNix.Data.Main.BaseStructure;
 
 namespace IxroNix.Dispensing.Dis

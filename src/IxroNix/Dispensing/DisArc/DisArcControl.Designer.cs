@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace IxroNix.Dispensing.DisArc
 {
     public partial class DisArcControl
