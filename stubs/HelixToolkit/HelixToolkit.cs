@@ -22,7 +22,6 @@ namespace HelixToolkit.Wpf.SharpDX
     public class Vector3Collection : List<Vector3>
     {
         public Vector3Collection() { }
-        public Vector3Collection(int capacity) : base(capacity) { }
         public Vector3Collection(IEnumerable<Vector3> items) : base(items) { }
     }
 
@@ -36,7 +35,6 @@ namespace HelixToolkit.Wpf.SharpDX
     {
         public Color4Collection() { }
         public Color4Collection(int capacity) : base(capacity) { }
-        public Color4Collection(IEnumerable<Color4> items) : base(items) { }
     }
 
     /// <summary>Vertices, indices and per-vertex colours of a scene geometry.</summary>
@@ -57,8 +55,8 @@ namespace HelixToolkit.Wpf.SharpDX
     {
     }
 
-    public enum BillboardHorizontalAlignment { Center, Left, Right }
-    public enum BillboardVerticalAlignment { Center, Top, Bottom }
+    public enum BillboardHorizontalAlignment { Right }
+    public enum BillboardVerticalAlignment { Center }
 
     public class TextInfo
     {
@@ -98,21 +96,20 @@ namespace HelixToolkit.Wpf.SharpDX
 
     public class DiffuseMaterial : Material
     {
-        public Color4 DiffuseColor { get; set; }
     }
 
-    /// <summary>The named diffuse materials (a plain colour each) that the display settings offer.</summary>
+    /// <summary>The named diffuse materials that the display settings offer.</summary>
     public static class DiffuseMaterials
     {
-        private static DiffuseMaterial Of(string name, System.Windows.Media.Color color) => new DiffuseMaterial { Name = name, DiffuseColor = color.ToColor4() };
-        public static readonly DiffuseMaterial Silver = Of(nameof(Silver), System.Windows.Media.Colors.Silver);
-        public static readonly DiffuseMaterial Gray = Of(nameof(Gray), System.Windows.Media.Colors.Gray);
-        public static readonly DiffuseMaterial White = Of(nameof(White), System.Windows.Media.Colors.White);
-        public static readonly DiffuseMaterial Red = Of(nameof(Red), System.Windows.Media.Colors.Red);
-        public static readonly DiffuseMaterial Green = Of(nameof(Green), System.Windows.Media.Colors.Green);
-        public static readonly DiffuseMaterial Blue = Of(nameof(Blue), System.Windows.Media.Colors.Blue);
-        public static readonly DiffuseMaterial Yellow = Of(nameof(Yellow), System.Windows.Media.Colors.Yellow);
-        public static readonly DiffuseMaterial Orange = Of(nameof(Orange), System.Windows.Media.Colors.Orange);
+        private static DiffuseMaterial Of(string name) => new DiffuseMaterial { Name = name };
+        public static readonly DiffuseMaterial Silver = Of(nameof(Silver));
+        public static readonly DiffuseMaterial Gray = Of(nameof(Gray));
+        public static readonly DiffuseMaterial White = Of(nameof(White));
+        public static readonly DiffuseMaterial Red = Of(nameof(Red));
+        public static readonly DiffuseMaterial Green = Of(nameof(Green));
+        public static readonly DiffuseMaterial Blue = Of(nameof(Blue));
+        public static readonly DiffuseMaterial Yellow = Of(nameof(Yellow));
+        public static readonly DiffuseMaterial Orange = Of(nameof(Orange));
 
         public static IEnumerable<DiffuseMaterial> Materials => new[] { Silver, Gray, White, Red, Green, Blue, Yellow, Orange };
 
@@ -123,7 +120,6 @@ namespace HelixToolkit.Wpf.SharpDX
     /// <summary>A scene element. It keeps its state; nothing is rendered.</summary>
     public abstract class Element3D : FrameworkElement, IDisposable
     {
-        public Transform3D Transform { get; set; }
         public virtual void Dispose() { }
     }
 
@@ -160,7 +156,6 @@ namespace HelixToolkit.Wpf.SharpDX
     public class LineGeometryModel3D : GeometryModel3D
     {
         public MediaColor Color { get; set; } = System.Windows.Media.Colors.Black;
-        public double Thickness { get; set; } = 1.0;
     }
 
     public class BillboardTextModel3D : GeometryModel3D

@@ -1,5 +1,5 @@
-// Stand-in for the program's hidden image resources (IxroNix.Dispensing.Properties.Resources): the images
-// are not in this build, so each answers a placeholder made from its name. Other areas add theirs in their own file.
+// Stand-in for the camera form's hidden images and the Dis commands' hidden unit captions
+// (IxroNix.Dispensing.Properties.Resources): not in this build, so each answers a placeholder made from its name.
 using System.Drawing;
 
 namespace IxroNix.Dispensing.Properties

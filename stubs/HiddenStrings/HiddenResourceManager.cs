@@ -1,6 +1,7 @@
 // Stand-in for the designers' hidden resources: the .resx files were not shipped, so the component resource
-// manager a designer reads gives an item or control without text its key as a placeholder, and the only object the designers read from it (an image list's
-// ImageStream) is answered with 32 blank 16x16 images, enough for every index the designers name.
+// manager a designer reads gives an item or control without text its key as a placeholder, and the only
+// object the designers read from it (an image list's ImageStream) is answered with 32 blank 16x16 images,
+// enough for every index the designers name.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// More aliases of the obfuscator's hidden string store, called by the KUKA module: a second decryptor
+// Stand-in for more aliases of the obfuscator's hidden string store, called by the KUKA module: a second decryptor
 // class, a string table read by index, and texts the code names by key. Each answers a placeholder.
 
 public static class xZMjU52vJpB9NZ02WaN
@@ -24,7 +24,7 @@ public sealed class HiddenText
 
     public HiddenText(string key) { this.key = key; }
 
-    public string DisLanguage => "#" + key;
+    public string DisLanguage => HiddenKey.Of(key);
 
     public string Enter => DisLanguage;
 

@@ -3,21 +3,19 @@
 
 public static class Resource
 {
-    private static string Of(string key) => "#" + key;
-
-    public static string CommonA => Of(nameof(CommonA));
-    public static string CommonB => Of(nameof(CommonB));
-    public static string UVA => Of(nameof(UVA));
-    public static string SumRear => Of(nameof(SumRear));
-    public static string JogYU => Of(nameof(JogYU));
-    public static string JogYD => Of(nameof(JogYD));
-    public static string JogLU => Of(nameof(JogLU));
-    public static string JogLD => Of(nameof(JogLD));
-    public static string CmdPos => Of(nameof(CmdPos));
-    public static string CompCmdValue => Of(nameof(CompCmdValue));
-    public static string CompActValue => Of(nameof(CompActValue));
-    public static string OrigPos => Of(nameof(OrigPos));
-    public static string GripperPos => Of(nameof(GripperPos));
-    public static string firMark => Of(nameof(firMark));
-    public static string secMark => Of(nameof(secMark));
+    public static string CommonA => HiddenKey.Of();
+    public static string CommonB => HiddenKey.Of();
+    public static string UVA => HiddenKey.Of();
+    public static string SumRear => HiddenKey.Of();
+    public static string JogYU => HiddenKey.Of();
+    public static string JogYD => HiddenKey.Of();
+    public static string JogLU => HiddenKey.Of();
+    public static string JogLD => HiddenKey.Of();
+    public static string CmdPos => HiddenKey.Of();
+    public static string CompCmdValue => HiddenKey.Of();
+    public static string CompActValue => HiddenKey.Of();
+    public static string OrigPos => HiddenKey.Of();
+    public static string GripperPos => HiddenKey.Of();
+    public static string firMark => HiddenKey.Of();
+    public static string secMark => HiddenKey.Of();
 }

@@ -1,7 +1,5 @@
 // Stand-in for WPF's System.Windows.Media.Media3D maths types (PresentationCore, which Mono lacks): the
 // points, vectors, quaternions and matrices the code calls, with their real arithmetic.
-using System.Collections.ObjectModel;
-
 namespace System.Windows.Media.Media3D
 {
     public struct Point3D : IEquatable<Point3D>
@@ -12,15 +10,12 @@ namespace System.Windows.Media.Media3D
         public double Z { get; set; }
 
         public static Point3D operator +(Point3D p, Vector3D v) => new Point3D(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
-        public static Point3D operator -(Point3D p, Vector3D v) => new Point3D(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
         public static Vector3D operator -(Point3D a, Point3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static explicit operator Vector3D(Point3D p) => new Vector3D(p.X, p.Y, p.Z);
 
         public bool Equals(Point3D o) => X == o.X && Y == o.Y && Z == o.Z;
         public override bool Equals(object obj) => obj is Point3D p && Equals(p);
         public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-        public static bool operator ==(Point3D a, Point3D b) => a.Equals(b);
-        public static bool operator !=(Point3D a, Point3D b) => !a.Equals(b);
         public override string ToString() => $"{X},{Y},{Z}";
     }
 
@@ -55,16 +50,12 @@ namespace System.Windows.Media.Media3D
         public static Vector3D operator -(Vector3D a, Vector3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3D operator -(Vector3D v) => new Vector3D(-v.X, -v.Y, -v.Z);
         public static Vector3D operator *(Vector3D v, double s) => new Vector3D(v.X * s, v.Y * s, v.Z * s);
-        public static Vector3D operator *(double s, Vector3D v) => v * s;
         public static Vector3D operator /(Vector3D v, double s) => new Vector3D(v.X / s, v.Y / s, v.Z / s);
-        public static Point3D operator +(Vector3D v, Point3D p) => p + v;
         public static explicit operator Point3D(Vector3D v) => new Point3D(v.X, v.Y, v.Z);
 
         public bool Equals(Vector3D o) => X == o.X && Y == o.Y && Z == o.Z;
         public override bool Equals(object obj) => obj is Vector3D v && Equals(v);
         public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-        public static bool operator ==(Vector3D a, Vector3D b) => a.Equals(b);
-        public static bool operator !=(Vector3D a, Vector3D b) => !a.Equals(b);
         public override string ToString() => $"{X},{Y},{Z}";
     }
 
@@ -73,8 +64,6 @@ namespace System.Windows.Media.Media3D
     {
         private double x, y, z, w;
         private bool set;
-
-        public Quaternion(double x, double y, double z, double w) { this.x = x; this.y = y; this.z = z; this.w = w; set = true; }
 
         /// <summary>Rotation of angleInDegrees about the axis.</summary>
         public Quaternion(Vector3D axisOfRotation, double angleInDegrees)
@@ -90,18 +79,6 @@ namespace System.Windows.Media.Media3D
         public double Y { get => y; set { Set(); y = value; } }
         public double Z { get => z; set { Set(); z = value; } }
         public double W { get => set ? w : 1.0; set { Set(); w = value; } }
-
-        public void Normalize()
-        {
-            double n = Math.Sqrt(X * X + Y * Y + Z * Z + W * W);
-            this = new Quaternion(X / n, Y / n, Z / n, W / n);
-        }
-
-        public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
-            a.W * b.X + a.X * b.W + a.Y * b.Z - a.Z * b.Y,
-            a.W * b.Y - a.X * b.Z + a.Y * b.W + a.Z * b.X,
-            a.W * b.Z + a.X * b.Y - a.Y * b.X + a.Z * b.W,
-            a.W * b.W - a.X * b.X - a.Y * b.Y - a.Z * b.Z);
 
         public override string ToString() => $"{X},{Y},{Z},{W}";
     }
@@ -192,11 +169,6 @@ namespace System.Windows.Media.Media3D
             double w = p.X * M14 + p.Y * M24 + p.Z * M34 + M44;
             return w == 1.0 ? new Point3D(x, y, z) : new Point3D(x / w, y / w, z / w);
         }
-
-        public Vector3D Transform(Vector3D v) => new Vector3D(
-            v.X * M11 + v.Y * M21 + v.Z * M31,
-            v.X * M12 + v.Y * M22 + v.Z * M32,
-            v.X * M13 + v.Y * M23 + v.Z * M33);
     }
 
     public abstract class Transform3D
@@ -207,23 +179,8 @@ namespace System.Windows.Media.Media3D
 
     public sealed class MatrixTransform3D : Transform3D
     {
-        public MatrixTransform3D() { }
         public MatrixTransform3D(Matrix3D matrix) { Matrix = matrix; }
         public Matrix3D Matrix { get; set; }
         public override Matrix3D Value => Matrix;
-    }
-
-    public abstract class Visual3D
-    {
-        public Transform3D Transform { get; set; }
-    }
-
-    public class Visual3DCollection : Collection<Visual3D>
-    {
-    }
-
-    public class ModelVisual3D : Visual3D
-    {
-        public Visual3DCollection Children { get; } = new Visual3DCollection();
     }
 }

@@ -16,10 +16,6 @@ namespace BrightIdeasSoftware
     /// <summary>A column whose cell text comes from AspectGetter and whose image comes from ImageGetter.</summary>
     public class OLVColumn : ColumnHeader
     {
-        public OLVColumn()
-        {
-        }
-
         public OLVColumn(string title, string aspectName)
         {
             Text = title;
@@ -56,26 +52,16 @@ namespace BrightIdeasSoftware
     public class FormatRowEventArgs : EventArgs
     {
         public OLVListItem Item { get; internal set; }
-        public object Model => Item.RowObject;
-        public int RowIndex { get; internal set; }
     }
 
     public class FormatCellEventArgs : FormatRowEventArgs
     {
-        public int ColumnIndex { get; internal set; }
-        public OLVColumn Column { get; internal set; }
-        public ListViewItem.ListViewSubItem SubItem { get; internal set; }
     }
 
     public class CellClickEventArgs : EventArgs
     {
         public int ClickCount { get; internal set; }
         public OLVListItem Item { get; internal set; }
-        public object Model => Item?.RowObject;
-        public int ColumnIndex { get; internal set; }
-        public OLVColumn Column { get; internal set; }
-        public Point Location { get; internal set; }
-        public bool Handled { get; set; }
     }
 
     /// <summary>A ListView whose rows are model objects.</summary>
@@ -113,9 +99,6 @@ namespace BrightIdeasSoftware
         public void EndInit()
         {
         }
-
-        /// <summary>The model objects shown, one per row in order.</summary>
-        protected IList<object> RowObjects => objects;
 
         /// <summary>
         /// The row shown at the top: setting it brings that row into view (the WinForms list under Mono
@@ -158,22 +141,13 @@ namespace BrightIdeasSoftware
             }
         }
 
-        public void SelectObject(object modelObject) => SelectObject(modelObject, false);
-
         public virtual void SelectObjects(IList modelObjects)
         {
             selectionLock++;
             try
             {
                 SelectedIndices.Clear();
-                foreach (object model in modelObjects)
-                {
-                    int index = objects.IndexOf(model);
-                    if (index >= 0)
-                    {
-                        Items[index].Selected = true;
-                    }
-                }
+                MarkSelected(modelObjects);
             }
             finally
             {
@@ -194,7 +168,7 @@ namespace BrightIdeasSoftware
             int index = objects.IndexOf(modelObject);
             if (index >= 0)
             {
-                FillItem((OLVListItem)Items[index], index);
+                FillItem((OLVListItem)Items[index]);
             }
         }
 
@@ -221,16 +195,9 @@ namespace BrightIdeasSoftware
                 {
                     OLVListItem item = new OLVListItem(objects[i]) { IndentCount = indent(objects[i]) };
                     Items.Add(item);
-                    FillItem(item, i);
+                    FillItem(item);
                 }
-                foreach (object model in selected)
-                {
-                    int index = objects.IndexOf(model);
-                    if (index >= 0)
-                    {
-                        Items[index].Selected = true;
-                    }
-                }
+                MarkSelected(selected);
                 EndUpdate();
             }
             finally
@@ -243,7 +210,20 @@ namespace BrightIdeasSoftware
             }
         }
 
-        private void FillItem(OLVListItem item, int index)
+        /// <summary>Selects the rows of those models that are shown.</summary>
+        private void MarkSelected(IList models)
+        {
+            foreach (object model in models)
+            {
+                int index = objects.IndexOf(model);
+                if (index >= 0)
+                {
+                    Items[index].Selected = true;
+                }
+            }
+        }
+
+        private void FillItem(OLVListItem item)
         {
             object model = item.RowObject;
             item.SubItems.Clear();
@@ -267,12 +247,12 @@ namespace BrightIdeasSoftware
                     item.SubItems.Add(text);
                 }
             }
-            FormatRow?.Invoke(this, new FormatRowEventArgs { Item = item, RowIndex = index });
+            FormatRow?.Invoke(this, new FormatRowEventArgs { Item = item });
             for (int c = 0; c < item.SubItems.Count; c++)
             {
                 item.SubItems[c].ForeColor = item.ForeColor;
                 item.SubItems[c].BackColor = item.BackColor;
-                FormatCell?.Invoke(this, new FormatCellEventArgs { Item = item, RowIndex = index, ColumnIndex = c, Column = c < Columns.Count ? Columns[c] as OLVColumn : null, SubItem = item.SubItems[c] });
+                FormatCell?.Invoke(this, new FormatCellEventArgs { Item = item });
             }
         }
 
@@ -321,16 +301,7 @@ namespace BrightIdeasSoftware
 
         private void OnCellClick(MouseEventArgs e, int clickCount)
         {
-            ListViewHitTestInfo hit = HitTest(e.Location);
-            int column = hit.Item == null || hit.SubItem == null ? -1 : hit.Item.SubItems.IndexOf(hit.SubItem);
-            CellClick?.Invoke(this, new CellClickEventArgs
-            {
-                ClickCount = clickCount,
-                Item = hit.Item as OLVListItem,
-                ColumnIndex = column,
-                Column = column >= 0 && column < Columns.Count ? Columns[column] as OLVColumn : null,
-                Location = e.Location
-            });
+            CellClick?.Invoke(this, new CellClickEventArgs { ClickCount = clickCount, Item = HitTest(e.Location).Item as OLVListItem });
         }
     }
 }

@@ -13,21 +13,10 @@ namespace BrightIdeasSoftware
 
     public class TreeBranchExpandedEventArgs : EventArgs
     {
-        public TreeBranchExpandedEventArgs(object model, OLVListItem item)
-        {
-            Model = model;
-            Item = item;
-        }
-
-        public object Model { get; }
-        public OLVListItem Item { get; }
     }
 
     public class TreeBranchCollapsedEventArgs : TreeBranchExpandedEventArgs
     {
-        public TreeBranchCollapsedEventArgs(object model, OLVListItem item) : base(model, item)
-        {
-        }
     }
 
     public class TreeListView : ObjectListView
@@ -69,7 +58,7 @@ namespace BrightIdeasSoftware
                 Rebuild();
                 if (opened)
                 {
-                    Expanded?.Invoke(this, new TreeBranchExpandedEventArgs(model, ModelToItem(model)));
+                    Expanded?.Invoke(this, new TreeBranchExpandedEventArgs());
                 }
             }
         }
@@ -79,7 +68,7 @@ namespace BrightIdeasSoftware
             if (expanded.Remove(model))
             {
                 Rebuild();
-                Collapsed?.Invoke(this, new TreeBranchCollapsedEventArgs(model, ModelToItem(model)));
+                Collapsed?.Invoke(this, new TreeBranchCollapsedEventArgs());
             }
         }
 
@@ -107,14 +96,14 @@ namespace BrightIdeasSoftware
                 }
             }
             Rebuild();
-            Expanded?.Invoke(this, new TreeBranchExpandedEventArgs(null, null));
+            Expanded?.Invoke(this, new TreeBranchExpandedEventArgs());
         }
 
         public void CollapseAll()
         {
             expanded.Clear();
             Rebuild();
-            Collapsed?.Invoke(this, new TreeBranchCollapsedEventArgs(null, null));
+            Collapsed?.Invoke(this, new TreeBranchCollapsedEventArgs());
         }
 
         /// <summary>Re-reads the model's row and, as its children may have changed, the rows under it.</summary>

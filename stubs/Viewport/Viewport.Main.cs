@@ -3,7 +3,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
 using System.Windows.Media.Media3D;
 using HelixToolkit.Wpf.SharpDX;
 using PLC.Viewport.Overlay;
@@ -13,7 +12,6 @@ namespace PLC.Viewport.Main
     /// <summary>A pose: position X, Y, Z and rotations A, B, C in degrees.</summary>
     public struct Point6D
     {
-        public Point6D(double x, double y, double z, double a, double b, double c) { X = x; Y = y; Z = z; A = a; B = b; C = c; }
         public double X { get; set; }
         public double Y { get; set; }
         public double Z { get; set; }
@@ -118,14 +116,11 @@ namespace PLC.Viewport.Main
 
         public event RoiChangedEventHandler RoiChanged;
         public event SelectChangedEventHandler SelectChanged;
-        public event EventHandler<Element3D> HandMouseSelectedEvent;
-        public event EventHandler<PointContour3D> HandMovedMouseDeltaEvent;
 
         /// <summary>What a mouse click on a scene element raises.</summary>
         public void ClickElement(Element3D element)
         {
             SelectChanged?.Invoke(this, element);
-            HandMouseSelectedEvent?.Invoke(this, element);
         }
 
         /// <summary>What dragging a point marker to a new pose raises; only a marker the code made draggable (IsDrag) moves.</summary>
@@ -135,7 +130,6 @@ namespace PLC.Viewport.Main
                 return;
             point.Point.UpdataPosition(x, y, z, point.Point.A, point.Point.B, point.Point.C);
             RoiChanged?.Invoke(this, point);
-            HandMovedMouseDeltaEvent?.Invoke(this, point);
         }
 
         public void Dispose() { }

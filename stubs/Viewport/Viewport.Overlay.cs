@@ -14,7 +14,7 @@ using Colors = System.Windows.Media.Colors;
 
 namespace PLC.Viewport.Overlay
 {
-    public enum PointFigure { Point, Cross }
+    public enum PointFigure { Cross }
 
     /// <summary>Common state of a contour: colours, the program step it shows, selection and edit flags.</summary>
     public abstract class Contour3D : GroupModel3D
@@ -35,21 +35,16 @@ namespace PLC.Viewport.Overlay
 
         /// <summary>
         /// Colour changes along the contour as it was added: up to ColorStops[i] (a distance from
-        /// the start) it has StopColors[i], after the last stop FillColor. StopValues, where given,
-        /// are the values switched to at each stop.
+        /// the start) it has StopColors[i], after the last stop FillColor.
         /// </summary>
         public double[] ColorStops { get; set; }
         public Color[] StopColors { get; set; }
-        public double[] StopValues { get; set; }
 
-        public virtual double Length => 0;
-
-        internal void Paint(Color color, double[] stops, Color[] colors, double[] values)
+        internal void Paint(Color color, double[] stops, Color[] colors)
         {
             FillColor = BaseColor = color;
             ColorStops = stops;
             StopColors = colors;
-            StopValues = values;
         }
 
         internal static double Distance(TransformPoint a, TransformPoint b) => (a - b).Length;
@@ -67,10 +62,6 @@ namespace PLC.Viewport.Overlay
 
         public double X => Point.X;
         public double Y => Point.Y;
-        public double Z => Point.Z;
-        public double A => Point.A;
-        public double B => Point.B;
-        public double C => Point.C;
     }
 
     /// <summary>The drawn line of a LineContour3D; the extensions lengthen it before its start and past its end.</summary>
@@ -94,7 +85,7 @@ namespace PLC.Viewport.Overlay
         public LineModel3D Line { get; } = new LineModel3D();
         public bool EnableStartMove { get; set; }
 
-        public override double Length => Distance(Start.Point, End.Point);
+        public double Length => Distance(Start.Point, End.Point);
     }
 
     public class PolylineContour3D : Contour3D
@@ -104,7 +95,7 @@ namespace PLC.Viewport.Overlay
         public List<PointContour3D> Points { get; } = new List<PointContour3D>();
         public LineGeometryModel3D GeometryModel { get; } = new LineGeometryModel3D();
 
-        public override double Length
+        public double Length
         {
             get
             {
@@ -133,7 +124,7 @@ namespace PLC.Viewport.Overlay
         public Enum Dir { get; set; }
         public int NumOfTurns { get; set; }
 
-        public override double Length => length;
+        public double Length => length;
 
         public void Update(bool IsInterpolation = false) { Calculate(); }
 
@@ -199,17 +190,10 @@ namespace PLC.Viewport.Overlay
         }
     }
 
-    /// <summary>A box of the given size centred on a point.</summary>
+    /// <summary>A box of the given size centred on a point (nothing reads its place or size back).</summary>
     public class BoxContour3D : Contour3D
     {
-        public BoxContour3D(SharpDX.Vector3 center, float sizeX, float sizeY, float sizeZ)
-        {
-            Center = center;
-            Size = new SharpDX.Vector3(sizeX, sizeY, sizeZ);
-        }
-
-        public SharpDX.Vector3 Center { get; }
-        public SharpDX.Vector3 Size { get; }
+        public BoxContour3D(SharpDX.Vector3 center, float sizeX, float sizeY, float sizeZ) { }
     }
 
     /// <summary>
@@ -282,7 +266,6 @@ namespace PLC.Viewport.Overlay
     /// <summary>A named group the code draws contours into; each Add* keeps the contour with its colours.</summary>
     public class Overlay3D : GroupModel3D
     {
-        public Overlay3D() { }
         public Overlay3D(string name) { Name = name; }
 
         public TransformPoint Center { get; } = new TransformPoint();
@@ -298,13 +281,13 @@ namespace PLC.Viewport.Overlay
         public void AddPoint(PointContour3D point, Color? color = null)
         {
             if (color.HasValue)
-                point.Paint(color.Value, null, null, null);
+                point.Paint(color.Value, null, null);
             Add(point);
         }
 
         public void AddLine(LineContour3D line, Color color, double[] stops = null, Color[] colors = null)
         {
-            line.Paint(color, stops, colors, null);
+            line.Paint(color, stops, colors);
             Add(line);
         }
 
@@ -312,14 +295,14 @@ namespace PLC.Viewport.Overlay
         {
             curve.Calculate();
             Number(curve.Points);
-            curve.Paint(color, stops, colors, null);
+            curve.Paint(color, stops, colors);
             Add(curve);
         }
 
         public void AddPolyline(PolylineContour3D polyline, Color color, double[] stops = null, Color[] colors = null, double[] values = null)
         {
             Number(polyline.Points);
-            polyline.Paint(color, stops, colors, values);
+            polyline.Paint(color, stops, colors);
             Add(polyline);
         }
 

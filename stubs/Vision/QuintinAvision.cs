@@ -154,15 +154,9 @@ namespace QuintinAvision
         public static int CameraCount = 4;
         public static Size ImageSize = new Size(640, 480);
 
-        /// <summary>The results last published per camera.</summary>
-        public static readonly Dictionary<int, List<VisionResult>> Published = new Dictionary<int, List<VisionResult>>();
-
         public static event Changecthread ChangeCthread;
 
         public CloneObject cloneobject = new CloneObject();
-
-        /// <summary>视觉设置窗口已打开</summary>
-        public bool MainOpen;
 
         public C_KTvision()
         {
@@ -172,13 +166,8 @@ namespace QuintinAvision
             }
         }
 
-        public static void SetResult(int index, List<VisionResult> results)
-        {
-            lock (Published)
-            {
-                Published[index] = results.ToList();
-            }
-        }
+        /// <summary>Results shown in the vision window: this one shows none.</summary>
+        public static void SetResult(int index, List<VisionResult> results) { }
 
         internal static void OnChangeCthread() => ChangeCthread?.Invoke();
 
@@ -190,9 +179,10 @@ namespace QuintinAvision
             }
         }
 
-        public void OpenUImain() => MainOpen = true;
+        /// <summary>The vision settings window: there is none to open or close.</summary>
+        public void OpenUImain() { }
 
-        public void F_Mainclose() => MainOpen = false;
+        public void F_Mainclose() { }
 
         /// <summary>清除ROI：无ROI可清</summary>
         public void ClearRoi() => Invalidate();
@@ -203,7 +193,6 @@ namespace QuintinAvision
             {
                 operate.Cycling = false;
             }
-            MainOpen = false;
         }
 
         protected override void OnPaint(PaintEventArgs e)

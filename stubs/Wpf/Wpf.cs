@@ -10,24 +10,18 @@ namespace System.Windows
     {
         private readonly int style;
         internal FontStyle(int style) { this.style = style; }
-        public override string ToString() => style == 1 ? "Oblique" : style == 2 ? "Italic" : "Normal";
+        public override string ToString() => style == 2 ? "Italic" : "Normal";
     }
 
     public static class FontStyles
     {
-        public static FontStyle Normal => new FontStyle(0);
-        public static FontStyle Oblique => new FontStyle(1);
         public static FontStyle Italic => new FontStyle(2);
     }
 
+    /// <summary>A padding: nothing is laid out, so nothing reads it back.</summary>
     public struct Thickness
     {
-        public Thickness(double uniformLength) { Left = Top = Right = Bottom = uniformLength; }
-        public Thickness(double left, double top, double right, double bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-        public double Left { get; set; }
-        public double Top { get; set; }
-        public double Right { get; set; }
-        public double Bottom { get; set; }
+        public Thickness(double uniformLength) { }
     }
 
     public class UIElement
@@ -39,7 +33,6 @@ namespace System.Windows
     {
         public object DataContext { get; set; }
         public string Name { get; set; }
-        public object Tag { get; set; }
     }
 }
 
@@ -52,7 +45,6 @@ namespace System.Windows.Controls
 
     public class UserControl : Control
     {
-        public object Content { get; set; }
     }
 
     public class Grid : FrameworkElement
@@ -110,8 +102,6 @@ namespace System.Windows.Media
 
     public sealed class SolidColorBrush : Brush
     {
-        public SolidColorBrush() { }
-        public SolidColorBrush(Color color) { Color = color; }
-        public Color Color { get; set; }
+        public SolidColorBrush(Color color) { }
     }
 }

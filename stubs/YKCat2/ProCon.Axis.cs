@@ -60,34 +60,10 @@ namespace YKCat2
             return YKE_RESULT_CODE.YKE_OK;
         }
 
-        public static YKE_RESULT_CODE YKM_AxisWriteCompareConfig(int card, uint axis, YKS_CompareConfig cfg)
-        {
-            lock (sync) Axis(axis).Compare = cfg;
-            return YKE_RESULT_CODE.YKE_OK;
-        }
-
-        public static YKE_RESULT_CODE YKM_AxisAddCompareData(int card, uint axis, YKS_CompareItemData item)
-        {
-            lock (sync) Axis(axis).CompareItems.Add(item);
-            return YKE_RESULT_CODE.YKE_OK;
-        }
-
-        public static YKE_RESULT_CODE YKM_AxisStartCompare(int card, uint axis)
-        {
-            lock (sync) Axis(axis).Comparing = true;
-            return YKE_RESULT_CODE.YKE_OK;
-        }
-
-        /// <summary>Stops the compare and clears its items.</summary>
-        public static YKE_RESULT_CODE YKM_AxisStopCompare(int card, uint axis)
-        {
-            lock (sync)
-            {
-                AxisState a = Axis(axis);
-                a.Comparing = false;
-                a.CompareItems.Clear();
-            }
-            return YKE_RESULT_CODE.YKE_OK;
-        }
+        /// <summary>Encoder compare (outputs fired at axis positions): the stand-in fires none.</summary>
+        public static YKE_RESULT_CODE YKM_AxisWriteCompareConfig(int card, uint axis, YKS_CompareConfig cfg) => YKE_RESULT_CODE.YKE_OK;
+        public static YKE_RESULT_CODE YKM_AxisAddCompareData(int card, uint axis, YKS_CompareItemData item) => YKE_RESULT_CODE.YKE_OK;
+        public static YKE_RESULT_CODE YKM_AxisStartCompare(int card, uint axis) => YKE_RESULT_CODE.YKE_OK;
+        public static YKE_RESULT_CODE YKM_AxisStopCompare(int card, uint axis) => YKE_RESULT_CODE.YKE_OK;
     }
 }

@@ -23,9 +23,6 @@ namespace YKCat2
             public readonly Queue<object> Queue = new Queue<object>();
             /// <summary>Where the run moves left the group (x, y, z, a, b, c).</summary>
             public YKS_POINT6 Position;
-            public YKS_GroupVelConfig Vel;
-            public YKS_GroupProfile Profile;
-            public YKS_GroupSplineConfig Spline;
             /// <summary>Card axes under x, y, z, a, b, c (null: none).</summary>
             public uint[] Axes;
             public bool Started, Paused;
@@ -38,9 +35,6 @@ namespace YKCat2
         {
             public double Position;
             public bool PowerOn = true, Homed = true;
-            public YKS_CompareConfig Compare;
-            public readonly List<YKS_CompareItemData> CompareItems = new List<YKS_CompareItemData>();
-            public bool Comparing;
         }
 
         static readonly object sync = new object();
@@ -48,23 +42,16 @@ namespace YKCat2
         static readonly Dictionary<uint, AxisState> axes = new Dictionary<uint, AxisState>();
         /// <summary>Digital outputs by (byte_index, bit_offset).</summary>
         public static readonly Dictionary<(uint, uint), bool> Outputs = new Dictionary<(uint, uint), bool>();
-        /// <summary>PWM outputs by (card_index, index): the last config run.</summary>
-        public static readonly Dictionary<(uint, uint), YKS_GroupPwmConfig> Pwm = new Dictionary<(uint, uint), YKS_GroupPwmConfig>();
 
-        public static GroupState Group(uint g)
+        public static GroupState Group(uint g) => Entry(groups, g);
+
+        public static AxisState Axis(uint axis) => Entry(axes, axis);
+
+        static T Entry<T>(Dictionary<uint, T> table, uint key) where T : new()
         {
             lock (sync)
             {
-                if (!groups.TryGetValue(g, out GroupState s)) groups[g] = s = new GroupState();
-                return s;
-            }
-        }
-
-        public static AxisState Axis(uint axis)
-        {
-            lock (sync)
-            {
-                if (!axes.TryGetValue(axis, out AxisState s)) axes[axis] = s = new AxisState();
+                if (!table.TryGetValue(key, out T s)) table[key] = s = new T();
                 return s;
             }
         }
@@ -83,7 +70,7 @@ namespace YKCat2
                 {
                     s.Sent.Clear(); s.Queue.Clear(); s.Position = default; s.Started = s.Paused = false; s.RunningMark = 0; s.Warn = 0;
                 }
-                axes.Clear(); Outputs.Clear(); Pwm.Clear();
+                axes.Clear(); Outputs.Clear();
             }
         }
 
@@ -139,7 +126,7 @@ namespace YKCat2
                 case YKS_GroupWaitAxisConfig m: s.RunningMark = m.mark; break;
                 case YKS_GroupDigitalInputConfig m: s.RunningMark = m.mark; break;
                 case YKS_GroupDoConfig m: Outputs[(m.byte_index, m.bit_offset)] = m.value != YKE_BOOL.YKE_BOOL_FALSE; s.RunningMark = m.mark; break;
-                case YKS_GroupPwmConfig m: Pwm[(m.card_index, m.index)] = m; s.RunningMark = m.mark; break;
+                case YKS_GroupPwmConfig m: s.RunningMark = m.mark; break;
             }
         }
 
@@ -157,23 +144,9 @@ namespace YKCat2
             s.Position = new YKS_POINT6(at[0], at[1], at[2], at[3], at[4], at[5]);
         }
 
-        public static YKE_RESULT_CODE YKM_GroupWriteVelConfig(int card, uint g, YKS_GroupVelConfig cfg)
-        {
-            lock (sync) Group(g).Vel = cfg;
-            return Keep(g, cfg);
-        }
-
-        public static YKE_RESULT_CODE YKM_SetGroupProfile(int card, uint g, YKS_GroupProfile cfg)
-        {
-            lock (sync) Group(g).Profile = cfg;
-            return Keep(g, cfg);
-        }
-
-        public static YKE_RESULT_CODE YKM_GroupWriteSplineConfig(int card, uint g, YKS_GroupSplineConfig cfg)
-        {
-            lock (sync) Group(g).Spline = cfg;
-            return Keep(g, cfg);
-        }
+        public static YKE_RESULT_CODE YKM_GroupWriteVelConfig(int card, uint g, YKS_GroupVelConfig cfg) => Keep(g, cfg);
+        public static YKE_RESULT_CODE YKM_SetGroupProfile(int card, uint g, YKS_GroupProfile cfg) => Keep(g, cfg);
+        public static YKE_RESULT_CODE YKM_GroupWriteSplineConfig(int card, uint g, YKS_GroupSplineConfig cfg) => Keep(g, cfg);
 
         public static YKE_RESULT_CODE YKM_MoveLinearAbsolute(int card, uint g, YKS_MoveLinearAbsoluteConfig cfg) => Send(g, cfg);
         public static YKE_RESULT_CODE YKM_MoveCircularAbsolute(int card, uint g, YKS_MoveCircularAbsoluteConfig cfg) => Send(g, cfg);
