@@ -1,10 +1,7 @@
 using IxroNix.Control.Main;
-using IxroNix.Data;
 using IxroNix.Data.Main;
 using IxroNix.Data.Main.BaseStructure;
-using IxroNix.Data.SerializerTool;
 using IxroNix.YKM;
-using System;
 using System.IO;
 using YKCat2;
 
@@ -63,7 +60,7 @@ namespace IxroNix.DispensingEx
             背光光源HR = new BoolClass(PLC.WHRBase, 1100 + GroupIndex + 0.01);
             L轴线偏移X = new DoubleClass(PLC.DTBase, PLC.DT_Type.REAL, (ushort)(3000 + GroupIndex * 4), 3);
             L轴线偏移Z = new DoubleClass(PLC.DTBase, PLC.DT_Type.REAL, (ushort)(3002 + GroupIndex * 4), 3);
-            CCD_Pos_List = new CCD_PosList(Path.Combine(Base.AppDataPath, "CCD_Pos", "DispensingArcAoi" + GroupIndex + ".bin"));
+            CCD_Pos_List = new CCD_PosList(Path.Combine(Base.AppDataPath, "CCD_Pos", "DispensingArcAoi" + GroupIndex + ".bin"), 1000);
         }
 
         ref YK_DisBit Bit => ref YK_Controler.DisBase.Bit_Base[GroupIndex];
@@ -131,7 +128,7 @@ namespace IxroNix.DispensingEx
                 SetGroupInterAxis(MoveMode.XYZAC);
                 YKS_GroupVelConfig Vel = new YKS_GroupVelConfig { velocity = *AxisX.DotMaxVel, acceleration = AxisX.Acc, deceleration = AxisX.Acc, jerk = AxisX.Acc * 30 };
                 PLC.ErrProcess("轴组速度下发", ProCon.YKM_GroupWriteVelConfig(0, GroupIndex, Vel));
-                YKS_MoveLinearAbsoluteConfig Move = new YKS_MoveLinearAbsoluteConfig { axis_mask = (uint)MoveMode.XYZAC, buffer_mode = YKE_BUFFER_MODE.buffered, trans_mode = YKE_TRANSITION_MODE.none };
+                YKS_MoveLinearAbsoluteConfig Move = new YKS_MoveLinearAbsoluteConfig { axis_mask = (uint)InterAxis, buffer_mode = YKE_BUFFER_MODE.buffered, trans_mode = YKE_TRANSITION_MODE.none };
                 Move.position.x = Go_X + OriginPos.X + MoveOffset.X[Select];
                 Move.position.y = Go_Y + OriginPos.Y + MoveOffset.Y[Select];
                 Move.position.z = Go_Z + OriginPos.Z + MoveOffset.Z[Select] + CamPos_Z;
@@ -191,40 +188,5 @@ namespace IxroNix.DispensingEx
             public double Value;
         }
 
-        /// <summary>各偏移位的 X/Y/Z；Num 为当前位。</summary>
-        public class MoveOffsetClass
-        {
-            public readonly double[] X, Y, Z;
-            public int Num;
-            public MoveOffsetClass(int Count) { X = new double[Count]; Y = new double[Count]; Z = new double[Count]; }
-            public double CurrentX => X[Num];
-            public double CurrentY => Y[Num];
-            public double CurrentZ => Z[Num];
-        }
-
-        [Serializable]
-        public struct CCD_PosItem
-        {
-            public double X, Y, Z, Xp, Yp, Zp, Cp;
-            public bool OK;
-            public void Init() { this = default(CCD_PosItem); }
-        }
-
-        /// <summary>结果表（1000 个保存位），WriteFile 存入文件，创建时读回。</summary>
-        public class CCD_PosList
-        {
-            public CCD_PosItem[] Bit_Base = new CCD_PosItem[1000];
-            readonly string FileName;
-            public CCD_PosList(string FileName)
-            {
-                this.FileName = FileName;
-                if (File.Exists(FileName)) { Bit_Base = File.ReadAllBytes(FileName).Deserialize<CCD_PosItem[]>(); }
-            }
-            public void WriteFile()
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FileName));
-                File.WriteAllBytes(FileName, Bit_Base.Serialize());
-            }
-        }
     }
 }
