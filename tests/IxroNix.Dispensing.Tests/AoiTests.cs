@@ -32,7 +32,7 @@ namespace IxroNix.Dispensing.Tests
             Base.AppDataPath = Path.Combine(Path.GetTempPath(), "AoiTests" + Guid.NewGuid().ToString("N"));
             try { Unit = MakeUnit(); }
             finally { Base.AppDataPath = old; }
-            if (Camera.Cam == null) { Camera.Init(); }
+            CameraTests.Start();
             Unit.VisionSimulation = true;
             for (int i = 0; i < 2; i++)
             {

@@ -23,9 +23,10 @@ namespace IxroNix.Dispensing.Tests
     using PLC = IxroNix.Data.PLC;
 
     [Collection("Machine")]
-    public class ArcTests
+    public class ArcTests : IDisposable
     {
         static readonly DispensingArc Unit;
+        Form form;
 
         static ArcTests()
         {
@@ -38,7 +39,7 @@ namespace IxroNix.Dispensing.Tests
             Unit.Action.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("Action"), new[] { new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("P"), "mm", 2, 10, 0, 1) }));
             Unit.GetAltimetry += (d, thk, angle, tol) => new DispensingArcEx.AltimetryStatic { IsEn = true, Value = tol / 2 };
             DispensingArc.Dis.Add(Unit);
-            if (Camera.Cam == null) Camera.Init();
+            CameraTests.Start();
         }
 
         static ref YK_DisBit Bit => ref YK_Controler.DisBase.Bit_Base[Unit.GroupIndex];
@@ -64,12 +65,19 @@ namespace IxroNix.Dispensing.Tests
             }
         }
 
-        static DisArcEdit NewEditor(long id)
+        /// <summary>The editor's timers stop with its window, so no editor runs on into the next test.</summary>
+        public void Dispose()
+        {
+            form?.Dispose();
+            SharedEvents.DropClosed();
+        }
+
+        DisArcEdit NewEditor(long id)
         {
             PLC.CurrentID = id;
             PLC.User = PLC.UserClass.Engineer;
             PLC.Manual[Unit.ProgramNum] = true;
-            var form = new Form();
+            form = new Form();
             var edit = new DisArcEdit { Dis = Unit, Dock = DockStyle.Fill };
             form.Controls.Add(edit);
             form.Show();
@@ -149,14 +157,16 @@ namespace IxroNix.Dispensing.Tests
         public void ValuesEditedThroughThePadsAreSavedAndTheGoPositionIsTaught()
         {
             DisArcEdit edit = NewEditor(104);
-            Insert(edit, "BAddCircular_Click");
+            Insert(edit, "BAddCircular_Click", "BAddAction_Click");
             TreeListNode circle = edit.treeView1.Nodes[0].Nodes[1];
             AnswerOk(() => DoubleClick(edit, circle.Nodes.First(n => n.Name == "Diameter")), f => ((TextBox)f.Controls.Find("value", true)[0]).Text = "4");
             AnswerOk(() => DoubleClick(edit, circle.Nodes.First(n => n.Name == "Z_Offset")), f => ((NumericUpDown)f.Controls.Find("NUDMeasH", true)[0]).Value = 0.05m);
+            edit.treeView1.Nodes[0].Nodes[2].Nodes.First(n => n.Name == "Data").Nodes[0].Value = 7.5;
             edit.Write_db();
             var c = (DispensingArc.DJ_Circular)Unit.GetCommands(Unit.EditNum)[1];
             Assert.Equal(4.0, c.Diameter);
             Assert.Equal(0.05, c.Z_Offset[0]);
+            Assert.Equal(new[] { 7.5 }, ((DispensingArc.DJ_Action)Unit.GetCommands(Unit.EditNum)[2]).Data);
 
             // Selecting the step teaches its position; holding Go moves head 0 there (X1/Y1 negated, Z above the camera height).
             edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[0];
@@ -171,16 +181,6 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(-1.5, Unit.AxisX1[0].Position, 9);
             Assert.Equal(Unit.Go_X, Unit.AxisX[Unit.EditNum].Position, 9);
             Assert.Equal(Unit.Go_C, Unit.AxisC[0].Position, 9);
-        }
-
-        [Fact]
-        public void ActionDataValuesAreSavedAndReadBack()
-        {
-            DisArcEdit edit = NewEditor(105);
-            Insert(edit, "BAddAction_Click");
-            edit.treeView1.Nodes[0].Nodes.Last().Nodes.First(n => n.Name == "Data").Nodes[0].Value = 7.5;
-            edit.Write_db();
-            Assert.Equal(new[] { 7.5 }, ((DispensingArc.DJ_Action)Unit.GetCommands(Unit.EditNum).Last()).Data);
         }
 
         [Fact]

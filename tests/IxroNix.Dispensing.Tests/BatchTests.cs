@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IxroNix.Control.Forms;
 using IxroNix.Dispensing.Dis;
-using IxroNix.Dispensing.Kuka;
 using IxroNix.Dispensing.Main;
 using Xunit;
 using DJ_Type = IxroNix.DispensingEx.DispensingEx.DJ_Type;
@@ -14,13 +12,11 @@ using XYZ = Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning.XYZ;
 
 namespace IxroNix.Dispensing.Tests
 {
-    using PLC = IxroNix.Data.PLC;
-
     [Collection("Machine")]
     public class BatchTests
     {
         /// <summary>Runs an action, handling each visible form of type T once it shows.</summary>
-        private static void With<T>(Action<T> handle, Action action) where T : Form
+        internal static void With<T>(Action<T> handle, Action action) where T : Form
         {
             using (Timer timer = new Timer { Interval = 20 })
             {
@@ -31,7 +27,7 @@ namespace IxroNix.Dispensing.Tests
         }
 
         /// <summary>The batch dialog as the operator fills it: option, value, OK.</summary>
-        private static void Batch(BatchChangeForm f, BatchChangeForm._Option option, decimal value)
+        internal static void Batch(BatchChangeForm f, BatchChangeForm._Option option, decimal value)
         {
             ((ComboBox)f.Controls.Find("MyComboBox1", true)[0]).SelectedIndex = (int)option;
             ((NumericUpDown)f.Controls.Find("MyNumericUpDown1", true)[0]).Value = value;
@@ -40,9 +36,9 @@ namespace IxroNix.Dispensing.Tests
 
         private static TreeListNode Node(TreeListNode parent, string name) => parent.Nodes.First(n => n.Name == name);
 
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
-        private static void Mouse(System.Windows.Forms.Control c, string what, Point p) =>
+        internal static void Mouse(System.Windows.Forms.Control c, string what, Point p) =>
             typeof(System.Windows.Forms.Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, what == "DoubleClick" ? 2 : 1, p.X, p.Y, 0) });
 
         [Fact]
@@ -102,62 +98,6 @@ namespace IxroNix.Dispensing.Tests
                     f.Close();
                 }, () => host.DoubleClick(Node(array, "点集")));
                 Assert.All(((XYZ[,])Node(array, "点集").Value).Cast<XYZ>(), o => Assert.Equal(0.0, o.Y));
-            }
-        }
-
-        [Fact]
-        public void KukaBatchChangeMovesTheStepsAndTheGridResetsTheArraysOffsets()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "KukaBatch" + Guid.NewGuid().ToString("N"));
-            string oldFolder = Control.Main.Base.AppDataPath;
-            Control.Main.Base.AppDataPath = folder;
-            Directory.CreateDirectory(Path.Combine(folder, "CacheJob", "Dispensing"));
-            PLC.CurrentID = 7;
-            PLC.PLCRun = PLC.Runing = true;
-            PLC.User = PLC.UserClass.Engineer;
-            KukaRobot robot = new KukaRobot { R_IsConnect = true, R_Point = new Data.Main.BaseStructure.XYZABCPosition(10, 20, 5, 1, 2, 3) };
-            DispensingKuka.Dis_db = new Dis_db("DisKuka_DB", 1);
-            DispensingKuka kuka = new DispensingKuka { Robot = robot, ValveEN = true, SubNo = 1 };
-            kuka.Valve.Add(3);
-            DispensingKuka.Dis.Add(kuka);
-            DisFormKuka form = new DisFormKuka();
-            DisEditKuka edit = form.DisEdit;
-            edit.Dis = kuka;
-            form.Show();
-            try
-            {
-                void Click(string item) => EditorHost.Answer(DialogResult.OK, Field<ToolStripItem>(edit, item).PerformClick);
-                Click("TTI1EW24yG");
-                foreach (string item in new[] { "toolStripInit", "toolStripOrbitTrackStart", "toolStripRegionStart", "toolStripLine", "toolStripRegionEnd", "toolStripOrbitTrackEnd" })
-                {
-                    Click(item);
-                    edit.treeView1.Expand(edit.treeView1.Nodes[0]);
-                    edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes.Last();
-                }
-                TreeNodeCollection steps = edit.treeView1.Nodes[0].Nodes;
-                With<BatchChangeForm>(f => Batch(f, BatchChangeForm._Option.X偏移, 1.5m), () => Click("SetSpeedToolStripMenuItem"));
-                Assert.Equal(new object[] { null, null, 11.5, 11.5, null, null }, steps.Select(n => n.Nodes.FirstOrDefault(c => c.Name == "X")?.Value));
-
-                // OK in the array's grid, answered Yes, resets the array's offsets.
-                XYZ[,] offsets = (XYZ[,])Node(steps[1], "#7402").Value;
-                offsets[0, 0].X = 0.5;
-                edit.treeView1.ExpandAll();
-                Rectangle row = edit.treeView1.ModelToItem(Node(steps[1], "#8204")).Bounds;
-                With<EnableSelectForm>(f =>
-                {
-                    EditorHost.Answer(DialogResult.Yes, Field<ToolStripItem>(f, "okButton").PerformClick);
-                    f.Close();
-                }, () => Mouse(edit.treeView1, "DoubleClick", row.Location + new Size(5, 5)));
-                Assert.Equal(0.0, ((XYZ[,])Node(steps[1], "#7402").Value)[0, 0].X);
-            }
-            finally
-            {
-                form.CloseForm();
-                DispensingKuka.Dis.Clear();
-                PLC.User = PLC.UserClass.Automatic;
-                PLC.Runing = false;
-                Control.Main.Base.AppDataPath = oldFolder;
-                try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
     }

@@ -16,16 +16,31 @@ using Mode = IxroNix.DispensingEx.DispensingEx.TableMode;
 namespace IxroNix.Dispensing.Tests
 {
     [Collection("Machine")]
-    public class CameraTests
+    public class CameraTests : System.IDisposable
     {
-        /// <summary>A camera unit (XYZC table, camera 0) with a program: find the mark at (10, 10), calculate, dot at (20, 20).</summary>
-        static Dispenser VisionProgram(params VisionResult[] found)
+        /// <summary>The calculated correction stays on the axis group; units of later tests on that group have no camera to clear it.</summary>
+        public void Dispose()
+        {
+            for (int g = 0; g < YK_Controler.GroupCount; g++)
+            {
+                YK_Controler.DisBase.Bit_Base[g].CCD_Pos.Init();
+            }
+        }
+
+        /// <summary>The camera as the start makes it: created, then run, which wires its vision callbacks.</summary>
+        internal static void Start()
         {
             if (Camera.Cam == null)
             {
                 Camera.Init();
                 Camera.Run();
             }
+        }
+
+        /// <summary>A camera unit (XYZC table, camera 0) with a program: find the mark at (10, 10), calculate, dot at (20, 20).</summary>
+        static Dispenser VisionProgram(params VisionResult[] found)
+        {
+            Start();
             Dispenser d = EngineTests.Unit(Mode.XYZC);
             d.CameraNum = 0;
             Camera.Cam.cloneobject.visionOperates[0].RunResults = found.ToList();

@@ -23,6 +23,7 @@ namespace IxroNix.Dispensing.Tests
         private readonly string oldDataPath = Base.AppDataPath;
         private readonly long oldId = PLC.CurrentID;
         private readonly string dataPath = Path.Combine(Path.GetTempPath(), "editor-" + Guid.NewGuid().ToString("N"));
+        private readonly List<Unit> made = new List<Unit>();
         public Unit Dis;
         public DisForm Form;
         public DisEdit Edit => Form.DisEdit;
@@ -44,12 +45,14 @@ namespace IxroNix.Dispensing.Tests
         public void Open(int units = 1, Action<Unit> setup = null)
         {
             Form?.Dispose();
+            Leave();
             Unit.Dis_db = new Main.Dis_db("Dis_DB", 1);
             Unit.Dis = new List<Unit>();
             for (int i = 0; i < units; i++)
             {
                 Unit unit = new Unit();
                 Unit.Dis.Add(unit);
+                made.Add(unit);
                 for (int a = 0; a < 6; a++)
                 {
                     ProCon.Axis(unit.GroupIndex * 6 + (uint)a).PowerOn = true;
@@ -147,13 +150,46 @@ namespace IxroNix.Dispensing.Tests
 
         public string Program => string.Join(",", Steps.Select(n => Unit.CmdMessages.String[(int)Unit.GetType(Unit.GetObject(n, Dis))]));
 
+        /// <summary>The units leave the PLC scan, so a later unit on their axis group alone answers its run request.</summary>
+        private void Leave()
+        {
+            made.ForEach(u => PLC.Work -= u.WorkEx1);
+            made.Clear();
+        }
+
         public void Dispose()
         {
             Form.Dispose();
+            Leave();
             Base.AppDataPath = oldDataPath;
             PLC.CurrentID = oldId;
             PLC.回零完成[0] = false;
             try { Directory.Delete(dataPath, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// The program's shared events (product load, language, theme). DisEditKuka and DisArcEdit stay on them when
+    /// closed, and a product load or language change then reaches a disposed editor: tests drop those after closing.
+    /// </summary>
+    internal static class SharedEvents
+    {
+        public static void DropClosed()
+        {
+            foreach (FieldInfo f in new[] { typeof(Base).GetField("LoadProductAfter", BindingFlags.Static | BindingFlags.NonPublic),
+                typeof(Language).GetField("FormLanguageChange", BindingFlags.Static | BindingFlags.NonPublic),
+                typeof(BaseTheme).GetField("ThemeChage", BindingFlags.Static | BindingFlags.NonPublic) })
+            {
+                Delegate handlers = (Delegate)f.GetValue(null);
+                foreach (Delegate h in handlers?.GetInvocationList() ?? new Delegate[0])
+                {
+                    if (h.Target is System.Windows.Forms.Control c && c.IsDisposed)
+                    {
+                        handlers = Delegate.Remove(handlers, h);
+                    }
+                }
+                f.SetValue(null, handlers);
+            }
         }
     }
 
@@ -176,7 +212,8 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal(string.Join(",", new[] { DJ_Type.Init }.Concat(kinds).Concat(new[] { DJ_Type.Move }).Select(t => Unit.CmdMessages.String[(int)t])), host.Program);
                 string written = host.Program;
 
-                host.Edit.Write_db();
+                // Save asks first, then writes; a restarted editor reads the same program.
+                host.Click(host.Item(host.Edit.toolStrip1.Items, "Save"));
                 host.Open();
                 Assert.Equal(written, host.Program);
             }
@@ -331,16 +368,17 @@ namespace IxroNix.Dispensing.Tests
                 host.Click(check);
                 Assert.Equal("OK", host.Edit.toolStripStatusLabel3.Text);
 
-                host.Select(host.Steps[1]);
-                host.Insert(DJ_Type.Array);
-                host.Click(check);
-                Assert.NotEqual("OK", host.Edit.toolStripStatusLabel3.Text);
-
                 host.Select(host.Steps[0]);
                 host.Click(host.Edit.mkBgivXowB);
                 host.Click(check);
                 Assert.NotEqual("OK", host.Edit.toolStripStatusLabel3.Text);
                 Assert.Equal(System.Drawing.Color.Red, host.Edit.toolStripStatusLabel3.ForeColor);
+
+                host.Click(host.Edit.zv0gQ5cLFT);
+                host.Select(host.Steps[1]);
+                host.Insert(DJ_Type.Array);
+                host.Click(check);
+                Assert.NotEqual("OK", host.Edit.toolStripStatusLabel3.Text);
             }
         }
     }

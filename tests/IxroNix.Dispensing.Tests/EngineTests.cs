@@ -134,7 +134,7 @@ namespace IxroNix.Dispensing.Tests
         {
             Dispenser d = Unit();
             DJ_Array ar = default; ar.Init(); ar.Num = 1; ar.X_Count = 3; ar.Y_Count = 2; ar.B.X = 20; ar.C.Y = 10;
-            ar.Enables = new bool[3, 2] { { true, true }, { false, true }, { true, true } };
+            ar.Enables = new bool[3, 2] { { true, false }, { true, true }, { true, true } };
             ar.Offset = new XYZ[3, 2];
             ar.Offset[2, 1].X = 0.5;
             d.Add(ar.ToNode(d));
@@ -143,7 +143,7 @@ namespace IxroNix.Dispensing.Tests
 
             RunToEnd(d);
 
-            Assert.Equal(new List<(double, double)> { (0, 0), (20, 0), (20.5, 10), (10, 10), (0, 10) }, Targets(d));
+            Assert.Equal(new List<(double, double)> { (0, 0), (10, 0), (20, 0), (20.5, 10), (10, 10) }, Targets(d));
         }
 
         [Fact]
@@ -168,22 +168,29 @@ namespace IxroNix.Dispensing.Tests
         {
             Dispenser d = Unit();
             ProCon.AutoRun = false;
-            d.Add(Dot(5, 5).ToNode(d));
-            Assert.True(d.Run());
-            Wait(() => ProCon.Group(d.GroupIndex).Started);
-            YK_Y valve = (YK_Y)d.Valve[0];
-            valve.Out = true;
-            d.Pause();
-            Assert.False(valve.Out);
-            Assert.True(ProCon.Group(d.GroupIndex).Paused);
-            d.Resume();
-            Assert.True(valve.Out);
+            try
+            {
+                d.Add(Dot(5, 5).ToNode(d));
+                Assert.True(d.Run());
+                Wait(() => ProCon.Group(d.GroupIndex).Started);
+                YK_Y valve = (YK_Y)d.Valve[0];
+                valve.Out = true;
+                d.Pause();
+                Assert.False(valve.Out);
+                Assert.True(ProCon.Group(d.GroupIndex).Paused);
+                d.Resume();
+                Assert.True(valve.Out);
 
-            d.Stop();
-            Wait(() => !d.Busy);
+                d.Stop();
+                Wait(() => !d.Busy);
 
-            Assert.Empty(ProCon.Group(d.GroupIndex).Queue);
-            Assert.False(valve.Out);
+                Assert.Empty(ProCon.Group(d.GroupIndex).Queue);
+                Assert.False(valve.Out);
+            }
+            finally
+            {
+                ProCon.AutoRun = true;
+            }
         }
 
         [Fact]

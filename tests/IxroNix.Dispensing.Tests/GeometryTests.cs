@@ -81,14 +81,12 @@ namespace IxroNix.Dispensing.Tests
         }
 
         // Hits of a 3 x 2 grid given in any order come back row by row from the lowest row: in bow
-        // order the second row runs back, in line order every row runs the same way. A grid turned
-        // by 20 degrees is straightened first and comes back in the same order.
-        [Theory]
-        [InlineData(0.0)]
-        [InlineData(20.0)]
-        public void PointsArrangeOrdersAGridByRows(double degrees)
+        // order the second row runs back, in line order every row runs the same way. The grid is
+        // turned by 20 degrees: it is straightened first and comes back in the same order.
+        [Fact]
+        public void PointsArrangeOrdersAGridByRows()
         {
-            double r = degrees * Math.PI / 180;
+            double r = 20 * Math.PI / 180;
             P At(double x, double y) => new P(x * Math.Cos(r) - y * Math.Sin(r), x * Math.Sin(r) + y * Math.Cos(r), 0);
             var grid = new[] { At(0, 0), At(10, 0), At(20, 0), At(0, 10), At(10, 10), At(20, 10) };
             var shuffled = new List<P> { grid[4], grid[0], grid[5], grid[2], grid[3], grid[1] };

@@ -8,6 +8,7 @@ using IxroNix.Dispensing.Kuka;
 using IxroNix.Dispensing.Main;
 using Xunit;
 using K = IxroNix.Dispensing.Kuka.DispensingKuka;
+using XYZ = Garretor.Motion.TrajectoryPlannings.TrajectoryPlanning.XYZ;
 
 namespace IxroNix.Dispensing.Tests
 {
@@ -48,6 +49,7 @@ namespace IxroNix.Dispensing.Tests
         public void Dispose()
         {
             form.CloseForm();
+            SharedEvents.DropClosed();
             K.Dis.Clear();
             PLC.User = PLC.UserClass.Automatic;
             PLC.Runing = false;
@@ -69,9 +71,11 @@ namespace IxroNix.Dispensing.Tests
             var timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
             timer.Start();
-            try { ((ToolStripItem)typeof(DisEditKuka).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(edit)).PerformClick(); }
+            try { Item(item).PerformClick(); }
             finally { timer.Dispose(); }
         }
+
+        private ToolStripItem Item(string name) => (ToolStripItem)typeof(DisEditKuka).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(edit);
 
         private void Add(string item, double x = 0, double y = 0, double z = 0)
         {
@@ -206,6 +210,28 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.SelectedObject = Step(1);
             Click("toolStripMoveItem");
             Assert.Equal(100d, Step(2).Nodes.First(n => n.Name == "X").Value);
+        }
+
+        [Fact]
+        public void BatchChangeMovesTheStepsAndTheArrayGridResetsItsOffsets()
+        {
+            foreach (string item in new[] { "toolStripInit", "toolStripOrbitTrackStart", "toolStripRegionStart", "toolStripLine", "toolStripRegionEnd", "toolStripOrbitTrackEnd" })
+            {
+                Add(item, 10);
+            }
+            BatchTests.With<BatchChangeForm>(f => BatchTests.Batch(f, BatchChangeForm._Option.X偏移, 1.5m), () => EditorHost.Answer(DialogResult.OK, Item("SetSpeedToolStripMenuItem").PerformClick));
+            Assert.Equal(new object[] { null, null, 11.5, 11.5, null, null }, edit.treeView1.Nodes[0].Nodes.Select(n => n.Nodes.FirstOrDefault(c => c.Name == "X")?.Value));
+
+            // OK in the array's grid, answered Yes, resets the array's offsets.
+            ((XYZ[,])Step(1).Nodes.First(n => n.Name == "#7402").Value)[0, 0].X = 0.5;
+            edit.treeView1.ExpandAll();
+            System.Drawing.Rectangle row = edit.treeView1.ModelToItem(Step(1).Nodes.First(n => n.Name == "#8204")).Bounds;
+            BatchTests.With<EnableSelectForm>(f =>
+            {
+                EditorHost.Answer(DialogResult.Yes, BatchTests.Field<ToolStripItem>(f, "okButton").PerformClick);
+                f.Close();
+            }, () => BatchTests.Mouse(edit.treeView1, "DoubleClick", row.Location + new System.Drawing.Size(5, 5)));
+            Assert.Equal(0.0, ((XYZ[,])Step(1).Nodes.First(n => n.Name == "#7402").Value)[0, 0].X);
         }
 
         [Fact]

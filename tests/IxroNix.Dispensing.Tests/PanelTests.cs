@@ -33,6 +33,7 @@ namespace IxroNix.Dispensing.Tests
             d.AxisYx.Add(YK_Controler.Card.Axis[a[4]]);
             YK_Controler.DisBase.Bit_Base[d.GroupIndex].IsDoubleY = doubleY;
             Form form = new Form();
+            form.Disposed += (s, e) => PLC.Work -= d.WorkEx1;
             DisControl panel = new DisControl();
             DisSet set = new DisSet();
             form.Controls.Add(panel);
@@ -52,22 +53,60 @@ namespace IxroNix.Dispensing.Tests
         public void NumberEnteredOnThePanelIsTheUnitsValueAndTheSettingsPageShowsIt()
         {
             var (form, panel, set, d) = Panel(TableMode.XYZ, false);
+            PLC.UserClass user = PLC.User;
             using (form)
             {
                 // A pad raises Shown once only: this test types into a fresh one and leaves none behind.
+                // A value past the input's maximum leaves the pad open; 12.5 is taken.
+                DialogResult afterBad = DialogResult.OK;
                 Base.NumPad.Dispose();
                 Base.NumPad.Shown += (s, e) =>
                 {
-                    ((TextBox)Base.NumPad.Controls.Find("value", true)[0]).Text = "12.5";
+                    Base.NumPad.Controls.Find("value", true)[0].Text = "100000";
+                    Base.NumPad.Confirm();
+                    afterBad = Base.NumPad.DialogResult;
+                    Base.NumPad.Controls.Find("value", true)[0].Text = "12.5";
                     Base.NumPad.Confirm();
                 };
                 Raise(panel.LZ等待位置, "OnClick", EventArgs.Empty);
                 Base.NumPad.Dispose();
 
+                Assert.Equal(DialogResult.None, afterBad);
                 Assert.Equal(12.5, d.LZ等待位置.Value, 3);
                 Assert.NotEqual(IntPtr.Zero, set.LZ等待位置.Handle);
                 PLC.Scan();
                 Assert.Equal("12.500", set.LZ等待位置.Text);
+
+                // The settings page keeps the value from an operator: it is an engineer's.
+                PLC.User = PLC.UserClass.Operator;
+                Base.NumPad.Shown += (s, e) =>
+                {
+                    Base.NumPad.Controls.Find("value", true)[0].Text = "1";
+                    Base.NumPad.Confirm();
+                };
+                Raise(set.LZ等待位置, "OnClick", EventArgs.Empty);
+                Base.NumPad.Dispose();
+                PLC.User = user;
+                Assert.Equal(12.5, d.LZ等待位置.Value, 3);
+            }
+        }
+
+        [Fact]
+        public void StationButtonRequestsItsOutputAndShowsTheMachinesFeedback()
+        {
+            var (form, panel, set, d) = Panel(TableMode.XYZ, false);
+            using (form)
+            {
+                Assert.NotEqual(IntPtr.Zero, panel.p胶阀.Handle);
+                // The machine stand-in answers the request on its feedback bit at a scan.
+                Raise(panel.p胶阀, "OnClick", EventArgs.Empty);
+                Assert.True(d.胶阀X.Value);
+                PLC.Scan();
+                Assert.True(panel.p胶阀.Checked);
+                Raise(panel.p胶阀, "OnClick", EventArgs.Empty);
+                PLC.Scan();
+                Assert.False(d.胶阀X.Value);
+                Assert.False(panel.p胶阀.Checked);
             }
         }
 

@@ -15,17 +15,14 @@ namespace IxroNix.Dispensing.Tests
     public class SaveLoadTests
     {
         [Fact]
-        public void SavedProgramReadsBackAfterARestartAndAnEditIsSavedByItself()
+        public void AnEditIsSavedByItselfAndReadBackAfterARestart()
         {
             using (EditorHost host = new EditorHost())
             {
                 host.Build(DJ_Type.Move, DJ_Type.Line, DJ_Type.Dot);
-                host.Click(host.Item(host.Edit.toolStrip1.Items, "Save"));
-                host.Open();
-                Assert.Equal("INIT,Move,Line,Dot", host.Program);
-
-                // An edit restarts the auto-save; when it fires the program is written.
+                host.Edit.k31EUs3xFJ.Stop();
                 host.Edit.k31EUs3xFJ.Interval = 10;
+                // An edit restarts the auto-save; when it fires the program is written.
                 host.Select(host.Steps[2]);
                 host.Click(host.Edit.mkBgivXowB);
                 DateTime end = DateTime.Now.AddSeconds(5);
@@ -92,7 +89,7 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
-        public void MissingOrEmptyStoreReadsAsAnEmptyProgramAndAProductLoadRereads()
+        public void ProductLoadOrLanguageChangeRereadsAndAMissingOrEmptyStoreReadsEmpty()
         {
             using (EditorHost host = new EditorHost())
             {
@@ -103,8 +100,10 @@ namespace IxroNix.Dispensing.Tests
                 PLC.CurrentID = 2;
                 Base.OnLoadProductAfter();
                 Assert.Empty(host.Steps);
-                PLC.CurrentID = 1;
-                Base.OnLoadProductAfter();
+                // Product 1 copied to product 2; a language change rereads.
+                Unit.CopyTo(1, 2);
+                Language.CultureLanguage = "en-US";
+                Language.CultureLanguage = "zh-CN";
                 Assert.Equal("INIT,Move", host.Program);
 
                 File.WriteAllText(Path.Combine(Base.AppDataPath, "Db", "Dis_DB1.xml"), "");

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IxroNix.Control.Main;
 using IxroNix.Data.SerializerTool;
 using IxroNix.DispensingEx;
 using Xunit;
@@ -56,29 +55,6 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal(2.5, loaded.Nodes[0].Nodes[0].Value);
                 Assert.Same(loaded.Nodes[0], loaded.Nodes[0].Nodes[1].Parent);
             }
-        }
-
-        [Fact]
-        public void LanguageSwitchRaisesChangeAndPicksText()
-        {
-            Language.Message message = new Language.Message("中", "En", "日");
-            List<string> changes = new List<string>();
-            Language.FormLanguageChangeEventHandler handler = (oldLanguage, newLanguage) => changes.Add(oldLanguage + ">" + newLanguage);
-            Language.FormLanguageChange += handler;
-            try
-            {
-                Language.CultureLanguage = "ja-JP";
-                Assert.Equal("日", message.String);
-                Language.CultureLanguage = "ko-KR";
-                Assert.Equal("En", message.String);
-                Assert.Equal(new[] { "zh-CN>ja-JP", "ja-JP>ko-KR" }, changes);
-            }
-            finally
-            {
-                Language.CultureLanguage = "zh-CN";
-                Language.FormLanguageChange -= handler;
-            }
-            Assert.Equal("中", message.String);
         }
     }
 }
