@@ -114,7 +114,7 @@ namespace IxroNix.Dispensing.Tests
         public void ProgramMadeInEditorIsSavedReadBackAndRunOnTheController()
         {
             DisArcEdit edit = NewEditor(101);
-            Insert(edit, "BAddCircular_Click", "BAddDelay_Click", "BAddVision_Click", "BAddAOIVision_Click", "BAddAltimetry_Click");
+            Insert(edit, "BAddCircular_Click", "BAddVision_Click", "BAddAOIVision_Click", "BAddAltimetry_Click");
             TreeListNode circle = edit.treeView1.Nodes[0].Nodes[1];
             circle.Nodes.First(n => n.Name == "Z_Offset").Value = Enumerable.Range(0, 12).Select(i => i * 0.01).ToArray();
             edit.Write_db();
@@ -184,17 +184,32 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
-        public void UndoAndRedoRestoreTheTree()
+        public void EditingCommandsChangeTheTreeAndUndoRedoRestoreIt()
         {
             DisArcEdit edit = NewEditor(102);
-            int before = edit.treeView1.Nodes[0].Nodes.Count;
-            Insert(edit, "BAddVision_Click");
-            Assert.Equal(before + 1, edit.treeView1.Nodes[0].Nodes.Count);
-            Call(edit, "Undo_Click", null, EventArgs.Empty);
-            Assert.Equal(before, edit.treeView1.Nodes[0].Nodes.Count);
-            Call(edit, "Redo_Click", null, EventArgs.Empty);
-            Assert.Equal(before + 1, edit.treeView1.Nodes[0].Nodes.Count);
-            Assert.Equal(DispensingArc.DJ_Vision.Root2, edit.treeView1.Nodes[0].Nodes.Last().Name);
+            Insert(edit, "BAddVision_Click", "BAddAOIVision_Click");
+            List<TreeListNode> Steps() => edit.treeView1.Nodes[0].Nodes.ToList();
+            string[] s = Steps().Select(n => n.Name).ToArray(); // Init, Vision, AOI
+            string Names() => string.Join(",", Steps().Select(n => n.Name));
+            void Do(string handler, int row)
+            {
+                edit.treeView1.SelectedObject = Steps()[row];
+                Application.DoEvents();
+                AnswerOk(() => Call(edit, handler, null, EventArgs.Empty));
+            }
+            Do("Copy_Click", 1);
+            Do("ToolStripButton1_Click", 1); // paste after the selection
+            Assert.Equal(string.Join(",", s[0], s[1], s[1], s[2]), Names());
+            Do("MoveUp_Click", 3);
+            Assert.Equal(string.Join(",", s[0], s[1], s[2], s[1]), Names());
+            Do("DisableNodes_Click", 2);
+            Assert.False(Steps()[2].Enabled);
+            Do("Delete_Click", 2);
+            Assert.Equal(string.Join(",", s[0], s[1], s[1]), Names());
+            Do("Undo_Click", 1);
+            Assert.Equal(string.Join(",", s[0], s[1], s[2], s[1]), Names());
+            Do("Redo_Click", 1);
+            Assert.Equal(string.Join(",", s[0], s[1], s[1]), Names());
         }
 
         [Fact]

@@ -341,6 +341,24 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
+        public void AddPointAppendsAPointToAPolylineAndSavesIt()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Lines);
+                TreeListNode Points() => host.Steps[1].Nodes.Cast<TreeListNode>().First(n => n.OperType == MyTreeListView.OperationType.Dots);
+                int count = Points().Nodes.Count;
+                host.Tree.ExpandAll();
+                host.Tree.SelectObject(Points(), true);
+                Application.DoEvents();
+                host.Click(host.Edit.nsN6kyvvbY);
+                Assert.Equal(count + 1, Points().Nodes.Count);
+                host.Open();
+                Assert.Equal(count + 1, Points().Nodes.Count);
+            }
+        }
+
+        [Fact]
         public void RunActionRunsTheProgramOnTheController()
         {
             using (EditorHost host = new EditorHost())
