@@ -128,7 +128,7 @@ namespace IxroNix.Dispensing.Tests
             Base.AppDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cad-" + Guid.NewGuid().ToString("N"))).FullName;
             PLC.CurrentID = 7;
             K.Dis_db = new Dis_db("DisKuka_DB", 1);
-            K.Dis.Add(new K());
+            K.Dis.Add(new K { Robot = new KukaRobot() }); // the start hands each unit the robot
             DisFormKuka form = new DisFormKuka();
             DisEditKuka edit = form.DisEdit;
             edit.Dis = K.Dis[0];
