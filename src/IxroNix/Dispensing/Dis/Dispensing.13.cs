@@ -247,8 +247,8 @@ namespace IxroNix.Dispensing.Dis
                 // Position may be null on a default struct, so it is created before use.
                 if (Position == null)
                     Position = [];
-                // Only a node named MoveLines with children is read; anything else returns false
-                // and leaves the data unchanged.
+                // Only a node with the name ToNode writes and children is read; anything else
+                // returns false and leaves the data unchanged.
                 if (Node.Name == StringTable.Get(30342) && Node.Nodes.Count > 0)
                 {
                     Position.Clear();

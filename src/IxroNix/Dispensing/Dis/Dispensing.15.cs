@@ -108,7 +108,7 @@ namespace IxroNix.Dispensing.Dis
                     Node_X.Nodes.Add(Node_N);
                 }
                 Node.Nodes.Add(Node_X);
-                // Speed is shown as 0..100 with 2 decimals. AddToBuffer treats 0 as "use the
+                // Speed is shown as 0..100 with 2 decimals. Execute treats 0 as "use the
                 // default line speed".
                 Node.Nodes.Add(new TreeListNode("SPEED", DisLanguage.SpeedMessage.String, Speed, 2, 100, 0, zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(17262)));
                 Node.Nodes.Add(new TreeListNode("SMOOTH", DisLanguage.SmoothMessage.String, Smooth));
@@ -272,7 +272,7 @@ namespace IxroNix.Dispensing.Dis
                     Dis.LastSegment.Positions.Add(Dis.StartDot);
                     for (int count = 0; count < Position.Count; count++)
                     {
-                        // Each target is the taught point plus GetOffsetX/Y and PosOffset, in that
+                        // Each target is the taught point plus GetOffsetX/Y and CurrOffset, in that
                         // order for every point.
                         XYZPo.X = Position[count].X + Dis.GetOffsetX() + Dis.CurrOffset.X;
                         XYZPo.Y = Position[count].Y + Dis.GetOffsetY() + Dis.CurrOffset.Y;

@@ -80,7 +80,7 @@ namespace IxroNix.Dispensing.Dis
                     dj_Position.B = this.Start.B;
                     dj_Position.C = this.Start.C;
                     // With Smooth_F set, the lead-in is only buffered and blends into the next
-                    // move, so LineStarted is not raised for this line.
+                    // move, so GroupLineStart is not raised for this line.
                     dis.Conti_Line(dj_Position, this.Smooth_F, (uint)index);
                     if (!this.Smooth_F)
                     {
@@ -108,7 +108,7 @@ namespace IxroNix.Dispensing.Dis
                                 if (yk_YEncoder != null)
                                 {
                                     // An encoder output is handled separately, by
-                                    // LinePWM_OnY_HardVel, from the two converted endpoints.
+                                    // SetEncoderCompare, from the two converted endpoints.
                                     SetEncoderCompare(dis, xyzPosition, xyzPosition2, yk_YEncoder);
                                 }
                                 else
@@ -281,7 +281,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             Thread.Sleep(1);
                         }
-                        // LineFinished is raised only when Smooth_R is clear and the buffer has
+                        // GroupLineEnd is raised only when Smooth_R is clear and the buffer has
                         // drained. A smoothed line blends on without this event.
                         dis.MwfBtjKwli?.Invoke(dis, this);
                     }

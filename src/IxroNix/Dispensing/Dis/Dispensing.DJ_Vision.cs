@@ -355,7 +355,7 @@ namespace IxroNix.Dispensing.Dis
                     b.Z = End.Z;
                     // Passing End first extends past Start, giving the run-up point. EndEx swaps
                     // the order to extend past End. These use the raw program coordinates, without
-                    // the home and camera offsets that SetData applies.
+                    // the array and call offsets that Execute applies.
                     LineExtend(b, a, Extend, ref p);
                     pos.X = p.Position.X;
                     pos.Y = p.Position.Y;
@@ -401,7 +401,7 @@ namespace IxroNix.Dispensing.Dis
                     case DispensingEx.DispensingEx.TableMode.CURRENT:
                     case DispensingEx.DispensingEx.TableMode.QCQ:
                         // Only CURRENT and QCQ add CamPos_Z. The DOUBLE modes leave it out, as
-                        // DJ_Vision.SetData also does.
+                        // DJ_Vision.Execute also does.
                         pos1.Z = Start.Z + dis.GetOffsetZ() + dis.CurrOffset.Z + dis.CamPos_Z + dis.ZOffset;
                         break;
                     case DispensingEx.DispensingEx.TableMode.DOUBLE_2:

@@ -100,7 +100,7 @@ namespace IxroNix.Dispensing.Dis
 
             /// <summary>
             /// True only when the node is a program end; the command carries no values, so its
-            /// ToThis does nothing.
+            /// Execute does nothing.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             public readonly bool ToObj(TreeListNode Node)
@@ -541,7 +541,7 @@ namespace IxroNix.Dispensing.Dis
                         }
                     }
                     // The caption is refreshed from the edited text; labels only annotate the
-                    // program and have no ToThis step for the machine.
+                    // program and have no Execute step for the machine.
                     Node.Text = Commandpre + CmdMessages.String[36] + ":" + Text;
                     return true;
                 }

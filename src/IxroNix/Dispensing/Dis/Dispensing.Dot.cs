@@ -33,8 +33,8 @@ namespace IxroNix.Dispensing.Dis
                     dis.Output_Valve(0, ActuateNum, (uint)index);
                 }
 
-                // The target is the node's own X and Y plus the current axis position plus the
-                // table offset, so X and Y in the node are relative to where the head is now.
+                // The target is the node's own X and Y plus the array offsets and the offset of the
+                // current subroutine call, as for the other steps.
                 PO.X = X + dis.GetOffsetX() + dis.CurrOffset.X;
                 PO.Y = Y + dis.GetOffsetY() + dis.CurrOffset.Y;
 

@@ -7,15 +7,11 @@ using YKCat2;
 namespace IxroNix.Dispensing.Dis;
 
 /// <summary>
-/// 工站上由编辑界面使用的成员：编辑窗口与程序树、撤消/重做记录、数据库锁、
+/// 工站上由编辑界面使用的成员：撤消/重做记录、数据库锁、
 /// 手动移动到选中点（Go）的目标，以及界面显示用的数值。
 /// </summary>
 public partial class Dispensing
 {
-	public DisForm DisForm;
-
-	public DisTreeListView TreeView;
-
 	/// <summary>编辑界面读写程序库时互斥（各工站共用一个库）。</summary>
 	public static readonly Mutex db_lock = new Mutex();
 

@@ -50,7 +50,7 @@ namespace IxroNix.Dispensing.Dis
 		internal CalculateCompleteEventHandler Ds2pI1deh0;
 
 		/// <summary>
-		/// 各语言的名称表（各语言同用一张）：指令名取 GetObject 所读的指令名，按指令序号（ImageIndex）排列；
+		/// 各语言的名称表（各语言同用一张）：指令名按指令序号（ImageIndex）排列；
 		/// 选项表取其枚举的名称，按值排列。
 		/// </summary>
 		static Dispensing()

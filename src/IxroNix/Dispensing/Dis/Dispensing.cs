@@ -19,6 +19,10 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 
 	public static List<Dispensing> Dis = new List<Dispensing>();
 
+	public DisForm DisForm;
+
+	public DisTreeListView TreeView;
+
 	private int _runStartMark = -1;
 
 	public My_Default DefaultValue;

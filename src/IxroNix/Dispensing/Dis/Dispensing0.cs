@@ -53,7 +53,7 @@ namespace IxroNix.Dispensing.Dis
 					{
 						int num4;
 						// In bow shape, odd rows run right to left, so the column is mirrored.
-						// With X_Count 4, CurrX 1 on row 1 checks column 3.
+						// With X_Count 4, X_Index 1 on row 1 checks column 3.
 						if (dJ_Array2.Y_Index % 2 != 0 && dJ_Array2.IsBowShape)
 						{
 							num4 = dJ_Array2.X_Count - dJ_Array2.X_Index;
@@ -68,7 +68,7 @@ namespace IxroNix.Dispensing.Dis
 						if (!dJ_Array2.Enables[num4, currY])
 						{
 							// A disabled point moves on along the row, wrapping to the next row
-							// past X_Count; running off the last row leaves CurrY above Y_Count,
+							// past X_Count; running off the last row leaves Y_Index above Y_Count,
 							// which the end check below reads as done.
 							dJ_Array2.X_Index++;
 							if (dJ_Array2.X_Index <= dJ_Array2.X_Count)
@@ -85,7 +85,7 @@ namespace IxroNix.Dispensing.Dis
 						else
 						{
 							// The first enabled point uses FirstDelay and every later one uses
-							// Delay; IsFirstDelay is not cleared here.
+							// Delay; IsFirst is not cleared here.
 							if (!dJ_Array2.IsFirst)
 							{
 								b.BufDelay(dJ_Array2.FirstDelay, (uint)a);
@@ -146,7 +146,7 @@ namespace IxroNix.Dispensing.Dis
 					break;
 				}
 				}
-				// Past the grid, Pos returns to the origin and execution jumps to End_ID, skipping
+				// Past the grid, CurrOffset returns to the origin and execution jumps to EndRow, skipping
 				// the array's body.
 				if (dJ_Array2.X_Index > dJ_Array2.X_Count || dJ_Array2.Y_Index > dJ_Array2.Y_Count)
 				{
@@ -161,9 +161,9 @@ namespace IxroNix.Dispensing.Dis
 					case ArrayMode.XY_Sort:
 						if (dJ_Array2.Y_Index % 2 == 0 || !dJ_Array2.IsBowShape)
 						{
-							// Pos is a skewed grid: each column step adds X_Offset and each row
+							// CurrOffset is a skewed grid: each column step adds X_Offset and each row
 							// step adds Y_Offset, both as vectors. With X_Offset (2,0.1), Y_Offset
-							// (0,3), CurrX 2 and CurrY 1, Pos is (4, 3.2).
+							// (0,3), X_Index 2 and Y_Index 1, CurrOffset is (4, 3.2).
 							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
 							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
 						}
@@ -246,9 +246,9 @@ namespace IxroNix.Dispensing.Dis
 
 			/// <summary>
 			/// Loop end of an array. It advances the cursor with Z innermost, then X then Y in XY
-			/// order (Y then X in YX order). Setting a to Start_ID - 1 repeats the body, since the
+			/// order (Y then X in YX order). Setting a to StartRow - 1 repeats the body, since the
 			/// caller presumably increments a after each command. When the whole grid is done, the
-			/// cursor and Pos reset and execution falls through.
+			/// cursor and CurrOffset reset and execution falls through.
 			/// </summary>
 			internal void Execute(ref int a, Dispensing b)
 			{
@@ -517,7 +517,7 @@ namespace IxroNix.Dispensing.Dis
 
 			/// <summary>
 			/// Reaching a subroutine body in normal flow, with no active call (SubID below 0),
-			/// skips to End_ID so the body runs only when called.
+			/// skips to EndRow so the body runs only when called.
 			/// </summary>
 			internal void Execute(ref int a, Dispensing b)
 			{

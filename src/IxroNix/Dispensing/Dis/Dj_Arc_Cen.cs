@@ -16,8 +16,9 @@ namespace IxroNix.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                // Only a node named "ARC" that has children is read. Any other node returns false
-                // and leaves every field as it was, so the caller can try the next command type.
+                // Only a node with the name ToNode writes that has children is read. Any other node
+                // returns false and leaves every field as it was, so the caller can try the next
+                // command type.
                 if (Node.Name == StringTable.Get(30176) && Node.Nodes.Count > 0)
                 {
                     // Resets every field before the children are read. A child that is missing, or
