@@ -20,7 +20,7 @@ namespace Garretor.Repository
         private readonly object sync;
 
         /// <summary>The file holding the rows.</summary>
-        public string FileName { get; }
+        private string FileName { get; }
 
         public FileRepository(string fileName)
         {
@@ -63,7 +63,7 @@ namespace Garretor.Repository
         }
 
         /// <summary>The matching rows from skip, at most take of them, in insert order, and the count of all matching rows.</summary>
-        public Task<(List<T>, long)> GetListAsync<T>(Expression<Func<T, bool>> predicate, int skip = 0, int take = int.MaxValue) where T : Entity
+        public Task<(List<T>, long)> GetListAsync<T>(Expression<Func<T, bool>> predicate, int skip, int take) where T : Entity
         {
             try
             {

@@ -60,8 +60,8 @@ namespace QuintinAvision
         private int job;
 
         public string Operatename;
-        public int Width;
-        public int Height;
+        internal int Width;
+        internal int Height;
         public bool Cambool = true;
         public bool MultipleframeModel;
         /// <summary>连续触发中</summary>
@@ -70,7 +70,7 @@ namespace QuintinAvision
         public double ToolY;
         public double ToolPhi;
         /// <summary>The last image grabbed.</summary>
-        public Bitmap Image;
+        internal Bitmap Image;
         public List<VisionResult> VisionResults = new List<VisionResult>();
         public List<VisionResult> MoudelResults = new List<VisionResult>();
         /// <summary>The results each run reports (set by a test or by hand).</summary>
@@ -151,10 +151,11 @@ namespace QuintinAvision
     public class C_KTvision : UserControl
     {
         /// <summary>Cameras a new vision window has, and their image size.</summary>
-        public static int CameraCount = 4;
-        public static Size ImageSize = new Size(640, 480);
+        internal static int CameraCount = 4;
+        internal static Size ImageSize = new Size(640, 480);
 
-        public static event Changecthread ChangeCthread;
+        /// <summary>Raised when the vision jobs change: the stand-in's never do, so no handler is kept.</summary>
+        public static event Changecthread ChangeCthread { add { } remove { } }
 
         public CloneObject cloneobject = new CloneObject();
 
@@ -168,8 +169,6 @@ namespace QuintinAvision
 
         /// <summary>Results shown in the vision window: this one shows none.</summary>
         public static void SetResult(int index, List<VisionResult> results) { }
-
-        internal static void OnChangeCthread() => ChangeCthread?.Invoke();
 
         public void Multipleframecamer(string name, bool on)
         {
@@ -222,23 +221,12 @@ namespace QuintinAvision
         public List<Job> L_jobList = new List<Job>();
     }
 
-    /// <summary>The vision jobs on hand; the stand-in camera has none until some are added.</summary>
+    /// <summary>The vision jobs on hand; the stand-in camera has none.</summary>
     public class Project
     {
-        private Engine engine = new Engine();
-
         public static Project Instance { get; } = new Project();
 
-        /// <summary>Replacing the engine tells the windows (ChangeCthread) to reload the job list.</summary>
-        public Engine curEngine
-        {
-            get => engine;
-            set
-            {
-                engine = value;
-                C_KTvision.OnChangeCthread();
-            }
-        }
+        public Engine curEngine { get; } = new Engine();
     }
 
     /// <summary>相机编号选择：TextStr 为从 1 开始的相机号</summary>

@@ -1,6 +1,6 @@
 // Stands in for the motion controller card (YKCat2 ProCon API): a plain device with one card that
 // keeps, per group, the commands sent (moves, delays, outputs, waits) and runs them at once on
-// start (or on demand with AutoRun off); tests read back what was sent through Group/Axis/Output.
+// start (with AutoRun off it holds them); tests read back what was sent through Group/Axis/Output.
 using System;
 using System.Collections.Generic;
 
@@ -9,9 +9,9 @@ namespace YKCat2
     public static partial class ProCon
     {
         /// <summary>Entries of a group's command queue (buffer_idel when empty).</summary>
-        public const uint BufferSize = 4096;
+        const uint BufferSize = 4096;
 
-        /// <summary>True: a started group runs its queue at once. False: it runs only through Step/Run.</summary>
+        /// <summary>True: a started group runs its queue at once. False: the queue is held.</summary>
         public static bool AutoRun = true;
 
         /// <summary>One axis group of the card.</summary>
@@ -27,7 +27,6 @@ namespace YKCat2
             public uint[] Axes;
             public bool Started, Paused;
             public uint RunningMark;
-            public YKE_MC_ERROR Warn;
         }
 
         /// <summary>One axis of the card.</summary>
@@ -41,7 +40,7 @@ namespace YKCat2
         static readonly Dictionary<uint, GroupState> groups = new Dictionary<uint, GroupState>();
         static readonly Dictionary<uint, AxisState> axes = new Dictionary<uint, AxisState>();
         /// <summary>Digital outputs by (byte_index, bit_offset).</summary>
-        public static readonly Dictionary<(uint, uint), bool> Outputs = new Dictionary<(uint, uint), bool>();
+        static readonly Dictionary<(uint, uint), bool> Outputs = new Dictionary<(uint, uint), bool>();
 
         public static GroupState Group(uint g) => Entry(groups, g);
 
@@ -68,14 +67,14 @@ namespace YKCat2
             {
                 foreach (GroupState s in groups.Values)
                 {
-                    s.Sent.Clear(); s.Queue.Clear(); s.Position = default; s.Started = s.Paused = false; s.RunningMark = 0; s.Warn = 0;
+                    s.Sent.Clear(); s.Queue.Clear(); s.Position = default; s.Started = s.Paused = false; s.RunningMark = 0;
                 }
                 axes.Clear(); Outputs.Clear();
             }
         }
 
         /// <summary>Runs the next queued command of a started, unpaused group; false when none ran.</summary>
-        public static bool Step(uint g)
+        static bool Step(uint g)
         {
             lock (sync)
             {
@@ -88,7 +87,7 @@ namespace YKCat2
         }
 
         /// <summary>Runs what a started group has queued.</summary>
-        public static void Run(uint g)
+        static void Run(uint g)
         {
             while (Step(g)) { }
         }
@@ -200,11 +199,8 @@ namespace YKCat2
             return YKE_RESULT_CODE.YKE_OK;
         }
 
-        public static YKE_RESULT_CODE YKM_ClearGroupWarn(int card, uint g)
-        {
-            lock (sync) Group(g).Warn = YKE_MC_ERROR.YK_MC_ERROR_NONE;
-            return YKE_RESULT_CODE.YKE_OK;
-        }
+        /// <summary>The stand-in raises no group warning, so there is none to clear.</summary>
+        public static YKE_RESULT_CODE YKM_ClearGroupWarn(int card, uint g) => YKE_RESULT_CODE.YKE_OK;
 
         /// <summary>active: started with commands left; done: nothing left; buffer_idel: free entries.</summary>
         public static YKE_RESULT_CODE YKM_ReadGroupStatusBase(int card, uint g, ref YKS_GroupStatusBase status)
@@ -216,7 +212,7 @@ namespace YKCat2
                 status.done = s.Queue.Count == 0 ? YKE_BOOL.YKE_BOOL_TRUE : YKE_BOOL.YKE_BOOL_FALSE;
                 status.buffer_idel = BufferSize - (uint)Math.Min(s.Queue.Count, (int)BufferSize);
                 status.running_mark = s.RunningMark;
-                status.warn_id = s.Warn;
+                status.warn_id = YKE_MC_ERROR.YK_MC_ERROR_NONE;
             }
             return YKE_RESULT_CODE.YKE_OK;
         }
