@@ -97,7 +97,7 @@ namespace IxroNix.Dispensing.Tests
             Application.DoEvents();
         }
 
-        public ToolStripItem Item(ToolStripItemCollection items, string text) => items.Cast<ToolStripItem>().First(i => i.Text == text);
+        public ToolStripItem Item(ToolStripItemCollection items, string text) => items.Cast<ToolStripItem>().First(i => i.Name == text || i.Text == text);
 
         /// <summary>Appends a command of the given kind after the selection through the Insert menu.</summary>
         public TreeListNode Insert(DJ_Type type)

@@ -192,7 +192,7 @@ namespace IxroNix.Dispensing.Dis
                                     DJ_Actuate action = actions[acn];
 
                                     double on, off;
-                                    // With By_Length, On and Off are given in milliseconds and
+                                    // With Dist, On and Off are given in milliseconds and
                                     // converted to distance at the current speed. Otherwise they
                                     // are used as they are.
                                     if (action.AlternateType == Dispensing.AlternateType.Dist)

@@ -49,14 +49,14 @@ namespace IxroNix.Dispensing.Dis
                 toolStripSeparator4 = new ToolStripSeparator(),
                 Combo(ref tSL6pwYdm2, 运行偏移否_结构图_SelectedIndexChanged),
                 toolStripSeparator5 = new ToolStripSeparator(),
-                new ToolStripButton("Run", null, ProgramAction1_Click),
-                new ToolStripButton("Pause", null, ProgramAction2_Click),
-                new ToolStripButton("Resume", null, ProgramAction3_Click),
-                new ToolStripButton("Stop", null, ProgramAction4_Click),
-                new ToolStripButton("Check", null, ProgramAction5_Click),
-                new ToolStripButton("Preview", null, ProgramAction6_Click),
-                new ToolStripButton("Write", null, ProgramAction7_Click),
-                new ToolStripButton("Reload", null, ProgramAction8_Click),
+                Button("Run", ProgramAction1_Click),
+                Button("Pause", ProgramAction2_Click),
+                Button("Resume", ProgramAction3_Click),
+                Button("Stop", ProgramAction4_Click),
+                Button("Check", ProgramAction5_Click),
+                Button("Preview", ProgramAction6_Click),
+                Button("Write", ProgramAction7_Click),
+                Button("Reload", ProgramAction8_Click),
                 Button(ref buVgVTlinb, "Run glue", ProgramAction1_Click),
                 toolStripSeparator6 = new ToolStripSeparator(),
                 Hold(Button(ref nTA6Uqq4Ci, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
@@ -67,9 +67,6 @@ namespace IxroNix.Dispensing.Dis
                 Button(ref miu6DccKhI, "Delete step", Button4_Click),
                 Button(ref ywAgDlrIDD, "Auto path", button_PNew_Click),
             });
-            Uy46ub6XX4.ToolTipText = "Sub program";
-            mvv6aWhlLf.ToolTipText = "Copy target";
-            tSL6pwYdm2.ToolTipText = "Move offset";
             //
             // toolStrip2: 撤消、重做、剪切、复制、粘贴、替换、删除、上移、下移
             //
@@ -116,28 +113,29 @@ namespace IxroNix.Dispensing.Dis
             toolStrip5.Items.Add(Hidden(Button(ref hbG6R20RNq, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
             toolStrip5.Items.Add(Hidden(Button(ref TbI6yypV4v, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
             toolStrip5.Items.Add(Hidden(Button(ref QK16GhxEvM, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
-            ToolStripDropDownButton process = new ToolStripDropDownButton("Process");
+            ToolStripDropDownButton process = new ToolStripDropDownButton { Name = "Process" };
+            resources.ApplyResources(process, process.Name);
             process.DropDownItems.AddRange(new ToolStripItem[]
             {
-                new ToolStripMenuItem("DispensingTracks", null, DispensingTracks_Click), new ToolStripMenuItem("DispensingCircle", null, DispensingCircle_Click),
-                new ToolStripMenuItem("InWallTracks", null, InWallTracks_Click), new ToolStripMenuItem("DisDot", null, DisDot_Click),
-                new ToolStripMenuItem("OutWallDirection", null, OutWallDirection_Click), new ToolStripMenuItem("OutWallVerticalLines", null, OutWallVerticalLines_Click),
-                new ToolStripMenuItem("OutWallHorizontalLines", null, OutWallHorizontalLines_Click), new ToolStripMenuItem("OutWallYLines", null, OutWallYLines_Click),
-                new ToolStripMenuItem("OutWallTrack", null, OutWallTrack_Click), new ToolStripMenuItem("DropCrossLine", null, DropCrossLine_Click),
-                new ToolStripMenuItem("DropStar", null, DropStar_Click), new ToolStripMenuItem("AddHLines", null, AddHLines_Click),
-                new ToolStripMenuItem("AddHYLines", null, AddHYLines_Click), new ToolStripMenuItem("AddVLines", null, AddVLines_Click),
-                new ToolStripMenuItem("DisUShapeDot", null, DisUShapeDot_Click), new ToolStripMenuItem("DisShapeDot", null, DisShapeDot_Click),
-                new ToolStripMenuItem("SpotTrans", null, SpotTrans_Click), new ToolStripMenuItem("XSpotTrans", null, XSpotTrans_Click),
-                new ToolStripMenuItem("WaveTrans", null, WaveTrans_Click), new ToolStripMenuItem("XWaveTrans", null, XWaveTrans_Click),
-                new ToolStripMenuItem("DispensingHole", null, DispensingHole_Click), new ToolStripMenuItem("XDJsCombineOneDJ", null, XDJsCombineOneDJ_Click),
-                new ToolStripMenuItem("TrackOffset", null, TrackOffset_Click), new ToolStripMenuItem("TrackReverse", null, TrackReverse_Click),
-                new ToolStripMenuItem("DispensingRect", null, DispensingRect_Click), new ToolStripMenuItem("AddVYLines", null, AddVYLines_Click),
-                new ToolStripMenuItem("AddGridLines", null, AddGridLines_Click), new ToolStripMenuItem("DispensingArc", null, DispensingArc_Click),
-                new ToolStripMenuItem("InWallCircle", null, InWallCircle_Click), new ToolStripMenuItem("InWallDirection", null, InWallDirection_Click),
-                new ToolStripMenuItem("JumpCoordination2", null, JumpCoordination2_Click), new ToolStripMenuItem("DefocusingTrack", null, DefocusingTrack_Click),
-                new ToolStripMenuItem("SpotJump", null, SpotJump_Click), new ToolStripMenuItem("FillingShape", null, FillingShape_Click),
-                new ToolStripMenuItem("FillingShape2", null, FillingShape2_Click), new ToolStripMenuItem("RemainingAndTailing", null, RemainingAndTailing_Click),
-                new ToolStripMenuItem("DJsCombineOneDJ", null, DJsCombineOneDJ_Click), new ToolStripMenuItem("JumpCoordination", null, JumpCoordination_Click)
+                Item("DispensingTracks", DispensingTracks_Click), Item("DispensingCircle", DispensingCircle_Click),
+                Item("InWallTracks", InWallTracks_Click), Item("DisDot", DisDot_Click),
+                Item("OutWallDirection", OutWallDirection_Click), Item("OutWallVerticalLines", OutWallVerticalLines_Click),
+                Item("OutWallHorizontalLines", OutWallHorizontalLines_Click), Item("OutWallYLines", OutWallYLines_Click),
+                Item("OutWallTrack", OutWallTrack_Click), Item("DropCrossLine", DropCrossLine_Click),
+                Item("DropStar", DropStar_Click), Item("AddHLines", AddHLines_Click),
+                Item("AddHYLines", AddHYLines_Click), Item("AddVLines", AddVLines_Click),
+                Item("DisUShapeDot", DisUShapeDot_Click), Item("DisShapeDot", DisShapeDot_Click),
+                Item("SpotTrans", SpotTrans_Click), Item("XSpotTrans", XSpotTrans_Click),
+                Item("WaveTrans", WaveTrans_Click), Item("XWaveTrans", XWaveTrans_Click),
+                Item("DispensingHole", DispensingHole_Click), Item("XDJsCombineOneDJ", XDJsCombineOneDJ_Click),
+                Item("TrackOffset", TrackOffset_Click), Item("TrackReverse", TrackReverse_Click),
+                Item("DispensingRect", DispensingRect_Click), Item("AddVYLines", AddVYLines_Click),
+                Item("AddGridLines", AddGridLines_Click), Item("DispensingArc", DispensingArc_Click),
+                Item("InWallCircle", InWallCircle_Click), Item("InWallDirection", InWallDirection_Click),
+                Item("JumpCoordination2", JumpCoordination2_Click), Item("DefocusingTrack", DefocusingTrack_Click),
+                Item("SpotJump", SpotJump_Click), Item("FillingShape", FillingShape_Click),
+                Item("FillingShape2", FillingShape2_Click), Item("RemainingAndTailing", RemainingAndTailing_Click),
+                Item("DJsCombineOneDJ", DJsCombineOneDJ_Click), Item("JumpCoordination", JumpCoordination_Click)
             });
             toolStrip5.Items.Add(process);
             //
@@ -150,16 +148,16 @@ namespace IxroNix.Dispensing.Dis
                 Button(ref apvEDWLEaB, "Needle", ShowRunCurve_Click),
                 Button(ref m7PEnFqZ98, "Parameters", ParameterForm_Click),
                 toolStripSeparator10 = new ToolStripSeparator(),
-                new ToolStripButton("Zoom in", null, ZoomIn_Click),
-                new ToolStripButton("Zoom out", null, ZoomOut_Click),
-                new ToolStripButton("Extents", null, ZoomExtents_Click),
+                Button("Zoom in", ZoomIn_Click),
+                Button("Zoom out", ZoomOut_Click),
+                Button("Extents", ZoomExtents_Click),
                 Button(ref a76BAx9EK6, "Marks", RefreshMark),
                 Button(ref iDmgLyW7e6, "Refresh", (s, e) => RefreshEditor()),
             });
             //
             // contextMenuStrip1: 插入/追加、启用/禁用、剪切/复制/粘贴/替换/删除/清空、上移/下移、撤消/重做、点位、示教、移动
             //
-            WUAEdemw5I = new ToolStripMenuItem("Insert");
+            Item(ref WUAEdemw5I, "Insert", null);
             foreach (DJ_Type type in new DJ_Type[]
             {
                 DJ_Type.Init, DJ_Type.SetMoveSelect, DJ_Type.Move, DJ_Type.Start, DJ_Type.End, DJ_Type.Line,
@@ -212,7 +210,7 @@ namespace IxroNix.Dispensing.Dis
             WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref epY6x4JN7c, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
             WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Bsr6CspH0E, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
             WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref u056ZhUv1B, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
-            toolStripMenuItem58 = new ToolStripMenuItem("Add");
+            Item(ref toolStripMenuItem58, "Add", null);
             foreach (DJ_Type type in new DJ_Type[]
             {
                 DJ_Type.XYZ_INIT, DJ_Type.XYZ_SET_MOVESELECT, DJ_Type.XYZ_MOVE, DJ_Type.XYZ_START, DJ_Type.XYZ_END,
@@ -312,19 +310,28 @@ namespace IxroNix.Dispensing.Dis
             ResumeLayout(false);
         }
 
-        /// <summary>工具栏按钮：创建、设定文字并接上单击处理。</summary>
-        private static ToolStripButton Button(ref ToolStripButton button, string text, EventHandler click)
+        /// <summary>文字在设计器资源中（未随代码提供，由隐藏资源的替身按名称给出）。</summary>
+        private static readonly System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(DisEdit));
+
+        /// <summary>工具栏按钮：创建、按名称取文字并接上单击处理。</summary>
+        private static ToolStripButton Button(string name, EventHandler click)
         {
-            button = new ToolStripButton(text, null, click) { Name = text, DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
+            ToolStripButton button = new ToolStripButton(null, null, click) { Name = name, DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
+            resources.ApplyResources(button, name);
             return button;
         }
 
-        /// <summary>菜单项：创建、设定文字并接上单击处理。</summary>
-        private static ToolStripMenuItem Item(ref ToolStripMenuItem item, string text, EventHandler click)
+        private static ToolStripButton Button(ref ToolStripButton button, string name, EventHandler click) => button = Button(name, click);
+
+        /// <summary>菜单项：创建、按名称取文字并接上单击处理。</summary>
+        private static ToolStripMenuItem Item(string name, EventHandler click)
         {
-            item = new ToolStripMenuItem(text, null, click) { Name = text };
+            ToolStripMenuItem item = new ToolStripMenuItem(null, null, click) { Name = name };
+            resources.ApplyResources(item, name);
             return item;
         }
+
+        private static ToolStripMenuItem Item(ref ToolStripMenuItem item, string name, EventHandler click) => item = Item(name, click);
 
         private static ToolStripComboBox Combo(ref ToolStripComboBox combo, EventHandler changed)
         {

@@ -1528,75 +1528,63 @@ namespace IxroNix.Dispensing.Dis
         {
             this.myTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Size = new System.Drawing.Size(480, 320);
-            this.常规.Text = "常规";
-            this.擦胶.Text = "擦胶";
-            this.喷液.Text = "喷液";
-            this.平台A.Text = "平台";
-            this.平台B.Text = "平台B";
             Rows(this.常规, 0,
-                this.label19, "Z等待位置", this.LZ等待位置, this.label20, "mm");
+                this.label19, this.LZ等待位置, this.label20);
             Rows(this.擦胶, 0,
-                this.label59, "擦胶X", this.L擦胶X, this.label60, "mm",
-                this.label61, "擦胶Z", this.L擦胶Z, this.label62, "mm",
-                this.label57, "排胶X", this.L排胶X, this.label58, "mm",
-                this.label87, "排胶Z", this.L排胶Z, this.label88, "mm",
-                this.label83, "擦胶次数", this.D擦胶次数, this.label78, "次",
-                this.label64, "擦胶距离", this.D擦胶距离, this.label70, "mm",
-                this.label63, "卷带计数", this.D卷带计数, this.label71, "次",
-                this.label73, "卷带距离", this.D卷带距离, this.label74, "mm",
-                this.label76, "提醒距离", this.D提醒距离, this.label77, "mm");
+                this.label59, this.L擦胶X, this.label60,
+                this.label61, this.L擦胶Z, this.label62,
+                this.label57, this.L排胶X, this.label58,
+                this.label87, this.L排胶Z, this.label88,
+                this.label83, this.D擦胶次数, this.label78,
+                this.label64, this.D擦胶距离, this.label70,
+                this.label63, this.D卷带计数, this.label71,
+                this.label73, this.D卷带距离, this.label74,
+                this.label76, this.D提醒距离, this.label77);
             Rows(this.喷液, 0,
-                this.label90, "校准吐胶", this.D校准吐胶, this.label91, "ms",
-                this.label80, "排胶时间", this.D排胶时间, this.label81, "ms",
-                this.label84, "喷液时间", this.D喷液时间, this.label85, "ms",
-                this.label86, "喷液间隔", this.D喷液间隔, this.label89, "次",
-                this.label72, "擦胶间隔", this.D擦胶间隔, this.label75, "次");
-            Group(this.myGroupBoxA1, "基准", 0,
-                this.label31, "X", this.L基准AX, this.label33, "mm",
-                this.label35, "Y", this.L基准AY, this.label36, "mm",
-                this.label53, "Z", this.L基准AZ, this.label54, "mm",
-                this.间距AText, "间距", this.L间距A, this.间距AText1, "mm");
-            Group(this.myGroupBox5, "平台位置", 1,
-                this.label25, "取料位置", this.L取料位置A, this.label27, "mm",
-                this.label51, "放料位置", this.L放料位置A, this.label52, "mm",
-                this.luv3, "固化位置", this.L固化位置A, this.luv4, "mm");
-            Group(this.myGroupBox8, "基准", 0,
-                this.label47, "X", this.L基准BX, this.label48, "mm",
-                this.label49, "Y", this.L基准BY, this.label50, "mm",
-                this.label55, "Z", this.L基准BZ, this.label56, "mm",
-                this.间距BText, "间距", this.L间距B, this.间距BText1, "mm");
-            Group(this.myGroupBox6, "平台位置", 1,
-                this.label67, "取料位置", this.L取料位置B, this.label68, "mm",
-                this.label79, "放料位置", this.L放料位置B, this.label82, "mm",
-                this.luv5, "固化位置", this.L固化位置B, this.luv6, "mm");
+                this.label90, this.D校准吐胶, this.label91,
+                this.label80, this.D排胶时间, this.label81,
+                this.label84, this.D喷液时间, this.label85,
+                this.label86, this.D喷液间隔, this.label89,
+                this.label72, this.D擦胶间隔, this.label75);
+            Group(this.myGroupBoxA1, 0,
+                this.label31, this.L基准AX, this.label33,
+                this.label35, this.L基准AY, this.label36,
+                this.label53, this.L基准AZ, this.label54,
+                this.间距AText, this.L间距A, this.间距AText1);
+            Group(this.myGroupBox5, 1,
+                this.label25, this.L取料位置A, this.label27,
+                this.label51, this.L放料位置A, this.label52,
+                this.luv3, this.L固化位置A, this.luv4);
+            Group(this.myGroupBox8, 0,
+                this.label47, this.L基准BX, this.label48,
+                this.label49, this.L基准BY, this.label50,
+                this.label55, this.L基准BZ, this.label56,
+                this.间距BText, this.L间距B, this.间距BText1);
+            Group(this.myGroupBox6, 1,
+                this.label67, this.L取料位置B, this.label68,
+                this.label79, this.L放料位置B, this.label82,
+                this.luv5, this.L固化位置B, this.luv6);
         }
 
-        /// <summary>每行五项：名称标签、名称、输入、单位标签、单位。</summary>
-        private static void Rows(System.Windows.Forms.Control parent, int top, params object[] row)
+        /// <summary>每行三项：名称标签、输入、单位标签（文字在设计器资源中）。</summary>
+        private static void Rows(System.Windows.Forms.Control parent, int top, params System.Windows.Forms.Control[] row)
         {
-            for (int i = 0; i < row.Length / 5; i++)
+            for (int i = 0; i < row.Length / 3; i++)
             {
                 int y = top + 12 + i * 32;
-                System.Windows.Forms.Label name = (System.Windows.Forms.Label)row[i * 5];
-                name.Text = (string)row[i * 5 + 1];
-                name.AutoSize = true;
-                name.Location = new System.Drawing.Point(12, y + 4);
-                System.Windows.Forms.Control input = (System.Windows.Forms.Control)row[i * 5 + 2];
-                input.Location = new System.Drawing.Point(100, y);
-                input.Size = new System.Drawing.Size(100, 26);
-                System.Windows.Forms.Label unit = (System.Windows.Forms.Label)row[i * 5 + 3];
-                unit.Text = (string)row[i * 5 + 4];
-                unit.AutoSize = true;
-                unit.Location = new System.Drawing.Point(206, y + 4);
+                row[i * 3].Location = new System.Drawing.Point(12, y + 4);
+                row[i * 3 + 1].Location = new System.Drawing.Point(100, y);
+                row[i * 3 + 1].Size = new System.Drawing.Size(100, 26);
+                row[i * 3 + 2].Location = new System.Drawing.Point(206, y + 4);
+                row[i * 3].AutoSize = row[i * 3 + 2].AutoSize = true;
             }
         }
 
         /// <summary>组放在页中第 column 列，组内按行排布。</summary>
-        private static void Group(IxroNix.Control.Control.MyGroupBox group, string text, int column, params object[] row)
+        private static void Group(IxroNix.Control.Control.MyGroupBox group, int column, params System.Windows.Forms.Control[] row)
         {
-            group.Text = text;
             group.Location = new System.Drawing.Point(6 + column * 250, 6);
-            group.Size = new System.Drawing.Size(244, 24 + row.Length / 5 * 32);
+            group.Size = new System.Drawing.Size(244, 24 + row.Length / 3 * 32);
             Rows(group, 12, row);
         }
         #endregion
