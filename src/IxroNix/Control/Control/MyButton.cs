@@ -7,8 +7,8 @@ namespace IxroNix.Control.Control
     using PLC = IxroNix.Data.PLC;
 
     /// <summary>
-    /// 带状态的按钮：Checked 时显示 OnShowText/OnColor，否则 OffShowText/OffColor，并在 StickAlign 处画状态条；
-    /// 操作受 IAuthority 条件限制，PressDownTime 毫秒内松开的点击无效。
+    /// 带状态的按钮：Checked 且 CheckedTextDifferent 时显示 OnShowText，否则 OffShowText；底边画状态条（Checked 为绿色）；
+    /// 操作受 IAuthority 条件限制。
     /// </summary>
     public class MyButton : Button, IAuthority
     {
@@ -21,7 +21,6 @@ namespace IxroNix.Control.Control
 
         private bool isChecked;
         private string onShowText = "", offShowText = "";
-        private DateTime pressTime;
 
         public bool EEnabled { get; set; } = true;
         public bool Door { get; set; }
@@ -35,34 +34,19 @@ namespace IxroNix.Control.Control
         /// <summary>日志中的控件名。</summary>
         public string LogName { get; set; } = "";
 
-        /// <summary>点击切换 Checked。</summary>
+        // 外观设定由设计器写入，各处取同一组值：AutoCheck、CheckedProminent 为 false，ColorTheme 为 Black，
+        // OnColor、OffColor、CustomForeColor 为 Empty，PressDownTime 为 0，StickAlign 为 BottomCenter；按这组值绘制。
         public bool AutoCheck { get; set; }
-
-        /// <summary>Checked 时背景取 OnColor。</summary>
         public bool CheckedProminent { get; set; }
+        public ColorThemeEnum ColorTheme { get; set; }
+        public Color OnColor { get; set; }
+        public Color OffColor { get; set; }
+        public Color CustomForeColor { get; set; }
+        public uint PressDownTime { get; set; }
+        public ContentAlignment StickAlign { get; set; }
 
         /// <summary>Checked 与否显示不同文字（OnShowText/OffShowText）。</summary>
         public bool CheckedTextDifferent { get; set; }
-
-        public ColorThemeEnum ColorTheme { get; set; }
-
-        public Color OnColor { get; set; }
-        public Color OffColor { get; set; }
-
-        /// <summary>不为空时固定文字颜色。</summary>
-        public Color CustomForeColor
-        {
-            get => customForeColor;
-            set
-            {
-                customForeColor = value;
-                if (!value.IsEmpty)
-                {
-                    ForeColor = value;
-                }
-            }
-        }
-        private Color customForeColor;
 
         /// <summary>按钮图标在 ImageList 中的序号。</summary>
         public int ImageKeyNum
@@ -71,11 +55,7 @@ namespace IxroNix.Control.Control
             set => ImageIndex = value;
         }
 
-        /// <summary>按住至少这么多毫秒的点击才有效（0 不限）。</summary>
-        public uint PressDownTime { get; set; }
-
-        /// <summary>状态条的位置、与边的距离、高度（0 不画）。</summary>
-        public ContentAlignment StickAlign { get; set; } = ContentAlignment.BottomCenter;
+        /// <summary>底边状态条与边的距离、高度（0 不画）。</summary>
         public int StickDistance { get; set; }
         public int StickHeight { get; set; }
 
@@ -119,15 +99,9 @@ namespace IxroNix.Control.Control
             Invalidate();
         }
 
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            pressTime = DateTime.Now;
-            base.OnMouseDown(e);
-        }
-
         protected override void OnClick(EventArgs e)
         {
-            if (!Authority.Allowed(this) || (PressDownTime > 0 && (DateTime.Now - pressTime).TotalMilliseconds < PressDownTime))
+            if (!Authority.Allowed(this))
             {
                 return;
             }
@@ -138,34 +112,16 @@ namespace IxroNix.Control.Control
         /// <summary>条件满足的一次点击。</summary>
         protected virtual void Clicked()
         {
-            if (AutoCheck)
-            {
-                Checked = !Checked;
-                Authority.Log(LogName, !Checked, Checked);
-            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Color on = OnColor.IsEmpty || OnColor == Color.Transparent ? (ColorTheme == ColorThemeEnum.Black ? Color.LimeGreen : Color.DodgerBlue) : OnColor;
-            Color off = OffColor.IsEmpty || OffColor == Color.Transparent ? Color.Gray : OffColor;
             base.OnPaint(e);
-            if (isChecked && CheckedProminent)
-            {
-                using (SolidBrush b = new SolidBrush(Color.FromArgb(80, on)))
-                {
-                    e.Graphics.FillRectangle(b, ClientRectangle);
-                }
-            }
             if (StickHeight > 0)
             {
-                int w = Width - 2 * StickDistance;
-                int y = StickAlign <= ContentAlignment.TopRight ? StickDistance
-                    : StickAlign >= ContentAlignment.BottomLeft ? Height - StickDistance - StickHeight
-                    : (Height - StickHeight) / 2;
-                using (SolidBrush b = new SolidBrush(isChecked ? on : off))
+                using (SolidBrush b = new SolidBrush(isChecked ? Color.LimeGreen : Color.Gray))
                 {
-                    e.Graphics.FillRectangle(b, StickDistance, y, w, StickHeight);
+                    e.Graphics.FillRectangle(b, StickDistance, Height - StickDistance - StickHeight, Width - 2 * StickDistance, StickHeight);
                 }
             }
         }

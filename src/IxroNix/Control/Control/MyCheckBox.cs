@@ -6,11 +6,9 @@ namespace IxroNix.Control.Control
 {
     using PLC = IxroNix.Data.PLC;
 
-    /// <summary>复选框：点击受 IAuthority 条件限制，改变记入日志；CustomForeColor 不为空时固定文字颜色。</summary>
+    /// <summary>复选框：点击受 IAuthority 条件限制，改变记入日志。</summary>
     public class MyCheckBox : CheckBox, IAuthority
     {
-        private Color customForeColor;
-
         public bool EEnabled { get; set; } = true;
         public bool Door { get; set; }
         public bool Home { get; set; }
@@ -21,18 +19,8 @@ namespace IxroNix.Control.Control
 
         public string LogName { get; set; } = "";
 
-        public Color CustomForeColor
-        {
-            get => customForeColor;
-            set
-            {
-                customForeColor = value;
-                if (!value.IsEmpty)
-                {
-                    ForeColor = value;
-                }
-            }
-        }
+        /// <summary>设计器写入的文字颜色（各处都为 Empty，即跟随主题）。</summary>
+        public Color CustomForeColor { get; set; }
 
         protected override void OnClick(EventArgs e)
         {

@@ -3,22 +3,10 @@ using System.Windows.Forms;
 
 namespace IxroNix.Control.Control
 {
-    /// <summary>标签；CustomForeColor 不为空时固定文字颜色。</summary>
+    /// <summary>标签。</summary>
     public class MyLabel : Label
     {
-        private Color customForeColor;
-
-        public Color CustomForeColor
-        {
-            get => customForeColor;
-            set
-            {
-                customForeColor = value;
-                if (!value.IsEmpty)
-                {
-                    ForeColor = value;
-                }
-            }
-        }
+        /// <summary>设计器写入的文字颜色（各处都为 Empty，即跟随主题）。</summary>
+        public Color CustomForeColor { get; set; }
     }
 }

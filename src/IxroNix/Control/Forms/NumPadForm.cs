@@ -10,7 +10,7 @@ namespace IxroNix.Control.Forms
         /// <summary>上下限。</summary>
         public double MAX = double.MaxValue, MIN = double.MinValue;
 
-        /// <summary>上下限的来源地址；小于 0 时取 MAX/MIN。</summary>
+        /// <summary>上下限的来源地址（调用者都设为负数：上下限取 MAX/MIN）。</summary>
         public int AddrMaxMin = -1;
 
         /// <summary>小数位数。</summary>
