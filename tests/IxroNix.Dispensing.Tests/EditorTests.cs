@@ -53,11 +53,6 @@ namespace IxroNix.Dispensing.Tests
                 Unit unit = new Unit();
                 Unit.Dis.Add(unit);
                 made.Add(unit);
-                for (int a = 0; a < 6; a++)
-                {
-                    ProCon.Axis(unit.GroupIndex * 6 + (uint)a).PowerOn = true;
-                    ProCon.Axis(unit.GroupIndex * 6 + (uint)a).Homed = true;
-                }
                 unit.AxisX = YK_Controler.Card.Axis[unit.GroupIndex * 6];
                 unit.AxisY = YK_Controler.Card.Axis[unit.GroupIndex * 6 + 1];
                 unit.AxisZ = YK_Controler.Card.Axis[unit.GroupIndex * 6 + 2];

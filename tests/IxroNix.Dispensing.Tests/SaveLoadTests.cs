@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using IxroNix.Control.Main;
 using Xunit;
@@ -98,7 +99,8 @@ namespace IxroNix.Dispensing.Tests
                 host.Edit.Write_db();
 
                 PLC.CurrentID = 2;
-                Base.OnLoadProductAfter();
+                // The host's product load raises the event.
+                ((Delegate)typeof(Base).GetField("LoadProductAfter", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
                 Assert.Empty(host.Steps);
                 // Product 1 copied to product 2; a language change rereads.
                 Unit.CopyTo(1, 2);

@@ -6,8 +6,5 @@ namespace IxroNix.Control.Main
 
         /// <summary>产品载入之后（编辑界面据此重读程序）。</summary>
         public static event LoadProductAfterEventHandler LoadProductAfter;
-
-        /// <summary>引发 LoadProductAfter。</summary>
-        public static void OnLoadProductAfter() => LoadProductAfter?.Invoke();
     }
 }
