@@ -144,18 +144,14 @@ namespace HelixToolkit.Wpf.SharpDX
         public string PostEffects { get; set; }
     }
 
-    public class MaterialGeometryModel3D : GeometryModel3D
+    public class MeshGeometryModel3D : GeometryModel3D
     {
         public Material Material { get; set; }
     }
 
-    public class MeshGeometryModel3D : MaterialGeometryModel3D
-    {
-    }
-
     public class LineGeometryModel3D : GeometryModel3D
     {
-        public MediaColor Color { get; set; } = System.Windows.Media.Colors.Black;
+        public MediaColor Color { get; set; }
     }
 
     public class BillboardTextModel3D : GeometryModel3D

@@ -46,9 +46,7 @@ public class HiddenResourceManager : ComponentResourceManager
     /// <summary>A hidden text read by its key (a combo box's items) is the key's placeholder.</summary>
     public override string GetString(string name, CultureInfo culture) => Placeholder(name);
 
-    public override object GetObject(string name) => GetObject(name, null);
-
-    public override object GetObject(string name, CultureInfo culture)
+    public override object GetObject(string name)
     {
         Image[] images = new Image[32];
         for (int i = 0; i < images.Length; i++) { images[i] = new Bitmap(16, 16); }

@@ -2,7 +2,7 @@
 // points, vectors, quaternions and matrices the code calls, with their real arithmetic.
 namespace System.Windows.Media.Media3D
 {
-    public struct Point3D : IEquatable<Point3D>
+    public struct Point3D
     {
         public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; set; }
@@ -12,14 +12,9 @@ namespace System.Windows.Media.Media3D
         public static Point3D operator +(Point3D p, Vector3D v) => new Point3D(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
         public static Vector3D operator -(Point3D a, Point3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static explicit operator Vector3D(Point3D p) => new Vector3D(p.X, p.Y, p.Z);
-
-        public bool Equals(Point3D o) => X == o.X && Y == o.Y && Z == o.Z;
-        public override bool Equals(object obj) => obj is Point3D p && Equals(p);
-        public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-        public override string ToString() => $"{X},{Y},{Z}";
     }
 
-    public struct Vector3D : IEquatable<Vector3D>
+    public struct Vector3D
     {
         public Vector3D(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; set; }
@@ -52,11 +47,6 @@ namespace System.Windows.Media.Media3D
         public static Vector3D operator *(Vector3D v, double s) => new Vector3D(v.X * s, v.Y * s, v.Z * s);
         public static Vector3D operator /(Vector3D v, double s) => new Vector3D(v.X / s, v.Y / s, v.Z / s);
         public static explicit operator Point3D(Vector3D v) => new Point3D(v.X, v.Y, v.Z);
-
-        public bool Equals(Vector3D o) => X == o.X && Y == o.Y && Z == o.Z;
-        public override bool Equals(object obj) => obj is Vector3D v && Equals(v);
-        public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-        public override string ToString() => $"{X},{Y},{Z}";
     }
 
     /// <summary>A rotation quaternion; as in WPF, the default value is the identity (W = 1).</summary>
@@ -79,8 +69,6 @@ namespace System.Windows.Media.Media3D
         public double Y { get => y; set { Set(); y = value; } }
         public double Z { get => z; set { Set(); z = value; } }
         public double W { get => set ? w : 1.0; set { Set(); w = value; } }
-
-        public override string ToString() => $"{X},{Y},{Z},{W}";
     }
 
     /// <summary>
@@ -104,22 +92,22 @@ namespace System.Windows.Media.Media3D
         public static Matrix3D Identity => new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1);
 
         private void Set() { if (!set) this = Identity; }
-        public double M11 { get => set ? m11 : 1; set { Set(); m11 = value; } }
-        public double M12 { get => m12; set { Set(); m12 = value; } }
-        public double M13 { get => m13; set { Set(); m13 = value; } }
-        public double M14 { get => m14; set { Set(); m14 = value; } }
-        public double M21 { get => m21; set { Set(); m21 = value; } }
-        public double M22 { get => set ? m22 : 1; set { Set(); m22 = value; } }
-        public double M23 { get => m23; set { Set(); m23 = value; } }
-        public double M24 { get => m24; set { Set(); m24 = value; } }
-        public double M31 { get => m31; set { Set(); m31 = value; } }
-        public double M32 { get => m32; set { Set(); m32 = value; } }
-        public double M33 { get => set ? m33 : 1; set { Set(); m33 = value; } }
-        public double M34 { get => m34; set { Set(); m34 = value; } }
+        public double M11 => set ? m11 : 1;
+        public double M12 => m12;
+        public double M13 => m13;
+        public double M14 => m14;
+        public double M21 => m21;
+        public double M22 => set ? m22 : 1;
+        public double M23 => m23;
+        public double M24 => m24;
+        public double M31 => m31;
+        public double M32 => m32;
+        public double M33 => set ? m33 : 1;
+        public double M34 => m34;
         public double OffsetX { get => ox; set { Set(); ox = value; } }
         public double OffsetY { get => oy; set { Set(); oy = value; } }
         public double OffsetZ { get => oz; set { Set(); oz = value; } }
-        public double M44 { get => set ? m44 : 1; set { Set(); m44 = value; } }
+        public double M44 => set ? m44 : 1;
 
         public static Matrix3D operator *(Matrix3D a, Matrix3D b) => new Matrix3D(
             a.M11 * b.M11 + a.M12 * b.M21 + a.M13 * b.M31 + a.M14 * b.OffsetX,
@@ -138,15 +126,6 @@ namespace System.Windows.Media.Media3D
             a.OffsetX * b.M12 + a.OffsetY * b.M22 + a.OffsetZ * b.M32 + a.M44 * b.OffsetY,
             a.OffsetX * b.M13 + a.OffsetY * b.M23 + a.OffsetZ * b.M33 + a.M44 * b.OffsetZ,
             a.OffsetX * b.M14 + a.OffsetY * b.M24 + a.OffsetZ * b.M34 + a.M44 * b.M44);
-
-        public static bool operator ==(Matrix3D a, Matrix3D b) =>
-            a.M11 == b.M11 && a.M12 == b.M12 && a.M13 == b.M13 && a.M14 == b.M14 &&
-            a.M21 == b.M21 && a.M22 == b.M22 && a.M23 == b.M23 && a.M24 == b.M24 &&
-            a.M31 == b.M31 && a.M32 == b.M32 && a.M33 == b.M33 && a.M34 == b.M34 &&
-            a.OffsetX == b.OffsetX && a.OffsetY == b.OffsetY && a.OffsetZ == b.OffsetZ && a.M44 == b.M44;
-        public static bool operator !=(Matrix3D a, Matrix3D b) => !(a == b);
-        public override bool Equals(object obj) => obj is Matrix3D m && this == m;
-        public override int GetHashCode() => M11.GetHashCode() ^ M22.GetHashCode() ^ OffsetX.GetHashCode() ^ OffsetY.GetHashCode();
 
         public void Translate(Vector3D offset) { this = this * new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, offset.X, offset.Y, offset.Z, 1); }
 
@@ -174,13 +153,12 @@ namespace System.Windows.Media.Media3D
     public abstract class Transform3D
     {
         public abstract Matrix3D Value { get; }
-        public Point3D Transform(Point3D point) => Value.Transform(point);
     }
 
     public sealed class MatrixTransform3D : Transform3D
     {
-        public MatrixTransform3D(Matrix3D matrix) { Matrix = matrix; }
-        public Matrix3D Matrix { get; set; }
-        public override Matrix3D Value => Matrix;
+        private readonly Matrix3D matrix;
+        public MatrixTransform3D(Matrix3D matrix) { this.matrix = matrix; }
+        public override Matrix3D Value => matrix;
     }
 }

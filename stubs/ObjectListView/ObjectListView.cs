@@ -19,23 +19,13 @@ namespace BrightIdeasSoftware
         public OLVColumn(string title, string aspectName)
         {
             Text = title;
-            AspectName = aspectName;
         }
-
-        public string AspectName { get; set; }
 
         public AspectGetterDelegate AspectGetter { get; set; }
 
         public ImageGetterDelegate ImageGetter { get; set; }
 
         public bool Sortable { get; set; } = true;
-
-        public string GetStringValue(object rowObject)
-        {
-            object value = AspectGetter != null ? AspectGetter(rowObject)
-                : rowObject?.GetType().GetProperty(AspectName ?? "")?.GetValue(rowObject, null);
-            return Convert.ToString(value) ?? "";
-        }
     }
 
     /// <summary>A row of the list, bound to its model object.</summary>
@@ -233,7 +223,7 @@ namespace BrightIdeasSoftware
             for (int c = 0; c < Columns.Count; c++)
             {
                 OLVColumn column = Columns[c] as OLVColumn;
-                string text = column?.GetStringValue(model) ?? "";
+                string text = Convert.ToString(column?.AspectGetter?.Invoke(model));
                 if (c == 0)
                 {
                     item.Text = text;

@@ -55,7 +55,6 @@ namespace PLC.Viewport.Main
         /// <summary>Distance of the position from the origin.</summary>
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public SharpDX.Vector3 ToVector3 => new SharpDX.Vector3((float)X, (float)Y, (float)Z);
-        public Point3D ToPoint3D => new Point3D(X, Y, Z);
 
         public Transform3D Transform
         {

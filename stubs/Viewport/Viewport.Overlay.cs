@@ -134,7 +134,7 @@ namespace PLC.Viewport.Overlay
             length = 0;
             if (Points.Count < 2)
                 return false;
-            Point3D[] p = Points.Select(x => x.Point.ToPoint3D).ToArray();
+            Point3D[] p = Points.Select(x => new Point3D(x.Point.X, x.Point.Y, x.Point.Z)).ToArray();
             if (Mode == TrajectoryPlanning.PathIntplCurveType.Arc_Cen)
             {
                 if (p.Length < 3)
@@ -237,7 +237,7 @@ namespace PLC.Viewport.Overlay
         {
             try
             {
-                Transform3D place = Center.Transform;
+                Matrix3D place = Center.Transform.Value;
                 var p = GeometryModel.Geometry.Positions.Select(v => place.Transform(new Point3D(v.X, v.Y, v.Z))).ToList();
                 var idx = GeometryModel.Geometry.Indices;
                 using (var w = new StreamWriter(path))

@@ -6,16 +6,14 @@ namespace System.Windows
 {
     public enum Visibility : byte { Visible, Hidden, Collapsed }
 
+    /// <summary>A font style: nothing is drawn, so nothing reads it back.</summary>
     public struct FontStyle
     {
-        private readonly int style;
-        internal FontStyle(int style) { this.style = style; }
-        public override string ToString() => style == 2 ? "Italic" : "Normal";
     }
 
     public static class FontStyles
     {
-        public static FontStyle Italic => new FontStyle(2);
+        public static FontStyle Italic => new FontStyle();
     }
 
     /// <summary>A padding: nothing is laid out, so nothing reads it back.</summary>
@@ -77,7 +75,6 @@ namespace System.Windows.Media
     public static class Colors
     {
         private static Color Of(uint argb) => Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
-        public static Color Black => Of(0xFF000000);
         public static Color Blue => Of(0xFF0000FF);
         public static Color Cyan => Of(0xFF00FFFF);
         public static Color DarkGray => Of(0xFFA9A9A9);
