@@ -59,9 +59,6 @@ namespace PLC.Viewport.Overlay
         /// <summary>The marker model; its Instances repeat it (array cells, sub calls).</summary>
         public GeometryModel3D MovePoint { get; } = new GeometryModel3D();
         public PointFigure Figure { get; set; }
-
-        public double X => Point.X;
-        public double Y => Point.Y;
     }
 
     /// <summary>The drawn line of a LineContour3D; the extensions lengthen it before its start and past its end.</summary>

@@ -51,7 +51,7 @@ namespace IxroNix.Dispensing.Tests
             {
                 LineContour3D line = (LineContour3D)host.Steps[4].Tag;
                 Assert.Equal("0,0;20,0", Offsets(line.Line));
-                Assert.Equal(new[] { 10.0, 0.0 }, new[] { line.End.X, line.End.Y });
+                Assert.Equal(new[] { 10.0, 0.0 }, new[] { line.End.Point.X, line.End.Point.Y });
                 // The valve opens where the line starts and stays open.
                 Assert.Equal(Colors.Orange, line.FillColor);
                 Assert.Equal(new[] { 0.0 }, line.ColorStops);
