@@ -252,7 +252,7 @@ namespace IxroNix.Dispensing.DisArc
 			this.statusLabel1.Name = "statusLabel1";
 			this.statusLabel2.Name = "statusLabel2";
 			// 
-			// timer1: 编辑后延时写数据库；timer2: 刷新
+			// timer1: 编辑后延时写数据库；timer2 由 Init 启动，代码中没有它的 Tick 处理
 			// 
 			this.timer1.Interval = 1000;
 			this.timer1.Tick += new System.EventHandler(this.WriteTimer_Tick);

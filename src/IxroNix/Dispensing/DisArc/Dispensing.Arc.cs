@@ -210,7 +210,7 @@ namespace IxroNix.Dispensing.DisArc
         /// </summary>
         internal static class Cmd
         {
-            internal static readonly string DJ = L84vNH5Fot.H0uSRK2Fqk(101924);
+            internal static readonly string DJ = Conversion.MessageLine(101924);
         }
 
         #endregion
