@@ -7,6 +7,7 @@ namespace IxroNix.Dispensing.DisArc
         /// </summary>
         private void InitializeComponent()
         {
+            System.ComponentModel.ComponentResourceManager resources = new HiddenResourceManager(typeof(DisArcControl));
             this.components = new System.ComponentModel.Container();
             this.ButtonImageList = new System.Windows.Forms.ImageList(this.components);
             this.CamimageList = new System.Windows.Forms.ImageList(this.components);
@@ -72,17 +73,17 @@ namespace IxroNix.Dispensing.DisArc
             this.buttonOpenPic.Location = new System.Drawing.Point(8, 40);
             this.buttonOpenPic.Name = "buttonOpenPic";
             this.buttonOpenPic.Size = new System.Drawing.Size(64, 32);
-            this.buttonOpenPic.Text = "Trigger";
+            resources.ApplyResources(this.buttonOpenPic, "buttonOpenPic");
             this.buttonOpenPic.Click += new System.EventHandler(this.buttonOpenPic_Click);
             this.btnUse.Location = new System.Drawing.Point(80, 40);
             this.btnUse.Name = "btnUse";
             this.btnUse.Size = new System.Drawing.Size(64, 32);
-            this.btnUse.Text = "Use";
+            resources.ApplyResources(this.btnUse, "btnUse");
             this.btnUse.Click += new System.EventHandler(this.btnUse_Click);
             this.btnRest.Location = new System.Drawing.Point(152, 40);
             this.btnRest.Name = "btnRest";
             this.btnRest.Size = new System.Drawing.Size(64, 32);
-            this.btnRest.Text = "ROI";
+            resources.ApplyResources(this.btnRest, "btnRest");
             this.btnRest.Click += new System.EventHandler(this.btnRest_Click);
             this.U间隔.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.U间隔.Location = new System.Drawing.Point(8, 80);
@@ -99,11 +100,11 @@ namespace IxroNix.Dispensing.DisArc
             this.pAGo.Location = new System.Drawing.Point(8, 168);
             this.pAGo.Name = "pAGo";
             this.pAGo.Size = new System.Drawing.Size(64, 32);
-            this.pAGo.Text = "A Go";
+            resources.ApplyResources(this.pAGo, "pAGo");
             this.pBGo.Location = new System.Drawing.Point(80, 168);
             this.pBGo.Name = "pBGo";
             this.pBGo.Size = new System.Drawing.Size(64, 32);
-            this.pBGo.Text = "B Go";
+            resources.ApplyResources(this.pBGo, "pBGo");
             // 
             // glueTimer：每秒刷新胶水剩余/预热时间
             // 
