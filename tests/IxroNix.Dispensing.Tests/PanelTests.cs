@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using IxroNix.Control.Control;
 using IxroNix.Control.Main;
 using IxroNix.Dispensing.Dis;
 using IxroNix.YKM;
@@ -88,6 +91,52 @@ namespace IxroNix.Dispensing.Tests
                 Base.NumPad.Dispose();
                 PLC.User = user;
                 Assert.Equal(12.5, d.LZ等待位置.Value, 3);
+
+                // The panel and the settings page show each value with the same decimals.
+                foreach (FieldInfo f in typeof(DisSet).GetFields())
+                {
+                    if (f.GetValue(set) is PLCNumInput s && typeof(DisControl).GetField(f.Name)?.GetValue(panel) is PLCNumInput p)
+                    {
+                        s.RefreshValue();
+                        p.RefreshValue();
+                        Assert.Equal(p.Text, s.Text);
+                    }
+                }
+                // The camera box counts cameras from 1.
+                panel.c_NdividualImage1.DownButton();
+                Assert.Equal(1, panel.c_NdividualImage1.TextStr);
+            }
+        }
+
+        [Fact]
+        public void HoldValuesSurviveARestart()
+        {
+            var (form, panel, set, d) = Panel(TableMode.XYZ, false);
+            string data = Base.AppDataPath;
+            Base.AppDataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Base.AppDataPath);
+            using (form)
+            {
+                try
+                {
+                    // Started, set, closed, powered off and started again as the start and its window do.
+                    PLC.ReadHold();
+                    d.LZ等待位置.Value = 33.3;
+                    d.单元启用HR[0].Value = true;
+                    Base.OnSaveWork();
+                    Array.Clear(PLC.DTBase, 0, PLC.AreaSize);
+                    Array.Clear(PLC.WHRBase, 0, PLC.AreaSize);
+                    PLC.ReadHold();
+                    Assert.True(d.单元启用HR[0].Value);
+                    Assert.NotEqual(IntPtr.Zero, set.LZ等待位置.Handle);
+                    PLC.Scan();
+                    Assert.Equal("33.300", set.LZ等待位置.Text);
+                }
+                finally
+                {
+                    Directory.Delete(Base.AppDataPath, true);
+                    Base.AppDataPath = data;
+                }
             }
         }
 
@@ -101,12 +150,32 @@ namespace IxroNix.Dispensing.Tests
                 // The machine stand-in answers the request on its feedback bit at a scan.
                 Raise(panel.p胶阀, "OnClick", EventArgs.Empty);
                 Assert.True(d.胶阀X.Value);
+                Assert.False(panel.p胶阀.Checked);
                 PLC.Scan();
                 Assert.True(panel.p胶阀.Checked);
+                // The lamp draws the state at its bottom edge.
+                Bitmap lamp = new Bitmap(panel.p胶阀.Width, panel.p胶阀.Height);
+                panel.p胶阀.DrawToBitmap(lamp, new Rectangle(Point.Empty, lamp.Size));
+                Assert.Equal(Color.LimeGreen.ToArgb(), lamp.GetPixel(lamp.Width / 2, lamp.Height - 4).ToArgb());
                 Raise(panel.p胶阀, "OnClick", EventArgs.Empty);
                 PLC.Scan();
                 Assert.False(d.胶阀X.Value);
                 Assert.False(panel.p胶阀.Checked);
+
+                // Each enable and mode button switches its own hold bit and no station's request.
+                // The jog-mode button rebinds the A and C jogs too: the unit has those axes, as the start's do.
+                uint[] axes = YK_Controler.Groups[d.GroupIndex].Axiss;
+                d.AxisA = YK_Controler.Card.Axis[axes[3]];
+                d.AxisC = YK_Controler.Card.Axis[axes[5]];
+                foreach (var (button, bit) in new[] { (panel.p单元A启用, d.单元启用HR[0]), (panel.p单元B启用, d.单元启用HR[1]),
+                    (panel.p出胶有效, d.出胶有效HR), (panel.p固化启用, d.固化启用HR), (panel.pFOF启用, d.FOF启用HR), (panel.pJogMode, d.Jog操作模式HR) })
+                {
+                    Raise(button, "OnClick", EventArgs.Empty);
+                    Assert.True(bit.Value);
+                    Assert.Equal(0, PLC.WXBase[YK_Controler.AddrWX((int)d.GroupIndex)]);
+                    Raise(button, "OnClick", EventArgs.Empty);
+                    Assert.False(bit.Value);
+                }
             }
         }
 

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using IxroNix.Control.Main;
+using IxroNix.Data.SerializerTool;
 
 namespace IxroNix.Data
 {
@@ -68,6 +71,21 @@ namespace IxroNix.Data
 
         /// <summary>请求位区、反馈位区、保持位区、数据寄存器区。</summary>
         public static readonly ushort[] WXBase = new ushort[AreaSize], WYBase = new ushort[AreaSize], WHRBase = new ushort[AreaSize], DTBase = new ushort[AreaSize];
+
+        /// <summary>保持区（保持位区与数据寄存器区）断电保持：存于数据目录下的文件。</summary>
+        private static string HoldFile => Path.Combine(Base.AppDataPath, "PLC_Hold.bin");
+
+        /// <summary>启动时调用：读回上次关闭时存下的保持区；程序关闭前（Base.SaveWork）再存下。</summary>
+        public static void ReadHold()
+        {
+            if (File.Exists(HoldFile))
+            {
+                ushort[][] hold = File.ReadAllBytes(HoldFile).Deserialize<ushort[][]>();
+                Array.Copy(hold[0], WHRBase, AreaSize);
+                Array.Copy(hold[1], DTBase, AreaSize);
+            }
+            Base.SaveWork += () => File.WriteAllBytes(HoldFile, new[] { WHRBase, DTBase }.Serialize());
+        }
 
         /// <summary>按轴号或组号索引的命名位。</summary>
         private static readonly HashSet<long> namedBits = new HashSet<long>();

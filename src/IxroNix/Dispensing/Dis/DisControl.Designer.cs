@@ -44,7 +44,7 @@ namespace IxroNix.Dispensing.Dis
             Jog(JogBYU, Bit_Type.Axis_CCWSend); Jog(JogBYD, Bit_Type.Axis_CWSend);
             Jog(JogAL, Bit_Type.Axis_CCWSend); Jog(JogAR, Bit_Type.Axis_CWSend);
             Jog(JogCL, Bit_Type.Axis_CCWSend); Jog(JogCR, Bit_Type.Axis_CWSend);
-            Btn(pJogMode); Btn(p操作模式); Btn(plcButton6);
+            Btn(pJogMode, Bit_Type.WHR, Bit_Type.WHR); Btn(p操作模式); Btn(plcButton6);
             // plcButton6 在代码中没有绑定任何地址
             plcButton6.Visible = false;
             Grid(tableLayoutPanel2, 4,
@@ -70,25 +70,28 @@ namespace IxroNix.Dispensing.Dis
             foreach (Button b in new Button[] { buttonAction1, buttonAction2, buttonAction3, myButton打开路径 })
                 b.Size = new Size(72, 30);
             c_NdividualImage1.Size = new Size(40, 30);
+            // 相机号从 1 起（各相机处理按 TextStr - 1 取相机）
+            c_NdividualImage1.Minimum = 1;
 
             Grid(tableLayoutPanel3, 1,
                 Flow(false, c_NdividualImage1, comboBoxSelect, buttonAction1, buttonAction2, IvEhvbA4Ix, buttonAction3, myButton打开路径),
                 tableLayoutPanel2, Flow(false, pJogMode, p操作模式, plcButton6), tableLayoutPanel4);
             tableLayoutPanel3.Dock = DockStyle.Fill;
 
-            // ---- 操作页：工位 IO
-            Btn(p单元A启用); Btn(p单元B启用); Btn(p出胶有效); Btn(p固化启用);
-            Btn(pFOF启用); Btn(pZ轴等待); Btn(pZ轴点胶);
+            // ---- 操作页：工位 IO（请求写 WX、反馈读 WY；启用与模式为保持位 WHR；无反馈的读回 WX）
+            Btn(p单元A启用, Bit_Type.WHR, Bit_Type.WHR); Btn(p单元B启用, Bit_Type.WHR, Bit_Type.WHR);
+            Btn(p出胶有效, Bit_Type.WHR, Bit_Type.WHR); Btn(p固化启用, Bit_Type.WHR, Bit_Type.WHR);
+            Btn(pFOF启用, Bit_Type.WHR, Bit_Type.WHR); Btn(pZ轴等待); Btn(pZ轴点胶);
             Btn(p基准A1); Btn(p基准A2); Btn(p基准B1); Btn(p基准B2);
             Btn(p检测1); Btn(p检测2); Btn(pFOF检测1); Btn(pFOF检测2);
             Btn(p擦胶气缸); Btn(p擦胶电机); Btn(p擦胶位置); Btn(p排胶位置);
-            Btn(p喷液); Btn(p擦胶); Btn(p胶阀); Btn(p路径测试);
+            Btn(p喷液); Btn(p擦胶, Bit_Type.WX, Bit_Type.WX); Btn(p胶阀); Btn(p路径测试, Bit_Type.WX, Bit_Type.WX);
             Btn(p固化A升降); Btn(p固化A位置); Btn(pUVA);
             Btn(p固化B升降); Btn(p固化B位置); Btn(pUVB);
             Btn(p取料A位置); Btn(p放料A位置); Btn(p取料B位置); Btn(p放料B位置);
             Btn(p平台A升降); Btn(p平台A真空1); Btn(p平台A真空2);
             Btn(p平台B升降); Btn(p平台B真空1); Btn(p平台B真空2);
-            Btn(p校准A); Btn(p校准B);
+            Btn(p校准A, Bit_Type.WX, Bit_Type.WX); Btn(p校准B, Bit_Type.WX, Bit_Type.WX);
             Page(操作Page, Flow(true,
                 p单元A启用, p单元B启用, p出胶有效, p固化启用, pFOF启用, pZ轴等待, pZ轴点胶,
                 p基准A1, p基准A2, p基准B1, p基准B2, p检测1, p检测2, pFOF检测1, pFOF检测2,
@@ -234,7 +237,7 @@ namespace IxroNix.Dispensing.Dis
                 Lbl(Dislabel7), Show(D点胶计时Show, 1), Lbl(Dislabel10),
                 Lbl(myLabel1), Show(D平台计时Show, 1), Lbl(myLabel2),
                 Lbl(Dislabel16), Show(L点胶压力Show), Lbl(Dislabel17),
-                Lbl(Dislabel15), Show(L无尘布Show), Lbl(Dislabel18)));
+                Lbl(Dislabel15), Show(L无尘布Show, 2), Lbl(Dislabel18)));
             Tabs(DismyTabControl1, 常规, 平台A, 平台B, 擦胶, tabPage2, 计时);
 
             // ---- 整体：左侧点动与位置，右上操作/监控，右下参数
@@ -280,11 +283,16 @@ namespace IxroNix.Dispensing.Dis
             return c;
         }
 
-        private static void Btn(PLCButton b)
+        /// <summary>位按钮：写 w 区、读 r 区；底边状态条显示读到的位。</summary>
+        private static void Btn(PLCButton b, Bit_Type w = Bit_Type.WX, Bit_Type r = Bit_Type.WY)
         {
             b.OffShowText = resources.GetString(b.Name);
             b.OnShowText = b.OffShowText;
             b.Size = new Size(96, 34);
+            b.WType = w;
+            b.RType = r;
+            b.StickDistance = 2;
+            b.StickHeight = 4;
         }
 
         private static void Jog(PLCButton b, Bit_Type type)
