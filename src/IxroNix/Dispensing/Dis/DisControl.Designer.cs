@@ -219,16 +219,16 @@ namespace IxroNix.Dispensing.Dis
                 Lbl(label87), Num(L排胶Z, 3), Lbl(label88),
                 Lbl(label83), Num(D擦胶次数, 0), Lbl(label78),
                 Lbl(label72), Num(D擦胶间隔, 0), Lbl(label75),
-                Lbl(label64), Num(D擦胶距离, 1), Lbl(label70),
+                Lbl(label64), Num(D擦胶距离, 3), Lbl(label70),
                 Lbl(label63), Num(D卷带计数, 0), Lbl(label71),
-                Lbl(label73), Num(D卷带距离, 1), Lbl(label74),
-                Lbl(label76), Num(D提醒距离, 1), Lbl(label77)));
+                Lbl(label73), Num(D卷带距离, 3), Lbl(label74),
+                Lbl(label76), Num(D提醒距离, 0), Lbl(label77)));
 
             // ---- 参数：喷液
             Page(tabPage2, Grid(new TableLayoutPanel(), 3,
-                Lbl(label80), Num(D排胶时间, 0), Lbl(label81),
-                Lbl(label90), Num(D校准吐胶, 0), Lbl(label91),
-                Lbl(label84), Num(D喷液时间, 0), Lbl(label85),
+                Lbl(label80), Num(D排胶时间, 2), Lbl(label81),
+                Lbl(label90), Num(D校准吐胶, 2), Lbl(label91),
+                Lbl(label84), Num(D喷液时间, 2), Lbl(label85),
                 Lbl(label86), Num(D喷液间隔, 0), Lbl(label89)));
 
             // ---- 计时与计数

@@ -472,7 +472,7 @@ namespace IxroNix.Dispensing.Dis
             this.D擦胶距离.Addr = 0;
             this.D擦胶距离.AddrMaxMin = -1;
             this.D擦胶距离.BackColor = System.Drawing.Color.DodgerBlue;
-            this.D擦胶距离.DecimalPlaces = ((ushort)(1));
+            this.D擦胶距离.DecimalPlaces = ((ushort)(3));
             this.D擦胶距离.Door = false;
             this.D擦胶距离.DTType = IxroNix.Data.PLC.DT_Type.REAL;
             this.D擦胶距离.EEnabled = true;
@@ -508,7 +508,7 @@ namespace IxroNix.Dispensing.Dis
             this.D卷带距离.Addr = 0;
             this.D卷带距离.AddrMaxMin = -1;
             this.D卷带距离.BackColor = System.Drawing.Color.DodgerBlue;
-            this.D卷带距离.DecimalPlaces = ((ushort)(1));
+            this.D卷带距离.DecimalPlaces = ((ushort)(3));
             this.D卷带距离.Door = false;
             this.D卷带距离.DTType = IxroNix.Data.PLC.DT_Type.REAL;
             this.D卷带距离.EEnabled = true;
@@ -544,7 +544,7 @@ namespace IxroNix.Dispensing.Dis
             this.D提醒距离.Addr = 0;
             this.D提醒距离.AddrMaxMin = -1;
             this.D提醒距离.BackColor = System.Drawing.Color.DodgerBlue;
-            this.D提醒距离.DecimalPlaces = ((ushort)(1));
+            this.D提醒距离.DecimalPlaces = ((ushort)(0));
             this.D提醒距离.Door = false;
             this.D提醒距离.DTType = IxroNix.Data.PLC.DT_Type.REAL;
             this.D提醒距离.EEnabled = true;
@@ -710,7 +710,7 @@ namespace IxroNix.Dispensing.Dis
             this.D校准吐胶.Addr = 0;
             this.D校准吐胶.AddrMaxMin = -1;
             this.D校准吐胶.BackColor = System.Drawing.Color.DodgerBlue;
-            this.D校准吐胶.DecimalPlaces = ((ushort)(0));
+            this.D校准吐胶.DecimalPlaces = ((ushort)(2));
             this.D校准吐胶.Door = false;
             this.D校准吐胶.DTType = IxroNix.Data.PLC.DT_Type.REAL;
             this.D校准吐胶.EEnabled = true;
@@ -746,7 +746,7 @@ namespace IxroNix.Dispensing.Dis
             this.D排胶时间.Addr = 0;
             this.D排胶时间.AddrMaxMin = -1;
             this.D排胶时间.BackColor = System.Drawing.Color.DodgerBlue;
-            this.D排胶时间.DecimalPlaces = ((ushort)(0));
+            this.D排胶时间.DecimalPlaces = ((ushort)(2));
             this.D排胶时间.Door = false;
             this.D排胶时间.DTType = IxroNix.Data.PLC.DT_Type.REAL;
             this.D排胶时间.EEnabled = true;
@@ -782,7 +782,7 @@ namespace IxroNix.Dispensing.Dis
             this.D喷液时间.Addr = 0;
             this.D喷液时间.AddrMaxMin = -1;
             this.D喷液时间.BackColor = System.Drawing.Color.DodgerBlue;
-            this.D喷液时间.DecimalPlaces = ((ushort)(0));
+            this.D喷液时间.DecimalPlaces = ((ushort)(2));
             this.D喷液时间.Door = false;
             this.D喷液时间.DTType = IxroNix.Data.PLC.DT_Type.REAL;
             this.D喷液时间.EEnabled = true;
