@@ -138,7 +138,15 @@ namespace IxroNix.Dispensing.Tests
             {
                 string[] Names() => edit.treeView1.Nodes[0].Nodes.Select(n => n.Name).ToArray();
                 var importCad = (ToolStripItem)typeof(DisEditKuka).GetField("toolStripAddLayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
-                Import(importCad.PerformClick, file);
+                // Green ticked, the circle reversed, ALL chosen and green unticked: the red contour as it was.
+                Import(importCad.PerformClick, file, cad =>
+                {
+                    Get<CheckBox>(cad, "CBox_Green").Checked = true;
+                    Get<ComboBox>(cad, "CBox_Entity").SelectedIndex = 1;
+                    Get<ComboBox>(cad, "CBox_none").SelectedIndex = 1;
+                    Get<ComboBox>(cad, "CBox_Entity").SelectedIndex = 2;
+                    Get<CheckBox>(cad, "CBox_Green").Checked = false;
+                });
                 Assert.Equal(new[] { "m", "DJ_Start", "Line", "Line", "DJ Arc", "DJ_End" }, Names());
                 Assert.Equal("10;-10;0", Xyz(K.GetObject(edit.treeView1.Nodes[0].Nodes[3], edit.Dis)));
 

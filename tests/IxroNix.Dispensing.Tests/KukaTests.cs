@@ -138,6 +138,22 @@ namespace IxroNix.Dispensing.Tests
             // The GTC pass collects the dot positions for the height scan, once per array repeat.
             Assert.True(kuka.GTC_Ex());
             Assert.Equal(new[] { 50d, 60d }, kuka.GTC_Obj.Select(v => v.X).ToArray());
+
+            // The robot takes the path on a scan; a curve point added through the menu, speed 30, is generated
+            // a second time and read back.
+            PLC.Scan();
+            edit.treeView1.Expand(Step(6));
+            edit.treeView1.SelectedObject = Step(6).Nodes[0];
+            robot.R_Point = new XYZABCPosition(200, 45, 5, 1, 2, 3);
+            Rights();
+            Click("edoeap4kPI");
+            Step(6).Nodes[0].Nodes.Last().Nodes.First(n => n.Text == DisLanguage.SpeedMessage.String).Value = 30d;
+            Click("toolStripSave");
+            Rights();
+            Click("toolStripToOutputFile");
+            Assert.Contains(File.ReadAllLines(Path.Combine(kuka.DisPath, "Dispense.src")), l => l.StartsWith("0 SPL X=200.00 Y=45.00 Z=5.00") && l.EndsWith("$vel_set = 0.03"));
+            edit.Read_db();
+            Assert.Equal(30d, ((K.DJ_Curve)K.GetObject(Step(6), kuka)).Position[1].Vel);
         }
 
         [Fact]

@@ -263,7 +263,7 @@ namespace IxroNix.Dispensing.Kuka
             // The method is chosen by the list index of (int)P.Type. This matches only while
             // CurvePositionType values run 0, 1, 2 and so on, in declared order. The speed node
             // always starts at 0.
-            return new TreeListNode(i.ToString("D"), i.ToString("D"), MyTreeListView.OperationType.CanImport) { IsMove = true, Nodes = { new TreeListNode("查点方式", "查点方式", (int)P.Type, P.Type.GetType(), GetEnumNames<CurvePositionType>()), new TreeListNode("速度", DisLanguage.SpeedMessage.String, 0d, 2, 1000, 0, "mm/sec"), new TreeListNode("X", "X", P.X, 2, X_Max, X_Min, "mm"), new TreeListNode("Y", "Y", P.Y, 2, Y_Max, Y_Min, "mm"), new TreeListNode("Z", "Z", P.Z, 2, Z_Max, Z_Min, "mm"), new TreeListNode("A", "A", P.A, 2, A_Max, A_Min, "°"), new TreeListNode("B", "B", P.B, 2, B_Max, B_Min, "°"), new TreeListNode("C", "C", P.C, 2, 359.999, 0, "°") } };
+            return new TreeListNode(i.ToString("D"), i.ToString("D"), MyTreeListView.OperationType.CanImport) { IsMove = true, Nodes = { new TreeListNode("Type", "查点方式", (int)P.Type, P.Type.GetType(), GetEnumNames<CurvePositionType>()), new TreeListNode("Vel", DisLanguage.SpeedMessage.String, 0d, 2, 1000, 0, "mm/sec"), new TreeListNode("X", "X", P.X, 2, X_Max, X_Min, "mm"), new TreeListNode("Y", "Y", P.Y, 2, Y_Max, Y_Min, "mm"), new TreeListNode("Z", "Z", P.Z, 2, Z_Max, Z_Min, "mm"), new TreeListNode("A", "A", P.A, 2, A_Max, A_Min, "°"), new TreeListNode("B", "B", P.B, 2, B_Max, B_Min, "°"), new TreeListNode("C", "C", P.C, 2, 359.999, 0, "°") } };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2623,7 +2623,7 @@ namespace IxroNix.Dispensing.Main
 		{
 			if (m_boInit)
 			{
-				if (m_EntitiesIn.Count > 0 && m_Positive[CBox_Entity.SelectedIndex] != CBox_none.SelectedIndex)
+				if (m_EntitiesIn.Count > 0 && CBox_Entity.SelectedIndex < m_EntitiesIn.Count && m_Positive[CBox_Entity.SelectedIndex] != CBox_none.SelectedIndex)
 				{
 					m_EntitiesIn[CBox_Entity.SelectedIndex].Entities.Reverse();
 					for (int i = 0; i < m_EntitiesIn[CBox_Entity.SelectedIndex].Entities.Count; i++)
