@@ -11,7 +11,6 @@ using Xunit;
 using YKCat2;
 using static IxroNix.Dispensing.Dis.Dispensing;
 using Dispenser = IxroNix.Dispensing.Dis.Dispensing;
-using Mode = IxroNix.DispensingEx.DispensingEx.TableMode;
 
 namespace IxroNix.Dispensing.Tests
 {
@@ -37,11 +36,11 @@ namespace IxroNix.Dispensing.Tests
             }
         }
 
-        /// <summary>A camera unit (XYZC table, camera 0) with a program: find the mark at (10, 10), calculate, dot at (20, 20).</summary>
+        /// <summary>A camera unit (the start's table mode, camera 0) with a program: find the mark at (10, 10), calculate, dot at (20, 20).</summary>
         static Dispenser VisionProgram(params VisionResult[] found)
         {
             Start();
-            Dispenser d = EngineTests.Unit(Mode.XYZC);
+            Dispenser d = EngineTests.Unit();
             d.CameraNum = 0;
             Camera.Cam.cloneobject.visionOperates[0].RunResults = found.ToList();
             DJ_Vision v = default; v.Init(); v.X = 10; v.Y = 10; v.FindCount = 1; v.SaveCount = 1; v.SaveMode = SaveMode.XY; d.Add(v.ToNode(d));
@@ -60,7 +59,7 @@ namespace IxroNix.Dispensing.Tests
             EngineTests.RunToEnd(d);
 
             Assert.Equal(20.5, DotTarget(d).x, 6);
-            Assert.Equal(-19.75, DotTarget(d).y, 6);
+            Assert.Equal(19.75, DotTarget(d).y, 6);
         }
 
         [Fact]
@@ -133,7 +132,7 @@ namespace IxroNix.Dispensing.Tests
         [Fact]
         public void AnAoiStepCallsItsWorkWithTheGroupAndNumbers()
         {
-            Dispenser d = EngineTests.Unit(Mode.XYZC);
+            Dispenser d = EngineTests.Unit();
             d.CameraNum = 0;
             var calls = new List<(uint, int, int)>();
             d.AOI[1].Work = (sender, work, group, num, flag, ccd) =>

@@ -57,7 +57,6 @@ namespace IxroNix.Dispensing.Tests
                 unit.AxisY = YK_Controler.Card.Axis[unit.GroupIndex * 6 + 1];
                 unit.AxisZ = YK_Controler.Card.Axis[unit.GroupIndex * 6 + 2];
                 unit.AxisMask = 7;
-                unit.Mode = DispensingEx.DispensingEx.TableMode.XYZ;
             }
             Dis = Unit.Dis[0];
             Form = new DisForm(Dis);
@@ -302,7 +301,13 @@ namespace IxroNix.Dispensing.Tests
         {
             using (EditorHost host = new EditorHost())
             {
-                host.Build(DJ_Type.Move, DJ_Type.Move);
+                // Add > Move records where the machine stands.
+                ProCon.Axis(0).Position = 77;
+                ProCon.Axis(1).Position = 88;
+                ProCon.Axis(2).Position = 3;
+                host.Build(DJ_Type.Move);
+                host.Click(host.Item(host.Edit.toolStripMenuItem58.DropDownItems, "Move"));
+                Assert.Equal(new[] { 77.0, 88.0, 3.0 }, host.Steps[2].Nodes.Cast<TreeListNode>().Take(3).Select(n => (double)n.Value));
                 ProCon.Axis(0).Position = 12.5;
                 ProCon.Axis(1).Position = 7.25;
                 ProCon.Axis(2).Position = 3;

@@ -95,8 +95,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
-                                // These three modes do not subtract OriginPos. Axis_to_Coord turns
+                                // These modes do not subtract OriginPos. Axis_to_Coord turns
                                 // the axis readings into X, Y, Z and A, B, C in one step, so the
                                 // origin and camera offsets used by the simpler modes are not
                                 // applied here.
@@ -135,7 +134,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -180,7 +178,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -220,7 +217,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 pos.X = dp_position.Position.X;
                                 pos.Y = dp_position.Position.Y;
@@ -275,7 +271,6 @@ namespace IxroNix.Dispensing.Dis
                             case TableMode.XYBAC:
                             // Only X, Y and Z are copied from Axis_to_Coord. A, B and C of both
                             // points keep their Init values in these modes.
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 pos1.X = dp_position.Position.X;
                                 pos1.Y = dp_position.Position.Y;
@@ -319,7 +314,6 @@ namespace IxroNix.Dispensing.Dis
                             case TableMode.XYBAC:
                             // A dot takes only X, Y and Z from Axis_to_Coord. Its A, B and C stay
                             // at their Init values, unlike Move, Line or Arc.
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -401,7 +395,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -436,7 +429,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -473,7 +465,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 pos.X = dp_position.Position.X;
                                 pos.Y = dp_position.Position.Y;
@@ -521,7 +512,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -567,7 +557,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -602,7 +591,6 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;

@@ -60,10 +60,11 @@ namespace IxroNix.Dispensing.Dis
 				{
 					// axesInPosition is taken once per pass. Camera, height and AOI steps in S[2]
 					// are only acted on once every axis used by the table mode reports INP. An
-					// optional C axis only counts in XYC and XYZC modes when it exists.
+					// optional C axis only counts in the XY, XYC, XYZ and XYZC modes when it exists.
 					TableMode mode = base.Mode;
 					switch (mode)
 					{
+					case TableMode.XY:
 					case TableMode.XYC:
 						if (AxisC == null)
 						{
@@ -74,6 +75,7 @@ namespace IxroNix.Dispensing.Dis
 							axesInPosition = (AxisX.INP && AxisY.INP && AxisC.INP);
 						}
 						break;
+					case TableMode.XYZ:
 					case TableMode.XYZC:
 						if (AxisC == null)
 						{

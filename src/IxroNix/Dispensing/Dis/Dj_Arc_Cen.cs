@@ -308,10 +308,10 @@ namespace IxroNix.Dispensing.Dis
 
                 switch (Dis.Mode)
                 {
-                    // In XYZA and XYZABC, CamPos_Z is added to Z. ZOffset is added only to the
+                    // On the plane tables, CamPos_Z is added to Z. ZOffset is added only to the
                     // centre's Z and never to the end point's Z.
-                    case TableMode.XYZA:
-                    case TableMode.XYZABC:
+                    case TableMode.XY:
+                    case TableMode.XYZ:
                         Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
                         break;
                     case TableMode.XYZC:
@@ -336,8 +336,8 @@ namespace IxroNix.Dispensing.Dis
 
                 switch (Dis.Mode)
                 {
-                    case TableMode.XYZA:
-                    case TableMode.XYZABC:
+                    case TableMode.XY:
+                    case TableMode.XYZ:
                         Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z;
                         break;
                     case TableMode.XYZC:
