@@ -181,6 +181,13 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(-1.5, Unit.AxisX1[0].Position, 9);
             Assert.Equal(Unit.Go_X, Unit.AxisX[Unit.EditNum].Position, 9);
             Assert.Equal(Unit.Go_C, Unit.AxisC[0].Position, 9);
+
+            // The run puts X1/Y1 at the step's own point too, where Go put them, not 1.5 further on.
+            PLC.PLCRun = true;
+            Unit.DJINIT[0].Init(Unit);
+            c.X = 1.5;
+            c.Circular(0, 1, 0, Unit);
+            Assert.Equal(-1.5, Unit.AxisX1[0].Position, 9);
         }
 
         [Fact]

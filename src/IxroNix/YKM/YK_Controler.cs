@@ -25,12 +25,12 @@ namespace IxroNix.YKM
         /// <summary>轴组，下标即组号。</summary>
         public static Group[] Groups = new Group[GroupCount];
 
-        /// <summary>点位移动方式。</summary>
+        /// <summary>点位移动方式。1 为绝对（圆弧与拍照点的 X1/Y1 移动，src/PLC 同处为 绝对/ABS）。</summary>
         public enum Posi_Mode
         {
-            Absolute = 0,
-            Relative = 1,
-            Rel = Relative,
+            Relative = 0,
+            Absolute = 1,
+            Rel = Absolute,
             快速定位移动_不带插补 = 2,
         }
 
@@ -45,7 +45,7 @@ namespace IxroNix.YKM
         }
 
         /// <summary>
-        /// 两轴移动到 (Pos1, Pos2)；Rel 时为相对当前位置的距离。速度 Vel，加减速取各轴的 Acc/Dec。
+        /// 两轴移动到 (Pos1, Pos2)；Relative 时为相对当前位置的距离。速度 Vel，加减速取各轴的 Acc/Dec。
         /// </summary>
         public static void Line2(YK_Axis Axis1, YK_Axis Axis2, double Pos1, double Pos2, double Vel, Posi_Mode Mode)
         {

@@ -208,8 +208,8 @@ namespace IxroNix.Dispensing.DisArc
             }
             
             /// <summary>
-            /// Queues, in order, a Z move, a C rotation to a whole turn, a camera-point move, a
-            /// relative XY move and the capture delay, all in one buffer.
+            /// Queues, in order, a Z move, a C rotation to a whole turn, a camera-point move, an
+            /// absolute XY move and the capture delay, all in one buffer.
             /// </summary>
             internal unsafe void Execute(int index, int line, int buffer, DispensingArc dis)
             {
@@ -273,7 +273,7 @@ namespace IxroNix.Dispensing.DisArc
                 }
                 dis.Conti_Line(index, line, dis.CurrentDot[index], false, (uint)buffer);
                 // The camera point is queued with X/Y at zero. The real travel is carried in PtPos
-                // as the negated target, which the relative Line2 below uses.
+                // as the negated target, which the Line2 below moves to.
                 dis.CurrentDot[index].Type = IxroNix.DispensingEx.DispensingArcEx.DJ_Type.T相机拍照;
                 dis.CurrentDot[index].Position.X = 0.0;
                 dis.CurrentDot[index].Position.Y = 0.0;
@@ -285,7 +285,7 @@ namespace IxroNix.Dispensing.DisArc
                 dis.CurrentDot[index].MoveSelect = dis.MoveOffset[index].Num;
                 dis.CurrentDot[index].Vel = dis.DJINIT[index].MoveSpeed * dis.DJINIT[index].MaxSpeed / 100.0;
                 dis.Conti_Line(index, line, dis.CurrentDot[index], false, (uint)buffer);
-                // Relative XY move by the negated camera target at the X axis top dot speed. The
+                // XY move to the negated camera target at the X axis top dot speed. The
                 // speed is read through a pointer, so this method must stay unsafe.
                 IxroNix.YKM.YK_Controler.Line2(dis.AxisX1[index], dis.AxisY1[index], dis.CurrentDot[index].PtPos.X, dis.CurrentDot[index].PtPos.Y, *dis.AxisX1[index].DotMaxVel, IxroNix.YKM.YK_Controler.Posi_Mode.Rel);
                 // The capture delay is queued after the move, so it counts from arrival at the
