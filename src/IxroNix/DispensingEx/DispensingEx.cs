@@ -27,26 +27,34 @@ namespace IxroNix.DispensingEx
             // 三轴平面
             XYZ = 1,
             X_Y_Z = XYZ, Mode213Z = XYZ, NXYZ = XYZ, IsThreeAxis = XYZ, BC = XYZ, Gantry = XYZ, QCQ = XYZ, EquipmentCycle = XYZ,
-            PlumXyTrippleVacThree = XYZ, 标准模式 = XYZ, Cross = XYZ, Axis = XYZ, XYZTheta = XYZ,
+            PlumXyTrippleVacThree = XYZ, 标准模式 = XYZ, 三轴 = XYZ, Cross = XYZ, Axis = XYZ, XYZTheta = XYZ,
             // 二轴 + C
             XYC = 2,
+            贴合 = XYC,
             // 三轴 + C
             XYZC = 3,
             X_Y_Z_C = XYZC, Mode216216 = XYZC, GantryYXZC = XYZC, C = XYZC, 旋转 = XYZC, 平面 = XYZC, PZ = XYZC, 老式二轴 = XYZC,
             _2_Axis_With_Rotary_Table = XYZC, ThreeXY90 = XYZC, XYZR = XYZC, DOUBLE = XYZC, EquipmentStack = XYZC,
-            补光模式 = XYZC, TDRX = XYZC, E_1C = XYZC, 贴合 = XYZC, AOIC = XYZC, DXF模式 = XYZC,
+            补光模式 = XYZC, TDRX = XYZC, E_1C = XYZC,
             XYZCs = 4,
+            三轴双线 = XYZCs,
             // 三轴 + A + C
             XYZCA = 5,
             XYZAC = XYZCA, X_Y_Z_A_C = XYZCA, Mode216A = XYZCA, TableYXZAC = XYZCA, X = XYZCA, AC = XYZCA, AC_Fan = XYZCA,
             X轴焦平面 = XYZCA, PAX = XYZCA, 老式二轴带二姿 = XYZCA, _3_Axis_With_Rotary_Table = XYZCA, SCARA = XYZCA, XYZRC = XYZCA,
             DOUBLE_1 = XYZCA, TDRA = XYZCA, DoubleHeadCycle = XYZCA, E_5C = XYZCA, X平板AC转台轴 = XYZCA, XYBAC = XYZCA,
-            三轴 = XYZCA, XYZA = XYZCA, MARK点模式 = XYZCA,
+            XYZA = 6,
+            MARK点模式 = XYZA,
+            XYZAB = 7,
+            模板模式 = XYZAB,
             // 三轴 + A + B + C
             XYZABC = 8,
             X_Y_Z_A_B_C = XYZABC, B = XYZABC, ACB = XYZABC, AC_Spiral = XYZABC, Y轴焦平面 = XYZABC, XYAC = XYZABC,
             旋转变换平面 = XYZABC, _4_Axis = XYZABC, Articulated = XYZABC, XYZTR = XYZABC, DOUBLE_2 = XYZABC, TDRAB = XYZABC,
-            DoubleHeadStack = XYZABC, E_6C = XYZABC, X平板BC摆头轴 = XYZABC, 三轴双线 = XYZABC, XYZAB = XYZABC, 模板模式 = XYZABC,
+            DoubleHeadStack = XYZABC, E_6C = XYZABC, X平板BC摆头轴 = XYZABC,
+            // AOI 平台（XYZ + C，由运动学换算）
+            AOIC = 9,
+            DXF模式 = AOIC,
         }
 
         /// <summary>

@@ -95,7 +95,8 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                                // These modes do not subtract OriginPos. Axis_to_Coord turns
+                            case TableMode.XYZAB:
+                                // These three modes do not subtract OriginPos. Axis_to_Coord turns
                                 // the axis readings into X, Y, Z and A, B, C in one step, so the
                                 // origin and camera offsets used by the simpler modes are not
                                 // applied here.
@@ -134,6 +135,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -178,6 +180,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -217,6 +220,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 pos.X = dp_position.Position.X;
                                 pos.Y = dp_position.Position.Y;
@@ -271,6 +275,7 @@ namespace IxroNix.Dispensing.Dis
                             case TableMode.XYBAC:
                             // Only X, Y and Z are copied from Axis_to_Coord. A, B and C of both
                             // points keep their Init values in these modes.
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 pos1.X = dp_position.Position.X;
                                 pos1.Y = dp_position.Position.Y;
@@ -314,6 +319,7 @@ namespace IxroNix.Dispensing.Dis
                             case TableMode.XYBAC:
                             // A dot takes only X, Y and Z from Axis_to_Coord. Its A, B and C stay
                             // at their Init values, unlike Move, Line or Arc.
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -395,6 +401,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -429,6 +436,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -465,6 +473,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 pos.X = dp_position.Position.X;
                                 pos.Y = dp_position.Position.Y;
@@ -512,6 +521,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -557,6 +567,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
@@ -591,6 +602,7 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
+                            case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;

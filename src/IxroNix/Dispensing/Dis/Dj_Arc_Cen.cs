@@ -308,10 +308,11 @@ namespace IxroNix.Dispensing.Dis
 
                 switch (Dis.Mode)
                 {
-                    // On the plane tables, CamPos_Z is added to Z. ZOffset is added only to the
+                    // In XYZ, XYZA and XYZABC, CamPos_Z is added to Z. ZOffset is added only to the
                     // centre's Z and never to the end point's Z.
-                    case TableMode.XY:
                     case TableMode.XYZ:
+                    case TableMode.XYZA:
+                    case TableMode.XYZABC:
                         Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
                         break;
                     case TableMode.XYZC:
@@ -336,8 +337,9 @@ namespace IxroNix.Dispensing.Dis
 
                 switch (Dis.Mode)
                 {
-                    case TableMode.XY:
                     case TableMode.XYZ:
+                    case TableMode.XYZA:
+                    case TableMode.XYZABC:
                         Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z;
                         break;
                     case TableMode.XYZC:
