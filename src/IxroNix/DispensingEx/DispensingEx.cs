@@ -23,18 +23,19 @@ namespace IxroNix.DispensingEx
             XY = 0,
             X_Y = XY, Mode213 = XY, NXY = XY, IsTWoAxis = XY, CB = XY, Cartesian = XY, CURRENT = XY, Equipment = XY,
             PlumXyDoubleVacThree = XY, 线点_2 = XY, 简易模式 = XY, X平板二维轴 = XY, Normal = XY, UV = XY, Dot = XY,
+            XYTheta = XY,
             // 三轴平面
             XYZ = 1,
             X_Y_Z = XYZ, Mode213Z = XYZ, NXYZ = XYZ, IsThreeAxis = XYZ, BC = XYZ, Gantry = XYZ, QCQ = XYZ, EquipmentCycle = XYZ,
-            PlumXyTrippleVacThree = XYZ, 标准模式 = XYZ, 三轴 = XYZ, Cross = XYZ, Axis = XYZ,
+            PlumXyTrippleVacThree = XYZ, 标准模式 = XYZ, 三轴 = XYZ, Cross = XYZ, Axis = XYZ, XYZTheta = XYZ,
             // 二轴 + C
             XYC = 2,
-            XYTheta = XYC, 贴合 = XYC,
+            贴合 = XYC,
             // 三轴 + C
             XYZC = 3,
             X_Y_Z_C = XYZC, Mode216216 = XYZC, GantryYXZC = XYZC, C = XYZC, 旋转 = XYZC, 平面 = XYZC, PZ = XYZC, 老式二轴 = XYZC,
             _2_Axis_With_Rotary_Table = XYZC, ThreeXY90 = XYZC, XYZR = XYZC, DOUBLE = XYZC, EquipmentStack = XYZC,
-            补光模式 = XYZC, TDRX = XYZC, E_1C = XYZC, XYZTheta = XYZC,
+            补光模式 = XYZC, TDRX = XYZC, E_1C = XYZC,
             XYZCs = 4,
             三轴双线 = XYZCs,
             // 三轴 + A + C

@@ -308,8 +308,9 @@ namespace IxroNix.Dispensing.Dis
 
                 switch (Dis.Mode)
                 {
-                    // In XYZA and XYZABC, CamPos_Z is added to Z. ZOffset is added only to the
+                    // In XYZ, XYZA and XYZABC, CamPos_Z is added to Z. ZOffset is added only to the
                     // centre's Z and never to the end point's Z.
+                    case TableMode.XYZ:
                     case TableMode.XYZA:
                     case TableMode.XYZABC:
                         Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z + Dis.ZOffset;
@@ -336,6 +337,7 @@ namespace IxroNix.Dispensing.Dis
 
                 switch (Dis.Mode)
                 {
+                    case TableMode.XYZ:
                     case TableMode.XYZA:
                     case TableMode.XYZABC:
                         Pos.Z = Z + ((IxroNix.DispensingEx.DispensingEx)Dis).GetOffsetZ() + Dis.CurrOffset.Z + Dis.CamPos_Z;
