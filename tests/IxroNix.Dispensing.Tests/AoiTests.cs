@@ -9,6 +9,7 @@ using IxroNix.Control.Main;
 using IxroNix.Dispensing.DisArcAoi;
 using IxroNix.Dispensing.Main.Camera;
 using IxroNix.YKM;
+using QuintinAvision;
 using Xunit;
 using YKCat2;
 
@@ -21,10 +22,8 @@ namespace IxroNix.Dispensing.Tests
     public class AoiTests : IDisposable
     {
         static readonly Aoi Unit;
-        static readonly List<string> Works = new List<string>();
         static readonly AutoResetEvent Complete = new AutoResetEvent(false);
         static Aoi.DJ_ALM Alarm;
-        static double Height;
 
         static AoiTests()
         {
@@ -32,13 +31,9 @@ namespace IxroNix.Dispensing.Tests
             Base.AppDataPath = Path.Combine(Path.GetTempPath(), "AoiTests" + Guid.NewGuid().ToString("N"));
             try { Unit = MakeUnit(); }
             finally { Base.AppDataPath = old; }
+            Start.Connect(Unit, 0);
             CameraTests.Start();
             Unit.VisionSimulation = true;
-            for (int i = 0; i < 2; i++)
-            {
-                Unit.AOI.Add(new Work_Class((sender, work, group, num, flagNum, ccd) => { Works.Add($"{group}:{flagNum}:{ccd}"); work.Flag = Dis.Dispensing.State.成功; }, new Language.Message("AOI")));
-            }
-            Unit.GetAltimetry += (dis, angle, tolerance) => new Aoi.AltimetryStatic { IsEn = true, Value = Height };
             Unit.DisComplete += (dis, alm) => { Alarm = alm; Complete.Set(); };
             PLC.Work -= Unit.WorkEx1; // other modules' units share group numbers; the test calls the scan step itself
         }
@@ -48,8 +43,8 @@ namespace IxroNix.Dispensing.Tests
             PLC.User = PLC.UserClass.Engineer;
             PLC.Manual[Unit.ProgramNum] = true;
             PLC.PLCRun = true;
-            Works.Clear();
             ProCon.Group(Unit.GroupIndex).Sent.Clear();
+            Camera.Cam.cloneobject.visionOperates[Unit.CameraNum].RunResults = new List<VisionResult> { new VisionResult() };
         }
 
         public void Dispose() => PLC.PLCRun = false;
@@ -104,13 +99,11 @@ namespace IxroNix.Dispensing.Tests
             }
         }
 
-        /// <summary>Init, LineAOI, Vision, AOI (number 1, camera job 7), Calculate, Altimetry, saved.</summary>
+        /// <summary>Init, LineAOI, Vision, AOI (camera job 7), Calculate, Altimetry, saved.</summary>
         static void Build(long id) => Edit(id, edit =>
         {
             Insert(edit, 5, 1, 2, 4, 3);
-            TreeListNode aoi = edit.treeView1.Nodes[0].Nodes[3];
-            aoi.Nodes.First(n => n.Name == "Num").Value = 1;
-            aoi.Nodes.First(n => n.Name == "T_Num").Value = 7;
+            edit.treeView1.Nodes[0].Nodes[3].Nodes.First(n => n.Name == "T_Num").Value = 7;
             edit.Write_db();
         });
 
@@ -120,9 +113,10 @@ namespace IxroNix.Dispensing.Tests
             Build(4711);
             List<TreeListNode> program = ReadBack();
             Assert.Equal(new[] { "Initialize", "LineAOI", "Visual Photography", "AOI", "Mechanical Coordinate Calculation", "Collision Height" }, program.Select(n => n.Name));
-            Assert.Equal(1, program[3].Nodes.First(n => n.Name == "Num").Value);
+            Assert.Equal(7, program[3].Nodes.First(n => n.Name == "T_Num").Value);
 
-            Height = 0.1;
+            HeightGauge.Gauge.Height[0] = 0.1;
+            VisionOperate cam = Camera.Cam.cloneobject.visionOperates[Unit.CameraNum];
             Assert.True(Unit.Run());
             Assert.True(Complete.WaitOne(10000));
             Assert.Equal(Aoi.DJ_ALM.无报警, Alarm);
@@ -130,16 +124,22 @@ namespace IxroNix.Dispensing.Tests
             var sweep = ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Where(m => m.mark == 1).ToList();
             Assert.Equal(9, sweep.Count);
             Assert.Equal(new[] { 0.0, 90, 180, 270 }, sweep.Where(m => m.axis_mask == 0x2F).Select(m => Math.Round(m.position.c, 6)));
-            Assert.Equal(new[] { $"{Unit.GroupIndex}:1:7" }, Works);
+            Assert.Equal(7, cam.Jobnumber());
             Assert.True(Unit.CCD_Pos_List.Bit_Base[0].OK);
             Assert.Equal(0.1, Unit.CCD_Pos_List.Bit_Base[0].Zp);
+
+            // The camera finds nothing: the AOI step stops the run.
+            cam.RunResults.Clear();
+            Assert.True(Unit.Run());
+            Assert.True(Complete.WaitOne(10000));
+            Assert.Equal(Aoi.DJ_ALM.图像处理失败, Alarm);
         }
 
         [Fact]
         public void HeightOutsideToleranceStopsTheRunStartedByRunEn()
         {
             Build(4712);
-            Height = 0.5;
+            HeightGauge.Gauge.Height[0] = 0.5;
             YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].RunEn = true;
             Unit.WorkEx1();
             Assert.False(YK_Controler.DisBase.Bit_Base[Unit.GroupIndex].RunEn);

@@ -35,9 +35,7 @@ namespace IxroNix.Dispensing.Tests
             DispensingArc.Dis_db = new Dis_db("DisArc", 1);
             Unit = new DispensingArc("Arc", new BoolClass(), new InterlockArcClass(), default);
             IxroNix.Control.Main.Base.AppDataPath = old;
-            Unit.AOI.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("AOI")));
-            Unit.Action.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("Action"), new[] { new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("P"), "mm", 2, 10, 0, 1) }));
-            Unit.GetAltimetry += (d, thk, angle, tol) => new DispensingArcEx.AltimetryStatic { IsEn = true, Value = tol / 2 };
+            Start.Connect(Unit, 0);
             DispensingArc.Dis.Add(Unit);
             CameraTests.Start();
         }
@@ -129,6 +127,7 @@ namespace IxroNix.Dispensing.Tests
             Bit.UseNum = Unit.EditNum;
             Bit.ValveEN = true;
             Unit.VisionSimulation = Unit.AoiSimulation = true;
+            HeightGauge.Gauge.Height[0] = 0.04;
             DispensingArcEx.DJ_ALM alarm = DispensingArcEx.DJ_ALM.运行出错;
             DispensingArc.DisCompleteEventHandler done = (d, a) => alarm = a;
             Unit.DisComplete += done;
@@ -151,6 +150,7 @@ namespace IxroNix.Dispensing.Tests
             var valve = sent.OfType<YKS_GroupDoConfig>().ToList();
             Assert.Equal(new[] { (YKE_BOOL.YKE_BOOL_TRUE, c.OnExtends), (YKE_BOOL.YKE_BOOL_FALSE, c.OnExtends + c.DisAngle) }, valve.Select(v => (v.value, v.time_dist_rate)));
             Assert.True(Unit.CCD_Pos_List[0].Bit_Base[0].OK);
+            Assert.Equal(0.04, Unit.CCD_Pos_List[0].Bit_Base[0].Zp);
         }
 
         [Fact]

@@ -42,7 +42,6 @@ namespace IxroNix.Dispensing.Tests
         {
             Start();
             Dispenser d = EngineTests.Unit(Mode.XYZC);
-            d.CameraNum = 0;
             Camera.Cam.cloneobject.visionOperates[0].RunResults = found.ToList();
             DJ_Vision v = default; v.Init(); v.X = 10; v.Y = 10; v.FindCount = 1; v.SaveCount = 1; v.SaveMode = SaveMode.XY; d.Add(v.ToNode(d));
             DJ_Calculate c = default; c.Init(); c.OffsetXEnable = c.OffsetYEnable = true; d.Add(c.ToNode());
@@ -131,24 +130,31 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
-        public void AnAoiStepCallsItsWorkWithTheGroupAndNumbers()
+        public void AltimetryAoiAndActionStepsRunOnTheStartsGaugeCameraAndAction()
         {
+            Start();
             Dispenser d = EngineTests.Unit(Mode.XYZC);
-            d.CameraNum = 0;
-            var calls = new List<(uint, int, int)>();
-            d.AOI[1].Work = (sender, work, group, num, flag, ccd) =>
-            {
-                calls.Add((group, flag, ccd));
-                work.Flag = State.成功;
-            };
-            DJ_AOI aoi = default; aoi.Init(d); aoi.Num = 1; aoi.T_Num = 3; d.Add(aoi.ToNode(d));
+            HeightGauge.Gauge.Height[0] = 0.05;
+            DJ_Altimetry h = default; h.Init(); h.SavePos = 5; d.Add(h.ToNode(d));
+            DJ_AOI aoi = default; aoi.Init(d); aoi.T_Num = 3; d.Add(aoi.ToNode(d));
+            DJ_Action action = default; action.Init(d); action.Data = new[] { 7.5 }; d.Add(action.ToNode(d));
             d.Add(EngineTests.Dot(20, 20).ToNode(d));
+            VisionOperate cam = Camera.Cam.cloneobject.visionOperates[0];
+            cam.RunResults = new List<VisionResult> { new VisionResult() };
 
             EngineTests.RunToEnd(d);
-            d.AOI[1].Work = null;
 
-            Assert.Equal(new List<(uint, int, int)> { (d.GroupIndex, 1, 3) }, calls);
+            Assert.Equal(0.05, d.CCD_Pos_List[5].Zp);
+            Assert.Equal(3, cam.Jobnumber());
+            Assert.Equal(7.5, d.Action[0].Data[0].Value);
             Assert.Equal(20, DotTarget(d).x);
+
+            // The camera finds nothing: the AOI step fails the run before the dot.
+            cam.RunResults.Clear();
+            ProCon.Group(d.GroupIndex).Sent.Clear();
+            EngineTests.RunToEnd(d);
+            Assert.Equal(IxroNix.DispensingEx.DispensingEx.DJ_ALM.Vision_Error, d.ALM_Code);
+            Assert.DoesNotContain(ProCon.Group(d.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>(), m => m.position.x == 20);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace IxroNix.Dispensing.Tests
         public DisTreeListView Tree => Edit.treeView1;
         public List<TreeListNode> Steps => Tree.Nodes[0].Nodes.Cast<TreeListNode>().ToList();
 
-        public EditorHost(int units = 1, Action<Unit> setup = null)
+        public EditorHost(int units = 1)
         {
             Base.AppDataPath = dataPath;
             PLC.CurrentID = 1;
@@ -38,11 +38,11 @@ namespace IxroNix.Dispensing.Tests
             PLC.PLCRun = true;
             PLC.回零完成[0] = true;
             ProCon.Reset();
-            Open(units, setup);
+            Open(units);
         }
 
-        /// <summary>New units and a new editor on the same store, as after a restart.</summary>
-        public void Open(int units = 1, Action<Unit> setup = null)
+        /// <summary>New units, set up as the start does, and a new editor on the same store, as after a restart.</summary>
+        public void Open(int units = 1)
         {
             Form?.Dispose();
             Leave();
@@ -53,6 +53,7 @@ namespace IxroNix.Dispensing.Tests
                 Unit unit = new Unit();
                 Unit.Dis.Add(unit);
                 made.Add(unit);
+                Start.Connect(unit, i);
                 unit.AxisX = YK_Controler.Card.Axis[unit.GroupIndex * 6];
                 unit.AxisY = YK_Controler.Card.Axis[unit.GroupIndex * 6 + 1];
                 unit.AxisZ = YK_Controler.Card.Axis[unit.GroupIndex * 6 + 2];
@@ -60,10 +61,8 @@ namespace IxroNix.Dispensing.Tests
                 unit.Mode = DispensingEx.DispensingEx.TableMode.XYZ;
             }
             Dis = Unit.Dis[0];
-            Form = new DisForm(Dis);
-            Dis.DisForm = Form;
-            setup?.Invoke(Dis);
-            Form.Show();
+            Start.OpenPath(Dis);
+            Form = Dis.DisForm;
             Application.DoEvents();
         }
 
@@ -196,7 +195,7 @@ namespace IxroNix.Dispensing.Tests
         {
             using (EditorHost host = new EditorHost())
             {
-                DJ_Type[] kinds = Enumerable.Range(0, 37).Cast<DJ_Type>().Where(t => t != DJ_Type.AOI && t != DJ_Type.Action).ToArray();
+                DJ_Type[] kinds = Enumerable.Range(0, 37).Cast<DJ_Type>().ToArray();
                 host.Click(host.Item(host.Edit.toolStripMenuItem58.DropDownItems, "INIT"));
                 host.Select(host.Steps[0]);
                 foreach (DJ_Type kind in kinds)

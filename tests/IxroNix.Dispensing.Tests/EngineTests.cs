@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using IxroNix.Dispensing.Main.Camera;
 using IxroNix.YKM;
 using Xunit;
 using YKCat2;
@@ -33,11 +32,7 @@ namespace IxroNix.Dispensing.Tests
                 unit.AxisZ = YK_Controler.Card.Axis[g.Axiss[2]];
                 unit.AxisC = YK_Controler.Card.Axis[g.Axiss[5]];
                 unit.Valve.Add(new YK_Y(1, 0));
-                for (int i = 0; i < 2; i++)
-                {
-                    unit.AOI.Add(new Work_Class(null, new Control.Main.Language.Message("AOI")));
-                    unit.Action.Add(new Work_Class(null, new Control.Main.Language.Message("Action")));
-                }
+                Start.Connect(unit, 0);
             }
             IxroNix.Data.PLC.PLCRun = true;
             ProCon.Reset();
@@ -210,7 +205,7 @@ namespace IxroNix.Dispensing.Tests
                 init?.Invoke(o, init.GetParameters().Length == 1 ? new object[] { d } : null);
                 int k = 0;
                 foreach (System.Reflection.FieldInfo f in t.GetFields().Where(f => f.FieldType == typeof(double) || f.FieldType == typeof(int)))
-                    f.SetValue(o, f.FieldType == typeof(int) ? (object)1 : 1.5 * ++k);
+                    f.SetValue(o, f.FieldType == typeof(int) ? (object)(f.Name == "Num" && (o is DJ_AOI || o is DJ_Action) ? 0 : 1) : 1.5 * ++k); // the unit has one AOI and one Action work
                 commands.Add(o);
             }
             Assert.Equal(38, commands.Count);

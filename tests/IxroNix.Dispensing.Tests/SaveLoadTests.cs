@@ -39,7 +39,7 @@ namespace IxroNix.Dispensing.Tests
         [Fact]
         public void SlotSwitchKeepsTheSlotsApart()
         {
-            using (EditorHost host = new EditorHost(1, unit => unit.SubNo = 2))
+            using (EditorHost host = new EditorHost())
             {
                 host.Build(DJ_Type.Move);
                 host.Edit.Write_db();
@@ -58,7 +58,7 @@ namespace IxroNix.Dispensing.Tests
         [Fact]
         public void CopyToAnotherUnitAndToFollowersWritesTheirPrograms()
         {
-            using (EditorHost host = new EditorHost(3, unit => Unit.Dis[0].DisForm.DisEdit.CopyStr.Add(1)))
+            using (EditorHost host = new EditorHost(3))
             {
                 int copied = -1;
                 host.Edit.CopyToDis += (edit, dest, src) => copied = dest;
