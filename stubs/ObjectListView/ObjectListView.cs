@@ -59,6 +59,9 @@ namespace BrightIdeasSoftware
     {
         private readonly List<object> objects = new List<object>();
         private int selectionLock;
+        // Selected models that a rebuild no longer shows, kept until the edit that took them out is done (a step
+        // moved is taken out and put back).
+        private readonly List<object> takenOut = new List<object>();
 
         public ObjectListView()
         {
@@ -134,6 +137,7 @@ namespace BrightIdeasSoftware
         public virtual void SelectObjects(IList modelObjects)
         {
             selectionLock++;
+            takenOut.Clear();
             try
             {
                 SelectedIndices.Clear();
@@ -170,7 +174,10 @@ namespace BrightIdeasSoftware
             }
         }
 
-        /// <summary>Shows the given objects as the rows, keeping the selection of those still shown.</summary>
+        /// <summary>
+        /// Shows the given objects as the rows, keeping the selected models selected as ObjectListView does, also one
+        /// that the same edit took out and put back.
+        /// </summary>
         protected void SetRowObjects(IList<object> rows, Func<object, int> indent)
         {
             IList selected = SelectedObjects;
@@ -188,6 +195,15 @@ namespace BrightIdeasSoftware
                     FillItem(item);
                 }
                 MarkSelected(selected);
+                MarkSelected(takenOut);
+                takenOut.RemoveAll(objects.Contains);
+                foreach (object model in selected)
+                {
+                    if (!objects.Contains(model))
+                    {
+                        takenOut.Add(model);
+                    }
+                }
                 EndUpdate();
             }
             finally
@@ -264,7 +280,7 @@ namespace BrightIdeasSoftware
             if (!selectionChangePending)
             {
                 selectionChangePending = true;
-                BeginInvoke((Action)(() => { selectionChangePending = false; OnSelectionChanged(EventArgs.Empty); }));
+                BeginInvoke((Action)(() => { selectionChangePending = false; takenOut.Clear(); OnSelectionChanged(EventArgs.Empty); }));
             }
         }
 
