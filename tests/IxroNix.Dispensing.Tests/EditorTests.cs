@@ -267,9 +267,20 @@ namespace IxroNix.Dispensing.Tests
                 host.Click(host.Edit.yPy6zIEZa8);
                 Assert.True(host.Steps[2].Enabled);
 
+                // The moved step stays selected, so Up pressed twice moves it up two places.
                 host.Select(host.Steps[4]);
                 host.Click(host.Edit.P8RgGAl9f5);
+                host.Click(host.Edit.P8RgGAl9f5);
+                Assert.Equal("INIT,Move,Dot,Move,Line", host.Program);
+
+                // After an edit the toolbar's Undo and Redo show and act.
+                ToolStripItem undo = host.Item(host.Edit.toolStrip2.Items, "Undo"), redo = host.Item(host.Edit.toolStrip2.Items, "Redo");
+                host.Click(undo);
                 Assert.Equal("INIT,Move,Move,Dot,Line", host.Program);
+                host.Click(redo);
+                Assert.True(undo.Visible && redo.Visible);
+                Assert.Equal("INIT,Move,Dot,Move,Line", host.Program);
+                host.Click(undo);
 
                 host.Select(host.Steps[3]);
                 host.Click(host.Edit.mkBgivXowB);
@@ -307,8 +318,11 @@ namespace IxroNix.Dispensing.Tests
                 ProCon.Axis(1).Position = 7.25;
                 ProCon.Axis(2).Position = 3;
                 host.Select(host.Steps[1]);
+                // The panel refreshes while the menu is closed; Teach position is usable as soon as it opens.
+                host.Call("RefreshEnabled_Tick", null, EventArgs.Empty);
                 host.Edit.contextMenuStrip1.Show(host.Tree, 0, 0);
-                host.Click(host.Edit.jPY6NB3scE);
+                Assert.True(host.Edit.jPY6NB3scE.Enabled);
+                EditorHost.Answer(DialogResult.OK, host.Edit.jPY6NB3scE.PerformClick);
                 host.Edit.contextMenuStrip1.Close();
                 TreeListNode move = host.Steps[1];
                 Assert.Equal(new[] { 12.5, 7.25, 3.0 }, move.Nodes.Cast<TreeListNode>().Take(3).Select(n => (double)n.Value));

@@ -56,9 +56,9 @@ namespace IxroNix.Dispensing.Dis
             // Mixing & and && gives (result & manual) && !Dis.Busy, so editing is offered only to
             // a permitted user in manual mode while the station is idle.
             zv0gQ5cLFT.Visible = result & manual && !Dis.Busy;
-            SGGgpUlUkP.Visible = zv0gQ5cLFT.Visible;
+            SGGgpUlUkP.Visible = zv0gQ5cLFT.Available;
             QrHgPRFYkE.Visible = result & manual && !Dis.Busy;
-            IdZg7mUUme.Visible = QrHgPRFYkE.Visible;
+            IdZg7mUUme.Visible = QrHgPRFYkE.Available;
             contextMenuStrip1.Enabled = result;
 
             // Paste stays disabled while the copy buffer is empty.
@@ -103,13 +103,13 @@ namespace IxroNix.Dispensing.Dis
             // is not its only point.
             nsN6kyvvbY.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).Level == 2 && ((TreeListNode)treeView1.SelectedObjects[0]).OperType == MyTreeListView.OperationType.Dots;
             Fk76KloVKM.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).Level == 3 && ((TreeListNode)treeView1.SelectedObjects[0]).Parent.OperType == MyTreeListView.OperationType.Dots && ((TreeListNode)treeView1.SelectedObjects[0]).Parent.Nodes.Count > 1;
-            DqB6SmUP5O.Visible = nsN6kyvvbY.Visible || Fk76KloVKM.Visible;
+            DqB6SmUP5O.Visible = nsN6kyvvbY.Available || Fk76KloVKM.Available;
 
             jPY6NB3scE.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).OperType == MyTreeListView.OperationType.CanImport;
             // Import also needs homing to be complete, because imported positions rely on the axis
             // reference.
-            jPY6NB3scE.Enabled = jPY6NB3scE.Visible & manual && !Dis.Busy && IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
-            BaYgKNN3gR.Visible = jPY6NB3scE.Visible;
+            jPY6NB3scE.Enabled = jPY6NB3scE.Available & manual && !Dis.Busy && IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
+            BaYgKNN3gR.Visible = jPY6NB3scE.Available;
             // Moving to a selected level-1 item needs homing, a closed door and the general edit
             // rights.
             NWH6qU8RLQ.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
