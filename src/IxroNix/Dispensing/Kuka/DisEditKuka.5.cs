@@ -312,9 +312,9 @@ namespace IxroNix.Dispensing.Kuka
             this.deO1V3fNmT.Enabled = user_bool;
             this.toolStripToOutputFile.Enabled = flag & user_bool && !this.Dis.Robot.S_PathOK;
             this.rHRe2MxIH7.Visible = user_bool & flag && !this.Dis.Busy;
-            this.TyEer8yDVa.Visible = this.rHRe2MxIH7.Visible;
+            this.TyEer8yDVa.Visible = this.rHRe2MxIH7.Available;
             this.k0MefPldJo.Visible = user_bool & flag && !this.Dis.Busy;
-            this.BOael7bP99.Visible = this.k0MefPldJo.Visible;
+            this.BOael7bP99.Visible = this.k0MefPldJo.Available;
             ((System.Windows.Forms.Control)this.iconContentContextMenu).Enabled = user_bool;
             this.toolStripScriptListSave.Enabled = user_bool & flag && !this.Dis.Busy && this.CopyStr.Count > 0;
             this.scriptsComboBox1.Enabled = this.toolStripScriptListSave.Enabled;
@@ -353,11 +353,11 @@ namespace IxroNix.Dispensing.Kuka
             // of a Dots node, and only when that parent has more than one child.
             this.edoeap4kPI.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Level == 2 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).OperType == MyTreeListView.OperationType.Dots;
             this.xtbe4OxQbu.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Level == 3 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Parent.OperType == MyTreeListView.OperationType.Dots && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Parent.Nodes.Count > 1;
-            this.E3veoJMw9N.Visible = this.edoeap4kPI.Visible || this.xtbe4OxQbu.Visible;
+            this.E3veoJMw9N.Visible = this.edoeap4kPI.Available || this.xtbe4OxQbu.Available;
             this.K3beWvCcak.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).OperType == MyTreeListView.OperationType.CanImport;
             // Import also needs 回零完成 to be set for this program.
-            this.K3beWvCcak.Enabled = this.K3beWvCcak.Visible & flag && !this.Dis.Busy && IxroNix.Data.PLC.回零完成[this.Dis.ProgramNum];
-            this.fiGeE2gEXl.Visible = this.K3beWvCcak.Visible;
+            this.K3beWvCcak.Enabled = this.K3beWvCcak.Available & flag && !this.Dis.Busy && IxroNix.Data.PLC.回零完成[this.Dis.ProgramNum];
+            this.fiGeE2gEXl.Visible = this.K3beWvCcak.Available;
             if (IxroNix.Data.PLC.Runing)
             {
                 this.Timer1.Start();
