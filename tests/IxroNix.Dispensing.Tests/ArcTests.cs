@@ -184,6 +184,72 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
+        public void PanelGoButtonsMoveEachHeadWhereTheRunPutsIt()
+        {
+            PLC.CurrentID = 105;
+            PLC.User = PLC.UserClass.Engineer;
+            PLC.Manual[Unit.ProgramNum] = true;
+            var panel = new DisArcControl { Dock = DockStyle.Fill };
+            form = new Form { Controls = { panel } };
+            panel.DisEdit.Dis = Unit;
+            form.Show();
+            DisArcEdit edit = panel.DisEdit;
+            edit.Init();
+            Insert(edit, "BAddCircular_Click");
+            edit.Write_db();
+            var c = (DispensingArc.DJ_Circular)Unit.GetCommands(Unit.EditNum)[1];
+
+            // The run brings head A down onto the circle: tilt -A, C at the step's start angle.
+            ProCon.Reset();
+            PLC.PLCRun = true;
+            Bit.UseNum = Unit.EditNum;
+            Bit.RunEn = true;
+            PLC.Scan();
+            Assert.True(WaitIdle());
+            YKS_POINT6 run = ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Last(m => m.axis_mask == 47).position;
+            Assert.Equal(-c.A, run.a);
+
+            // With head B chosen in the editor, the panel's A button takes head A to that same point; B mirrors it.
+            edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[1];
+            Application.DoEvents();
+            edit.DisNum.SelectedIndex = 1;
+            var press = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            Call(panel.pAGo, "OnMouseDown", press);
+            Assert.Equal((run.x, run.z, run.a, run.c), (Unit.AxisX[Unit.EditNum].Position, Unit.AxisZ[Unit.EditNum].Position, Unit.AxisA[0].Position, Unit.AxisC[0].Position));
+            Call(panel.pBGo, "OnMouseDown", press);
+            Assert.Equal((-run.x, run.z, c.A, run.c), (Unit.AxisX[Unit.EditNum].Position, Unit.AxisZ[Unit.EditNum].Position, Unit.AxisA[1].Position, Unit.AxisC[1].Position));
+        }
+
+        [Fact]
+        public void AThicknessMeasurementIsInsertedSavedReadBackAndRun()
+        {
+            DisArcEdit edit = NewEditor(106);
+            edit.toolStripComboBox1.SelectedIndex = 3; // the fixed-control program shows the thickness insert
+            var item = (ToolStripMenuItem)typeof(DisArcEdit).GetField("toolStripMenuItem18", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+            Assert.True(item.Available);
+            edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes.Last();
+            AnswerOk(item.PerformClick);
+            edit.treeView1.Nodes[0].Nodes[1].Nodes.First(n => n.Name == "Angle").Value = 90.0;
+            edit.Write_db();
+            var t = (DispensingArc.DJ_ThkMeas)Unit.GetCommands(Unit.EditNum)[1];
+            Assert.Equal(90.0, t.Angle);
+
+            // The run probes the point at the step's angle on its circle and asks the height gauge for a thickness there.
+            (bool, double, double) asked = default;
+            DispensingArc.GetAltimetryEventHandler gauge = (d, thk, angle, tol) => { asked = (thk, angle, tol); return default; };
+            Unit.GetAltimetry += gauge;
+            ProCon.Reset();
+            PLC.PLCRun = true;
+            Bit.UseNum = Unit.EditNum;
+            Bit.RunEn = true;
+            PLC.Scan();
+            Assert.True(WaitIdle());
+            Unit.GetAltimetry -= gauge;
+            Assert.Equal((true, 90.0, t.Tolerance), asked);
+            Assert.Equal(t.Diameter / 2, ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Last().position.y, 9);
+        }
+
+        [Fact]
         public void EditingCommandsChangeTheTreeAndUndoRedoRestoreIt()
         {
             DisArcEdit edit = NewEditor(102);

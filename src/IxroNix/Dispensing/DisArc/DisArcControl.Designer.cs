@@ -101,10 +101,19 @@ namespace IxroNix.Dispensing.DisArc
             this.pAGo.Name = "pAGo";
             this.pAGo.Size = new System.Drawing.Size(64, 32);
             resources.ApplyResources(this.pAGo, "pAGo");
+            // A/B 平台的 Go：在编辑器中选该胶头，按住时移到选中指令的位置（同 btnOpen）
+            this.pAGo.WriteEnabled = false;
+            this.pAGo.MouseDown += (sender, e) => { if (this.pAGo.EEnabled) { this.DisEdit.DisNum.SelectedIndex = 0; this.DisEdit.Go_MouseDown(sender, e); } };
+            this.pAGo.MouseUp += new System.Windows.Forms.MouseEventHandler(this.DisEdit.Go_MouseUp);
+            this.pAGo.MouseLeave += new System.EventHandler(this.DisEdit.Go_MouseLeave);
             this.pBGo.Location = new System.Drawing.Point(80, 168);
             this.pBGo.Name = "pBGo";
             this.pBGo.Size = new System.Drawing.Size(64, 32);
             resources.ApplyResources(this.pBGo, "pBGo");
+            this.pBGo.WriteEnabled = false;
+            this.pBGo.MouseDown += (sender, e) => { if (this.pBGo.EEnabled) { this.DisEdit.DisNum.SelectedIndex = 1; this.DisEdit.Go_MouseDown(sender, e); } };
+            this.pBGo.MouseUp += new System.Windows.Forms.MouseEventHandler(this.DisEdit.Go_MouseUp);
+            this.pBGo.MouseLeave += new System.EventHandler(this.DisEdit.Go_MouseLeave);
             // 
             // glueTimer：每秒刷新胶水剩余/预热时间
             // 

@@ -178,7 +178,7 @@ namespace IxroNix.Dispensing.DisArc
 					this.Dis.Go_Z = xyzposition.Z;
 					this.Dis.Go_X1 = dj_Circular.X;
 					this.Dis.Go_Y1 = dj_Circular.Y;
-					this.Dis.Go_A = dj_Circular.A;
+					this.Dis.Go_A = this.Dis.GoNum == 0 ? -dj_Circular.A : dj_Circular.A;
 					this.Dis.Go_C = dj_Circular.C;
 					this.Dis.Go_Type = DispensingArcEx.DJ_Type.Circular;
 				}

@@ -200,7 +200,8 @@ namespace IxroNix.Dispensing.DisArc
 			this.toolStripMenuItem17.Click += new System.EventHandler(this.BAddAltimetry_Click);
 			this.toolStripMenuItem18.Name = "toolStripMenuItem18";
 			resources.ApplyResources(this.toolStripMenuItem18, "toolStripMenuItem18");
-			this.toolStripMenuItem18.Click += new System.EventHandler(this.BAddAOICustomAction_Click);
+			// toolStripMenuItem(11 + n) 对应 DJ_Type n（见 UpdateMenuVisibility）：18 为测厚，固定制御下显示
+			this.toolStripMenuItem18.Click += (sender, e) => { if (IxroNix.Data.PLC.CurrentID != 0L) { this.InsertStep(DispensingArcEx.DJ_Type.isThickMeasure); } };
 			this.toolStripMenuItem19.Name = "toolStripMenuItem19";
 			resources.ApplyResources(this.toolStripMenuItem19, "toolStripMenuItem19");
 			this.toolStripMenuItem19.Click += new System.EventHandler(this.BAddAction_Click);

@@ -318,7 +318,7 @@ namespace IxroNix.Dispensing.DisArc
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private void Go_MouseDown(object sender, MouseEventArgs e)
+        internal void Go_MouseDown(object sender, MouseEventArgs e)
         {
             if (IxroNix.Data.PLC.CurrentID == 0) { return; }
             // Go acts as hold-to-run: it starts on mouse down, and stops on mouse up or when the
@@ -328,14 +328,14 @@ namespace IxroNix.Dispensing.DisArc
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private void Go_MouseUp(object sender, MouseEventArgs e)
+        internal void Go_MouseUp(object sender, MouseEventArgs e)
         {
             Dis.Go(Dis.GoNum, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        private void Go_MouseLeave(object sender, EventArgs e)
+        internal void Go_MouseLeave(object sender, EventArgs e)
         {
             Dis.Go(Dis.GoNum, false);
         }
