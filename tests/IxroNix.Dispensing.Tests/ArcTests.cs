@@ -241,18 +241,16 @@ namespace IxroNix.Dispensing.Tests
             var t = (DispensingArc.DJ_ThkMeas)Unit.GetCommands(Unit.EditNum)[1];
             Assert.Equal(90.0, t.Angle);
 
-            // The run probes the point at the step's angle on its circle and asks the height gauge for a thickness there.
-            (bool, double, double) asked = default;
-            DispensingArc.GetAltimetryEventHandler gauge = (d, thk, angle, tol) => { asked = (thk, angle, tol); return default; };
-            Unit.GetAltimetry += gauge;
+            // The run probes the point at the step's angle on its circle and sets the start's height gauge there.
+            HeightGauge.Gauge.Height[0] = 0.02;
+            Unit.Altimetry = default;
             ProCon.Reset();
             PLC.PLCRun = true;
             Bit.UseNum = Unit.EditNum;
             Bit.RunEn = true;
             PLC.Scan();
             Assert.True(WaitIdle());
-            Unit.GetAltimetry -= gauge;
-            Assert.Equal((true, 90.0, t.Tolerance), asked);
+            Assert.Equal(0.02, Unit.Altimetry.Value);
             Assert.Equal(t.Diameter / 2, ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Last().position.y, 9);
         }
 

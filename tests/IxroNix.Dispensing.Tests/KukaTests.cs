@@ -200,8 +200,11 @@ namespace IxroNix.Dispensing.Tests
             Click("toolStripCopy");
             Click("toolStripStick");
             Assert.Equal(new[] { "m", "DJ_Start", "Line", "Line", "DJ_End" }, Names());
+            PLC.回零完成[kuka.ProgramNum] = true; // homed, as the start sets the axes
             edit.treeView1.SelectedObject = Step(3);
             Rights();
+            // Teach position is usable on a taught step before its menu opens.
+            Assert.True(Item("K3beWvCcak").Enabled);
             Click("R5QeTinV6y");
             Assert.False(Step(3).Enabled);
             Rights();
