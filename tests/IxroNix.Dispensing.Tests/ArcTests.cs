@@ -108,6 +108,17 @@ namespace IxroNix.Dispensing.Tests
             return !Unit.Busy(0);
         }
 
+        /// <summary>Runs the edited program from the PLC's start bit, as the machine does, until the unit is idle.</summary>
+        static bool RunEdited()
+        {
+            ProCon.Reset();
+            PLC.PLCRun = true;
+            Bit.UseNum = Unit.EditNum;
+            Bit.RunEn = true;
+            PLC.Scan();
+            return WaitIdle();
+        }
+
         [Fact]
         public void ProgramMadeInEditorIsSavedReadBackAndRunOnTheController()
         {
@@ -207,12 +218,7 @@ namespace IxroNix.Dispensing.Tests
             var c = (DispensingArc.DJ_Circular)Unit.GetCommands(Unit.EditNum)[1];
 
             // The run brings head A down onto the circle: tilt -A, C at the step's start angle.
-            ProCon.Reset();
-            PLC.PLCRun = true;
-            Bit.UseNum = Unit.EditNum;
-            Bit.RunEn = true;
-            PLC.Scan();
-            Assert.True(WaitIdle());
+            Assert.True(RunEdited());
             YKS_POINT6 run = ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Last(m => m.axis_mask == 47).position;
             Assert.Equal(-c.A, run.a);
 
@@ -244,12 +250,7 @@ namespace IxroNix.Dispensing.Tests
             // The run probes the point at the step's angle on its circle and sets the start's height gauge there.
             HeightGauge.Gauge.Height[0] = 0.02;
             Unit.Altimetry = default;
-            ProCon.Reset();
-            PLC.PLCRun = true;
-            Bit.UseNum = Unit.EditNum;
-            Bit.RunEn = true;
-            PLC.Scan();
-            Assert.True(WaitIdle());
+            Assert.True(RunEdited());
             Assert.Equal(0.02, Unit.Altimetry.Value);
             Assert.Equal(t.Diameter / 2, ProCon.Group(Unit.GroupIndex).Sent.OfType<YKS_MoveLinearAbsoluteConfig>().Last().position.y, 9);
         }
