@@ -137,6 +137,9 @@ namespace IxroNix.Dispensing.Tests
             DJ_Altimetry h = default; h.Init(); h.SavePos = 5; d.Add(h.ToNode(d));
             DJ_AOI aoi = default; aoi.Init(d); aoi.T_Num = 3; d.Add(aoi.ToNode(d));
             DJ_Action action = default; action.Init(d); action.Data = new[] { 7.5 }; d.Add(action.ToNode(d));
+            action.Data = new[] { 3.0 }; d.Add(action.ToNode(d));
+            var handed = new List<double>();
+            d.Action[0].Work += (s, w, g, n, f, j) => handed.Add(w.Data[0].Value);
             d.Add(EngineTests.Dot(20, 20).ToNode(d));
             VisionOperate cam = Camera.Cam.cloneobject.visionOperates[0];
             cam.RunResults = new List<VisionResult> { new VisionResult() };
@@ -145,7 +148,7 @@ namespace IxroNix.Dispensing.Tests
 
             Assert.Equal(0.05, d.CCD_Pos_List[5].Zp);
             Assert.Equal(3, cam.Jobnumber());
-            Assert.Equal(7.5, d.Action[0].Data[0].Value);
+            Assert.Equal(new[] { 7.5, 3 }, handed); // each Action step hands the work its own parameter
             Assert.Equal(20, DotTarget(d).x);
 
             // The camera finds nothing: the AOI step fails the run before the dot.

@@ -32,6 +32,8 @@ namespace IxroNix.Dispensing.Tests
             d.AxisX = YK_Controler.Card.Axis[a[0]];
             d.AxisY = YK_Controler.Card.Axis[a[1]];
             d.AxisZ = YK_Controler.Card.Axis[a[2]];
+            d.AxisA = YK_Controler.Card.Axis[a[3]]; // the jog-mode button rebinds the A and C jogs too, as on the start's units
+            d.AxisC = YK_Controler.Card.Axis[a[5]];
             d.AxisYx.Add(d.AxisY);
             d.AxisYx.Add(YK_Controler.Card.Axis[a[4]]);
             YK_Controler.DisBase.Bit_Base[d.GroupIndex].IsDoubleY = doubleY;
@@ -123,6 +125,7 @@ namespace IxroNix.Dispensing.Tests
                     PLC.ReadHold();
                     d.LZ等待位置.Value = 33.3;
                     d.单元启用HR[0].Value = true;
+                    d.Jog操作模式HR.Value = true;
                     Base.OnSaveWork();
                     Array.Clear(PLC.DTBase, 0, PLC.AreaSize);
                     Array.Clear(PLC.WHRBase, 0, PLC.AreaSize);
@@ -131,6 +134,14 @@ namespace IxroNix.Dispensing.Tests
                     Assert.NotEqual(IntPtr.Zero, set.LZ等待位置.Handle);
                     PLC.Scan();
                     Assert.Equal("33.300", set.LZ等待位置.Text);
+                    // The jog mode brought back drives the jogs on the unit's registers; switched off, on the card again.
+                    Assert.NotEqual(IntPtr.Zero, panel.pJogMode.Handle);
+                    PLC.Scan();
+                    Raise(panel.JogXR, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Assert.True(PLC.GetBit(PLC.Bit_Type.H丝网_X轴手动前进, d.GroupIndex));
+                    Raise(panel.JogXR, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Raise(panel.pJogMode, "OnClick", EventArgs.Empty);
+                    Assert.Equal(PLC.Bit_Type.H轴态_X轴示教前进, panel.JogXR.WType);
                 }
                 finally
                 {
@@ -163,10 +174,6 @@ namespace IxroNix.Dispensing.Tests
                 Assert.False(panel.p胶阀.Checked);
 
                 // Each enable and mode button switches its own hold bit and no station's request.
-                // The jog-mode button rebinds the A and C jogs too: the unit has those axes, as the start's do.
-                uint[] axes = YK_Controler.Groups[d.GroupIndex].Axiss;
-                d.AxisA = YK_Controler.Card.Axis[axes[3]];
-                d.AxisC = YK_Controler.Card.Axis[axes[5]];
                 foreach (var (button, bit) in new[] { (panel.p单元A启用, d.单元启用HR[0]), (panel.p单元B启用, d.单元启用HR[1]),
                     (panel.p出胶有效, d.出胶有效HR), (panel.p固化启用, d.固化启用HR), (panel.pFOF启用, d.FOF启用HR), (panel.pJogMode, d.Jog操作模式HR) })
                 {

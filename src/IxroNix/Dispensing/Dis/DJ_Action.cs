@@ -93,9 +93,9 @@ namespace IxroNix.Dispensing.Dis
 					{
 						IsNotData = true
 					};
-					// The child nodes are the action's own shared nodes, and their values are
-					// overwritten below with this step's data.
-					paraNode.Nodes.AddRange(Dis.Action[Num].Nodes);
+					// The child nodes are copies of the action's nodes, so each step keeps its own
+					// values, written below from this step's data.
+					paraNode.Nodes.AddRange(Dis.Action[Num].Nodes.ConvertAll(n => (TreeListNode)n.Clone()));
 					// When no values are loaded, the action's defaults are used, so a new step
 					// shows those defaults.
 					if (Data == null)

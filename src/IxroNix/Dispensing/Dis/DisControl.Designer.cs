@@ -269,7 +269,7 @@ namespace IxroNix.Dispensing.Dis
             buttonAction3.Click += zishiying;
             myButton打开路径.Click += OpenImage;
             c_NdividualImage1.ValueChanged += IvButtonJudeg_;
-            pJogMode.Click += (s, e) => UpPLCValue(s);
+            pJogMode.CheckedChanged += (s, e) => UpPLCValue(s);
             ResumeLayout(false);
         }
 
