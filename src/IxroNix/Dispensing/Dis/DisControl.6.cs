@@ -136,7 +136,7 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Multipleframe(object a, EventArgs b)
         {
-            if (!IxroNix.Control.Main.Base.IsDesignMode && Main.Camera.Camera.Cam != null)
+            if (!IxroNix.Control.Main.Base.IsDesignMode && Main.Camera.Camera.Cam != null && c_NdividualImage1.TextStr > 0)
             {
                 // The new mode is the negation of the stored flag, so each click flips multi-frame
                 // on or off; TextStr - 1 maps the one-based panel number to the zero-based
@@ -454,7 +454,7 @@ namespace IxroNix.Dispensing.Dis
         private void IvButtonJudeg_(object a, EventArgs b)
         {
             if (Base.IsDesignMode) return;
-            if (!Base.IsDesignMode && Main.Camera.Camera.Cam != null)
+            if (!Base.IsDesignMode && Main.Camera.Camera.Cam != null && c_NdividualImage1.TextStr > 0)
             {
                 // The check box mirrors the stored Cambool flag of the operation picked by
                 // TextStr, using the same one-based to zero-based mapping as the other camera
