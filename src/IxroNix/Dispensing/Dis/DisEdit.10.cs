@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using IxroNix.DispensingEx;
@@ -23,7 +24,7 @@ namespace IxroNix.Dispensing.Dis
                 add_undo(treeView1);
                 // Pasted steps go right after the selected step, so SelectionPosition 2 inserts
                 // them from index 3 on. With no selection (negative position) nothing is pasted.
-                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, FYqESmGYhg.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, FYqESmGYhg.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // This logs the name of the step at SelectionPosition, the one the paste went
                 // after, not the pasted steps.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3}后 粘贴了 {4}", new object[]{ Base.LoginName , LogName , SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name}));
@@ -118,7 +119,7 @@ namespace IxroNix.Dispensing.Dis
                 // The step at the selected position is removed first and the clipboard inserted at
                 // the same index, so one step is swapped for the whole clipboard list in place.
                 treeView1.Nodes[0].Nodes.RemoveAt(position);
-                treeView1.Nodes[0].Nodes.InsertRange(position, FYqESmGYhg.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(position, FYqESmGYhg.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // This reads index position after the insert, so with an empty clipboard it would
                 // read the step that moved up into that slot.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3} 替换为 {4}", new object[]{ Base.LoginName , LogName , position, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[position].Name}));
@@ -127,7 +128,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 add_undo(treeView1);
                 // With no selection, replace appends the clipboard to the end of the step list.
-                treeView1.Nodes[0].Nodes.AddRange(FYqESmGYhg.ToArray());
+                treeView1.Nodes[0].Nodes.AddRange(FYqESmGYhg.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // The logged index is the last step, Count - 1; after appending two steps to three
                 // it is 4.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3} 替换为 {4}", new object[]{ Base.LoginName , LogName , treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name}));
