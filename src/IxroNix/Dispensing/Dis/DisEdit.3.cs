@@ -45,8 +45,8 @@ namespace IxroNix.Dispensing.Dis
         //向上
         private void button_MoveUp_MouseDown(object sender, MouseEventArgs e)
         {
-            // The index must be at least 1 because the search walks toward index 0 and never
-            // visits index 0 itself.
+            // The index must be at least 1 because the search walks backward down to index 0,
+            // and nothing lies before index 0.
             if (IxroNix.Data.PLC.CurrentID <= 0 || treeView1.SelectedNodes.Count==0||treeView1.SelectedNodes[0].Index<1)
             {
                 return;
@@ -54,7 +54,7 @@ namespace IxroNix.Dispensing.Dis
             // This walks backward to the closest earlier node whose name is a motion type, selects
             // it and sets Go. Nodes of other types are skipped. If none is found, Go stays false
             // and nothing moves.
-            for (int i = treeView1.SelectedNodes[0].Index - 1; i > 0; i--)
+            for (int i = treeView1.SelectedNodes[0].Index - 1; i >= 0; i--)
             {
                 switch (Dispensing.GetType(Dispensing.GetObject(treeView1.Nodes[0].Nodes[i], Dis)))
                 {
