@@ -56,8 +56,9 @@ namespace IxroNix.Dispensing.Dis
             if (Control.Main.Language.MessageBox.Show(this.FindForm(), new Control.Main.Language.Message(R.DispensingALERT, R.DispensingRRi,
                                                          R.DispensingADD_MC_QUESTION, R.OK, R.DispensingADD_MC_TEXT_1, R.DispensingADD_MC_TEXT_2), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK) return;
             
-            // This handler, unlike AddPositionDot_Click, does not check the selection count. Item
-            // 0 of the selection is used.
+            // This handler, unlike AddPositionDot_Click, acts with several items selected; it only
+            // returns when none is selected. Item 0 of the selection is used.
+            if (treeView1.SelectedObjects.Count == 0) return;
             TreeListNode node = (TreeListNode)treeView1.SelectedObjects[0];
 
             // Only these item names get the full axis set for the mode: up to six values in E_6C
