@@ -317,13 +317,16 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                             case TableMode.XYZABC:
                             case TableMode.XYBAC:
-                            // A dot takes only X, Y and Z from Axis_to_Coord. Its A, B and C stay
-                            // at their Init values, unlike Move, Line or Arc.
+                            // A dot takes X, Y, Z and A, B, C from Axis_to_Coord, the same as
+                            // Move, Line or Arc.
                             case TableMode.XYZAB:
                                 DJ_Position dp_position = Dis.Axis_to_Coord();
                                 Cmd.X = dp_position.Position.X;
                                 Cmd.Y = dp_position.Position.Y;
                                 Cmd.Z = dp_position.Position.Z;
+                                Cmd.A = dp_position.A;
+                                Cmd.B = dp_position.B;
+                                Cmd.C = dp_position.C;
                                 break;
                         }
                         add_undo(treeView1);
