@@ -299,37 +299,37 @@ namespace IxroNix.Dispensing.Dis
                         else if (treeListNode.Value is long)
                         {
                             // The inverse of the display scaling: 12.34 with DecimalPlaces 2
-                            // becomes 1234. The cast truncates toward zero, and it gives no range
-                            // check beyond the pad's MIN and MAX.
-                            treeListNode.Value = (long)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            // becomes 1234. The product is rounded to the nearest whole number, and
+                            // the cast gives no range check beyond the pad's MIN and MAX.
+                            treeListNode.Value = (long)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is ulong)
                         {
-                            treeListNode.Value = (ulong)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (ulong)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is int)
                         {
-                            treeListNode.Value = (int)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (int)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is uint)
                         {
-                            treeListNode.Value = (uint)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (uint)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is short)
                         {
-                            treeListNode.Value = (short)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (short)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is ushort)
                         {
-                            treeListNode.Value = (ushort)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (ushort)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is sbyte)
                         {
-                            treeListNode.Value = (sbyte)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (sbyte)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         else if (treeListNode.Value is byte)
                         {
-                            treeListNode.Value = (byte)(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
+                            treeListNode.Value = (byte)Math.Round(numOutput * Math.Pow(10.0, treeListNode.DecimalPlaces));
                         }
                         string text = treeListNode.Name;
                         // SourceValue still holds the value the pad was opened with, so it serves
