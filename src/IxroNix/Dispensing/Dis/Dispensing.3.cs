@@ -26,16 +26,16 @@ namespace IxroNix.Dispensing.Dis
 
             // 1. 计算轴坐标Z与目标高度的差值
             YKS_POINT6 Point = Coord_to_Axis(startp);
-            // This difference is measured in axis coordinates but applied as a length along the
-            // tool direction. Only when tilt a is 0 does the full amount land on Z. At a tilt of
-            // 60 degrees, moving 10 along the direction changes coordinate Z by only 5.
+            // This difference is measured in axis coordinates. It is divided by the Z part of the
+            // tool direction, so that the move along the direction changes Z by the full amount.
+            // At a tilt of 60 degrees, moving 20 along the direction changes coordinate Z by 10.
             var z_offset = coorZ - Point.z;
 
             // 2. 沿姿态方向移动该差值
             YKS_POINT6 dirRaise = Dispensing.PosAng2PosDir(new double[] { startp.a, (startp.c + 180) % 360 });
             // A positive z_offset moves along the raise direction and a negative one moves back
             // against it. When z_offset is 0, startp is returned unchanged.
-            target = startp + dirRaise * z_offset;
+            target = startp + dirRaise * (z_offset / dirRaise.z);
             return target;
         }
         /// <summary>
