@@ -84,20 +84,23 @@ namespace IxroNix.Dispensing.Dis
 				GroupMutex.WaitOne();
 
 				// An empty source leaves the target untouched. Otherwise all target rows are
-				// deleted and replaced with copies of the source rows under the target ID.
+				// deleted and replaced with copies of the source rows under the target ID; if the
+				// insert fails, the target's old rows are put back and the failure is passed on.
 				var List = Dis_db.Find(SourceProductID);
 				if (List.Count > 0)
 				{
+					var OldRows = Dis_db.Find(TargetProductID);
 					Dis_db.Del(TargetProductID);//容错# 以防当前已存在目标ProductID程式号
 					for (int i = 0; i < List.Count; i++)
 						List[i].ProductID = TargetProductID;//所有需要的内容 均相对于产品
-					Dis_db.AddRange(List);
+					try { Dis_db.AddRange(List); }
+					catch (Exception) { Dis_db.Del(TargetProductID); Dis_db.AddRange(OldRows); throw; }
 
 				}
 			}
 			catch (Exception ex)
 			{
-				return;
+				throw;
 			}
 			finally
 			{
