@@ -288,7 +288,7 @@ namespace IxroNix.Dispensing.Dis
 				{
 					throw new ArgumentException("X从站未打开！");
 				}
-				if (!AxisX.IsHomed || !AxisY.IsHomed || !AxisZ.IsHomed || !AxisA.IsHomed || !AxisB.IsHomed || !AxisC.IsHomed)
+				if (!AxisX.IsHomed || !AxisY.IsHomed || !AxisZ.IsHomed || !AxisA.IsHomed || (Mode == TableMode.X_Y_Z_A_B_C && !AxisB.IsHomed) || !AxisC.IsHomed)
 				{
 					throw new ArgumentException("XY轴未回零位");
 				}
