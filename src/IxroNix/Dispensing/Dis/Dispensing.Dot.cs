@@ -152,7 +152,7 @@ namespace IxroNix.Dispensing.Dis
                     //目标提起
                     AXS_Start.x = dis.StartDot.Position.X;
                     AXS_Start.y = dis.StartDot.Position.Y;
-                    // StartDot Z is negated here, and Y and Z are negated again when the slow-lift
+                    // StartDot Z is negated here, and Z is negated again when the slow-lift
                     // point is copied back. AxisZ_Raise works in axis coordinates, which use a
                     // different sign than StartDot.
                     AXS_Start.z = -dis.StartDot.Position.Z;
@@ -167,7 +167,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         var PS = AxisZ_Raise(AXS_Start, -dis.DJINIT.Slow_L);
                         dis.CurrPosition.Position.X = PS.x;
-                        dis.CurrPosition.Position.Y = -PS.y;
+                        dis.CurrPosition.Position.Y = PS.y;
                         dis.CurrPosition.Position.Z = -PS.z;
                         dis.CurrPosition.A = PS.a;
                         dis.CurrPosition.B = PS.b;
