@@ -472,7 +472,7 @@ namespace IxroNix.Dispensing.Dis
                             // The stored data is copied into the camera's live parameters before
                             // moving. Data must have at least as many entries as the camera's
                             // Data, or this indexing throws.
-                            Dis.AOI[Num].Data[i].Value = Data[i];
+                            Dis.AOI[Num].Data[i].Value = (Data != null && i < Data.Length) ? Data[i] : Dis.AOI[Num].Data[i].DefaultValue;
                         }
                     }
                     XYZPosition Goal = new XYZPosition();
