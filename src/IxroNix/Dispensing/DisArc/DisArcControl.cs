@@ -626,11 +626,11 @@ namespace IxroNix.Dispensing.DisArc
         private void btnUse_Click(object sender, EventArgs e)
         {
             // 判断该通道是否使用
-            if (!Base.IsDesignMode && Camera.Cam != null)
+            if (!Base.IsDesignMode && Camera.Cam != null && c_NdividualImage1.TextStr > 0)
             {
                 // Flips the enabled flag of the camera channel shown in the selector. Channel
                 // numbers are shown from 1 and visionOperates is indexed from 0, so channel 3 maps
-                // to entry 2. Unlike the open-picture handler, this one does not check TextStr
+                // to entry 2. Like the open-picture handler, this one needs a TextStr of at least 1
                 // before indexing.
                 Camera.Cam.cloneobject.visionOperates[
                     c_NdividualImage1.TextStr - 1].Cambool =
