@@ -210,15 +210,14 @@ namespace IxroNix.Dispensing.DisArc
                 if (Rows.Count > 0)
                 {
                     // The target rows are deleted before the rows are re-keyed and added, so no
-                    // old rows of the target remain.
+                    // old rows of the target remain; if the insert fails, they are put back and the
+                    // failure is passed on.
+                    var OldRows = Dis_db.Find(TargetProductID);
                     Dis_db.Del(TargetProductID);
                     for (int i = 0; i < Rows.Count; i++) Rows[i].ProductID = TargetProductID;
-                    Dis_db.AddRange(Rows);
+                    try { Dis_db.AddRange(Rows); }
+                    catch (Exception) { Dis_db.Del(TargetProductID); Dis_db.AddRange(OldRows); throw; }
                 }
-            }
-            catch (Exception)
-            {
-
             }
             finally
             {
@@ -247,6 +246,7 @@ namespace IxroNix.Dispensing.DisArc
             }
             catch (Exception)
             {
+                DataRow[Num].Nodes.Clear();
             }
             finally
             {
