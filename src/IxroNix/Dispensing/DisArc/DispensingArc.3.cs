@@ -257,9 +257,9 @@ namespace IxroNix.Dispensing.DisArc
                             // never end.
                             if (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].GroupStatus.buffer_idel < 100)//执行补偿
                             {
-                                // This tests Bit_Base[GroupIndex] without + ID, while the other
-                                // checks use GroupIndex + ID.
-                                if (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex].GroupStatus.active != YKE_BOOL.BOOL_FALSE)
+                                // This tests Bit_Base[GroupIndex + ID], the same group as the
+                                // other checks.
+                                if (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].GroupStatus.active != YKE_BOOL.BOOL_FALSE)
                                 {
                                     while (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].GroupStatus.buffer_idel < 100)
                                     {
