@@ -47,7 +47,7 @@ namespace IxroNix.Dispensing.DisArc {
                 jerk = AxisX[Cam_Dis].Acc * 30,
                 velocity = EndDot.Vel
             };
-            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex, group_Vel);
+            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex + (uint)Num, group_Vel);
             IxroNix.Data.PLC.ErrProcess("YKM_GroupWriteVelConfig", Result, true);
 
             // The mask 47 is 1+2+4+8+32, one bit for each of the five coordinates written below.
@@ -122,7 +122,7 @@ namespace IxroNix.Dispensing.DisArc {
                 jerk = AxisC[Num].Acc * 30,
                 velocity = EndDot.Vel
             };
-            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex, group_Vel);
+            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex + (uint)Num, group_Vel);
             IxroNix.Data.PLC.ErrProcess("YKM_GroupWriteVelConfig", Result, true);
 
             // The mask 36 is 4+32, the z bit plus the c bit. X, y and a are left unset and are not
@@ -183,7 +183,7 @@ namespace IxroNix.Dispensing.DisArc {
                 jerk = AxisC[Num].Acc * 30,
                 velocity = EndDot.Vel
             };
-            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex, group_Vel);
+            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex + (uint)Num, group_Vel);
             IxroNix.Data.PLC.ErrProcess("YKM_GroupWriteVelConfig", Result, true);
 
             // The mask 32 is the c bit only, so c is the only coordinate this move uses.
@@ -237,12 +237,12 @@ namespace IxroNix.Dispensing.DisArc {
             YKE_RESULT_CODE Result;
 
             YKS_GroupVelConfig group_Vel = new YKS_GroupVelConfig() {
-                acceleration = AxisC[Num].Acc,
-                deceleration = AxisC[Num].Acc,
-                jerk = AxisC[Num].Acc * 30,
+                acceleration = AxisZ[Cam_Dis].Acc,
+                deceleration = AxisZ[Cam_Dis].Acc,
+                jerk = AxisZ[Cam_Dis].Acc * 30,
                 velocity = EndDot.Vel
             };
-            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex, group_Vel);
+            Result = YKCat2.ProCon.YKM_GroupWriteVelConfig(0, GroupIndex + (uint)Num, group_Vel);
             IxroNix.Data.PLC.ErrProcess("YKM_GroupWriteVelConfig", Result, true);
 
             // The mask 4 is the z bit only, the same bit that the full move and the CZ move set
