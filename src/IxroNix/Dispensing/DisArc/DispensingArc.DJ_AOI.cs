@@ -42,16 +42,16 @@ namespace IxroNix.Dispensing.DisArc
 				treeListNode.Nodes.Add(new TreeListNode("LightSelect", DisLanguage.LightSelectMessage.String, (int)LightSelect, LightSelect.GetType(), LightSelectMessages.String));
 				treeListNode.Nodes.Add(new TreeListNode("Delay", DisLanguage.DelayMessage.String, Delay, 0, 100000.0, 0.0, "ms"));
 				// Dis.AOI[Num] is indexed directly, so Num must be within the AOI list here.
-				if (Dis.AOI[Num].Data != null)
+				if (Dis.AOI.Count > 0 && Dis.AOI[Num].Data != null)
 				{
 					TreeListNode treeListNode2 = new TreeListNode("Data", DisLanguage.DataMessage.String, MyTreeListView.OperationType.None)
 					{
 						IsNotData = true
 					};
 					treeListNode2.Nodes.AddRange(Dis.AOI[Num].Nodes.ToArray());
-					// Defaults are filled in only when the step has no Data yet, so values already
-					// stored on the step are kept.
-					if (Data == null)
+					// Defaults are filled in only when the step has no Data yet or too few entries,
+					// so values already stored on the step are otherwise kept.
+					if (Data == null || Data.Length < Dis.AOI[Num].Data.Length)
 					{
 						Data = new double[Dis.AOI[Num].Data.Length];
 						for (int i = 0; i < Dis.AOI[Num].Data.Length; i++)
@@ -59,8 +59,7 @@ namespace IxroNix.Dispensing.DisArc
 							Data[i] = Dis.AOI[Num].Data[i].DefaultValue;
 						}
 					}
-					// Data must hold at least as many entries as Dis.AOI[Num].Data. A shorter
-					// array left from another Num would fail here.
+					// Data holds at least as many entries as Dis.AOI[Num].Data here.
 					for (int i = 0; i < Dis.AOI[Num].Data.Length; i++)
 					{
 						treeListNode2.Nodes[i].Value = Data[i];
@@ -94,8 +93,8 @@ namespace IxroNix.Dispensing.DisArc
 						for (int i = 0; i < Dis.AOI[Num].Data.Length; i++)
 						{
 							// Copies the step's own values into the shared AOI entry, so that
-							// entry reflects the step running now.
-							Dis.AOI[Num].Data[i].Value = Data[i];
+							// entry reflects the step running now; values the step lacks take the defaults.
+							Dis.AOI[Num].Data[i].Value = (Data != null && i < Data.Length) ? Data[i] : Dis.AOI[Num].Data[i].DefaultValue;
 						}
 					}
 					Dis.MoveOffset[GroupIndex].Num = 0;
