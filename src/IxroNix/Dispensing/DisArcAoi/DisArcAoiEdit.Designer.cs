@@ -825,7 +825,7 @@ namespace IxroNix.Dispensing.DisArcAoi
             if (flag)
             {
                 SaveUndo(this.treeView1);
-                this.treeView1.Nodes[0].Nodes.InsertRange(this.SelectionPosition + 1, this.clipboardNodes.ToArray());
+                this.treeView1.Nodes[0].Nodes.InsertRange(this.SelectionPosition + 1, this.clipboardNodes.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
 
                 Control.Main.Base.AddLog(string.Format(EXcultStr.GetValue(30660), new object[]
                 {
@@ -920,7 +920,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                     this.SaveUndo(this.treeView1);
                     int selectionPosition = this.SelectionPosition;
                     this.treeView1.Nodes[0].Nodes.RemoveAt(selectionPosition);
-                    this.treeView1.Nodes[0].Nodes.InsertRange(selectionPosition, this.clipboardNodes.ToArray());
+                    this.treeView1.Nodes[0].Nodes.InsertRange(selectionPosition, this.clipboardNodes.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                     Control.Main.Base.AddLog(string.Format(EXcultStr.GetValue(31148), new object[]
                {
                             Control.Main.Base.LoginName,
@@ -933,7 +933,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                 else
                 {
                     this.SaveUndo(this.treeView1);
-                    this.treeView1.Nodes[0].Nodes.AddRange(this.clipboardNodes.ToArray());
+                    this.treeView1.Nodes[0].Nodes.AddRange(this.clipboardNodes.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                     Control.Main.Base.AddLog(string.Format(EXcultStr.GetValue(31148), new object[]
                     {
                             Control.Main.Base.LoginName,
