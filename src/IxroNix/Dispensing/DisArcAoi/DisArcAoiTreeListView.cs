@@ -172,8 +172,8 @@ namespace IxroNix.Dispensing.DisArcAoi
                         DisEdit.SaveUndo(this);
                         newValue = Base.NumPad.NumOutput;
                         // The new value is scaled back into the node's own type. With
-                        // DecimalPlaces 2, entering 12.5 stores 1250. The cast truncates, and the
-                        // stored type never changes.
+                        // DecimalPlaces 2, entering 12.5 stores 1250. Integer types are rounded,
+                        // and the stored type never changes.
                         if (node.Value is double)
                         {
                             node.Value = (double)newValue;
@@ -184,35 +184,35 @@ namespace IxroNix.Dispensing.DisArcAoi
                         }
                         else if (node.Value is long)
                         {
-                            node.Value = (long)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (long)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is ulong)
                         {
-                            node.Value = (ulong)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (ulong)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is int)
                         {
-                            node.Value = (int)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (int)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is uint)
                         {
-                            node.Value = (uint)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (uint)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is short)
                         {
-                            node.Value = (short)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (short)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is ushort)
                         {
-                            node.Value = (ushort)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (ushort)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is sbyte)
                         {
-                            node.Value = (sbyte)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (sbyte)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is byte)
                         {
-                            node.Value = (byte)(newValue * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (byte)Math.Round(newValue * (Math.Pow(10, node.DecimalPlaces)));
                         }
 
                         string name = node.Name;
