@@ -265,13 +265,15 @@ namespace IxroNix.Dispensing.DisArcAoi
         }
         /// <summary>
         /// Loads the command tree for the current product into DataRow under the database mutex.
-        /// Errors are ignored, so DataRow keeps its previous contents.
+        /// DataRow is emptied first and errors are ignored, so a missing or unreadable record
+        /// leaves it empty.
         /// </summary>
         public void Read_db()
         {
             try
             {
                 DbMutex.WaitOne();
+                DataRow.Nodes.Clear();
                 List<Dis_row> RList = Dis_db.Find(PLC.CurrentID, GroupIndex, UseNum);
                 if (RList.Count > 0) { DataRow.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(RList[0].Command)); }
                 UpDate = false;
@@ -1449,13 +1451,13 @@ namespace IxroNix.Dispensing.DisArcAoi
                 CmdNode.Nodes.Add(new TreeListNode("T_Num", DisLanguage.T_NumMessage.String, this.T_Num, 0, 999, 0, ""));
                 CmdNode.Nodes.Add(new TreeListNode("LightSelect", DisLanguage.LightSelectMessage.String, (int)this.LightSelect, typeof(LightSelect), LightSelectMessages.String));
                 CmdNode.Nodes.Add(new TreeListNode("Delay", DisLanguage.DelayMessage.String, this.Delay, 0, 100000, 0, @"ms"));
-                if (Dis.AOI[this.Num].Data != null)
+                if (Dis.AOI.Count > 0 && Dis.AOI[this.Num].Data != null)
                 {
                     TreeListNode DataNode = new TreeListNode("Data", DisLanguage.DataMessage.String, MyTreeListView.OperationType.None) { IsNotData = true };
                     DataNode.Nodes.AddRange(Dis.AOI[this.Num].Nodes.ToArray());
-                    // When no data is stored yet, it is filled with the defaults of the AOI
-                    // definition before being shown.
-                    if (this.Data == null)
+                    // When no data or too few entries are stored yet, it is filled with the
+                    // defaults of the AOI definition before being shown.
+                    if (this.Data == null || this.Data.Length < Dis.AOI[this.Num].Data.Length)
                     {
                         this.Data = new double[Dis.AOI[this.Num].Data.Length];
                         for (int j = 0; j < Dis.AOI[this.Num].Data.Length; j++)
@@ -1482,8 +1484,8 @@ namespace IxroNix.Dispensing.DisArcAoi
                 this.Delay = 200;
             }
             /// <summary>
-            /// This only moves to the inspection point and queues the delay. It does not call
-            /// Execute, so S[2] waits on Done and INP before triggering. It returns false when
+            /// This moves to the inspection point, queues the delay and runs both through
+            /// Execute. S[2] then waits on Done and INP before triggering. It returns false when
             /// there are no AOI work items.
             /// </summary>
             internal unsafe bool Run(int Index, DispensingArcAoi Dis)
@@ -1495,9 +1497,8 @@ namespace IxroNix.Dispensing.DisArcAoi
                         for (int j = 0; j < Dis.AOI[Num].Data.Length; j++)
                         {
                             // The parameters of this command are loaded into the shared AOI
-                            // definition before it runs. This assumes Data has at least as many
-                            // entries as the definition.
-                            Dis.AOI[Num].Data[j].Value = this.Data[j];
+                            // definition before it runs. Entries it lacks take the defaults.
+                            Dis.AOI[Num].Data[j].Value = (this.Data != null && j < this.Data.Length) ? this.Data[j] : Dis.AOI[Num].Data[j].DefaultValue;
                         }
                     }
                     Dis.MoveOffset.Num = 0;
@@ -1519,6 +1520,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                     Dis.CurDot.MoveSelect = Dis.MoveOffset.Num;
                     Dis.Conti_Line(Dis.CurDot, MoveMode.XYZAC, (uint)Index);
                     Dis.BufDelay(Delay, (uint)Index);
+                    Dis.Execute();
                     return true;
                 }
                 return false;
