@@ -340,8 +340,8 @@ namespace IxroNix.Dispensing.Kuka
                         // holds the state from before the change.
                         DisEdit.ADD_UndoList(this);//记录修改步骤
                         // Integer types are scaled back by 10^DecimalPlaces and cast. For example,
-                        // 12.34 with DecimalPlaces 2 is stored as 1234. The cast drops any
-                        // fraction rather than rounding it.
+                        // 12.34 with DecimalPlaces 2 is stored as 1234. The product is rounded
+                        // to the nearest whole number before the cast.
                         double output = IxroNix.Control.Main.Base.NumPad.NumOutput;
                         if (node.Value is double)
                         {
@@ -356,49 +356,49 @@ namespace IxroNix.Dispensing.Kuka
                         else if (node.Value is Int64)
                         {
                             //返回整数
-                            node.Value = (Int64)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (Int64)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
                         }
                         else if (node.Value is UInt64)
                         {
                             //返回整数
-                            node.Value = (UInt64)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (UInt64)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
 
                         else if (node.Value is int)
                         {
                             //返回整数
-                            node.Value = (int)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (int)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
                         else if (node.Value is uint)
                         {
                             //返回整数
-                            node.Value = (uint)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (uint)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
                         else if (node.Value is short)
                         {
                             //返回整数
-                            node.Value = (short)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (short)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
                         else if (node.Value is ushort)
                         {
                             //返回整数
-                            node.Value = (ushort)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (ushort)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
                         else if (node.Value is sbyte)
                         {
                             //返回整数
-                            node.Value = (sbyte)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (sbyte)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
                         else if (node.Value is byte)
                         {
                             //返回整数
-                            node.Value = (byte)(output * Math.Pow(10, node.DecimalPlaces));
+                            node.Value = (byte)Math.Round(output * Math.Pow(10, node.DecimalPlaces));
 
                         }
 
