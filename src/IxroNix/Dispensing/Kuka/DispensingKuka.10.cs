@@ -483,13 +483,12 @@ namespace IxroNix.Dispensing.Kuka
 				}
 				else
 				{
-					// This switch reads Mode and IsBowShape from this step rather than from the
-					// stored array. The stored array supplies the indices, step sizes and
-					// per-point offsets.
-					switch (Mode)
+					// This switch reads Mode and IsBowShape from the stored array, which also
+					// supplies the indices, step sizes and per-point offsets.
+					switch (array.Mode)
 					{
 					case ArrayMode.XY_Sort:
-						if (array.YIndex % 2 == 0 || !IsBowShape)
+						if (array.YIndex % 2 == 0 || !array.IsBowShape)
 						{
 							// Offset is the grid step times the index plus that point's
 							// correction. Z steps by Z_Offset per layer using ZIndex.
@@ -508,7 +507,7 @@ namespace IxroNix.Dispensing.Kuka
 						}
 						break;
 					case ArrayMode.YX_Sort:
-						if (array.XIndex % 2 == 0 || !IsBowShape)
+						if (array.XIndex % 2 == 0 || !array.IsBowShape)
 						{
 							array.CurrentOffset.Y = array.Y_Offset.Y * (double)array.YIndex + array.X_Offset.Y * (double)array.XIndex + array.Offset[array.XIndex, array.YIndex].Y;
 							array.CurrentOffset.X = array.X_Offset.X * (double)array.XIndex + array.Y_Offset.X * (double)array.YIndex + array.Offset[array.XIndex, array.YIndex].X;
