@@ -113,9 +113,11 @@ namespace IxroNix.Dispensing.Kuka
                 GroupMutex.WaitOne();
                 List<Dis_row> dis_Rows = Dis_db.Find(SourceProductID);
                 // When the source has no rows, the target is left untouched rather than being
-                // emptied.
+                // emptied. If the insert fails, the target's old rows are put back and the failure is
+                // passed on.
                 if (dis_Rows.Count > 0)
                 {
+                    var backup = Dis_db.Find(TargetProductID);
                     Dis_db.Del(TargetProductID);
                     for (int i = 0; i < dis_Rows.Count; i++)
                     {
@@ -123,12 +125,14 @@ namespace IxroNix.Dispensing.Kuka
                         // then inserted again as new rows for the target.
                         dis_Rows[i].ProductID = TargetProductID;
                     }
-                    Dis_db.AddRange(dis_Rows);
+                    try { Dis_db.AddRange(dis_Rows); }
+                    catch (Exception) { Dis_db.Del(TargetProductID); Dis_db.AddRange(backup); throw; }
                 }
 
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {
