@@ -148,8 +148,9 @@ namespace IxroNix.Dispensing.Kuka
                         }
                     }
                     // The header shows the last point, the end of the multi-point line; if the
-                    // point group had no children, Position is empty and this index throws.
-                    Node.Text = string.Format("{0} ({1},{2},{3})", $"{CmdMessages.String[6]}:({DontTranslate.String[19]})", Math.Round(Position[Position.Count - 1].X, 2), Math.Round(Position[Position.Count - 1].Y, 2), Math.Round(Position[Position.Count - 1].Z, 2));
+                    // point group had no children, Position is empty and the header is left as is.
+                    if (Position.Count > 0)
+                        Node.Text = string.Format("{0} ({1},{2},{3})", $"{CmdMessages.String[6]}:({DontTranslate.String[19]})", Math.Round(Position[Position.Count - 1].X, 2), Math.Round(Position[Position.Count - 1].Y, 2), Math.Round(Position[Position.Count - 1].Z, 2));
                     for (int i = 0; i < Position.Count; i++)
                     {
                         // Child labels are written by index into the first child node, so this
