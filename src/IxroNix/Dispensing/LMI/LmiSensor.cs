@@ -220,9 +220,8 @@ namespace IxroNix.Dispensing.LMI
                 HTuple hv_SD, hv_MN;
                 HOperatorSet.Intensity(ho_ImageReduced, this.VisionImage, out hv_MN, out hv_SD);
 
-                // The mean is truncated to a whole number before it is returned, so fractions of a
-                // millimetre are lost.
-                z = (long)hv_MN;
+                // The mean is returned as a float, keeping fractions of a millimetre.
+                z = (float)hv_MN.D;
             }
             return z;
         }
@@ -303,10 +302,10 @@ namespace IxroNix.Dispensing.LMI
                 string type = "";
                 switch (pointsArr.GetType().Name)
                 {
-                    // An Int16 array is still labelled "real", which HALCON reads as 4-byte
-                    // floats. Only float arrays match that type size.
+                    // An Int16 array is labelled "int2", HALCON's signed 2-byte type, and a float
+                    // array is labelled "real", HALCON's 4-byte float type.
                     case "Int16[]":
-                        type = "real";
+                        type = "int2";
                         break;
                     case "Single[]":
                         type = "real";
@@ -423,10 +422,12 @@ namespace IxroNix.Dispensing.LMI
             var Image1 = GetImage(BaseImage);
             HOperatorSet.GetImageSize(Image, out var hv_Width, out var hv_Height);
 
-            // Pixels in the range -100 to 10000 count as valid in the live image. Every pixel
+            // Pixels above -100 up to 10000 count as valid in the live image. Every pixel
             // outside that range is painted -100 after the base image is subtracted, so invalid
             // input stays invalid in the result.
             HOperatorSet.Threshold(Image, out HObject out1, -100, 10000);
+            HOperatorSet.Threshold(Image, out HObject invalid, -100, -100);
+            HOperatorSet.Difference(out1, invalid, out out1);
             HObject out3;
             HObject ho_Rectangle;
             HObject ho_Difference;
@@ -676,11 +677,11 @@ namespace IxroNix.Dispensing.LMI
                     }
 
                     // When the medians spread wider than EnableJudgePointOffsetMax, Error is set
-                    // but the method does not return, so fitting continues. Callers must check
-                    // Error as well as the return value.
+                    // and the method returns false without fitting.
                     if (signalMedianList.Max() - signalMedianList.Min() > param.EnableJudgePointOffsetMax)
                     {
                         param.Error = $@"采集点合格性校验出错，信号偏差：{signalMedianList.Max() - signalMedianList.Min() }, 允许偏差{param.EnableJudgePointOffsetMax}";
+                        return false;
                     }
                 }
 
