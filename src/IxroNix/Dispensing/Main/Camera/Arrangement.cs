@@ -129,8 +129,8 @@ namespace IxroNix.Dispensing.Main.Camera
                 }
 
                 angles.Sort();
-                // Starts at k = 1, so the smallest sorted angle is never put into a group.
-                for (int k = 1; k < angles.Count; k++)
+                // Starts at k = 0, so every sorted angle is put into a group.
+                for (int k = 0; k < angles.Count; k++)
                 {
                     if (groups.Count == 0)
                     {
@@ -856,8 +856,8 @@ namespace IxroNix.Dispensing.Main.Camera
                     }
 
                     // A gap right after the first point still leaves that point as the start of
-                    // the line.
-                    if (index == 0)
+                    // the line. With only two points it ends its own line, so both are kept.
+                    if (index == 0 && sorted.Count - 2 != index)
                     {
                         line.Add(sorted[index]);
                         continue;
@@ -927,7 +927,7 @@ namespace IxroNix.Dispensing.Main.Camera
                         continue;
                     }
 
-                    if (index == 0)
+                    if (index == 0 && sorted.Count - 2 != index)
                     {
                         line.Add(sorted[index]);
                         continue;
