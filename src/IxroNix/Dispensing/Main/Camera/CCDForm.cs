@@ -269,8 +269,8 @@ namespace IxroNix.Dispensing.Main.Camera
 				// In retry mode the offsets are not edited, so the offset table is hidden.
 				offsetTable.Visible = !this.IsRetry;
 				speedButton.Visible = AxisX >= 0 || AxisY >= 0;
-				speedSeparator.Visible = speedButton.Visible;
-				if (speedButton.Visible)
+				speedSeparator.Visible = speedButton.Available;
+				if (speedButton.Available)
 				{
 					if (Language.IsDefaultCulture)
 					{
