@@ -62,13 +62,27 @@ namespace IxroNix.Dispensing.Main
         }
         public List<Dis_row> Find(long ProductID, uint PathNum)
         {
-            var items = _repository.GetListAsync<Dis_row>(a => (a.ProductID == ProductID) && (a.PathNum == PathNum), 0, 50);
-            return items.Result.Item1.OrderBy(a => a.ProductID).ToList();
+            var rows = new List<Dis_row>();
+            while (true)
+            {
+                var items = _repository.GetListAsync<Dis_row>(a => (a.ProductID == ProductID) && (a.PathNum == PathNum), rows.Count, 50);
+                var page = items.Result.Item1.ToList();
+                rows.AddRange(page);
+                if (page.Count < 50) break;
+            }
+            return rows.OrderBy(a => a.ProductID).ToList();
         }
         public List<Dis_row> Find(long ProductID)
         {
-            var items = _repository.GetListAsync<Dis_row>(a => (a.ProductID == ProductID), 0, 50);
-            return items.Result.Item1.OrderBy(a => a.ProductID).ToList();
+            var rows = new List<Dis_row>();
+            while (true)
+            {
+                var items = _repository.GetListAsync<Dis_row>(a => (a.ProductID == ProductID), rows.Count, 50);
+                var page = items.Result.Item1.ToList();
+                rows.AddRange(page);
+                if (page.Count < 50) break;
+            }
+            return rows.OrderBy(a => a.ProductID).ToList();
         }
     }
     /// <summary>
