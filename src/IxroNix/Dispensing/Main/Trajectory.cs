@@ -1055,9 +1055,9 @@ namespace IxroNix.Dispensing.Main
                     // orientations untouched. Its result is written into C, B and A in the same Z,
                     // Y, X order as EulerToQuaternion.
                     double[] euler = Trajectory.QuaternionToEuler(Quaternion.Squad(this.orientations.ToArray(), segment, parameter));
-                    result.C = euler[0];
-                    result.B = euler[1];
-                    result.A = euler[2];
+                    result.C = euler[0] * 180 / Math.PI;
+                    result.B = euler[1] * 180 / Math.PI;
+                    result.A = euler[2] * 180 / Math.PI;
                 }
                 return 1;
             }
@@ -1068,7 +1068,7 @@ namespace IxroNix.Dispensing.Main
                 int count = Trajectory.CountDistinctPoints(this.poses.ToArray(), out duplicates);
                 double total = 0.0;
                 segmentLengths = new double[count - 1];
-                for (int i = 0; i < this.poses.Count - 1; i++)
+                for (int i = 0; i < count - 1; i++)
                 {
                     double[,] controls = this.GetSegmentControls(i, count);
                     segmentLengths[i] = IntegrateLength(0.0, 1.0, controls, this.Tension);
@@ -1132,9 +1132,9 @@ namespace IxroNix.Dispensing.Main
                 // The same fraction drives orientation, so a percentage above 1 extrapolates the
                 // rotation beyond the end pose.
                 Quaternion orientation = Quaternion.Slerp(Trajectory.EulerToQuaternion(start.C, start.B, start.A), Trajectory.EulerToQuaternion(end.C, end.B, end.A), (segmentLength + length) / segmentLength);
-                result.C = Trajectory.QuaternionToEuler(orientation)[0];
-                result.B = Trajectory.QuaternionToEuler(orientation)[1];
-                result.A = Trajectory.QuaternionToEuler(orientation)[2];
+                result.C = Trajectory.QuaternionToEuler(orientation)[0] * 180 / Math.PI;
+                result.B = Trajectory.QuaternionToEuler(orientation)[1] * 180 / Math.PI;
+                result.A = Trajectory.QuaternionToEuler(orientation)[2] * 180 / Math.PI;
                 return 1;
             }
 
@@ -1282,9 +1282,9 @@ namespace IxroNix.Dispensing.Main
                     target = Trajectory.EulerToQuaternion(this.poses[1].C, this.poses[1].B, this.poses[1].A);
                 }
                 double[] middleEuler = Trajectory.QuaternionToEuler(Quaternion.Slerp(Trajectory.EulerToQuaternion(this.poses[0].C, this.poses[0].B, this.poses[0].A), target, (this.arcLength + length / 2.0) / this.arcLength));
-                double[] endEuler = Trajectory.QuaternionToEuler(Quaternion.Slerp(Trajectory.EulerToQuaternion(this.poses[0].C, this.poses[0].B, this.poses[0].A), target, (this.arcLength + length) / this.arcLength) / 2.0);
-                result.Add(new Trajectory.XYZABC(middlePoint[0], middlePoint[1], middlePoint[2], middleEuler[2], middleEuler[1], middleEuler[0]));
-                result.Add(new Trajectory.XYZABC(endPoint[0], endPoint[1], endPoint[2], endEuler[2], endEuler[1], endEuler[0]));
+                double[] endEuler = Trajectory.QuaternionToEuler(Quaternion.Slerp(Trajectory.EulerToQuaternion(this.poses[0].C, this.poses[0].B, this.poses[0].A), target, (this.arcLength + length) / this.arcLength));
+                result.Add(new Trajectory.XYZABC(middlePoint[0], middlePoint[1], middlePoint[2], middleEuler[2] * 180 / Math.PI, middleEuler[1] * 180 / Math.PI, middleEuler[0] * 180 / Math.PI));
+                result.Add(new Trajectory.XYZABC(endPoint[0], endPoint[1], endPoint[2], endEuler[2] * 180 / Math.PI, endEuler[1] * 180 / Math.PI, endEuler[0] * 180 / Math.PI));
                 return 1;
             }
 
@@ -1637,13 +1637,13 @@ namespace IxroNix.Dispensing.Main
 
 
             /// <summary>
-            /// The angle used here is Angle converted as if it were degrees.
+            /// The angle used here is Angle, already in radians.
             /// </summary>
             public Quaternion Log()
             {
                 Quaternion result = new Quaternion(0, this.X, this.Y, this.Z);
                 result = result.Normalize();
-                double angle = this.Angle * Math.PI / 180;
+                double angle = this.Angle;
                 if (angle < tolerance)
                 {
                     return result;
