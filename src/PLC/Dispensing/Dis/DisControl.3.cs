@@ -94,7 +94,7 @@ namespace PLC.Dispensing.Dis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CameraEnableButton_Click(object sender, EventArgs e)
 		{
-			if (!DesignMode && Camera.Cam != null)
+			if (!DesignMode && Camera.Cam != null && c_NdividualImage1.TextStr > 0)
 			{
 				// Flips the enable flag for the camera at the shown one-based index, e.g. index 2
 				// toggles entry 1; the checkbox is then set from the stored flag so both agree.
@@ -143,7 +143,7 @@ namespace PLC.Dispensing.Dis
 			{
 				return;
 			}
-			if (!DesignMode && Camera.Cam != null)
+			if (!DesignMode && Camera.Cam != null && c_NdividualImage1.TextStr > 0)
 			{
 				gQgTkufpZs.Checked = Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
 			}
