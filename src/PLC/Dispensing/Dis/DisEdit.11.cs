@@ -663,11 +663,11 @@ public partial class DisEdit : UserControl
 															{
 																throw new ArgumentException(new Message(string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(18814), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(18876), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(19040), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(19118), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(19194), i)).String);
 															}
-															// A call whose Num equals the enclosing subroutine's
-															// Num is rejected. Note that this compares
-															// callSub.Num, while the existence check earlier
-															// uses bSubNum.
-															if (currentSub == callSub.Num)
+															// A call whose target bSubNum equals the enclosing
+															// subroutine's Num is rejected, matching the
+															// existence check earlier, which also uses
+															// bSubNum.
+															if (currentSub == callSub.bSubNum)
 															{
 																throw new ArgumentException(new Message(string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(47996), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(48044), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(48142), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(48216), i), string.Format(gJrtJRusFDQ5jyKFHgU.dM81Eju7qrKEM7dPTGt.RklHDwnc4n(48282), i)).String);
 															}
