@@ -99,11 +99,13 @@ namespace PLC.Dispensing.Dis
                                     TreeListNode y = it.Nodes.Find((TreeListNode obj) => obj.Name == "Y轴位置");
                                     y.Value = (double)y.Value + batchChangeForm.Value;
                                     this.treeView1.RefreshObject(y);
+                                    this.treeView1.OnNodeValueChanged(y);
                                     break;
                                 case BatchChangeForm._Option.Z轴位置:
                                     TreeListNode z = it.Nodes.Find((TreeListNode obj) => obj.Name == "Z轴位置");
                                     z.Value = (double)z.Value + batchChangeForm.Value;
                                     this.treeView1.RefreshObject(z);
+                                    this.treeView1.OnNodeValueChanged(z);
                                     break;
                                 default:
                                     break;
