@@ -1245,7 +1245,7 @@ namespace PLC.Dispensing.Dis
                                         {
                                             DJ_Line.X = Panle.AG[i].X + Panle.AG[i].Length;
                                             DJ_Line.Y = Panle.AG[i].Y;
-                                            DJ_Line.Z = -0.1;
+                                            DJ_Line.Z = 0;
                                             DJ_Line.Smooth = false;
                                             DJ_Line.EndDelay = 0;
                                             treeListView.Nodes[0].Nodes.Add(DJ_Line.ToNode(Dis));
@@ -1708,7 +1708,7 @@ namespace PLC.Dispensing.Dis
                                         {
                                             DJ_Line.X = Panle.AG[i].X + Panle.AG[i].Length;
                                             DJ_Line.Y = Panle.AG[i].Y;
-                                            DJ_Line.Z = -0.1;
+                                            DJ_Line.Z = 0;
                                             DJ_Line.Smooth = false;
                                             DJ_Line.EndDelay = 0;
                                             treeListView.Nodes[0].Nodes.Add(DJ_Line.ToNode(Dis));
