@@ -18,7 +18,13 @@ namespace PLC.Dispensing.Dis
                 // Pasted steps go in directly below the selected row, so with row 4 selected the
                 // first pasted step becomes row 5 and the selected row stays where it was.
                 LockForm(treeView1);
-                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, fuDQYGoiFa.ToArray());
+                TreeListNode[] pasted = fuDQYGoiFa.ToArray();
+                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, pasted);
+                fuDQYGoiFa.Clear();
+                foreach (TreeListNode node in pasted)
+                {
+                    fuDQYGoiFa.Add((TreeListNode)node.Clone());
+                }
                 Base.AddLog(string.Format("{0} \t{1}\t进行 \t粘贴{2}行 {3}》{4}", Base.LoginName, LogName, SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name));
             }
         }
@@ -199,7 +205,7 @@ namespace PLC.Dispensing.Dis
 
         private void MoveDown()
         {
-            if (SelectionPosition <= 0)
+            if (SelectionPosition < 0)
             {
                 return;
             }
@@ -481,9 +487,11 @@ namespace PLC.Dispensing.Dis
             {
                 LkwZDKfTyv.Items.Add(Dis.MoveOffsetMessages.String[i]);
             }
-            // This assumes at least one move offset is configured; with an empty list, selecting
-            // index 0 throws.
-            LkwZDKfTyv.SelectedIndex = 0;
+            // The first move offset is selected when at least one is configured.
+            if (LkwZDKfTyv.Items.Count > 0)
+            {
+                LkwZDKfTyv.SelectedIndex = 0;
+            }
             UfHZcPPETt.Items.Clear();
             for (int i = 0; i < Dis.SubNo; i++)
             {
