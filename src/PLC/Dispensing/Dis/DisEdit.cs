@@ -633,5 +633,8 @@ public partial class DisEdit : UserControl
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void OnDisposed(object sender, EventArgs e)
 	{
+		PLC.Control.Main.BaseTheme.ThemeChage -= OnThemeChange;
+		PLC.Control.Main.Language.FormLanguageChange -= OnFormLanguageChange;
+		PLC.Control.Main.Base.LoadProductAfter -= OnLoadProductAfter;
 	}
 }
