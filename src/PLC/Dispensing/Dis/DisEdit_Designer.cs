@@ -362,6 +362,7 @@ namespace PLC.Dispensing.Dis
                         treeView1.RefreshObjects(node.Nodes);
                         treeView1.OnNodeValueChanged(node.Nodes[0]);
                         treeView1.OnNodeValueChanged(node.Nodes[1]);
+                        treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
                     case Dispensing.TableMode.Coord5:
                     case Dispensing.TableMode.Coord6:
