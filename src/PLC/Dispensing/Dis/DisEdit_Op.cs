@@ -829,13 +829,14 @@ namespace PLC.Dispensing.Dis
 																			}
 																			curveContour3D3.Update();
 																			// Curves set their instance matrices directly on the
-																			// geometry and on every control point, instead of
-																			// collecting them in Matrixs.
+																			// geometry and on every control point, and also
+																			// collect them in Matrixs.
 																			List<Matrix> list = new List<Matrix>
 																			{
 																				new Matrix3D(1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, this.GetOffsetX() + subOffset.X, this.GetOffsetY() + subOffset.Y, this.GetOffsetZ() + subOffset.Z, 1.0).ToMatrix()
 																			};
 																			curveContour3D3.GeometryModel.Instances = list.ToArray<Matrix>();
+																			this.treeView1.Nodes[0].Nodes[j].Matrixs.AddRange(list);
 																			for (int num4 = 0; num4 < curveContour3D3.Points.Count; num4++)
 																			{
 																				curveContour3D3.Points[num4].MovePoint.Instances = list.ToArray<Matrix>();
@@ -878,6 +879,7 @@ namespace PLC.Dispensing.Dis
 																				list2.AddRange(curveContour3D3.GeometryModel.Instances.ToArray<Matrix>());
 																				list2.Add(new Matrix3D(1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, this.GetOffsetX() + subOffset.X, this.GetOffsetY() + subOffset.Y, this.GetOffsetZ() + subOffset.Z, 1.0).ToMatrix());
 																				curveContour3D3.GeometryModel.Instances = list2.ToArray();
+																				this.treeView1.Nodes[0].Nodes[j].Matrixs.Add(list2[list2.Count - 1]);
 																				for (int num5 = 0; num5 < curveContour3D3.Points.Count; num5++)
 																				{
 																					curveContour3D3.Points[num5].MovePoint.Instances = list2.ToArray();
@@ -1025,10 +1027,11 @@ namespace PLC.Dispensing.Dis
 																					pointContour3D6.MainIndex = j;
 																					bool flag96 = auxiliaryNum == 0;
 																					// Height-check points keep their instances directly
-																					// on MovePoint, and their Matrixs list is not
-																					// cleared on the first visit.
+																					// on MovePoint, and also collect them in their
+																					// Matrixs list, cleared on the first visit.
 																					if (flag96)
 																					{
+																						this.treeView1.Nodes[0].Nodes[j].Matrixs.Clear();
 																						pointContour3D6.Point.X = altimetry.X;
 																						pointContour3D6.Point.Y = altimetry.Y;
 																						pointContour3D6.Point.Z = altimetry.Z;
@@ -1040,6 +1043,7 @@ namespace PLC.Dispensing.Dis
 																							new Matrix3D(1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, this.GetOffsetX() + subOffset.X, this.GetOffsetY() + subOffset.Y, this.GetOffsetZ() + subOffset.Z, 1.0).ToMatrix()
 																						};
 																						pointContour3D6.MovePoint.Instances = list3.ToArray<Matrix>();
+																						this.treeView1.Nodes[0].Nodes[j].Matrixs.AddRange(list3);
 																						a.Overlays.Default.AddPoint(pointContour3D6, global::System.Windows.Media.Colors.DeepSkyBlue);
 																						bool flag97 = j == this.SelectionPosition;
 																						if (flag97)
@@ -1064,6 +1068,7 @@ namespace PLC.Dispensing.Dis
 																							list4.AddRange(pointContour3D6.MovePoint.Instances.ToArray<Matrix>());
 																							list4.Add(new Matrix3D(1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, 0.0, 0.0, 0.0, 1.0, 0.0, this.GetOffsetX() + subOffset.X, this.GetOffsetY() + subOffset.Y, this.GetOffsetZ() + subOffset.Z, 1.0).ToMatrix());
 																							pointContour3D6.MovePoint.Instances = list4.ToArray();
+																							this.treeView1.Nodes[0].Nodes[j].Matrixs.Add(list4[list4.Count - 1]);
 																						}
 																					}
 																					this.treeView1.Nodes[0].Nodes[j].AuxiliaryNum++;
