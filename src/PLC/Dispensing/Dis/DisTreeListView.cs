@@ -366,8 +366,8 @@ namespace PLC.Dispensing.Dis
                     double d = NumPad.NumOutput;
 
                     // The new value is written back in the node's original type. Integer types are
-                    // rescaled, so 12.34 with DecimalPlaces 2 becomes 1234. The cast truncates
-                    // instead of rounding, and values outside the type's range are not checked
+                    // rescaled, so 12.34 with DecimalPlaces 2 becomes 1234. The scaled value is
+                    // rounded before the cast, and values outside the type's range are not checked
                     // here.
                     if (obj.Value is double)
                     {
@@ -379,35 +379,35 @@ namespace PLC.Dispensing.Dis
                     }
                     else if (obj.Value is long)
                     {
-                        obj.Value = (long)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (long)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is ulong)
                     {
-                        obj.Value = (ulong)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (ulong)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is int)
                     {
-                        obj.Value = (int)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (int)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is uint)
                     {
-                        obj.Value = (uint)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (uint)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is Int16)
                     {
-                        obj.Value = (Int16)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (Int16)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is UInt16)
                     {
-                        obj.Value = (UInt16)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (UInt16)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is sbyte)
                     {
-                        obj.Value = (sbyte)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (sbyte)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
                     else if (obj.Value is byte)
                     {
-                        obj.Value = (byte)(d * Math.Pow(10, obj.DecimalPlaces));
+                        obj.Value = (byte)Math.Round(d * Math.Pow(10, obj.DecimalPlaces));
                     }
 
                     string s = obj.Name;
