@@ -440,7 +440,7 @@ namespace PLC.Dispensing.Dis
                         System.Math.Round(this.Y, 3),
                         System.Math.Round(this.Z, 3)
                     });
-                    string text = string.Format("({0}, {1})→({2}, {3})", new object[]
+                    string text = string.Format("{0} ({1}, {2})→({3}, {4})", new object[]
                     {
                         new PLC.Control.Main.Language.Message("StarEndCen", "CenPosition", "Arc的起-终-圆心点", "Arc的起-终-圆心点", "Arc start - end - circle center").String,
                         System.Math.Round(this.X, 3),
