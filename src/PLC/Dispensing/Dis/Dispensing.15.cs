@@ -410,7 +410,7 @@ namespace PLC.Dispensing.Dis
 								}
 							}
 						}
-						else if (Dis.ValveSelect.Num < Dis.Valve.Count)
+						else if (ActuateNum < Dis.Valve.Count)
 						{
 							YK_Y yK_Y2 = Dis.Valve[ActuateNum] as YK_Y;
 							if (yK_Y2 != null)
