@@ -234,6 +234,12 @@ public partial class Dispensing : DispensingEx
 				item.C = 0.0;
 				that.Conti_Line(item, End: false, (uint)index);
 			}
+			else
+			{
+				that.m_DJ_Position.Position.X = End.X;
+				that.m_DJ_Position.Position.Y = End.Y;
+				that.m_DJ_Position.Position.Z = End.Z;
+			}
 			// The capture pass runs at LineSpeed, not MoveSpeed. With LineSpeed 25 and MaxSpeed
 			// 400 the pass runs at 100.
 			that.m_DJ_Position.Vel = that.DJINIT.LineSpeed * that.DJINIT.MaxSpeed / 100.0;
@@ -243,7 +249,7 @@ public partial class Dispensing : DispensingEx
 			that.m_DJ_Position.B = 0.0;
 			that.m_DJ_Position.C = 0.0;
 			// If the approach was skipped, item is still default here. The step then pairs an
-			// empty start with the last written m_DJ_Position.
+			// empty start with this command's End.
 			that.CurrentStep = new Dispensing.Step_Line_XY(item, that.m_DJ_Position);
 			// The approach and the pass are both queued with End false and the same index, so the
 			// continuous path is not closed by this command.
