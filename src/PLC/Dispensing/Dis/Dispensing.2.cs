@@ -227,13 +227,13 @@ namespace PLC.Dispensing.Dis
             }                                                                                         
            
             // Layouts with rotary axes read the group position from Axis_to_Coord, not from the
-            // raw axes. The XYZ case leaves GroupPositionZ unchanged.
+            // raw axes. The XYZ case reads X, Y and Z from the raw axes.
             switch ((TableMode)base.Mode)
             {
                 case TableMode.XYZ:
                     this.GroupPositionX = this.AxisX.Position;
                     this.GroupPositionY = this.AxisY.Position;
-
+                    this.GroupPositionZ = this.AxisZ.Position;
                     break;
                 case TableMode.XYZR:
                     {
