@@ -134,7 +134,7 @@ namespace PLC.Dispensing.Dis
                 }
                 else
                 {
-                    switch (Mode)
+                    switch (DJ.Mode)
                     {
                         case Dispensing.ArrayMode.XY_Sort:
                             // The position uses the same column the scan used, so on odd bow rows
@@ -142,7 +142,7 @@ namespace PLC.Dispensing.Dis
                             // column 2, row 1, not mirrored. This gives X = 20, Y = 5, plus that
                             // cell's entry in Offset. Z is Z_Offset times the layer counter plus
                             // the cell's Z.
-                            if (DJ.Xc5VSOmDfY % 2 == 0 || !IsBowShape)
+                            if (DJ.Xc5VSOmDfY % 2 == 0 || !DJ.IsBowShape)
                             {
                                 DJ.A9cVPdAx31.X = DJ.X_Offset.X * DJ.lcpVNP3nPJ + DJ.Y_Offset.X * DJ.Xc5VSOmDfY + DJ.Offset[DJ.lcpVNP3nPJ, DJ.Xc5VSOmDfY].X;
                                 DJ.A9cVPdAx31.Y = DJ.Y_Offset.Y * DJ.Xc5VSOmDfY + DJ.X_Offset.Y * DJ.lcpVNP3nPJ + DJ.Offset[DJ.lcpVNP3nPJ, DJ.Xc5VSOmDfY].Y;
@@ -159,7 +159,7 @@ namespace PLC.Dispensing.Dis
                             }
                             break;
                         case Dispensing.ArrayMode.YX_Sort:
-                            if (DJ.lcpVNP3nPJ % 2 == 0 || !IsBowShape)
+                            if (DJ.lcpVNP3nPJ % 2 == 0 || !DJ.IsBowShape)
                             {
                                 DJ.A9cVPdAx31.Y = DJ.Y_Offset.Y * DJ.Xc5VSOmDfY + DJ.X_Offset.Y * DJ.lcpVNP3nPJ + DJ.Offset[DJ.lcpVNP3nPJ, DJ.Xc5VSOmDfY].Y;
                                 DJ.A9cVPdAx31.X = DJ.X_Offset.X * DJ.lcpVNP3nPJ + DJ.Y_Offset.X * DJ.Xc5VSOmDfY + DJ.Offset[DJ.lcpVNP3nPJ, DJ.Xc5VSOmDfY].X;
