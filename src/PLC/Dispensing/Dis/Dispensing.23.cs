@@ -279,9 +279,8 @@ namespace PLC.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal readonly void Execute(ref int index, Dispensing dis)
             {
-                // Zero is also treated as no active call, so a call placed at index 0 would not
-                // return.
-                if (dis.lGB9Gnwmvq > 0)
+                // Any slot of zero or more marks an active call, including one placed at index 0.
+                if (dis.lGB9Gnwmvq >= 0)
                 {
                     dis.xPX9Mrhh1L.X = 0;
                     dis.xPX9Mrhh1L.Y = 0;
