@@ -755,6 +755,7 @@ namespace PLC.Dispensing.Dis
 				{
 					// The target is cleared before the add, so the copy replaces its rows instead
 					// of adding duplicates next to them.
+					List<PLC.Dispensing.Main.Dis_row> target_row = Dispensing.Dis_db.Find(TargetProductID);
 					Dispensing.Dis_db.Del(TargetProductID);
 					for (int i = 0; i < dis_row.Count; i++)
 					{
@@ -762,7 +763,17 @@ namespace PLC.Dispensing.Dis
 						// target ID. Group and number values are carried over unchanged.
 						dis_row[i].ProductID = TargetProductID;
 					}
-					Dispensing.Dis_db.AddRange(dis_row);
+					try
+					{
+						Dispensing.Dis_db.AddRange(dis_row);
+					}
+					catch (Exception)
+					{
+						// A failed add puts the target's previous rows back.
+						Dispensing.Dis_db.Del(TargetProductID);
+						Dispensing.Dis_db.AddRange(target_row);
+						throw;
+					}
 				}
 				return;
 			}
