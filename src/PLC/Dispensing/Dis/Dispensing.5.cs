@@ -842,11 +842,11 @@ namespace PLC.Dispensing.Dis
                     if (S[3] && DisBase.Bit_Base[GroupIndex].Busy && (!Camera.Cam.Busy(CameraNum)))
                     {
                         #region Arrangement
-                        // Automatic arrangement is used only when the camera found at least
-                        // FindCount results. Fewer results fall through to manual input when
+                        // Automatic arrangement is used only when the camera found at least one
+                        // result and at least FindCount results. Fewer results fall through to manual input when
                         // FindCount is 1 or more, or to the not-found alarm when FindCount is 0 or
                         // less.
-                        if (Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count >= CurrentVision.FindCount)
+                        if (Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0 && Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count >= CurrentVision.FindCount)
                         {
                             List<Main.Camera.Arrangement.Point2f> points = new List<Main.Camera.Arrangement.Point2f>();
                             Main.Camera.Arrangement.Direction direction; Main.Camera.Arrangement.Pathpara pathpara;
