@@ -28,7 +28,7 @@ namespace PLC.Dispensing.DisArc
                 if (Data == null) Data = new int[10];
                 // The header text shows T_Num, not Num, so two steps using the same image slot can
                 // still be told apart by their image ID.
-                var D = new TreeListNode("AOI", string.Format("#{0} {1} X:{2} Y:{3} Z:{4}",
+                var D = new TreeListNode("AOI", string.Format("#{0} {1} {2} X:{3} Y:{4} Z:{5}",
                     CmdMessages.String[6], new Message(
 
                         "相机抓拍AOI指令。当DRC/PRC设置为移动时。", "與PRC/DRC 設定為移動時",
