@@ -96,9 +96,9 @@ namespace PLC.Dispensing.DisArc
             }
             internal readonly unsafe bool ExeAction(DispensingArc Dis)
             {
-                // Refuses a negative Num or an empty action list; Num is not checked against
+                // Refuses a negative Num, an empty action list, or a Num at or above
                 // Count.
-                if (this.Num < 0 || Dis.Action.Count <= 0) return false;
+                if (this.Num < 0 || Dis.Action.Count <= 0 || this.Num >= Dis.Action.Count) return false;
 
                 // The action index is written into ActAOI, the same field the AOI step uses.
                 Dis.ActAOI = this.Num;
