@@ -108,7 +108,7 @@ namespace PLC.Dispensing.DisArc
 			p基准A1.WAddr = Dis.基准X.Addr.Addr;
 			p基准A1.RAddr = Dis.基准Y.Addr.Addr;
 			Dis.GoX = new BoolClass(PLC.Data.PLC.WXBase, YK_Controler.DisBase.Bit_Base[GroupIndex].AddrWX + 0.02);
-			Dis.GoY = new BoolClass(PLC.Data.PLC.WXBase, YK_Controler.DisBase.Bit_Base[GroupIndex].AddrWX + 0.02);
+			Dis.GoY = new BoolClass(PLC.Data.PLC.WYBase, YK_Controler.DisBase.Bit_Base[GroupIndex].AddrWX + 0.02);
 			pGo.WAddr = Dis.GoX.Addr.Addr;
 			pGo.RAddr = Dis.GoY.Addr.Addr;
 			Dis.擦胶气缸X = new BoolClass(PLC.Data.PLC.WXBase, YK_Controler.DisBase.Bit_Base[GroupIndex].AddrWX + 0.03);
