@@ -37,10 +37,10 @@ namespace PLC.Dispensing.DisArc
             if (!DesignMode)
             {
                 //相机控制
-                if (Camera.Cam != null)
+                if (Camera.Cam != null && c_NdividualImage1.TextStr > 0)
                 {
-                    // Unlike SetTrigger_Click, this handler does not check that TextStr is above
-                    // zero, so a TextStr of zero indexes visionOperates at -1.
+                    // Like SetTrigger_Click, this handler requires TextStr above zero before
+                    // indexing visionOperates.
                     Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool = !Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
                     uTKh5n9W7M.Checked = Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
                 }
@@ -86,7 +86,7 @@ namespace PLC.Dispensing.DisArc
             if (!DesignMode)
             {
                 //相机控制
-                if (Camera.Cam != null)
+                if (Camera.Cam != null && c_NdividualImage1.TextStr > 0)
                 {
                     // Copies the camera's Cambool onto the checkbox on every tick, so the checkbox
                     // follows changes made outside this panel.
