@@ -163,7 +163,7 @@ namespace PLC.Dispensing.DisArc
             if (rCmf5Ci6uM.Count > 0 && SelectionPosition >= 0)
             {
                 Undo(treeView1);
-                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, rCmf5Ci6uM.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, rCmf5Ci6uM.Select(n => (TreeListNode)n.Clone()).ToArray());
                 Base.AddLog(string.Format("{0} {1} 位置 : {2} {3} {4} ", Base.LoginName, LogName, SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name));
             }
         }
@@ -248,13 +248,13 @@ namespace PLC.Dispensing.DisArc
                 Undo(treeView1);
                 int x = SelectionPosition;
                 treeView1.Nodes[0].Nodes.RemoveAt(x);
-                treeView1.Nodes[0].Nodes.InsertRange(x, rCmf5Ci6uM.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(x, rCmf5Ci6uM.Select(n => (TreeListNode)n.Clone()).ToArray());
                 Base.AddLog(string.Format("{0} {1} 位置 : {2} {3} {4} ", Base.LoginName, LogName, x, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[x].Name));
             }
             else
             {
                 Undo(treeView1);
-                treeView1.Nodes[0].Nodes.AddRange(rCmf5Ci6uM.ToArray());
+                treeView1.Nodes[0].Nodes.AddRange(rCmf5Ci6uM.Select(n => (TreeListNode)n.Clone()).ToArray());
                 Base.AddLog(string.Format("{0} {1} 位置 : {2} {3} {4} ", Base.LoginName, LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
             }
 
