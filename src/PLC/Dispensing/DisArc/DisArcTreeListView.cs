@@ -180,35 +180,35 @@ namespace PLC.Dispensing.DisArc
                         {
                             // This reverses the display scaling. For example, 12.34 with
                             // DecimalPlaces 2 is multiplied by 100 to store about 1234.
-                            node.Value = (Int64)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (Int64)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is UInt64)
                         {
-                            node.Value = (UInt64)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (UInt64)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is int)
                         {
-                            node.Value = (int)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (int)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is UInt32)
                         {
-                            node.Value = (UInt32)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (UInt32)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is Int16)
                         {
-                            node.Value = (Int16)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (Int16)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is UInt16)
                         {
-                            node.Value = (UInt16)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (UInt16)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is sbyte)
                         {
-                            node.Value = (sbyte)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (sbyte)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
                         else if (node.Value is byte)
                         {
-                            node.Value = (byte)(num * (Math.Pow(10, node.DecimalPlaces)));
+                            node.Value = (byte)Math.Round(num * (Math.Pow(10, node.DecimalPlaces)));
                         }
 
                         string name = node.Name;
