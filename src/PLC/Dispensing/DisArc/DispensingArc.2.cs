@@ -354,6 +354,7 @@ namespace PLC.Dispensing.DisArc
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -447,6 +448,7 @@ namespace PLC.Dispensing.DisArc
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -455,8 +457,7 @@ namespace PLC.Dispensing.DisArc
                 DispensingArc.uMnRJdOq1r.ReleaseMutex();
             }
 
-            // When no row is found or an exception occurs, the result is an empty list (or a
-            // partly filled one), never null.
+            // When no row is found, the result is an empty list, never null.
             return w0;
         }
 
@@ -549,6 +550,12 @@ namespace PLC.Dispensing.DisArc
             {
                 // 读取数据库中的点胶程序
                 this.Read_db(false);
+
+                // The stored program was not loaded, so nothing is started.
+                if (base.UpDate)
+                {
+                    return false;
+                }
 
                 // 更新当前位置信息
                 this.XN9R3Mlo98.X = this.OriginPos->X;
