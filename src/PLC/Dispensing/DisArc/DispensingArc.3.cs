@@ -214,6 +214,7 @@ namespace PLC.Dispensing.DisArc
                             while (YKM.YK_Controler.DisBase.Bit_Base[(int)GroupIndex].Busy && YKM.YK_Controler.DisBase.Bit_Base[(int)GroupIndex].GroupStatus.buffer_idel < 100)
                             {
                                 System.Threading.Thread.Sleep(100);
+                                GetState();
                             }
                         }
                         // After the queueing loop, motion still sitting in the buffer is started
