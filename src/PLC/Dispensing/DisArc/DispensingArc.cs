@@ -387,10 +387,10 @@ namespace PLC.Dispensing.DisArc
 
             set
             {
-                // Stopping only acts while the work thread is alive. The bit flags are cleared
-                // before the group stop so a pending RunEn cannot restart it. Setting true does
-                // nothing.
-                if (workThread != null && value == false && workThread.IsAlive)
+                // Stopping only acts while the work thread is alive or the controller reports the
+                // group busy. The bit flags are cleared before the group stop so a pending RunEn
+                // cannot restart it. Setting true does nothing.
+                if (workThread != null && value == false && (workThread.IsAlive || YK_Controler.DisBase.Bit_Base[(int)GroupIndex].Busy))
                 {
                     YK_Controler.DisBase.Bit_Base[(int)GroupIndex].Busy = false;
                     YK_Controler.DisBase.Bit_Base[(int)GroupIndex].RunEn = false;
