@@ -307,6 +307,7 @@ namespace PLC.Dispensing.Kuka
 				  TreeListNode yAxisNode = pioNode.Nodes.Find(IsYAxisNode);
 				  yAxisNode.Value = (double)yAxisNode.Value + (batchChangeForm.Value);
 				  this.treeView1.RefreshObject(yAxisNode);
+				  this.treeView1.OnNodeValueChanged(yAxisNode);
 				}
 			  }
 
@@ -450,6 +451,7 @@ namespace PLC.Dispensing.Kuka
 				  TreeListNode zAxisNode = pioNode.Nodes.Find(IsZAxisNode);
 				  zAxisNode.Value = (double)zAxisNode.Value + (batchChangeForm.Value);
 				  this.treeView1.RefreshObject(zAxisNode);
+				  this.treeView1.OnNodeValueChanged(zAxisNode);
 				}
 			  }
 
@@ -522,6 +524,10 @@ namespace PLC.Dispensing.Kuka
 				foreach (var circleNode in circleNodes)
 				{
 				  TreeListNode zAxisNode = circleNode.Nodes.Find(IsZAxisNode);
+				  zAxisNode.Value = (double)zAxisNode.Value + (batchChangeForm.Value);
+				  this.treeView1.RefreshObject(zAxisNode);
+				  this.treeView1.OnNodeValueChanged(zAxisNode);
+				  zAxisNode = circleNode.Nodes.Find(IsSubPointNode).Nodes.Find(IsZAxisNode);
 				  zAxisNode.Value = (double)zAxisNode.Value + (batchChangeForm.Value);
 				  this.treeView1.RefreshObject(zAxisNode);
 				  this.treeView1.OnNodeValueChanged(zAxisNode);
