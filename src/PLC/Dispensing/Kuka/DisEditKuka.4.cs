@@ -379,7 +379,7 @@ namespace PLC.Dispensing.Kuka
             r5SKkZTnwJ(treeView1);
             // The copied nodes go in as a block directly after the selected row, keeping their
             // copy order.
-            treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, jtcAOYwLy2.ToArray());
+            treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, jtcAOYwLy2.Select(n => (TreeListNode)n.Clone()).ToArray());
             // Unlike single inserts, this log records SelectionPosition, the row the block was
             // pasted after, not the first pasted node.
             Base.AddLog(string.Format("[{0}][{1}] 插入点 {2} 位置行{3}{4}", Base.LoginName, LogName, SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name));
