@@ -989,6 +989,10 @@ namespace PLC.Dispensing.Kuka
 					for (int i = 0; i < this.commandItems.Count; i++)
 					{
 						object item = this.commandItems[i];
+						if (this.treeView1.Nodes[0].Nodes[i].Tag == null || this.treeView1.Nodes[0].Nodes[i].Matrixs == null)
+						{
+							continue;
+						}
 						PointContour3D pointContour3D;
 						LineContour3D lineContour3D;
 						PolylineContour3D polylineContour3D;
