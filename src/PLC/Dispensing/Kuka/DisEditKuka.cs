@@ -319,7 +319,7 @@ public partial class DisEditKuka : UserControl
 		toolStrip5.Renderer = new CustomStripRenderer();
 		base.Disposed += DisEditKuka_Disposed;
 		// These are static events, so each instance stays referenced by BaseTheme, Language and
-		// Base until it unsubscribes. The Disposed handler below is empty and detaches nothing.
+		// Base until it unsubscribes. The Disposed handler below detaches them.
 		BaseTheme.ThemeChage += BaseTheme_ThemeChage;
 		Language.FormLanguageChange += Language_FormLanguageChange;
 		// After a product is loaded the tree is reloaded with Read_db, but only once Dis has been
@@ -410,6 +410,9 @@ public partial class DisEditKuka : UserControl
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void DisEditKuka_Disposed(object sender, EventArgs e)
 	{
+		BaseTheme.ThemeChage -= BaseTheme_ThemeChage;
+		Language.FormLanguageChange -= Language_FormLanguageChange;
+		Base.LoadProductAfter -= Base_LoadProductAfter;
 	}
 
 	[Browsable(true)]
