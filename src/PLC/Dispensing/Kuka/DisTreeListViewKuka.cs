@@ -312,8 +312,8 @@ namespace PLC.Dispensing.Kuka
                         this.DisEdit.BackupForShowAndRecover(this);
                         var val = Main.Base.NumPad.NumOutput;
                         // The stored type is kept. Integers are scaled back, so entering 12.35
-                        // with DecimalPlaces 2 stores 1235. The numeric cast drops any fraction
-                        // left beyond DecimalPlaces.
+                        // with DecimalPlaces 2 stores 1235. Any fraction left beyond
+                        // DecimalPlaces is rounded to the nearest integer.
                         if (((TreeListNode)e.Item.RowObject).Value is double)
                         {
                             ((TreeListNode)e.Item.RowObject).Value = val;
@@ -325,42 +325,42 @@ namespace PLC.Dispensing.Kuka
                         else if (((TreeListNode)e.Item.RowObject).Value is long)
                         {
                             ((TreeListNode)e.Item.RowObject).Value =
-                                (long)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                (long)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is ulong)
                         {
                             ((TreeListNode)e.Item.RowObject).Value =
-                                (ulong)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                (ulong)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is int)
                         {
                             ((TreeListNode)e.Item.RowObject).Value =
-                                (int)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                (int)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is uint)
                         {
                             ((TreeListNode)e.Item.RowObject).Value =
-                                (uint)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                (uint)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is short)
                         {
                             ((TreeListNode)e.Item.RowObject).Value =
-                                (short)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                (short)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is ushort)
                         {
                             ((TreeListNode)e.Item.RowObject).Value
-                                = (ushort)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                = (ushort)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is sbyte)
                         {
                             ((TreeListNode)e.Item.RowObject).Value
-                                = (sbyte)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                = (sbyte)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
                         else if (((TreeListNode)e.Item.RowObject).Value is byte)
                         {
                             ((TreeListNode)e.Item.RowObject).Value
-                                = (byte)(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
+                                = (byte)Math.Round(val * Math.Pow(10, ((TreeListNode)e.Item.RowObject).DecimalPlaces));
                         }
 
                         var numname = ((TreeListNode)e.Item.RowObject).Name;
