@@ -454,9 +454,12 @@ namespace PLC.Dispensing.Kuka
                                 break;
                         }
                     }
-                    // At least one point must have been read. The title shows the last point of
-                    // the chain.
-                    Node.Text = string.Format(CmdMessages.String[37], CmdMessages.String[39] + CmdMessages.String[6] + CmdMessages.String[40], Math.Round(Position[Position.Count - 1].X, 2), Math.Round(Position[Position.Count - 1].Y, 2), Math.Round(Position[Position.Count - 1].Z, 2));
+                    // The title is updated only when at least one point has been read. It shows
+                    // the last point of the chain.
+                    if (Position.Count > 0)
+                    {
+                        Node.Text = string.Format(CmdMessages.String[37], CmdMessages.String[39] + CmdMessages.String[6] + CmdMessages.String[40], Math.Round(Position[Position.Count - 1].X, 2), Math.Round(Position[Position.Count - 1].Y, 2), Math.Round(Position[Position.Count - 1].Z, 2));
+                    }
                     for (int i = 0; i < Position.Count; i++)
                     {
                         // This assumes the point collection is Nodes[0] and that its children are
