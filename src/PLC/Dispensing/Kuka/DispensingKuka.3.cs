@@ -252,8 +252,9 @@ namespace PLC.Dispensing.Kuka
                 var list = Dis_db.Find(SourceProductID);
                 if (list.Count > 0)
                 {
-                    // Deleting the target rows first means a failure in AddRange leaves the target
-                    // empty, and the catch below hides that.
+                    // The target rows are deleted first, so they are kept aside and put back if
+                    // AddRange fails, and the failure is passed on to the caller.
+                    var backup = Dis_db.Find(TargetProductID);
                     Dis_db.Del(TargetProductID);
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -261,10 +262,19 @@ namespace PLC.Dispensing.Kuka
                         // target's rows.
                         list[i].ProductID = TargetProductID;
                     }
-                    Dis_db.AddRange(list);
+                    try
+                    {
+                        Dis_db.AddRange(list);
+                    }
+                    catch (Exception)
+                    {
+                        Dis_db.Del(TargetProductID);
+                        Dis_db.AddRange(backup);
+                        throw;
+                    }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             finally { Dis_Mutex.ReleaseMutex(); }
         }
 
