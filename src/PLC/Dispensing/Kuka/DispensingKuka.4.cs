@@ -280,9 +280,9 @@ namespace PLC.Dispensing.Kuka
                 }
 
                 eTgT2ZhvEA.Add("LIN " + EndDot.XYZABC_ToString(this, ReverseAB) + " C_DIS");
-                // EndDelay / 1000 is integer division: 1500 writes WAIT SEC 1, and a delay from 1
-                // to 999 writes WAIT SEC 0.
-                if (EndDelay > 0) eTgT2ZhvEA.Add(string.Format("WAIT SEC {0:d}", EndDelay / 1000));
+                // EndDelay is converted from milliseconds to seconds: 1500 writes WAIT SEC 1.500, and
+                // 250 writes WAIT SEC 0.250.
+                if (EndDelay > 0) eTgT2ZhvEA.Add(string.Format("WAIT SEC {0:f3}", EndDelay / 1000.0));
             }
 
             // The end point becomes the next start point for every file type, not only Dis.
