@@ -301,7 +301,7 @@ namespace PLC.Dispensing.Kuka
                                 // This branch covers the wrap case. For example, a start C of 350
                                 // and an end C of 10 give -340. Then 360 + (-340) = 20 degrees is
                                 // split across Count steps instead of -340.
-                                StepC = (360.0 + StepC) / Count;
+                                StepC = (StepC > 0.0 ? StepC - 360.0 : 360.0 + StepC) / Count;
                             }
                             for (int I = 1; I <= Count; I++)
                             {
@@ -492,9 +492,12 @@ namespace PLC.Dispensing.Kuka
                                 break;
                         }
                     }
-                    // The title shows the last point, so at least one point must have been read
+                    // The title shows the last point, when at least one point was read
                     // here.
-                    Node.Text = string.Format(Val.FormatString_3, Language.Val.String[13] + CmdMessages.String[11] + Language.Val.String[12], Math.Round(this.Position[this.Position.Count - 1].X, 2), Math.Round(this.Position[this.Position.Count - 1].Y, 2), Math.Round(this.Position[this.Position.Count - 1].Z, 2));
+                    if (this.Position.Count > 0)
+                    {
+                        Node.Text = string.Format(Val.FormatString_3, Language.Val.String[13] + CmdMessages.String[11] + Language.Val.String[12], Math.Round(this.Position[this.Position.Count - 1].X, 2), Math.Round(this.Position[this.Position.Count - 1].Y, 2), Math.Round(this.Position[this.Position.Count - 1].Z, 2));
+                    }
                     for (int I = 0; I < this.Position.Count; I++)
                     {
                         // Captions are written into Nodes[0] by index. The point group must be the
