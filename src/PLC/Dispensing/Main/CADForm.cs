@@ -450,10 +450,9 @@ namespace PLC.Dispensing.Main
                             // this case needs at least one sampled point.
                             oval.Center.X = (float)((dl.Entities[k].center.X + Report.X + (double)(double)this.numericUpDown1.Value) * w);
                             oval.Center.Y = (float)((-dl.Entities[k].center.Y + Report.Y + (double)(double)this.numericUpDown2.Value) * w);
-                            // Width and height are derived with the same offset terms as
-                            // positions. The height expression starts from a negated diameter.
-                            oval.Width = (float)((dl.Entities[k].radius * 2 + Report.X + (double)(double)this.numericUpDown1.Value) * w);
-                            oval.Height = (float)((-dl.Entities[k].radius * 2 + Report.Y + (double)(double)this.numericUpDown2.Value) * w);
+                            // Width and height are the circle's diameter, scaled by w.
+                            oval.Width = (float)(dl.Entities[k].radius * 2 * w);
+                            oval.Height = (float)(dl.Entities[k].radius * 2 * w);
                             PointContour point = new PointContour()
                             {
                                 X = (float)((dl.Entities[k].points[0].X + Report.X + (double)(double)this.numericUpDown1.Value) * w),
@@ -1043,6 +1042,17 @@ namespace PLC.Dispensing.Main
             // but during a colour toggle it is true, so this can fire the direction handler while
             // list_start is still populated.
             comboBox5.SelectedIndex = 0;
+            for (int i = 0; i < list_start.Count && i < dxfentities.Count; i++)
+            {
+                if (list_start[i] != 0)
+                {
+                    dxfentities[i].Entities.Reverse();
+                    for (int k = 0; k < dxfentities[i].Entities.Count; k++)
+                    {
+                        dxfentities[i].Entities[k].points.Reverse();
+                    }
+                }
+            }
             // list, list_start and list_entity stay parallel to dxfentities. For each kept group
             // they hold the start entity, the chosen direction and the output order slot.
             list.Clear();
@@ -1050,8 +1060,8 @@ namespace PLC.Dispensing.Main
             list_entity.Clear();
             dxfentities.Clear();
             // Works on a copy of the parsed list, so switching colours off and on again can bring
-            // groups back. The group objects themselves are shared, so a direction reversal
-            // persists in dXFEntities too.
+            // groups back. The group objects themselves are shared, so direction reversals are
+            // undone above before the lists are reset.
             dxfentities.AddRange(dXFEntities);
             list.Clear();
             //第一步插入LAYER
@@ -1062,10 +1072,12 @@ namespace PLC.Dispensing.Main
             {
                 for (int i = 0; i < dxfentities.Count; i++)
                 {
-                    // Groups with no entities stay in dxfentities but get no combo item or list
-                    // entries. Indices after them can then differ from the list positions.
+                    // Groups with no entities are removed, so indices stay aligned with the list
+                    // positions.
                     if (dxfentities[i].Entities.Count <= 0)
                     {
+                        dxfentities.RemoveAt(i);
+                        i--;
                         continue;
                     }
                     // Filtering looks only at the first entity's colour. Checks run in the order
@@ -1513,18 +1525,18 @@ namespace PLC.Dispensing.Main
                             }
                             c = j;
                         }
-                        // Entities are read from dxfentities[i] while the start index and order
-                        // use e, the group assigned slot i.
-                        DXFWork.Type dXFType = dxfentities[i].Entities[c].type;
+                        // Entities, the start index and the order all use e, the group assigned
+                        // slot i.
+                        DXFWork.Type dXFType = dxfentities[e].Entities[c].type;
                         switch (dXFType)
                         {
                             case Garretor.DXFParser.DXFWork.Type.LINE:
-                                if ((j == 0 && dxfentities[i].IsClose) || (j == list[e] && !dxfentities[i].IsClose))
+                                if ((j == 0 && dxfentities[e].IsClose) || (j == list[e] && !dxfentities[e].IsClose))
                                 {
                                     //取料起点
                                     DJStart.Init();
-                                    DJStart.X = dxfentities[i].Entities[c].points[0].X + (double)numericUpDown1.Value;
-                                    DJStart.Y = -dxfentities[i].Entities[c].points[0].Y + (double)numericUpDown2.Value;
+                                    DJStart.X = dxfentities[e].Entities[c].points[0].X + (double)numericUpDown1.Value;
+                                    DJStart.Y = -dxfentities[e].Entities[c].points[0].Y + (double)numericUpDown2.Value;
                                     DJStart.Delay = 50;
                                     Result.Add(DJStart.ToNode(disEdit.Dis));
                                     //绘画
@@ -1533,8 +1545,8 @@ namespace PLC.Dispensing.Main
                                     Result.Add(Atv.ToNode(disEdit.Dis));
                                 }
                                 //直线生成+
-                                Fjl.X = dxfentities[i].Entities[c].points[1].X + (double)numericUpDown1.Value;
-                                Fjl.Y = -dxfentities[i].Entities[c].points[1].Y + (double)numericUpDown2.Value;
+                                Fjl.X = dxfentities[e].Entities[c].points[1].X + (double)numericUpDown1.Value;
+                                Fjl.Y = -dxfentities[e].Entities[c].points[1].Y + (double)numericUpDown2.Value;
                                 // Smooth is set on every motion command this builder emits.
                                 Fjl.Smooth = true;
                                 Result.Add(Fjl.ToNode(disEdit.Dis));
@@ -1542,11 +1554,11 @@ namespace PLC.Dispensing.Main
                             case Garretor.DXFParser.DXFWork.Type.CIRCLE:
                                 // A circle here becomes a centred arc from points[0] around the
                                 // centre, so at least one sampled point is needed.
-                                if ((j == 0 && dxfentities[i].IsClose) || (j == list[e] && !dxfentities[i].IsClose))
+                                if ((j == 0 && dxfentities[e].IsClose) || (j == list[e] && !dxfentities[e].IsClose))
                                 {
                                     //取料起点
-                                    DJStart.X = dxfentities[i].Entities[c].points[0].X + (double)numericUpDown1.Value;
-                                    DJStart.Y = -dxfentities[i].Entities[c].points[0].Y + (double)numericUpDown2.Value;
+                                    DJStart.X = dxfentities[e].Entities[c].points[0].X + (double)numericUpDown1.Value;
+                                    DJStart.Y = -dxfentities[e].Entities[c].points[0].Y + (double)numericUpDown2.Value;
                                     DJStart.Delay = 50;
                                     Result.Add(DJStart.ToNode(disEdit.Dis));
                                     //绘画
@@ -1556,20 +1568,20 @@ namespace PLC.Dispensing.Main
 
                                 }
                                 Dh2.Init();
-                                Dh2.X = dxfentities[i].Entities[c].points[0].X + (double)numericUpDown1.Value;
-                                Dh2.Y = -dxfentities[i].Entities[c].points[0].Y + (double)numericUpDown2.Value;
-                                Dh2.Cen.X= dxfentities[i].Entities[c].center.X + (double)numericUpDown1.Value;
-                                Dh2.Cen.Y= -dxfentities[i].Entities[c].center.Y + (double)numericUpDown2.Value;
+                                Dh2.X = dxfentities[e].Entities[c].points[0].X + (double)numericUpDown1.Value;
+                                Dh2.Y = -dxfentities[e].Entities[c].points[0].Y + (double)numericUpDown2.Value;
+                                Dh2.Cen.X= dxfentities[e].Entities[c].center.X + (double)numericUpDown1.Value;
+                                Dh2.Cen.Y= -dxfentities[e].Entities[c].center.Y + (double)numericUpDown2.Value;
                                 Dh2.Smooth = true;
                                 Result.Add(Dh2.ToNode(disEdit.Dis));
                                 break;
                             case Garretor.DXFParser.DXFWork.Type.ARC:
-                                if ((j == 0 && dxfentities[i].IsClose) || (j == list[e] && !dxfentities[i].IsClose))
+                                if ((j == 0 && dxfentities[e].IsClose) || (j == list[e] && !dxfentities[e].IsClose))
                                 {
                                     //取料起点
                                     DJStart.Init();
-                                    DJStart.X = dxfentities[i].Entities[c].points[0].X + (double)numericUpDown1.Value;
-                                    DJStart.Y = -dxfentities[i].Entities[c].points[0].Y + (double)numericUpDown2.Value;
+                                    DJStart.X = dxfentities[e].Entities[c].points[0].X + (double)numericUpDown1.Value;
+                                    DJStart.Y = -dxfentities[e].Entities[c].points[0].Y + (double)numericUpDown2.Value;
                                     DJStart.Delay = 50;
                                     Result.Add(DJStart.ToNode(disEdit.Dis));
                                     //绘画
@@ -1578,20 +1590,20 @@ namespace PLC.Dispensing.Main
                                     Result.Add(Atv.ToNode(disEdit.Dis));
                                 }
                                 Dh1.Init();
-                                Dh1.Pass.X = dxfentities[i].Entities[c].points[1].X + (double)numericUpDown1.Value;
-                                Dh1.Pass.Y = -dxfentities[i].Entities[c].points[1].Y + (double)numericUpDown2.Value;
-                                Dh1.X = dxfentities[i].Entities[c].points[2].X + (double)numericUpDown1.Value;
-                                Dh1.Y = -dxfentities[i].Entities[c].points[2].Y + (double)numericUpDown2.Value;
+                                Dh1.Pass.X = dxfentities[e].Entities[c].points[1].X + (double)numericUpDown1.Value;
+                                Dh1.Pass.Y = -dxfentities[e].Entities[c].points[1].Y + (double)numericUpDown2.Value;
+                                Dh1.X = dxfentities[e].Entities[c].points[2].X + (double)numericUpDown1.Value;
+                                Dh1.Y = -dxfentities[e].Entities[c].points[2].Y + (double)numericUpDown2.Value;
                                 Dh1.Smooth = true;
                                 Result.Add(Dh1.ToNode(disEdit.Dis));
                                 break;
                             case Garretor.DXFParser.DXFWork.Type.SPLINE:
-                                if ((j == 0 && dxfentities[i].IsClose) || (j == list[e] && !dxfentities[i].IsClose))
+                                if ((j == 0 && dxfentities[e].IsClose) || (j == list[e] && !dxfentities[e].IsClose))
                                 {
                                     //取料起点
                                     DJStart.Init();
-                                    dXY.X = dxfentities[i].Entities[c].points[0].X + (double)numericUpDown1.Value;
-                                    dXY.Y = -dxfentities[i].Entities[c].points[0].Y + (double)numericUpDown2.Value;
+                                    dXY.X = dxfentities[e].Entities[c].points[0].X + (double)numericUpDown1.Value;
+                                    dXY.Y = -dxfentities[e].Entities[c].points[0].Y + (double)numericUpDown2.Value;
                                     DJStart.X = dXY.X;
                                     DJStart.Y = dXY.Y;
                                     DJStart.Delay = 50;
@@ -1603,10 +1615,10 @@ namespace PLC.Dispensing.Main
                                 }
                                 //曲线
                                 Qx.Init();
-                                for (int k = 1; k < dxfentities[i].Entities[c].points.Count; k++)
+                                for (int k = 1; k < dxfentities[e].Entities[c].points.Count; k++)
                                 {
-                                    dP.X = dxfentities[i].Entities[c].points[k].X + (double)numericUpDown1.Value;
-                                    dP.Y = -dxfentities[i].Entities[c].points[k].Y + (double)numericUpDown2.Value;
+                                    dP.X = dxfentities[e].Entities[c].points[k].X + (double)numericUpDown1.Value;
+                                    dP.Y = -dxfentities[e].Entities[c].points[k].Y + (double)numericUpDown2.Value;
 
                                     // Same spacing rule as the KUKA builder, in drawing units.
                                     if (Calculate.GetDistance(dP, dXY) >= (double)(double)this.numericUpDown3.Value/2)
@@ -1624,11 +1636,11 @@ namespace PLC.Dispensing.Main
                                 break;
                             case Garretor.DXFParser.DXFWork.Type.POLYLINE:
                                 //取料起点
-                                if ((j == 0 && dxfentities[i].IsClose) || (j == list[e] && !dxfentities[i].IsClose))
+                                if ((j == 0 && dxfentities[e].IsClose) || (j == list[e] && !dxfentities[e].IsClose))
                                 {
                                     DJStart.Init();
-                                    DJStart.X = dxfentities[i].Entities[c].points[0].X + (double)numericUpDown1.Value;
-                                    DJStart.Y = -dxfentities[i].Entities[c].points[0].Y + (double)numericUpDown2.Value;
+                                    DJStart.X = dxfentities[e].Entities[c].points[0].X + (double)numericUpDown1.Value;
+                                    DJStart.Y = -dxfentities[e].Entities[c].points[0].Y + (double)numericUpDown2.Value;
                                     DJStart.Delay = 50;
                                     Result.Add(DJStart.ToNode(disEdit.Dis));
                                     //绘画
@@ -1638,10 +1650,10 @@ namespace PLC.Dispensing.Main
 
                                 }
                                 Fjls.Init();
-                                for (int k = 1; k < dxfentities[i].Entities[c].points.Count; k++)
+                                for (int k = 1; k < dxfentities[e].Entities[c].points.Count; k++)
                                 {
-                                    dP.X = dxfentities[i].Entities[c].points[k].X + (double)numericUpDown1.Value;
-                                    dP.Y = -dxfentities[i].Entities[c].points[k].Y + (double)numericUpDown2.Value;
+                                    dP.X = dxfentities[e].Entities[c].points[k].X + (double)numericUpDown1.Value;
+                                    dP.Y = -dxfentities[e].Entities[c].points[k].Y + (double)numericUpDown2.Value;
                                     PLC.Data.Main.BaseStructure.XYZABCPosition Position = new PLC.Data.Main.BaseStructure.XYZABCPosition();
                                     Position.X = dP.X;
                                     Position.Y = dP.Y;
@@ -1741,7 +1753,7 @@ namespace PLC.Dispensing.Main
                 // Wired to comboBox5 (direction). Reversal happens only when the choice differs
                 // from the stored one, so reselecting the same direction does not flip the group
                 // back.
-                if (dxfentities.Count > 0 && list_start[comboBox1.SelectedIndex] != comboBox5.SelectedIndex)
+                if (dxfentities.Count > 0 && comboBox1.SelectedIndex >= 0 && comboBox1.SelectedIndex < dxfentities.Count && list_start[comboBox1.SelectedIndex] != comboBox5.SelectedIndex)
                 {
                     //第一步进行反转
                     dxfentities[comboBox1.SelectedIndex].Entities.Reverse();
