@@ -349,9 +349,19 @@ namespace PLC.Dispensing
             base.ItemActivate += this.ItemActivate;
             this.PreviewKeyDown += this.TreePartView_PreviewKeyDown;
 
-            // This subscription to a static event is never removed here, so the Language event
-            // keeps a reference to the control for as long as it lives.
+            // This subscription to a static event is removed in Dispose, so the Language event
+            // keeps a reference to the control only until it is disposed.
             Language.FormLanguageChange += this.Language_FormLanguageChange;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Language.FormLanguageChange -= this.Language_FormLanguageChange;
+            }
+
+            base.Dispose(disposing);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -603,9 +613,12 @@ namespace PLC.Dispensing
             // The walk climbs through Parent until it meets a command node, so selecting a child
             // row selects its owning command. A command already in the list stops the climb, and
             // Contains keeps one entry when several children of one command are selected.
-            if (node.IsCommand && !this.SelectedNodes.Contains(node))
+            if (node.IsCommand)
             {
-                this.SelectedNodes.Add(node);
+                if (!this.SelectedNodes.Contains(node))
+                {
+                    this.SelectedNodes.Add(node);
+                }
             }
             else
             {
@@ -623,9 +636,12 @@ namespace PLC.Dispensing
         {
             // Same upward walk as for commands, applied to IsMove. A node can land in both lists,
             // or its command and move ancestors can differ.
-            if (node.IsMove && !this.SelectedMoveNodes.Contains(node))
+            if (node.IsMove)
             {
-                this.SelectedMoveNodes.Add(node);
+                if (!this.SelectedMoveNodes.Contains(node))
+                {
+                    this.SelectedMoveNodes.Add(node);
+                }
             }
             else
             {
