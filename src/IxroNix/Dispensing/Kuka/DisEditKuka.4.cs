@@ -251,7 +251,7 @@ namespace IxroNix.Dispensing.Kuka {
             // Inserting needs a non-empty VpglQJ6oEQ and a selected row. The buffered rows go in
             // after the selected row, in buffer order.
             if (VpglQJ6oEQ.Count > 0 && SelectionPosition >= 0) {
-                treeView1.BeginUpdate(); treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, VpglQJ6oEQ.ToArray());
+                treeView1.BeginUpdate(); treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, VpglQJ6oEQ.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                 // The log names the selected row at SelectionPosition, not the inserted rows.
                 Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{SelectionPosition}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[SelectionPosition].Name}指令节点修改");
             }
@@ -326,14 +326,14 @@ namespace IxroNix.Dispensing.Kuka {
                 // rows are inserted at the same index. With rows 0..5, a selection at 3 and two
                 // buffered rows, the old row 3 is gone and the new rows are at 3 and 4.
                 var position = SelectionPosition; treeView1.Nodes[0].Nodes.RemoveAt(position);
-                treeView1.Nodes[0].Nodes.InsertRange(position, VpglQJ6oEQ.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(position, VpglQJ6oEQ.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                 // This runs after the insert, so the name at position belongs to the first pasted
                 // row.
                 Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{position}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[position].Name}指令节点修改");
             } else {
                 treeView1.BeginUpdate();
                 // With no selection, the buffered rows are appended after the last row.
-                treeView1.Nodes[0].Nodes.AddRange(VpglQJ6oEQ.ToArray());
+                treeView1.Nodes[0].Nodes.AddRange(VpglQJ6oEQ.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                 // Count - 1 points at the last appended row. With 6 rows plus 2 pasted, it logs
                 // index 7.
                 Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{treeView1.Nodes[0].Nodes.Count - 1}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name}指令节点修改");
