@@ -82,9 +82,9 @@ namespace IxroNix.Dispensing.Kuka
                                 break;
                         }
                     }
-                    // Reads the last point for the header, so a Curve with an empty Position child
-                    // will throw here.
-                    Node.Text = string.Format("({0}){1}", new object[] { CmdMessages.String[11] + "X:", Math.Round(this.Position[this.Position.Count - 1].X, 2), Math.Round(this.Position[this.Position.Count - 1].Y, 2), Math.Round(this.Position[this.Position.Count - 1].Z, 2) });
+                    // Reads the last point for the header, when at least one point was read.
+                    if (this.Position.Count > 0)
+                        Node.Text = string.Format("({0}){1}", new object[] { CmdMessages.String[11] + "X:", Math.Round(this.Position[this.Position.Count - 1].X, 2), Math.Round(this.Position[this.Position.Count - 1].Y, 2), Math.Round(this.Position[this.Position.Count - 1].Z, 2) });
                     for (int i = 0; i < this.Position.Count; i++)
                     {
                         // Assumes Position is child 0 and that its child order matches the list,
