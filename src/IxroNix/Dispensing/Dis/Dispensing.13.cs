@@ -321,8 +321,10 @@ namespace IxroNix.Dispensing.Dis
                                 break;
                         }
                     }
-                    // The header shows the last point, which is the end of the multi-point move.
-                    Node.Text = string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[6], Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3));
+                    // The header shows the last point, which is the end of the multi-point move,
+                    // when at least one point was read.
+                    if (Position.Count > 0)
+                        Node.Text = string.Format("{0}X:{1}, Y:{2}, Z:{3}", CmdMessages.String[6], Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3));
                     // The point labels are rebuilt from the parsed data. This assumes Dots is the
                     // first child and holds one node per point, as ToNode builds it.
                     for (int i = 0; i < Position.Count; i++)
