@@ -319,7 +319,7 @@ namespace IxroNix.Dispensing.Kuka
 			((ToolStrip)Menu3DObject).Renderer = new CustomProfessionalRenderer();
 			((ToolStrip)toolStrip5).Renderer = new CustomStripRenderer();
 			// These static events hold this control until they are unhooked; the Disposed handler
-			// shown is empty.
+			// unhooks them.
 			this.Disposed += DisEditKuka_Disposed;
 			BaseTheme.ThemeChage += DisEditKuka_ThemeChage;
 			Language.FormLanguageChange += DisEditKuka_FormLanguageChange;
@@ -410,6 +410,10 @@ namespace IxroNix.Dispensing.Kuka
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DisEditKuka_Disposed(object sender, EventArgs e)
 		{
+			BaseTheme.ThemeChage -= DisEditKuka_ThemeChage;
+			Language.FormLanguageChange -= DisEditKuka_FormLanguageChange;
+			Language.FormLanguageChange -= OnFormLanguageChange;
+			Base.LoadProductAfter -= DisEditKuka_LoadProductAfter;
 		}
 
 		[Category("PLC")]
