@@ -892,6 +892,8 @@ namespace IxroNix.Dispensing.Kuka
                     {
                         var node = this.treeView1.Nodes[0].Nodes[i10];
                         object obj = this.programObjects[i10];
+                        // A node the first pass jumped over (an exhausted array's body) has no Tag yet.
+                        if (node.Tag == null || node.Matrixs == null) continue;
                         if (obj is DispensingKuka.DJ_Move || obj is DispensingKuka.DJ_Start || obj is DispensingKuka.DJ_Dot)
                         {
                             PointContour3D pointContour3D4 = (PointContour3D)node.Tag;
