@@ -251,6 +251,17 @@ namespace IxroNix.Dispensing.Tests
                 f.Close();
             }, () => BatchTests.Mouse(edit.treeView1, "DoubleClick", row.Location + new System.Drawing.Size(5, 5)));
             Assert.Equal(0.0, ((XYZ[,])Step(1).Nodes.First(n => n.Name == "#7402").Value)[0, 0].X);
+
+            // With every cell of the array off, the program read back draws without an error box.
+            Step(1).Nodes.First(n => n.Name == "#8204").Value = new bool[1, 1];
+            Click("toolStripSave");
+            int boxes = 0;
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { boxes++; f.DialogResult = DialogResult.OK; });
+            timer.Start();
+            try { edit.Read_db(); }
+            finally { timer.Dispose(); }
+            Assert.Equal(0, boxes);
         }
 
         [Fact]
