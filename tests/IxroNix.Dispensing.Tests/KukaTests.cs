@@ -200,6 +200,10 @@ namespace IxroNix.Dispensing.Tests
             Click("toolStripCopy");
             Click("toolStripStick");
             Assert.Equal(new[] { "m", "DJ_Start", "Line", "Line", "DJ_End" }, Names());
+            // A second paste of the same copy inserts its own command, not the one pasted before.
+            Click("toolStripStick");
+            Assert.NotSame(Step(3), Step(4));
+            edit.treeView1.Nodes[0].Nodes.RemoveAt(3);
             PLC.回零完成[kuka.ProgramNum] = true; // homed, as the start sets the axes
             edit.treeView1.SelectedObject = Step(3);
             Rights();
