@@ -187,6 +187,10 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.Nodes[0].Nodes.Clear();
             edit.Read_file(file);
             Assert.Equal(4, edit.treeView1.Nodes[0].Nodes.Count);
+            // A multi-point line whose points were all removed still loads.
+            TreeListNode lines = new K.DJ_Lines().ToNode(kuka);
+            lines.Nodes[0].Nodes.Clear();
+            Assert.True(new K.DJ_Lines().ToObj(lines));
         }
     
         [Fact]
