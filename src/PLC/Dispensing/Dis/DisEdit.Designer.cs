@@ -385,7 +385,7 @@ namespace PLC.Dispensing.Dis
                 return;
             }
 
-            for (int i = treeView1.SelectedNodes[0].Index - 1; i > 0; i--)
+            for (int i = treeView1.SelectedNodes[0].Index - 1; i >= 0; i--)
             {
                 switch (treeView1.Nodes[0].Nodes[i].Name)
                 {
