@@ -25,10 +25,10 @@ namespace IxroNix.Dispensing.DisArc
             {
                 return;
             }
-            if (!Base.IsDesignMode && Camera.Cam != null)
+            if (!Base.IsDesignMode && Camera.Cam != null && c_NdividualImage1.TextStr > 0)
             {
                 // TextStr is used as a 1-based group number, so group 1 reads visionOperates[0];
-                // zero or a value past the array end throws.
+                // with zero the check box is left as it is; a value past the array end throws.
                 btnUse.Checked = Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
             }
         }
