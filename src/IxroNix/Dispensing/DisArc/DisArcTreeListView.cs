@@ -105,17 +105,16 @@ namespace IxroNix.Dispensing.DisArc
                 {
                     case double dv: treeListNode.Value = v;break;
                     case float fv: treeListNode.Value = (float)v; break;
-                    // The keypad result is scaled back up and cast, and the cast truncates toward
-                    // zero. For example, 12.345 with DecimalPlaces 2 becomes 1234.5 and is stored
-                    // as 1234.
-                    case long lv: treeListNode.Value = (long)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case ulong ulv: treeListNode.Value = (ulong)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case int iv: treeListNode.Value = (int)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case uint uiv: treeListNode.Value = (uint)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case short sv: treeListNode.Value = (short)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case ushort usv: treeListNode.Value = (ushort)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case sbyte sbv: treeListNode.Value = (sbyte)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
-                    case byte bv: treeListNode.Value = (byte)(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    // The keypad result is scaled back up, rounded to the nearest whole number and
+                    // cast. For example, 12.34 with DecimalPlaces 2 becomes 1234.
+                    case long lv: treeListNode.Value = (long)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case ulong ulv: treeListNode.Value = (ulong)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case int iv: treeListNode.Value = (int)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case uint uiv: treeListNode.Value = (uint)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case short sv: treeListNode.Value = (short)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case ushort usv: treeListNode.Value = (ushort)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case sbyte sbv: treeListNode.Value = (sbyte)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
+                    case byte bv: treeListNode.Value = (byte)Math.Round(v * Math.Pow(10, treeListNode.DecimalPlaces)); break;
                 }
                 string logName = treeListNode.Name;
                 // The logged old value is the rounded display value given to the keypad, not the
