@@ -245,7 +245,8 @@ namespace IxroNix.Dispensing.DisArcAoi
         }
         /// <summary>
         /// Replaces every record of the target product with copies of the source's records, but
-        /// only if the source has at least one. Errors are ignored.
+        /// only if the source has at least one. If the insert fails, the target's old records are
+        /// put back and the error is passed on.
         /// </summary>
         public static void CopyTo(long SourceProductID, long TargetProductID)
         {
@@ -255,12 +256,13 @@ namespace IxroNix.Dispensing.DisArcAoi
                 List<Dis_row> RList = Dis_db.Find(SourceProductID);
                 if (RList.Count > 0)
                 {
+                    List<Dis_row> OldRows = Dis_db.Find(TargetProductID);
                     Dis_db.Del(TargetProductID);
                     foreach (Dis_row r in RList) { r.ProductID = TargetProductID; }
-                    Dis_db.AddRange(RList);
+                    try { Dis_db.AddRange(RList); }
+                    catch (Exception) { Dis_db.Del(TargetProductID); Dis_db.AddRange(OldRows); throw; }
                 }
             }
-            catch (Exception) { }
             finally { DbMutex.ReleaseMutex(); }
         }
         /// <summary>
