@@ -300,6 +300,10 @@ namespace IxroNix.Dispensing.Tests
                 host.Call("RefreshEnabled_Tick", null, EventArgs.Empty);
                 host.Call("TreeView_KeyDown", host.Tree, new KeyEventArgs(Keys.Control | Keys.V));
                 Assert.Equal("INIT,Line,Line,Move", host.Program);
+                // Pasting the same clipboard again adds a step of its own, not the one pasted before.
+                host.Call("TreeView_KeyDown", host.Tree, new KeyEventArgs(Keys.Control | Keys.V));
+                Assert.Equal("INIT,Line,Line,Line,Move", host.Program);
+                Assert.Equal(5, host.Steps.Distinct().Count());
 
                 host.Click(host.Edit.hfqgcniLmW);
                 Assert.Empty(host.Steps);
