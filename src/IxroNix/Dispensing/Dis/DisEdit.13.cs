@@ -710,9 +710,10 @@ namespace IxroNix.Dispensing.Dis
                                         }
                                         // A curve sets its render instances directly here, unlike
                                         // lines, which wait for the second pass. Repeats extend
-                                        // these instances rather than Matrixs.
+                                        // these instances, and Matrixs collects them too.
                                         var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix() };
                                         curve.GeometryModel.Instances = m4.ToArray();
+                                        treeView1.Nodes[0].Nodes[i].Matrixs.AddRange(m4);
                                         for (int j = 0; j < curve.Points.Count; j++)
                                         {
                                             // Each control point carries the same instances as the
@@ -744,6 +745,7 @@ namespace IxroNix.Dispensing.Dis
                                     Matrix.AddRange(curve.GeometryModel.Instances.ToArray());
                                     Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     curve.GeometryModel.Instances = Matrix.ToArray();
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(Matrix[Matrix.Count - 1]);
                                     for (int j = 0; j < curve.Points.Count; j++)
                                     {
                                         curve.Points[j].MovePoint.Instances = Matrix.ToArray();
@@ -826,10 +828,13 @@ namespace IxroNix.Dispensing.Dis
                                 if (RCnt == 0)
                                 {
                                     // Altimetry points store their placement directly in
-                                    // MovePoint.Instances, counted the same way as curves.
+                                    // MovePoint.Instances, counted the same way as curves, and
+                                    // also collect it in Matrixs.
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Clear();
                                     point.Point.UpdataPosition(Checks.X, Checks.Y, Checks.Z, Checks.A, Checks.B, Checks.C);
                                     var m4 = new List<SharpDX.Matrix>() { new System.Windows.Media.Media3D.Matrix3D() { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix() };
                                     point.MovePoint.Instances = m4.ToArray();
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.AddRange(m4);
                                     viewModel.Overlays.Default.AddPoint(point, Colors.DeepSkyBlue);
                                     if (i == SelectionPosition)
                                         point.FillColor = System.Windows.Media.Colors.Green;
@@ -847,6 +852,7 @@ namespace IxroNix.Dispensing.Dis
                                     Matrix.AddRange(point.MovePoint.Instances.ToArray());
                                     Matrix.Add(new System.Windows.Media.Media3D.Matrix3D { OffsetX = GetPointX() + ArrayOffset.X, OffsetY = GetPointY() + ArrayOffset.Y, OffsetZ = GetPointZ() + ArrayOffset.Z }.ToMatrix());
                                     point.MovePoint.Instances = Matrix.ToArray();
+                                    treeView1.Nodes[0].Nodes[i].Matrixs.Add(Matrix[Matrix.Count - 1]);
                                 }
                                 treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
