@@ -70,6 +70,21 @@ namespace IxroNix.Dispensing.Tests
             }
         }
         [Fact]
+        public void PreviewKeepsCurvesAndHeightChecksShownInEachArrayCell()
+        {
+            using (EditorHost host = new EditorHost())
+            {
+                host.Build(DJ_Type.Array, DJ_Type.Start, DJ_Type.Curve, DJ_Type.End, DJ_Type.Altimetry, DJ_Type.ArrayEnd);
+                Child(host.Steps[1], "X轴个数").Value = 2;
+                Child(host.Steps[1], "启用").Value = new bool[2, 1] { { true }, { true } };
+                Child(Child(host.Steps[1], "B"), "X").Value = 20.0;
+                host.Click(host.Item(host.Edit.toolStrip1.Items, "Preview"));
+                Assert.Equal("0,0;20,0", Offsets(((CurveContour3D)host.Steps[3].Tag).GeometryModel));
+                Assert.Equal("0,0;20,0", Offsets(((PointContour3D)host.Steps[5].Tag).MovePoint));
+            }
+        }
+
+        [Fact]
         public void ClickingAPointSelectsItsStepAndDraggingItMovesTheStep()
         {
             using (EditorHost host = Program())
