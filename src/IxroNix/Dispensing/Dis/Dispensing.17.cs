@@ -182,10 +182,8 @@ namespace IxroNix.Dispensing.Dis
                         }
                         else
                         {
-                            // The bounds check uses CurrActuate.Num, but the valve is read at
-                            // this.ActuateNum. An ActuateNum at or beyond Valve.Count therefore
-                            // still indexes the list.
-                            if (dis.CurrActuate.Num < dis.Valve.Count)
+                            // An ActuateNum at or beyond Valve.Count drives no valve.
+                            if (this.ActuateNum < dis.Valve.Count)
                             {
                                 YK_YEncoder yk_YEncoder2 = dis.Valve[this.ActuateNum] as YK_YEncoder;
                                 if (yk_YEncoder2 != null)
