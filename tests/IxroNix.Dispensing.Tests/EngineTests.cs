@@ -125,6 +125,24 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
+        public void AGroupLineOnAValveBeyondTheListDrawsWithoutGlue()
+        {
+            Dispenser d = Unit();
+            var done = new List<DJ_ALM>();
+            Dispenser.DisCompleteEventHandler h = (s, alm) => done.Add(alm);
+            d.DisComplete += h;
+            DJ_Start st = default; st.Init(); d.Add(st.ToNode(d));
+            DJ_GroupLine g = default; g.Init(); g.End.X = 10; g.ActuateNum = 1; d.Add(g.ToNode(d));
+            DJ_End en = default; en.Init(d); d.Add(en.ToNode(d));
+
+            RunToEnd(d);
+            d.DisComplete -= h;
+
+            Assert.Equal(new List<DJ_ALM> { DJ_ALM.Ready }, done);
+            Assert.DoesNotContain(ProCon.Group(d.GroupIndex).Sent, o => o is YKS_GroupDoConfig c && c.value == YKE_BOOL.YKE_BOOL_TRUE);
+        }
+
+        [Fact]
         public void ArrayVisitsEnabledCellsInBowOrderWithTheirCorrections()
         {
             Dispenser d = Unit();
