@@ -361,10 +361,10 @@ namespace IxroNix.Dispensing.Dis
                 }
                 else
                 {
-                    switch (Mode)
+                    switch (array.Mode)
                     {
                         case ArrayMode.XY_Sort:
-                            if (array.Y_Index % 2 == 0 || !IsBowShape)
+                            if (array.Y_Index % 2 == 0 || !array.IsBowShape)
                             {
                                 // Offset = column step * column + row step * row + the per-point
                                 // correction. For example, X_Offset.X=2, column 3, Y_Offset.X=0
@@ -385,7 +385,7 @@ namespace IxroNix.Dispensing.Dis
                             }
                             break;
                         case ArrayMode.YX_Sort:
-                            if (array.X_Index % 2 == 0 || !IsBowShape)
+                            if (array.X_Index % 2 == 0 || !array.IsBowShape)
                             {
                                 array.CurrOffset.Y = array.Y_Offset.Y * array.Y_Index + array.X_Offset.Y * array.X_Index + array.Offset[array.X_Index, array.Y_Index].Y;
                                 array.CurrOffset.X = array.X_Offset.X * array.X_Index + array.Y_Offset.X * array.Y_Index + array.Offset[array.X_Index, array.Y_Index].X;
