@@ -1633,10 +1633,10 @@ namespace IxroNix.Dispensing.Dis
 					}
 					if (this.S[3] && YK_Controler.DisBase.Bit_Base[(int)base.GroupIndex].Busy && !Main.Camera.Camera.Cam.Busy(base.CameraNum))
 					{
-						// At least FindCount results means automatic success. The first FindCount
+						// At least one and at least FindCount results mean automatic success. The first FindCount
 						// results are scaled down by 1000, shifted by the step offsets and sorted
 						// into rows LineSpacing apart, in a zigzag when IsBowShape is set.
-						if (Main.Camera.Camera.Cam.cloneobject.visionOperates[base.CameraNum].VisionResults.Count >= runState.Vision.FindCount)
+						if (Main.Camera.Camera.Cam.cloneobject.visionOperates[base.CameraNum].VisionResults.Count > 0 && Main.Camera.Camera.Cam.cloneobject.visionOperates[base.CameraNum].VisionResults.Count >= runState.Vision.FindCount)
 						{
 							List<Arrangement.Point2f> points = new List<Arrangement.Point2f>();
 							for (int n = 0; n < runState.Vision.FindCount; n++)
