@@ -488,12 +488,16 @@ namespace IxroNix.Dispensing.DisArc
         }
 
         /// <summary>
-        /// Event handler that clears isDbWritten.
+        /// Event handler that clears isDbWritten and leaves the shared theme, language and
+        /// product-load events the constructor joined.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisableEditing(object sender, EventArgs e)
         {
             isDbWritten = false;
+            Control.Main.BaseTheme.ThemeChage -= ChangeTheme;
+            Control.Main.Language.FormLanguageChange -= OnFormLanguageChange;
+            Control.Main.Base.LoadProductAfter -= OnLoadProductAfter;
         }
 
         /// <summary>
