@@ -239,7 +239,7 @@ namespace IxroNix.Dispensing.DisArc
             if (cachedNodes.Count > 0 && SelectionPosition >= 0)
             {
                 SaveUndoState(treeView1);
-                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, cachedNodes.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, cachedNodes.Select(n => (TreeListNode)n.Clone()).ToArray());
                 Base.AddLog(string.Format("{0}さんが{1}の第{2}行で《{3}⇒{4}》を貼り付けしまた。", new object[]
                 {
                     Base.LoginName,
@@ -340,7 +340,7 @@ namespace IxroNix.Dispensing.DisArc
                 // is replaced by three nodes, which become rows 2 to 4.
                 int selectionPosition = SelectionPosition;
                 treeView1.Nodes[0].Nodes.RemoveAt(selectionPosition);
-                treeView1.Nodes[0].Nodes.InsertRange(selectionPosition, cachedNodes.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(selectionPosition, cachedNodes.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // The log names the node now at the captured index, which is the first pasted
                 // node.
                 Base.AddLog(string.Format("{0}さんが{1}の第{2}行で《{3}⇒{4}》を貼り付けしました。", new object[]
@@ -356,7 +356,7 @@ namespace IxroNix.Dispensing.DisArc
             // Append path, taken when there is no selection. The log names the last node in the
             // list, which is the last pasted node.
             SaveUndoState(treeView1);
-            treeView1.Nodes[0].Nodes.AddRange(cachedNodes.ToArray());
+            treeView1.Nodes[0].Nodes.AddRange(cachedNodes.Select(n => (TreeListNode)n.Clone()).ToArray());
             Base.AddLog(string.Format("{0}さんが{1}の第{2}行で《{3}⇒{4}》を貼り付けしました。", new object[]
             {
                 Base.LoginName,
