@@ -279,9 +279,9 @@ namespace IxroNix.Dispensing.DisArc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public unsafe void RstBusy(int Num)
         {
-            // Only acts while the worker thread is alive; otherwise the controller bits are left
-            // untouched.
-            if (this.workThread[Num] != null && this.workThread[Num].IsAlive)
+            // Only acts while the worker thread is alive or the controller bit for this head
+            // reports busy; otherwise the controller bits are left untouched.
+            if (this.workThread[Num] != null && (this.workThread[Num].IsAlive || YK_Controler.DisBase.Bit_Base[(int)this.GroupIndex + Num].Busy))
             {
                 // Both flags are cleared before the stop request is sent, so the head is already
                 // marked not busy and not run-enabled when the group stops.
