@@ -343,9 +343,9 @@ public partial class Dispensing : IxroNix.DispensingEx.DispensingEx
 		}
 		set
 		{
-			// Only a write of false while the run thread is alive has an effect; writing true, or
-			// false with no live run, does nothing.
-			if (_runThread == null || value || !_runThread.IsAlive)
+			// Only a write of false while the run thread is alive or the controller reports the
+			// group busy has an effect; writing true, or false with neither, does nothing.
+			if (_runThread == null || value || !(_runThread.IsAlive || IxroNix.YKM.YK_Controler.DisBase.Bit_Base[(int)GroupIndex].Busy))
 			{
 				return;
 			}
