@@ -573,9 +573,9 @@ namespace PLC.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				// Only a false value on a live run thread has an effect; assigning true, or false
-				// when the thread is not running, changes nothing.
-				if (runThread != null && !value && runThread.IsAlive)
+				// Only a false value while the run thread is alive or the controller reports the
+				// group busy has an effect; assigning true, or false with neither, changes nothing.
+				if (runThread != null && !value && (runThread.IsAlive || YK_Controler.DisBase.Bit_Base[(int)GroupIndex].Busy))
 				{
 					// Both controller bits are cleared before the stop call, so the getter no
 					// longer sees them set even if the stop call reports an error.
