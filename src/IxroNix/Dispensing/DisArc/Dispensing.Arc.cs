@@ -161,9 +161,9 @@ namespace IxroNix.Dispensing.DisArc
             /// </summary>
             internal bool GetAction(int a, DispensingArc Dis)
             {
-                // Returns false when Num is negative or no actions are defined, so the caller can
-                // skip this step.
-                if (Num >= 0 && Dis.Action.Count > 0)
+                // Returns false when Num is negative, no actions are defined or Num is at or above
+                // their count, so the caller can skip this step.
+                if (Num >= 0 && Dis.Action.Count > 0 && Num < Dis.Action.Count)
                 {
                     // Records which action slot a was mapped to before the action's flag is reset.
                     Dis.OldAction[a] = Num;
