@@ -123,13 +123,13 @@ namespace IxroNix.Dispensing.Dis
 
 			/// <summary>
 			/// Copies this step's parameters into the selected action and marks it 无效. Returns
-			/// false only when no actions exist. Data must hold at least as many entries as the
-			/// action defines.
+			/// false when no actions exist or Num is at or above their count. Data must hold at
+			/// least as many entries as the action defines.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal readonly bool Execute(Dispensing Dis)
 			{
-				if (Dis.Action.Count > 0)
+				if (Dis.Action.Count > 0 && Num < Dis.Action.Count)
 				{
 					Dis.taskIndex = Num;
 					Dis.Action[Num].Flag = State.无效;
