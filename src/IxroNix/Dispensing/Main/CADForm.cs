@@ -1816,12 +1816,23 @@ namespace IxroNix.Dispensing.Main
 			// This is set before the lists are cleared because the assignment can fire
 			// CBox_none_SelectedIndexChanged.
 			CBox_none.SelectedIndex = 0;
+			for (int i = 0; i < m_Positive.Count && i < m_EntitiesIn.Count; i++)
+			{
+				if (m_Positive[i] != 0)
+				{
+					m_EntitiesIn[i].Entities.Reverse();
+					for (int k = 0; k < m_EntitiesIn[i].Entities.Count; k++)
+					{
+						m_EntitiesIn[i].Entities[k].points.Reverse();
+					}
+				}
+			}
 			m_StartIndex.Clear();
 			m_Positive.Clear();
 			m_IndexInAll.Clear();
 			m_EntitiesIn.Clear();
-			// The areas themselves are shared with m_Entities, so a later direction flip changes
-			// the loaded data as well.
+			// The areas themselves are shared with m_Entities, so direction flips are undone above
+			// before the lists are reset.
 			m_EntitiesIn.AddRange(m_Entities.ToArray());
 			m_StartIndex.Clear();
 			CBox_Entity.Items.Clear();
@@ -1832,6 +1843,8 @@ namespace IxroNix.Dispensing.Main
 				{
 					if (m_EntitiesIn[i].Entities.Count <= 0)
 					{
+						m_EntitiesIn.RemoveAt(i);
+						i--;
 						continue;
 					}
 					// The colour of a contour's first segment decides for the whole contour. A
