@@ -525,9 +525,12 @@ namespace IxroNix.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void _SelectionChanged(TreeListNode Node)
         {
-            if (Node.IsCommand && !this.SelectedNodes.Contains(Node))
+            if (Node.IsCommand)
             {
-                this.SelectedNodes.Add(Node);
+                if (!this.SelectedNodes.Contains(Node))
+                {
+                    this.SelectedNodes.Add(Node);
+                }
             }
             else if (Node.Level > 0)
             {
@@ -538,9 +541,12 @@ namespace IxroNix.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void _SelectionMoveChanged(TreeListNode Node)
         {
-            if (Node.IsMove && !this.SelectedMoveNodes.Contains(Node))
+            if (Node.IsMove)
             {
-                this.SelectedMoveNodes.Add(Node);
+                if (!this.SelectedMoveNodes.Contains(Node))
+                {
+                    this.SelectedMoveNodes.Add(Node);
+                }
             }
             else if (Node.Level > 0)
             {
