@@ -231,6 +231,11 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal((run.x, run.z, run.a, run.c), (Unit.AxisX[Unit.EditNum].Position, Unit.AxisZ[Unit.EditNum].Position, Unit.AxisA[0].Position, Unit.AxisC[0].Position));
             Call(panel.pBGo, "OnMouseDown", press);
             Assert.Equal((-run.x, run.z, c.A, run.c), (Unit.AxisX[Unit.EditNum].Position, Unit.AxisZ[Unit.EditNum].Position, Unit.AxisA[1].Position, Unit.AxisC[1].Position));
+
+            // With a camera running, the camera box steps down to 0 (no channel) and back without a fault.
+            CameraTests.Start();
+            panel.c_NdividualImage1.TextStr = 0;
+            panel.c_NdividualImage1.TextStr = 1;
         }
 
         [Fact]
@@ -282,6 +287,10 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(string.Join(",", s[0], s[1], s[2], s[1]), Names());
             Do("Redo_Click", 1);
             Assert.Equal(string.Join(",", s[0], s[1], s[1]), Names());
+            // Pasting the same clipboard twice puts two separate steps in the tree.
+            Do("ToolStripButton1_Click", 1);
+            Do("ToolStripButton1_Click", 1);
+            Assert.NotSame(Steps()[2], Steps()[3]);
         }
 
         [Fact]
