@@ -116,6 +116,18 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal(new[] { "135;70;3", "135;70;3", "100;40;3", "110;40;3", "110;50;3", "100;50;3" },
                     new[] { steps[1], steps[3], steps[5], steps[7], steps[8], steps[9] }.Select(Xyz));
                 Assert.Equal("130;70", ((Unit.DJ_Arc_Cen)steps[3]).Cen.X + ";" + ((Unit.DJ_Arc_Cen)steps[3]).Cen.Y);
+
+                // The red contour reversed, then "all" chosen and green unticked: the colour change resets
+                // every direction, so the red contour runs forward again.
+                Import(() => host.Click(host.Edit.ywAgDlrIDD, DialogResult.Yes), file, cad =>
+                {
+                    ComboBox contour = Get<ComboBox>(cad, "CBox_Entity");
+                    contour.SelectedIndex = 0;
+                    Get<ComboBox>(cad, "CBox_none").SelectedIndex = 1;
+                    contour.SelectedIndex = contour.Items.Count - 1;
+                    Get<CheckBox>(cad, "CBox_Green").Checked = false;
+                });
+                Assert.Equal("INIT,Start,Actuate,Line,Line,Arc.Pass,End", host.Program);
             }
             File.Delete(file);
         }
