@@ -39,6 +39,15 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Same(dot.Nodes[1], view.SelectedObject);
                 Assert.Equal(new List<TreeListNode> { dot }, view.SelectedNodes);
 
+                // Two rows of a command that sits in another command select the inner command only.
+                TreeListNode inner = Command("Sub", 0.5);
+                dot.Nodes.Add(inner);
+                inner.Expand();
+                view.SelectedObjects = inner.Nodes;
+                System.Windows.Forms.Application.DoEvents();
+                Assert.Equal(new List<TreeListNode> { inner }, view.SelectedNodes);
+                dot.Nodes.Remove(inner);
+
                 program.Nodes.Remove(dot);
                 Assert.Same(program, dot.Parent); // kept: the editors move a command by Remove, then Parent.Nodes.Insert
                 Assert.Equal(0, line.Index);
