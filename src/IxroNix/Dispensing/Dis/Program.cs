@@ -325,20 +325,20 @@ namespace IxroNix.Dispensing.Dis
                         break;
                 }
                 // The camera number is limited to the cameras that exist. With zero cameras the
-                // maximum becomes -1, and indexing AOI[Num] would fail.
+                // maximum becomes -1, and the data group below is left out.
                 Node.Nodes.Add(new TreeListNode("Num", DisLanguage.NumMessage.String, Num, 0, Dis.AOI.Count - 1, 0, ""));
                 Node.Nodes.Add(new TreeListNode("T_Num", DisLanguage.T_NumMessage.String, T_Num, 0, 999, 0, ""));
                 Node.Nodes.Add(new TreeListNode("Delay", DisLanguage.DelayMessage.String, Delay, 0, 100000, 0, None));
                 Node.Nodes.Add(new TreeListNode("NG_Goto", DisLanguage.NG_GotoMessage.String, NG_Goto, 0, 999, 0, ""));
                 // The data group is shown only when the selected camera defines data parameters.
                 // If no values are stored yet, the camera's defaults are filled in first.
-                if (Dis.AOI[Num].Data != null)
+                if (Dis.AOI.Count > 0 && Dis.AOI[Num].Data != null)
                 {
                     var DataNode = new TreeListNode(DataMessage, DisLanguage.DataMessage.String, MyTreeListView.OperationType.None) { IsNotData = true };
                     DataNode.Nodes.AddRange(Dis.AOI[Num].Nodes.ToArray());
                     // When Data is created here, it is kept in this struct, so later saves carry
-                    // those defaults.
-                    if (Data == null)
+                    // those defaults. Data too short for this camera is created anew.
+                    if (Data == null || Data.Length < Dis.AOI[Num].Data.Length)
                     {
                         Data = new double[Dis.AOI[Num].Data.Length];
                         for (int i = 0; i < Dis.AOI[Num].Data.Length; i++)
