@@ -199,6 +199,13 @@ namespace IxroNix.Dispensing.Tests
             c.X = 1.5;
             c.Circular(0, 1, 0, Unit);
             Assert.Equal(-1.5, Unit.AxisX1[0].Position, 9);
+
+            // A Z move of head B sets its speed, with the Z axis' acceleration, on head B's own group.
+            Unit.AxisZ[1].Acc = 800;
+            Unit.Conti_Z(1, 1, new DispensingArc.DJ_Position { Vel = 20 }, false, 0);
+            Unit.AxisZ[1].Acc = 1000;
+            YKS_GroupVelConfig vel = ProCon.Group(Unit.GroupIndex + 1).Sent.OfType<YKS_GroupVelConfig>().Last();
+            Assert.Equal((20.0, 800.0), (vel.velocity, vel.acceleration));
         }
 
         [Fact]
