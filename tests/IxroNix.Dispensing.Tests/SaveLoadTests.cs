@@ -107,6 +107,10 @@ namespace IxroNix.Dispensing.Tests
                 Language.CultureLanguage = "en-US";
                 Language.CultureLanguage = "zh-CN";
                 Assert.Equal("INIT,Move", host.Program);
+                // A product of more than 50 rows is copied whole.
+                for (int i = 0; i < 51; i++) Unit.Dis_db.Add(3, 1, i, new byte[0]);
+                Unit.CopyTo(3, 4);
+                Assert.Equal(51, Unit.Dis_db.Find(4).Count);
 
                 File.WriteAllText(Path.Combine(Base.AppDataPath, "Db", "Dis_DB1.xml"), "");
                 host.Open();
