@@ -63,6 +63,10 @@ namespace IxroNix.Dispensing.Tests
             Near(12, 0, 4, square[1]);
 
             Assert.Equal(-2, Line().GetThePointByDistance(20, 4, out _, Trajectory.BacktrackType.Back));
+
+            // Taught angles come back in degrees.
+            new List<XYZABC> { new XYZABC(0, 0, 0, 0, 0, 30), new XYZABC(10, 0, 0, 0, 0, 30) }.GetThePointByDistance(2, 4, out var turned, Trajectory.BacktrackType.Forward);
+            Assert.Equal(30, Assert.Single(turned).C, 6);
         }
 
         // An arc taught by three points is continued round its circle: a quarter arc of radius 10
@@ -78,6 +82,10 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(2, points.Count);
             Near(-h, h, 2, points[0]);
             Near(-10, 0, 4, points[1]);
+
+            // Taught angles come back in degrees.
+            new List<XYZABC> { new XYZABC(10, 0, 0, 0, 0, 30), new XYZABC(h, h, 0, 0, 0, 30), new XYZABC(0, 10, 0, 0, 0, 30) }.GetThePointByDistance(5 * Math.PI, 4, out var turned, Trajectory.BacktrackType.Forward);
+            Assert.Equal(new[] { 30.0, 30.0 }, turned.Select(p => Math.Round(p.C, 6)));
         }
 
         // Hits of a 3 x 2 grid given in any order come back row by row from the lowest row: in bow
@@ -95,6 +103,9 @@ namespace IxroNix.Dispensing.Tests
                 Arrangement.PointsArrange(shuffled, Arrangement.Direction.X, Arrangement.Pathpara.BowShape));
             Assert.Equal(new[] { grid[0], grid[1], grid[2], grid[3], grid[4], grid[5] },
                 Arrangement.PointsArrange(shuffled, Arrangement.Direction.X, Arrangement.Pathpara.Line));
+
+            // Two hits are both kept, also when they lie a line spacing apart.
+            Assert.Equal(new[] { grid[0], grid[1] }, Arrangement.PointsArrange(new List<P> { grid[1], grid[0] }, 4, Arrangement.Direction.Y));
         }
     }
 }
