@@ -132,6 +132,7 @@ namespace IxroNix.Dispensing.Dis
 			}
 			catch (Exception ex)
 			{
+				DataRow.Nodes.Clear();
 				return;
 			}
 			finally
