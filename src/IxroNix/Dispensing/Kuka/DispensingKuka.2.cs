@@ -172,6 +172,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             catch (Exception ex)
             {
+                DataRow.Nodes.Clear();
             }
             finally
             {
