@@ -199,6 +199,7 @@ namespace IxroNix.Dispensing.Dis
 			}
 			catch (Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
