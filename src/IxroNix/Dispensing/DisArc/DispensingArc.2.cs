@@ -196,7 +196,7 @@ namespace IxroNix.Dispensing.DisArc
 
         /// <summary>
         /// Replaces every program row of the target product with copies of the source rows. When
-        /// the source has no rows, the target is left unchanged. Exceptions are swallowed.
+        /// the source has no rows, the target is left unchanged. Exceptions are passed on.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         static public void CopyTo(long SourceProductID, long TargetProductID)
@@ -256,7 +256,7 @@ namespace IxroNix.Dispensing.DisArc
 
         /// <summary>
         /// Returns the enabled commands of the station's first stored row. The list is empty when
-        /// there are no rows or on any error.
+        /// there are no rows; an error is passed on.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<object> GetCommands(byte Num)
@@ -282,7 +282,7 @@ namespace IxroNix.Dispensing.DisArc
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
