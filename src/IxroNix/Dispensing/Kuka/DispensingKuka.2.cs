@@ -246,12 +246,12 @@ namespace IxroNix.Dispensing.Kuka
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {
-                // The temporary tree is emptied before the mutex is released. On any exception the
-                // caller receives whatever commands were collected before the failure, possibly
-                // none.
+                // The temporary tree is emptied before the mutex is released; an exception is
+                // passed on to the caller.
                 pDataRow.Nodes.Clear();
                 GroupMutex.ReleaseMutex();
             }
