@@ -286,7 +286,7 @@ namespace IxroNix.Dispensing.DisArcAoi
         /// <summary>
         /// Reads the command list for the current product and group from record 0. Enabled nodes
         /// only are converted, so unlike DisProcess the indexes do not match node positions. A
-        /// nonexistent record or a database error gives an empty list.
+        /// nonexistent record gives an empty list; a database error is passed on.
         /// </summary>
         public List<object> GetCommands()
         {
@@ -308,7 +308,7 @@ namespace IxroNix.Dispensing.DisArcAoi
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             finally { DataRow.Nodes.Clear(); DbMutex.ReleaseMutex(); }
             return Continue_Obj;
         }
