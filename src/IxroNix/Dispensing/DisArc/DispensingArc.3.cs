@@ -264,6 +264,7 @@ namespace IxroNix.Dispensing.DisArc
                                     while (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].GroupStatus.buffer_idel < 100)
                                     {
                                         Thread.Sleep(100);
+                                        GetState(ID);
                                     }
 
                                 }
@@ -273,6 +274,7 @@ namespace IxroNix.Dispensing.DisArc
                                     while (IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].Busy && IxroNix.YKM.YK_Controler.DisBase.Bit_Base[GroupIndex + ID].GroupStatus.buffer_idel < 100)
                                     {
                                         Thread.Sleep(100);
+                                        GetState(ID);
                                     }
                                 }
                             }
