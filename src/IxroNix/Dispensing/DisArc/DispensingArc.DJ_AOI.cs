@@ -17,7 +17,7 @@ namespace IxroNix.Dispensing.DisArc
 			/// </summary>
 			public TreeListNode ToNode(DispensingArc Dis)
 			{
-				TreeListNode treeListNode = new TreeListNode("DJ_AOI", string.Format("{0}({1},{2},{3},{4})", new object[]
+				TreeListNode treeListNode = new TreeListNode("DJ_AOI", string.Format("{0}({1}:{2},{3},{4},{5})", new object[]
 				{
 					Cmd.DJ + CmdMessages.String[5],
 					DisLanguage.NumMessage.String,
