@@ -157,7 +157,7 @@ namespace IxroNix.Dispensing.DisArcAoi
         public bool Busy { 
             get { if (RunThread == null) { return false; } return RunThread.IsAlive || YK_Controler.DisBase.Bit_Base[GroupIndex].Busy; }
             set {
-                if (value == false && RunThread != null && RunThread.IsAlive) 
+                if (value == false && RunThread != null && (RunThread.IsAlive || YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)) 
                 {
                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                     YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn = false;
