@@ -294,12 +294,12 @@ namespace IxroNix.Dispensing.Dis
                     case TableMode.Cross:
                         node.Nodes[0].Value = Dis.AxisX.Position - Dis.OriginPos->X;
                         node.Nodes[1].Value = Dis.AxisY.Position - Dis.OriginPos->Y;
-                        // In Cross mode three values are written but only X and Y are reported as
-                        // changed.
+                        // In Cross mode X, Y and Z are written and reported as changed.
                         node.Nodes[2].Value = Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
                         treeView1.RefreshObjects(node.Nodes);
                         treeView1.OnNodeValueChanged(node.Nodes[0]);
                         treeView1.OnNodeValueChanged(node.Nodes[1]);
+                        treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
                     case TableMode.E_1C:
                     case TableMode.E_5C:
