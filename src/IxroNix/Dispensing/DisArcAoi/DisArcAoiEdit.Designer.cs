@@ -1053,6 +1053,9 @@ namespace IxroNix.Dispensing.DisArcAoi
         private void DisArcAoiEdit_Disposed(object sender, EventArgs e)
         {
             this.canSave = false;
+            BaseTheme.ThemeChage -= OnThemeChanged;
+            Language.FormLanguageChange -= OnLanguageChanged;
+            Control.Main.Base.LoadProductAfter -= OnLoadProductAfter;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
