@@ -67,7 +67,6 @@ namespace IxroNix.Dispensing.Tests
         public void Dispose()
         {
             form?.Dispose();
-            SharedEvents.DropClosed();
         }
 
         DisArcEdit NewEditor(long id)

@@ -170,7 +170,6 @@ namespace IxroNix.Dispensing.Tests
             finally
             {
                 form.CloseForm();
-                SharedEvents.DropClosed();
                 K.Dis.Clear();
                 Directory.Delete(Base.AppDataPath, true);
                 Base.AppDataPath = oldPath;

@@ -161,31 +161,6 @@ namespace IxroNix.Dispensing.Tests
         }
     }
 
-    /// <summary>
-    /// The program's shared events (product load, language, theme). DisEditKuka and DisArcEdit stay on them when
-    /// closed, and a product load or language change then reaches a disposed editor: tests drop those after closing.
-    /// </summary>
-    internal static class SharedEvents
-    {
-        public static void DropClosed()
-        {
-            foreach (FieldInfo f in new[] { typeof(Base).GetField("LoadProductAfter", BindingFlags.Static | BindingFlags.NonPublic),
-                typeof(Language).GetField("FormLanguageChange", BindingFlags.Static | BindingFlags.NonPublic),
-                typeof(BaseTheme).GetField("ThemeChage", BindingFlags.Static | BindingFlags.NonPublic) })
-            {
-                Delegate handlers = (Delegate)f.GetValue(null);
-                foreach (Delegate h in handlers?.GetInvocationList() ?? new Delegate[0])
-                {
-                    if (h.Target is System.Windows.Forms.Control c && c.IsDisposed)
-                    {
-                        handlers = Delegate.Remove(handlers, h);
-                    }
-                }
-                f.SetValue(null, handlers);
-            }
-        }
-    }
-
     [Collection("Machine")]
     public class EditorTests
     {

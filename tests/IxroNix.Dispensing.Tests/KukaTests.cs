@@ -49,7 +49,6 @@ namespace IxroNix.Dispensing.Tests
         public void Dispose()
         {
             form.CloseForm();
-            SharedEvents.DropClosed();
             K.Dis.Clear();
             PLC.User = PLC.UserClass.Automatic;
             PLC.Runing = false;
