@@ -117,18 +117,18 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					DJ9hVI3j0f = YK_Controler.DisBase.Bit_Base[GroupIndex].IsDoubleY;
+					isDoubleY = YK_Controler.DisBase.Bit_Base[GroupIndex].IsDoubleY;
 				}
-				return DJ9hVI3j0f;
+				return isDoubleY;
 			}
 			// The setter only takes effect in design mode and only on a real change, so at run
 			// time the controller value read by the getter always wins and assignments are
 			// ignored.
 			set
 			{
-				if (DJ9hVI3j0f != value && Base.IsDesignMode)
+				if (isDoubleY != value && Base.IsDesignMode)
 				{
-					DJ9hVI3j0f = value;
+					isDoubleY = value;
 					ExDoubleY();
 				}
 			}
@@ -143,15 +143,15 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					wKthm5HpJG = YK_Controler.DisBase.Bit_Base[GroupIndex].IsDoublePanle;
+					isDoublePanle = YK_Controler.DisBase.Bit_Base[GroupIndex].IsDoublePanle;
 				}
-				return wKthm5HpJG;
+				return isDoublePanle;
 			}
 			set
 			{
-				if (wKthm5HpJG != value && Base.IsDesignMode)
+				if (isDoublePanle != value && Base.IsDesignMode)
 				{
-					wKthm5HpJG = value;
+					isDoublePanle = value;
 					UpDisControlValuleDoubleY();
 				}
 			}
@@ -166,15 +166,15 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					X05hy2dB2F = YK_Controler.DisBase.Bit_Base[GroupIndex].IsPlatformCylinder;
+					isPlatformCylinder = YK_Controler.DisBase.Bit_Base[GroupIndex].IsPlatformCylinder;
 				}
-				return X05hy2dB2F;
+				return isPlatformCylinder;
 			}
 			set
 			{
-				if (X05hy2dB2F != value && Base.IsDesignMode)
+				if (isPlatformCylinder != value && Base.IsDesignMode)
 				{
-					X05hy2dB2F = value;
+					isPlatformCylinder = value;
 					UpDisControlValulePlatformCylinder();
 				}
 			}
@@ -189,15 +189,15 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					FikhGwsoVg = YK_Controler.DisBase.Bit_Base[GroupIndex].IsUV;
+					isUV = YK_Controler.DisBase.Bit_Base[GroupIndex].IsUV;
 				}
-				return FikhGwsoVg;
+				return isUV;
 			}
 			set
 			{
-				if (FikhGwsoVg != value && Base.IsDesignMode)
+				if (isUV != value && Base.IsDesignMode)
 				{
-					FikhGwsoVg = value;
+					isUV = value;
 					UpDisControlValuleUV();
 				}
 			}
@@ -212,15 +212,15 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					QSahCmNIcU = YK_Controler.DisBase.Bit_Base[GroupIndex].IsUVCylinder;
+					isUVCylinder = YK_Controler.DisBase.Bit_Base[GroupIndex].IsUVCylinder;
 				}
-				return QSahCmNIcU;
+				return isUVCylinder;
 			}
 			set
 			{
-				if (QSahCmNIcU != value && Base.IsDesignMode)
+				if (isUVCylinder != value && Base.IsDesignMode)
 				{
-					QSahCmNIcU = value;
+					isUVCylinder = value;
 					UpDisControlValuleUVFOF();
 				}
 			}
@@ -235,15 +235,15 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					eBwhZL5RAG = YK_Controler.DisBase.Bit_Base[GroupIndex].IsFOF;
+					isFOF = YK_Controler.DisBase.Bit_Base[GroupIndex].IsFOF;
 				}
-				return eBwhZL5RAG;
+				return isFOF;
 			}
 			set
 			{
-				if (eBwhZL5RAG != value && Base.IsDesignMode)
+				if (isFOF != value && Base.IsDesignMode)
 				{
-					eBwhZL5RAG = value;
+					isFOF = value;
 					UpDisControlValuleFOF();
 				}
 			}
@@ -258,17 +258,17 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					e6DhQvDItn = YK_Controler.DisBase.Bit_Base[GroupIndex].IsCJCylinder;
+					isCJCylinder = YK_Controler.DisBase.Bit_Base[GroupIndex].IsCJCylinder;
 				}
-				return e6DhQvDItn;
+				return isCJCylinder;
 			}
 			// This setter and the IsCJ setter both call ExCJ, so changing either flag refreshes
 			// the same glue-wiping layout.
 			set
 			{
-				if (e6DhQvDItn != value && Base.IsDesignMode)
+				if (isCJCylinder != value && Base.IsDesignMode)
 				{
-					e6DhQvDItn = value;
+					isCJCylinder = value;
 					UpDisControlValulecj();
 				}
 			}
@@ -283,15 +283,15 @@ namespace IxroNix.Dispensing.Dis
 			{
 				if (YK_Controler.DisBase != null)
 				{
-					MxqhPxsrW7 = YK_Controler.DisBase.Bit_Base[GroupIndex].IsCJ;
+					isCJ = YK_Controler.DisBase.Bit_Base[GroupIndex].IsCJ;
 				}
-				return MxqhPxsrW7;
+				return isCJ;
 			}
 			set
 			{
-				if (MxqhPxsrW7 != value && Base.IsDesignMode)
+				if (isCJ != value && Base.IsDesignMode)
 				{
-					MxqhPxsrW7 = value;
+					isCJ = value;
 					UpDisControlValulecj();
 				}
 			}
@@ -308,11 +308,11 @@ namespace IxroNix.Dispensing.Dis
 		{
 			get
 			{
-				return this.q47higjRaq;
+				return this.isReversalX;
 			}
 			set
 			{
-				this.q47higjRaq = value;
+				this.isReversalX = value;
 			}
 		}
 
@@ -323,11 +323,11 @@ namespace IxroNix.Dispensing.Dis
 		{
 			get
 			{
-				return this.pCWhbo1lJ6;
+				return this.isReversalY;
 			}
 			set
 			{
-				this.pCWhbo1lJ6 = value;
+				this.isReversalY = value;
 			}
 		}
 
@@ -338,11 +338,11 @@ namespace IxroNix.Dispensing.Dis
 		{
 			get
 			{
-				return this.BIPhHQbyd0;
+				return this.isReversalZ;
 			}
 			set
 			{
-				this.BIPhHQbyd0 = value;
+				this.isReversalZ = value;
 			}
 		}
 	}
