@@ -59,11 +59,11 @@ namespace IxroNix.Dispensing.Dis
 				};
 				for (int j = 0; j < Dot.Count; j++)
 				{
-					// MoveOffset is indexed by YTWBy4C4fl.MoveSelect, which holds the
+					// MoveOffset is indexed by lastDot.MoveSelect, which holds the
 					// MoveOffset.Num stored by the previous call. The offset chosen now takes
 					// effect on the next path, so keep the update after the switch.
-					yKS_SplinePoint.position.x = Dot[j].Position.X + CurrentXYZC.X + MoveOffset.X[YTWBy4C4fl.MoveSelect];
-					yKS_SplinePoint.position.y = Dot[j].Position.Y + CurrentXYZC.Y + MoveOffset.Y[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint.position.x = Dot[j].Position.X + CurrentXYZC.X + MoveOffset.X[lastDot.MoveSelect];
+					yKS_SplinePoint.position.y = Dot[j].Position.Y + CurrentXYZC.Y + MoveOffset.Y[lastDot.MoveSelect];
 					result = ProCon.YKM_GroupAddAkimaPoint(0, GroupIndex, yKS_SplinePoint);
 					PLC.ErrProcess("添加平滑轨迹点", result, true);
 				}
@@ -106,9 +106,9 @@ namespace IxroNix.Dispensing.Dis
 				};
 				for (int k = 0; k < Dot.Count; k++)
 				{
-					yKS_SplinePoint2.position.x = Dot[k].Position.X + CurrentXYZC.X + MoveOffset.X[YTWBy4C4fl.MoveSelect];
-					yKS_SplinePoint2.position.y = Dot[k].Position.Y + CurrentXYZC.Y + MoveOffset.Y[YTWBy4C4fl.MoveSelect];
-					yKS_SplinePoint2.position.z = Dot[k].Position.Z + CurrentXYZC.Z + MoveOffset.Z[YTWBy4C4fl.MoveSelect];
+					yKS_SplinePoint2.position.x = Dot[k].Position.X + CurrentXYZC.X + MoveOffset.X[lastDot.MoveSelect];
+					yKS_SplinePoint2.position.y = Dot[k].Position.Y + CurrentXYZC.Y + MoveOffset.Y[lastDot.MoveSelect];
+					yKS_SplinePoint2.position.z = Dot[k].Position.Z + CurrentXYZC.Z + MoveOffset.Z[lastDot.MoveSelect];
 					result = ProCon.YKM_GroupAddAkimaPoint(0, GroupIndex, yKS_SplinePoint2);
 					PLC.ErrProcess("添加平滑轨迹点", result, true);
 				}
@@ -206,15 +206,15 @@ namespace IxroNix.Dispensing.Dis
 					yKS_SplinePoint4.position.y = 0.0 - Dot[m].Position.Y;
 					yKS_SplinePoint4.position.z = 0.0 - Dot[m].Position.Z;
 					// IsModeAxisA chooses whether the tilt goes to the a or the b slot. The value
-					// comes from the remembered YTWBy4C4fl.A, not from each Dot, so it stays
+					// comes from the remembered lastDot.A, not from each Dot, so it stays
 					// constant along the path.
 					if (IsModeAxisA)
 					{
-						yKS_SplinePoint4.position.a = 0.0 - YTWBy4C4fl.A;
+						yKS_SplinePoint4.position.a = 0.0 - lastDot.A;
 					}
 					else
 					{
-						yKS_SplinePoint4.position.b = 0.0 - YTWBy4C4fl.A;
+						yKS_SplinePoint4.position.b = 0.0 - lastDot.A;
 					}
 					yKS_SplinePoint4.position.c = (360.0 - Dot[m].C % 360.0) % 360.0;
 					result = ProCon.YKM_GroupAddAkimaPoint(0, GroupIndex, yKS_SplinePoint4);
@@ -227,16 +227,16 @@ namespace IxroNix.Dispensing.Dis
 			}
 			// The remembered point is updated even when Mode matches no case, for example
 			// X_Y_Z_A_B_C. In that case no motion was sent.
-			YTWBy4C4fl.Position.X = Dot[Dot.Count - 1].Position.X;
-			YTWBy4C4fl.Position.Y = Dot[Dot.Count - 1].Position.Y;
-			YTWBy4C4fl.Position.Z = Dot[Dot.Count - 1].Position.Z;
-			YTWBy4C4fl.A = Dot[Dot.Count - 1].A;
-			YTWBy4C4fl.B = Dot[Dot.Count - 1].B;
-			YTWBy4C4fl.C = Dot[Dot.Count - 1].C;
-			YTWBy4C4fl.Vel = Dot[Dot.Count - 1].Vel;
-			YTWBy4C4fl.Type = Dot[Dot.Count - 1].Type;
-			YTWBy4C4fl.MoveSelect = MoveOffset.Num;
-			// StartDot receives the same values as YTWBy4C4fl, so both describe the end of this
+			lastDot.Position.X = Dot[Dot.Count - 1].Position.X;
+			lastDot.Position.Y = Dot[Dot.Count - 1].Position.Y;
+			lastDot.Position.Z = Dot[Dot.Count - 1].Position.Z;
+			lastDot.A = Dot[Dot.Count - 1].A;
+			lastDot.B = Dot[Dot.Count - 1].B;
+			lastDot.C = Dot[Dot.Count - 1].C;
+			lastDot.Vel = Dot[Dot.Count - 1].Vel;
+			lastDot.Type = Dot[Dot.Count - 1].Type;
+			lastDot.MoveSelect = MoveOffset.Num;
+			// StartDot receives the same values as lastDot, so both describe the end of this
 			// path.
 			StartDot.Position.X = Dot[Dot.Count - 1].Position.X;
 			StartDot.Position.Y = Dot[Dot.Count - 1].Position.Y;
@@ -304,8 +304,8 @@ namespace IxroNix.Dispensing.Dis
 			StartDot.A = Dot[Dot.Count - 1].A;
 			StartDot.B = Dot[Dot.Count - 1].B;
 			StartDot.C = Dot[Dot.Count - 1].C;
-			// Vel comes from the remembered YTWBy4C4fl, not from Dot, unlike Conti_Curve.
-			StartDot.Vel = YTWBy4C4fl.Vel;
+			// Vel comes from the remembered lastDot, not from Dot, unlike Conti_Curve.
+			StartDot.Vel = lastDot.Vel;
 			StartDot.Type = Dot[Dot.Count - 1].Type;
 			StartDot.MoveSelect = MoveOffset.Num;
 		}

@@ -458,7 +458,7 @@ namespace IxroNix.Dispensing.Dis
 
                     // pos0 and pos2 passed here are the camera-corrected, unextended endpoints,
                     // not the extended ones used for motion.
-                    dis.SbHBoVZlk0?.Invoke(dis, this, pos0, pos2);
+                    dis.flyVisionStartHandler?.Invoke(dis, this, pos0, pos2);
                     dis.CurrentDot.Type = DJ_Type.Vision_L;
                     dis.CurrentDot.Vel = dis.DJINIT.LineSpeedValue;
                     dis.CurrentDot.MoveSelect = dis.MoveOffset.Num;
@@ -476,7 +476,7 @@ namespace IxroNix.Dispensing.Dis
                         Thread.Sleep(1);
 
                     // This runs only after the capture line has drained from the buffer.
-                    dis.DpABzNHs4M?.Invoke(dis, this, pos0, pos2);
+                    dis.flyVisionEndHandler?.Invoke(dis, this, pos0, pos2);
                 }
             }
         }

@@ -59,7 +59,7 @@ namespace IxroNix.Dispensing.Dis
                 Z_AddOffset = 0;
                 // The repeat counter starts at zero, so the first call applies only the preset
                 // offset and each later call adds one more AddOffset step.
-                c4DCkrnB8O = 0;
+                CallCount = 0;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,16 +73,16 @@ namespace IxroNix.Dispensing.Dis
                     if (Dis.DJSub[i].Num == Num)
                     {
                         //点胶子程序点的偏移
-                        Dis.CurrOffset.X = X_Offset + c4DCkrnB8O * X_AddOffset;
-                        Dis.CurrOffset.Y = Y_Offset + c4DCkrnB8O * Y_AddOffset;
-                        Dis.CurrOffset.Z = Z_Offset + c4DCkrnB8O * Z_AddOffset;
+                        Dis.CurrOffset.X = X_Offset + CallCount * X_AddOffset;
+                        Dis.CurrOffset.Y = Y_Offset + CallCount * Y_AddOffset;
+                        Dis.CurrOffset.Z = Z_Offset + CallCount * Z_AddOffset;
                         Dis.SubID = Index;
                         //修改子程序的指向行,结束后返回
                         Index            = Dis.DJSub[i].StartRow;
                         // The increment happens only after a matching subroutine is found, so a
                         // call whose Num matches nothing leaves both the offset and the counter
                         // unchanged.
-                        c4DCkrnB8O++;
+                        CallCount++;
                         break;
                     }
                 }

@@ -21,13 +21,13 @@ namespace IxroNix.Dispensing.Dis
 			{
 				// Lock-free subscribe: retry until no other thread replaced the delegate between
 				// the read and the CompareExchange, so concurrent adds are never lost.
-				MarkChangeEventHandler markChangeEventHandler = nZvBanKnCP;
+				MarkChangeEventHandler markChangeEventHandler = markChangeHandler;
 				MarkChangeEventHandler markChangeEventHandler2;
 				do
 				{
 					markChangeEventHandler2 = markChangeEventHandler;
 					MarkChangeEventHandler value2 = (MarkChangeEventHandler)Delegate.Combine(markChangeEventHandler2, value);
-					markChangeEventHandler = System.Threading.Interlocked.CompareExchange(ref nZvBanKnCP, value2, markChangeEventHandler2);
+					markChangeEventHandler = System.Threading.Interlocked.CompareExchange(ref markChangeHandler, value2, markChangeEventHandler2);
 				}
 				while (markChangeEventHandler != markChangeEventHandler2);
 			}
@@ -36,13 +36,13 @@ namespace IxroNix.Dispensing.Dis
 			{
 				// Lock-free unsubscribe with the same retry loop; removing a handler that was
 				// never added leaves the list as it was.
-				MarkChangeEventHandler markChangeEventHandler = nZvBanKnCP;
+				MarkChangeEventHandler markChangeEventHandler = markChangeHandler;
 				MarkChangeEventHandler markChangeEventHandler2;
 				do
 				{
 					markChangeEventHandler2 = markChangeEventHandler;
 					MarkChangeEventHandler value2 = (MarkChangeEventHandler)Delegate.Remove(markChangeEventHandler2, value);
-					markChangeEventHandler = System.Threading.Interlocked.CompareExchange(ref nZvBanKnCP, value2, markChangeEventHandler2);
+					markChangeEventHandler = System.Threading.Interlocked.CompareExchange(ref markChangeHandler, value2, markChangeEventHandler2);
 				}
 				while (markChangeEventHandler != markChangeEventHandler2);
 			}
@@ -53,26 +53,26 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				GroupLineStartEventHandler groupLineStartEventHandler = tNsB4I4vbX;
+				GroupLineStartEventHandler groupLineStartEventHandler = groupLineStartHandler;
 				GroupLineStartEventHandler groupLineStartEventHandler2;
 				do
 				{
 					groupLineStartEventHandler2 = groupLineStartEventHandler;
 					GroupLineStartEventHandler value2 = (GroupLineStartEventHandler)Delegate.Combine(groupLineStartEventHandler2, value);
-					groupLineStartEventHandler = System.Threading.Interlocked.CompareExchange(ref tNsB4I4vbX, value2, groupLineStartEventHandler2);
+					groupLineStartEventHandler = System.Threading.Interlocked.CompareExchange(ref groupLineStartHandler, value2, groupLineStartEventHandler2);
 				}
 				while (groupLineStartEventHandler != groupLineStartEventHandler2);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				GroupLineStartEventHandler groupLineStartEventHandler = tNsB4I4vbX;
+				GroupLineStartEventHandler groupLineStartEventHandler = groupLineStartHandler;
 				GroupLineStartEventHandler groupLineStartEventHandler2;
 				do
 				{
 					groupLineStartEventHandler2 = groupLineStartEventHandler;
 					GroupLineStartEventHandler value2 = (GroupLineStartEventHandler)Delegate.Remove(groupLineStartEventHandler2, value);
-					groupLineStartEventHandler = System.Threading.Interlocked.CompareExchange(ref tNsB4I4vbX, value2, groupLineStartEventHandler2);
+					groupLineStartEventHandler = System.Threading.Interlocked.CompareExchange(ref groupLineStartHandler, value2, groupLineStartEventHandler2);
 				}
 				while (groupLineStartEventHandler != groupLineStartEventHandler2);
 			}
@@ -83,26 +83,26 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				GroupLineEndEventHandler groupLineEndEventHandler = MwfBtjKwli;
+				GroupLineEndEventHandler groupLineEndEventHandler = groupLineEndHandler;
 				GroupLineEndEventHandler groupLineEndEventHandler2;
 				do
 				{
 					groupLineEndEventHandler2 = groupLineEndEventHandler;
 					GroupLineEndEventHandler value2 = (GroupLineEndEventHandler)Delegate.Combine(groupLineEndEventHandler2, value);
-					groupLineEndEventHandler = System.Threading.Interlocked.CompareExchange(ref MwfBtjKwli, value2, groupLineEndEventHandler2);
+					groupLineEndEventHandler = System.Threading.Interlocked.CompareExchange(ref groupLineEndHandler, value2, groupLineEndEventHandler2);
 				}
 				while (groupLineEndEventHandler != groupLineEndEventHandler2);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				GroupLineEndEventHandler groupLineEndEventHandler = MwfBtjKwli;
+				GroupLineEndEventHandler groupLineEndEventHandler = groupLineEndHandler;
 				GroupLineEndEventHandler groupLineEndEventHandler2;
 				do
 				{
 					groupLineEndEventHandler2 = groupLineEndEventHandler;
 					GroupLineEndEventHandler value2 = (GroupLineEndEventHandler)Delegate.Remove(groupLineEndEventHandler2, value);
-					groupLineEndEventHandler = System.Threading.Interlocked.CompareExchange(ref MwfBtjKwli, value2, groupLineEndEventHandler2);
+					groupLineEndEventHandler = System.Threading.Interlocked.CompareExchange(ref groupLineEndHandler, value2, groupLineEndEventHandler2);
 				}
 				while (groupLineEndEventHandler != groupLineEndEventHandler2);
 			}
@@ -113,26 +113,26 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				FlyVisionStartEventHandler flyVisionStartEventHandler = SbHBoVZlk0;
+				FlyVisionStartEventHandler flyVisionStartEventHandler = flyVisionStartHandler;
 				FlyVisionStartEventHandler flyVisionStartEventHandler2;
 				do
 				{
 					flyVisionStartEventHandler2 = flyVisionStartEventHandler;
 					FlyVisionStartEventHandler value2 = (FlyVisionStartEventHandler)Delegate.Combine(flyVisionStartEventHandler2, value);
-					flyVisionStartEventHandler = System.Threading.Interlocked.CompareExchange(ref SbHBoVZlk0, value2, flyVisionStartEventHandler2);
+					flyVisionStartEventHandler = System.Threading.Interlocked.CompareExchange(ref flyVisionStartHandler, value2, flyVisionStartEventHandler2);
 				}
 				while (flyVisionStartEventHandler != flyVisionStartEventHandler2);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				FlyVisionStartEventHandler flyVisionStartEventHandler = SbHBoVZlk0;
+				FlyVisionStartEventHandler flyVisionStartEventHandler = flyVisionStartHandler;
 				FlyVisionStartEventHandler flyVisionStartEventHandler2;
 				do
 				{
 					flyVisionStartEventHandler2 = flyVisionStartEventHandler;
 					FlyVisionStartEventHandler value2 = (FlyVisionStartEventHandler)Delegate.Remove(flyVisionStartEventHandler2, value);
-					flyVisionStartEventHandler = System.Threading.Interlocked.CompareExchange(ref SbHBoVZlk0, value2, flyVisionStartEventHandler2);
+					flyVisionStartEventHandler = System.Threading.Interlocked.CompareExchange(ref flyVisionStartHandler, value2, flyVisionStartEventHandler2);
 				}
 				while (flyVisionStartEventHandler != flyVisionStartEventHandler2);
 			}
@@ -143,26 +143,26 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				FlyVisionEndEventHandler flyVisionEndEventHandler = DpABzNHs4M;
+				FlyVisionEndEventHandler flyVisionEndEventHandler = flyVisionEndHandler;
 				FlyVisionEndEventHandler flyVisionEndEventHandler2;
 				do
 				{
 					flyVisionEndEventHandler2 = flyVisionEndEventHandler;
 					FlyVisionEndEventHandler value2 = (FlyVisionEndEventHandler)Delegate.Combine(flyVisionEndEventHandler2, value);
-					flyVisionEndEventHandler = System.Threading.Interlocked.CompareExchange(ref DpABzNHs4M, value2, flyVisionEndEventHandler2);
+					flyVisionEndEventHandler = System.Threading.Interlocked.CompareExchange(ref flyVisionEndHandler, value2, flyVisionEndEventHandler2);
 				}
 				while (flyVisionEndEventHandler != flyVisionEndEventHandler2);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				FlyVisionEndEventHandler flyVisionEndEventHandler = DpABzNHs4M;
+				FlyVisionEndEventHandler flyVisionEndEventHandler = flyVisionEndHandler;
 				FlyVisionEndEventHandler flyVisionEndEventHandler2;
 				do
 				{
 					flyVisionEndEventHandler2 = flyVisionEndEventHandler;
 					FlyVisionEndEventHandler value2 = (FlyVisionEndEventHandler)Delegate.Remove(flyVisionEndEventHandler2, value);
-					flyVisionEndEventHandler = System.Threading.Interlocked.CompareExchange(ref DpABzNHs4M, value2, flyVisionEndEventHandler2);
+					flyVisionEndEventHandler = System.Threading.Interlocked.CompareExchange(ref flyVisionEndHandler, value2, flyVisionEndEventHandler2);
 				}
 				while (flyVisionEndEventHandler != flyVisionEndEventHandler2);
 			}
@@ -173,26 +173,26 @@ namespace IxroNix.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				CalculateCompleteEventHandler calculateCompleteEventHandler = Ds2pI1deh0;
+				CalculateCompleteEventHandler calculateCompleteEventHandler = calculateCompleteHandler;
 				CalculateCompleteEventHandler calculateCompleteEventHandler2;
 				do
 				{
 					calculateCompleteEventHandler2 = calculateCompleteEventHandler;
 					CalculateCompleteEventHandler value2 = (CalculateCompleteEventHandler)Delegate.Combine(calculateCompleteEventHandler2, value);
-					calculateCompleteEventHandler = System.Threading.Interlocked.CompareExchange(ref Ds2pI1deh0, value2, calculateCompleteEventHandler2);
+					calculateCompleteEventHandler = System.Threading.Interlocked.CompareExchange(ref calculateCompleteHandler, value2, calculateCompleteEventHandler2);
 				}
 				while (calculateCompleteEventHandler != calculateCompleteEventHandler2);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				CalculateCompleteEventHandler calculateCompleteEventHandler = Ds2pI1deh0;
+				CalculateCompleteEventHandler calculateCompleteEventHandler = calculateCompleteHandler;
 				CalculateCompleteEventHandler calculateCompleteEventHandler2;
 				do
 				{
 					calculateCompleteEventHandler2 = calculateCompleteEventHandler;
 					CalculateCompleteEventHandler value2 = (CalculateCompleteEventHandler)Delegate.Remove(calculateCompleteEventHandler2, value);
-					calculateCompleteEventHandler = System.Threading.Interlocked.CompareExchange(ref Ds2pI1deh0, value2, calculateCompleteEventHandler2);
+					calculateCompleteEventHandler = System.Threading.Interlocked.CompareExchange(ref calculateCompleteHandler, value2, calculateCompleteEventHandler2);
 				}
 				while (calculateCompleteEventHandler != calculateCompleteEventHandler2);
 			}
@@ -252,7 +252,7 @@ namespace IxroNix.Dispensing.Dis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnMarkChange()
 		{
-			nZvBanKnCP?.Invoke(this, CurMark);
+			markChangeHandler?.Invoke(this, CurMark);
 		}
 
 		/// <summary>

@@ -91,7 +91,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             Thread.Sleep(1);
                         }
-                        dis.tNsB4I4vbX?.Invoke(dis, this);
+                        dis.groupLineStartHandler?.Invoke(dis, this);
                     }
                     // Compare outputs are queued only when the valves are enabled and Value is
                     // positive. A Value of 0 still makes both moves but dispenses nothing.
@@ -281,7 +281,7 @@ namespace IxroNix.Dispensing.Dis
                         }
                         // GroupLineEnd is raised only when Smooth_R is clear and the buffer has
                         // drained. A smoothed line blends on without this event.
-                        dis.MwfBtjKwli?.Invoke(dis, this);
+                        dis.groupLineEndHandler?.Invoke(dis, this);
                     }
                 }
             }

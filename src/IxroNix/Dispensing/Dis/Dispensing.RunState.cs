@@ -33,7 +33,7 @@ namespace IxroNix.Dispensing.Dis
 		internal DJ_Position StepState;
 
 		// 各指令计算目标点时使用的点位
-		internal DJ_Position MoveDot, CurrPosition, EndDot, MoveParam, DJ, CurrDot, LastLine, YTWBy4C4fl;
+		internal DJ_Position MoveDot, CurrPosition, EndDot, MoveParam, DJ, CurrDot, LastLine, lastDot;
 
 		/// <summary>当前胶阀指令（GroupLine 取其胶阀）。</summary>
 		internal DJ_Actuate CurrActuate;
@@ -42,12 +42,12 @@ namespace IxroNix.Dispensing.Dis
 		internal EndObj LastSegment, FlyXY;
 
 		// 事件 MarkChange、GroupLineStart、GroupLineEnd、FlyVisionStart、FlyVisionEnd、CalculateComplete 的委托
-		private MarkChangeEventHandler nZvBanKnCP;
-		internal GroupLineStartEventHandler tNsB4I4vbX;
-		internal GroupLineEndEventHandler MwfBtjKwli;
-		internal FlyVisionStartEventHandler SbHBoVZlk0;
-		internal FlyVisionEndEventHandler DpABzNHs4M;
-		internal CalculateCompleteEventHandler Ds2pI1deh0;
+		private MarkChangeEventHandler markChangeHandler;
+		internal GroupLineStartEventHandler groupLineStartHandler;
+		internal GroupLineEndEventHandler groupLineEndHandler;
+		internal FlyVisionStartEventHandler flyVisionStartHandler;
+		internal FlyVisionEndEventHandler flyVisionEndHandler;
+		internal CalculateCompleteEventHandler calculateCompleteHandler;
 
 		/// <summary>
 		/// 各语言的名称表（各语言同用一张）：指令名按指令序号（ImageIndex）排列；

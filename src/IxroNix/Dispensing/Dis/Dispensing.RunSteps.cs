@@ -362,7 +362,7 @@ namespace IxroNix.Dispensing.Dis
 				}
 				ccd->Mode = Mode;
 				ccd->IsCalculateComplete = true;
-				Dis.Ds2pI1deh0?.Invoke(Dis, this);
+				Dis.calculateCompleteHandler?.Invoke(Dis, this);
 				return PLC.ResultType.Ready;
 			}
 		}
@@ -370,7 +370,7 @@ namespace IxroNix.Dispensing.Dis
 		public partial struct DJ_CallSub
 		{
 			/// <summary>本调用已执行的次数（每次调用多加一次 AddOffset）。</summary>
-			internal int c4DCkrnB8O;
+			internal int CallCount;
 		}
 
 		public partial struct DJ_Vision
