@@ -326,7 +326,7 @@ namespace IxroNix.Dispensing.DisArc
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void VylNPSyJOS(int a)
+        internal void ResetCurMark(int a)
         {
             if (!Busy(a)) CurMark(a, -1);
         }
@@ -354,7 +354,7 @@ namespace IxroNix.Dispensing.DisArc
                 // be cleared by Stop while the old thread is still finishing its current step.
                 if (!workThread[Num].IsAlive)
                 {
-                    VylNPSyJOS(Num);
+                    ResetCurMark(Num);
                     S[Num][0] = true;
                     // Busy is raised before the thread starts. A poll of WorkEx1 that runs in
                     // between then sees the station as running and does not start it a second

@@ -15,12 +15,12 @@ namespace IxroNix.Dispensing.DisArc
 
     public partial class DispensingArc : DispensingArcEx
     {
-        private int[] CTSNoY5duf = new int[2], nNN20cKaTe = new int[2];
-        private int rAoNWiVUv5;
+        private int[] savePos = new int[2], triggerNum = new int[2];
+        private int stepNum;
 
-        private void tbHNnWXYYr() => MoveState(0, 0);
+        private void MoveStateHead0() => MoveState(0, 0);
 
-        private void QfyNLh2eJa() => MoveState(1, 0);
+        private void MoveStateHead1() => MoveState(1, 0);
 
         /// <summary>
         /// Step machine for one head. S[ID] flags: 0 = load step list, 1 = run motion steps until a
@@ -310,21 +310,21 @@ namespace IxroNix.Dispensing.DisArc
                             {
                                 Vision = vision;
                                 // SavePos chooses which CCD_Pos_List slot gets the result. In
-                                // stage 3 the same slot is filled from CTSNoY5duf[ID].
-                                CTSNoY5duf[ID] = vision.SavePos;
-                                nNN20cKaTe[ID] = vision.T_Num;
+                                // stage 3 the same slot is filled from savePos[ID].
+                                savePos[ID] = vision.SavePos;
+                                triggerNum[ID] = vision.T_Num;
                                 // Simulation stores the taught X/Y/Z with zero offsets and marks
                                 // the slot OK without triggering the camera.
                                 if (VisionSimulation)
                                 {
                                     Camera.Cam.UpdateImage(CameraNum);
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].X = Vision.X;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Y = Vision.Y;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Z = Vision.Z;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Xp = 0;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Yp = 0;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Cp = 0;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].OK = true;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].X = Vision.X;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].Y = Vision.Y;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].Z = Vision.Z;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].Xp = 0;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].Yp = 0;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].Cp = 0;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].OK = true;
                                     S[ID][2] = false;
                                     // Count - 1 is the last index. A wait step in the last
                                     // position ends the run; otherwise stage 1 resumes at Start +
@@ -343,7 +343,7 @@ namespace IxroNix.Dispensing.DisArc
                                 {
                                     // If the trigger fails, S[ID][2] stays set, so the trigger is
                                     // tried again on the next pass.
-                                    if (Camera.Cam.SetTrigger(CameraNum, nNN20cKaTe[ID], 0, 0, 0))
+                                    if (Camera.Cam.SetTrigger(CameraNum, triggerNum[ID], 0, 0, 0))
                                     {
                                         if (Camera.Cam.Watchs[GroupIndex + ID] == null)
                                         {
@@ -366,11 +366,11 @@ namespace IxroNix.Dispensing.DisArc
                                 RequestAltimetry(false, 0, Altimetry1.Tolerance);
                                 if (Altimetry.IsEn && Altimetry.Value >= -Altimetry1.Tolerance && Altimetry.Value <= Altimetry1.Tolerance)
                                 {
-                                    CTSNoY5duf[ID] = Altimetry1.SavePos;
+                                    savePos[ID] = Altimetry1.SavePos;
                                     // Only Zp is written, so the X/Y values already in that slot
                                     // are kept.
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Zp = Altimetry.Value;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].OK = true;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].Zp = Altimetry.Value;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].OK = true;
                                     S[ID][2] = false;
                                     if (Start >= Continue_Obj[ID].Count - 1)
                                     {
@@ -386,8 +386,8 @@ namespace IxroNix.Dispensing.DisArc
                                 {
                                     // A height outside tolerance marks the slot not OK and raises
                                     // a height alarm. Both branches below end the run.
-                                    CTSNoY5duf[ID] = Altimetry1.SavePos;
-                                    CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].OK = false;
+                                    savePos[ID] = Altimetry1.SavePos;
+                                    CCD_Pos_List[ID].Bit_Base[savePos[ID]].OK = false;
                                     ALM_Code(ID, DJ_ALM.高度超限);
                                     S[ID][2] = false;
                                     if (Start >= Continue_Obj[ID].Count - 1)
@@ -421,7 +421,7 @@ namespace IxroNix.Dispensing.DisArc
                             {
                                 Aoi = Aoi1;
                                 current = Aoi;
-                                nNN20cKaTe[ID] = Aoi.T_Num;
+                                triggerNum[ID] = Aoi.T_Num;
                                 if (AoiSimulation)
                                 {
                                     Camera.Cam.UpdateImage(CameraNum);
@@ -442,11 +442,11 @@ namespace IxroNix.Dispensing.DisArc
                                 else
                                 {
                                     AOI[Aoi_Num[ID]].Flag = WorkState.执行;
-                                    // rAoNWiVUv5 holds the step's Num. Stage 5 and stage 6 use it
+                                    // stepNum holds the step's Num. Stage 5 and stage 6 use it
                                     // as the index of the AOI or Action entry whose Work is
                                     // called.
-                                    rAoNWiVUv5 = Aoi.Num;
-                                    if (Camera.Cam.SetTrigger(CameraNum, nNN20cKaTe[ID], 0, 0, 0))
+                                    stepNum = Aoi.Num;
+                                    if (Camera.Cam.SetTrigger(CameraNum, triggerNum[ID], 0, 0, 0))
                                     {
                                         if (Camera.Cam.Watchs[GroupIndex + ID] == null)
                                         {
@@ -464,10 +464,10 @@ namespace IxroNix.Dispensing.DisArc
                             {
                                 DJ_Action obj = Action1;
                                 obj2 = obj;
-                                rAoNWiVUv5 = obj.Num;
+                                stepNum = obj.Num;
                                 // -1 is passed as the trigger number for actions, because an
                                 // action triggers no camera.
-                                nNN20cKaTe[ID] = -1;
+                                triggerNum[ID] = -1;
                                 S[ID][2] = false;
                                 S[ID][6] = true;
                             }
@@ -487,15 +487,15 @@ namespace IxroNix.Dispensing.DisArc
                     {
                         if (Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0)
                         {
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].X = Vision.X;
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Y = Vision.Y;
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Z = Vision.Z;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].X = Vision.X;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].Y = Vision.Y;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].Z = Vision.Z;
                             // Q_COL and Q_ROW are divided by 1000, then the taught offset is
                             // added. For example, Q_COL 1500 with OffPost.X 0.2 gives Xp = 1.7.
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Xp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000 + Vision.FollowOffset.X;
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Yp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000 + Vision.FollowOffset.Y;
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].Cp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_Angle;
-                            CCD_Pos_List[ID].Bit_Base[CTSNoY5duf[ID]].OK = true;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].Xp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000 + Vision.FollowOffset.X;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].Yp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000 + Vision.FollowOffset.Y;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].Cp = Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_Angle;
+                            CCD_Pos_List[ID].Bit_Base[savePos[ID]].OK = true;
                             S[ID][3] = false;
                             if (Start >= Continue_Obj[ID].Count - 1)
                             {
@@ -573,7 +573,7 @@ namespace IxroNix.Dispensing.DisArc
                             default:
                                 // Any other flag value lets the AOI entry do its own work each
                                 // pass until that entry sets a result flag.
-                                AOI[Aoi_Num[ID]].Work(current, AOI[rAoNWiVUv5], GroupIndex, ID, rAoNWiVUv5, nNN20cKaTe[ID]);
+                                AOI[Aoi_Num[ID]].Work(current, AOI[stepNum], GroupIndex, ID, stepNum, triggerNum[ID]);
                                 break;
                         }
                     }
@@ -614,7 +614,7 @@ namespace IxroNix.Dispensing.DisArc
                                 }
                                 break;
                             default:
-                                Action[OldAction[ID]].Work(obj2, Action[rAoNWiVUv5], GroupIndex, ID, rAoNWiVUv5, nNN20cKaTe[ID]);
+                                Action[OldAction[ID]].Work(obj2, Action[stepNum], GroupIndex, ID, stepNum, triggerNum[ID]);
                                 break;
                         }
                     }

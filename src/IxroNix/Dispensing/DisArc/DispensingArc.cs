@@ -102,8 +102,8 @@ namespace IxroNix.Dispensing.DisArc
             });
             this.lastMoveOffset = new XYZPosition[2];
             // Each head gets its own worker thread; these are created here but not started.
-            this.workThread[0] = new Thread(new ThreadStart(this.tbHNnWXYYr));
-            this.workThread[1] = new Thread(new ThreadStart(this.QfyNLh2eJa));
+            this.workThread[0] = new Thread(new ThreadStart(this.MoveStateHead0));
+            this.workThread[1] = new Thread(new ThreadStart(this.MoveStateHead1));
             // Each head has 15 status flags.
             this.S[0] = new bool[15];
             this.S[1] = new bool[15];
