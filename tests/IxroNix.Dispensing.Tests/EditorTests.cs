@@ -95,7 +95,7 @@ namespace IxroNix.Dispensing.Tests
         /// <summary>Appends a command of the given kind after the selection through the Insert menu.</summary>
         public TreeListNode Insert(DJ_Type type)
         {
-            Click(Item(Edit.WUAEdemw5I.DropDownItems, Unit.CmdMessages.String[(int)type]));
+            Click(Item(Edit.insertToolStripMenuItem.DropDownItems, Unit.CmdMessages.String[(int)type]));
             return Tree.SelectedNodes[0];
         }
 
@@ -217,9 +217,9 @@ namespace IxroNix.Dispensing.Tests
                 Base.NumPad.DialogResult = Base.TypePad.DialogResult = DialogResult.None;
 
                 // Each edit left an undo step; undoing the three restores the speed.
-                host.Click(host.Edit.zv0gQ5cLFT);
-                host.Click(host.Edit.zv0gQ5cLFT);
-                host.Click(host.Edit.zv0gQ5cLFT);
+                host.Click(host.Edit.undoToolStripMenuItem);
+                host.Click(host.Edit.undoToolStripMenuItem);
+                host.Click(host.Edit.undoToolStripMenuItem);
                 Assert.NotEqual(55.0, (double)host.Steps[2].Nodes.Cast<TreeListNode>().First(n => n.Name == "Speed").Value);
             }
         }
@@ -231,19 +231,19 @@ namespace IxroNix.Dispensing.Tests
             {
                 host.Build(DJ_Type.Move, DJ_Type.Line, DJ_Type.Dot);
                 host.Select(host.Steps[1]);
-                host.Click(host.Edit.hYhgbAIg2N);
-                host.Click(host.Edit.T3igMTksSO);
+                host.Click(host.Edit.copyToolStripMenuItem);
+                host.Click(host.Edit.pasteToolStripMenuItem);
                 Assert.Equal("INIT,Move,Move,Line,Dot", host.Program);
                 host.Select(host.Steps[2]);
-                host.Click(host.Edit.TkK6oBa70x);
+                host.Click(host.Edit.disableToolStripMenuItem);
                 Assert.False(host.Steps[2].Enabled);
-                host.Click(host.Edit.yPy6zIEZa8);
+                host.Click(host.Edit.enableToolStripMenuItem);
                 Assert.True(host.Steps[2].Enabled);
 
                 // The moved step stays selected, so Up pressed twice moves it up two places.
                 host.Select(host.Steps[4]);
-                host.Click(host.Edit.P8RgGAl9f5);
-                host.Click(host.Edit.P8RgGAl9f5);
+                host.Click(host.Edit.moveUpToolStripMenuItem);
+                host.Click(host.Edit.moveUpToolStripMenuItem);
                 Assert.Equal("INIT,Move,Dot,Move,Line", host.Program);
 
                 // After an edit the toolbar's Undo and Redo show and act.
@@ -256,19 +256,19 @@ namespace IxroNix.Dispensing.Tests
                 host.Click(undo);
 
                 host.Select(host.Steps[3]);
-                host.Click(host.Edit.mkBgivXowB);
+                host.Click(host.Edit.deleteToolStripMenuItem);
                 Assert.Equal("INIT,Move,Move,Line", host.Program);
 
-                host.Click(host.Edit.zv0gQ5cLFT);
+                host.Click(host.Edit.undoToolStripMenuItem);
                 Assert.Equal("INIT,Move,Move,Dot,Line", host.Program);
-                host.Click(host.Edit.QrHgPRFYkE);
+                host.Click(host.Edit.redoToolStripMenuItem);
                 Assert.Equal("INIT,Move,Move,Line", host.Program);
 
                 // Cut the line, replace a move with it; Ctrl+C / Ctrl+V copy and paste too.
                 host.Select(host.Steps[3]);
-                host.Click(host.Edit.WKwgHmJsoF);
+                host.Click(host.Edit.cutToolStripMenuItem);
                 host.Select(host.Steps[1]);
-                host.Click(host.Edit.RhRgf2AqgG);
+                host.Click(host.Edit.replaceToolStripMenuItem);
                 Assert.Equal("INIT,Line,Move", host.Program);
                 host.Select(host.Steps[1]);
                 host.Call("TreeView_KeyDown", host.Tree, new KeyEventArgs(Keys.Control | Keys.C));
@@ -280,7 +280,7 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal("INIT,Line,Line,Line,Move", host.Program);
                 Assert.Equal(5, host.Steps.Distinct().Count());
 
-                host.Click(host.Edit.hfqgcniLmW);
+                host.Click(host.Edit.clearToolStripMenuItem);
                 Assert.Empty(host.Steps);
             }
         }
@@ -304,8 +304,8 @@ namespace IxroNix.Dispensing.Tests
                 // The panel refreshes while the menu is closed; Teach position is usable as soon as it opens.
                 host.Call("RefreshEnabled_Tick", null, EventArgs.Empty);
                 host.Edit.contextMenuStrip1.Show(host.Tree, 0, 0);
-                Assert.True(host.Edit.jPY6NB3scE.Enabled);
-                EditorHost.Answer(DialogResult.OK, host.Edit.jPY6NB3scE.PerformClick);
+                Assert.True(host.Edit.teachPositionToolStripMenuItem.Enabled);
+                EditorHost.Answer(DialogResult.OK, host.Edit.teachPositionToolStripMenuItem.PerformClick);
                 host.Edit.contextMenuStrip1.Close();
                 TreeListNode move = host.Steps[1];
                 Assert.Equal(new[] { 12.5, 7.25, 3.0 }, move.Nodes.Cast<TreeListNode>().Take(3).Select(n => (double)n.Value));
@@ -343,7 +343,7 @@ namespace IxroNix.Dispensing.Tests
                 host.Tree.ExpandAll();
                 host.Tree.SelectObject(Points(), true);
                 Application.DoEvents();
-                host.Click(host.Edit.nsN6kyvvbY);
+                host.Click(host.Edit.addPointToolStripMenuItem);
                 Assert.Equal(count + 1, Points().Nodes.Count);
                 host.Open();
                 Assert.Equal(count + 1, Points().Nodes.Count);
@@ -379,12 +379,12 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal("OK", host.Edit.toolStripStatusLabel3.Text);
 
                 host.Select(host.Steps[0]);
-                host.Click(host.Edit.mkBgivXowB);
+                host.Click(host.Edit.deleteToolStripMenuItem);
                 host.Click(check);
                 Assert.NotEqual("OK", host.Edit.toolStripStatusLabel3.Text);
                 Assert.Equal(System.Drawing.Color.Red, host.Edit.toolStripStatusLabel3.ForeColor);
 
-                host.Click(host.Edit.zv0gQ5cLFT);
+                host.Click(host.Edit.undoToolStripMenuItem);
                 host.Select(host.Steps[1]);
                 host.Insert(DJ_Type.Array);
                 host.Click(check);

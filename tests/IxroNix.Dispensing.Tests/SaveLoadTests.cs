@@ -25,7 +25,7 @@ namespace IxroNix.Dispensing.Tests
                 host.Edit.k31EUs3xFJ.Interval = 10;
                 // An edit restarts the auto-save; when it fires the program is written.
                 host.Select(host.Steps[2]);
-                host.Click(host.Edit.mkBgivXowB);
+                host.Click(host.Edit.deleteToolStripMenuItem);
                 DateTime end = DateTime.Now.AddSeconds(5);
                 while (host.Edit.k31EUs3xFJ.Enabled && DateTime.Now < end)
                 {
@@ -43,14 +43,14 @@ namespace IxroNix.Dispensing.Tests
             {
                 host.Build(DJ_Type.Move);
                 host.Edit.Write_db();
-                host.Edit.Uy46ub6XX4.SelectedIndex = 1;
+                host.Edit.cmb_DisNum.SelectedIndex = 1;
                 Assert.Empty(host.Steps);
                 host.Build(DJ_Type.Dot, DJ_Type.Delay);
                 host.Edit.Write_db();
 
-                host.Edit.Uy46ub6XX4.SelectedIndex = 0;
+                host.Edit.cmb_DisNum.SelectedIndex = 0;
                 Assert.Equal("INIT,Move", host.Program);
-                host.Edit.Uy46ub6XX4.SelectedIndex = 1;
+                host.Edit.cmb_DisNum.SelectedIndex = 1;
                 Assert.Equal("INIT,Dot,Delay", host.Program);
             }
         }
@@ -81,7 +81,7 @@ namespace IxroNix.Dispensing.Tests
                 host.Build(DJ_Type.Move, DJ_Type.Curve);
                 string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + R.Dispensing_fDlc07OT);
                 host.Edit.Write_file(file);
-                host.Click(host.Edit.hfqgcniLmW);
+                host.Click(host.Edit.clearToolStripMenuItem);
                 Assert.Empty(host.Steps);
                 host.Edit.Read_file(file);
                 File.Delete(file);

@@ -43,7 +43,7 @@ namespace IxroNix.Dispensing.Dis
                 Button(ref nojgyugqOe, "Open file", OpenFile_Click),
                 Button(ref PBAERXVEL7, "Save file", SaveFile_Click),
                 toolStripSeparator3 = new ToolStripSeparator(),
-                Combo(ref Uy46ub6XX4, cmb_DisNum_SelectedIndexChanged),
+                Combo(ref cmb_DisNum, cmb_DisNum_SelectedIndexChanged),
                 Combo(ref mvv6aWhlLf, null),
                 Button(ref ghi6W8AMr2, "Copy to", btnCopy_Click),
                 toolStripSeparator4 = new ToolStripSeparator(),
@@ -73,13 +73,13 @@ namespace IxroNix.Dispensing.Dis
             toolStrip2.Dock = DockStyle.Fill;
             toolStrip2.Items.AddRange(new ToolStripItem[]
             {
-                Button(ref SGGgpUlUkP, "Undo", (s, e) => undo(treeView1)),
-                Button(ref IdZg7mUUme, "Redo", (s, e) => redo(treeView1)),
+                Button(ref undoToolStripButton, "Undo", (s, e) => undo(treeView1)),
+                Button(ref redoToolStripButton, "Redo", (s, e) => redo(treeView1)),
                 toolStripSeparator8 = new ToolStripSeparator(),
                 Button(ref iv4guCrqu8, "Cut", (s, e) => CutNodes()),
                 Button(ref G6sgghercH, "Copy", ManualNodeAction1_Click),
-                Button(ref vVfgnuqEiD, "Paste", ManualNodeAction2_Click),
-                Button(ref f4lgkrEE3W, "Replace", (s, e) => ReplaceNodes()),
+                Button(ref pasteToolStripButton, "Paste", ManualNodeAction2_Click),
+                Button(ref replaceToolStripButton, "Replace", (s, e) => ReplaceNodes()),
                 Button(ref Mlfg61A7SJ, "Delete", (s, e) => DeleteNodes()),
                 toolStripSeparator9 = new ToolStripSeparator(),
                 Button(ref y6igNs9bLL, "Up", (s, e) => MoveNodeUp()),
@@ -90,7 +90,7 @@ namespace IxroNix.Dispensing.Dis
             //
             toolStrip5.Dock = DockStyle.Fill;
             toolStrip5.MouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ToolStripText_MouseClick(s, e); };
-            toolStrip5.Items.Add(Hidden(Button(ref ssVgYd354P, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG0ToolStripButton, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
             toolStrip5.Items.Add(Hidden(Button(ref fENgdN6uOJ, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
             toolStrip5.Items.Add(Hidden(Button(ref ztQgW9ItKN, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
             toolStrip5.Items.Add(Hidden(Button(ref coLgaVZdOZ, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
@@ -157,7 +157,7 @@ namespace IxroNix.Dispensing.Dis
             //
             // contextMenuStrip1: 插入/追加、启用/禁用、剪切/复制/粘贴/替换/删除/清空、上移/下移、撤消/重做、点位、示教、移动
             //
-            Item(ref WUAEdemw5I, "Insert", null);
+            Item(ref insertToolStripMenuItem, "Insert", null);
             foreach (DJ_Type type in new DJ_Type[]
             {
                 DJ_Type.Init, DJ_Type.SetMoveSelect, DJ_Type.Move, DJ_Type.Start, DJ_Type.End, DJ_Type.Line,
@@ -170,46 +170,46 @@ namespace IxroNix.Dispensing.Dis
             })
             {
                 DJ_Type t = type;
-                WUAEdemw5I.DropDownItems.Add(new ToolStripMenuItem(Dispensing.CmdMessages.String[(int)t], null, (s, e) => InsertCommand(t)));
+                insertToolStripMenuItem.DropDownItems.Add(new ToolStripMenuItem(Dispensing.CmdMessages.String[(int)t], null, (s, e) => InsertCommand(t)));
             }
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref MUJEaE9mkd, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zgaE43LY5A, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref wElgsagTuL, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref V3Rg8AWmSI, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zi2g59DPUh, "G3", (s, e) => InsertCommand(DJ_Type.G3))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref kcwgAfqxGY, "G5", (s, e) => InsertCommand(DJ_Type.G5))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref xQDgJidNwZ, "G17", (s, e) => InsertCommand(DJ_Type.G17))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref i476ljITBY, "G18", (s, e) => InsertCommand(DJ_Type.G18))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref vZi6riKxot, "G6", (s, e) => InsertCommand(DJ_Type.G6))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref vRdEtmG3Z6, "G11", (s, e) => InsertCommand(DJ_Type.G11))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref AWmgl37nai, "AOI", (s, e) => InsertCommand(DJ_Type.AOI))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref wsngeqdxpJ, "OUT", (s, e) => InsertCommand(DJ_Type.OUT))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref zm5ghfydF2, "IN", (s, e) => InsertCommand(DJ_Type.IN))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref UaJgXH2GQ5, "CustomATY", (s, e) => InsertCommand(DJ_Type.CustomATY))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref GlFgTHqPiF, "CustomTb", (s, e) => InsertCommand(DJ_Type.CustomTb))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref qdKg3eBD60, "CustomDo", (s, e) => InsertCommand(DJ_Type.CustomDo))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref b14gFc8mYi, "CustomDelay", (s, e) => InsertCommand(DJ_Type.CustomDelay))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref KfFgE6AS27, "CustomAxisP", (s, e) => InsertCommand(DJ_Type.CustomAxisP))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref pxX61e7luo, "CustomC", (s, e) => InsertCommand(DJ_Type.CustomC))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref q8CB8vPBOF, "CustomR", (s, e) => InsertCommand(DJ_Type.CustomR))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref E9I6hXcFe2, "CustomG", (s, e) => InsertCommand(DJ_Type.CustomG))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref cDY6Xx0K5O, "CustomIU", (s, e) => InsertCommand(DJ_Type.CustomIU))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref NR869cm7h2, "CustomValueEx", (s, e) => InsertCommand(DJ_Type.CustomValueEx))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref OJVEob2qth, "CustomCmdEx", (s, e) => InsertCommand(DJ_Type.CustomCmdEx))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref bk86iVuMyo, "CustomWayMp", (s, e) => InsertCommand(DJ_Type.CustomWayMp))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref N906b1L9bd, "CustomCs", (s, e) => InsertCommand(DJ_Type.CustomCs))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref LyN6HpHaGf, "CustomOb", (s, e) => InsertCommand(DJ_Type.CustomOb))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Q2IEz7EbAF, "TravelCompensation", (s, e) => InsertCommand(DJ_Type.TravelCompensation))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Vb0gIpsLlY, "GeometricCalibration", (s, e) => InsertCommand(DJ_Type.GeometricCalibration))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref yXW6MrpZW7, "DynamicZCompensation", (s, e) => InsertCommand(DJ_Type.DynamicZCompensation))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref EXe6n4ElF7, "CoolAcoustic", (s, e) => InsertCommand(DJ_Type.CoolAcoustic))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref CwM6LLOTJf, "StaticZCompensation", (s, e) => InsertCommand(DJ_Type.StaticZCompensation))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref VaOgOQr2ZZ, "ExternalTable", (s, e) => InsertCommand(DJ_Type.ExternalTable))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref hxw6fAHeqR, "VisionCompensation", (s, e) => InsertCommand(DJ_Type.VisionCompensation))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref hml6cLvFtH, "AbsoluteG5", (s, e) => InsertCommand(DJ_Type.AbsoluteG5))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref epY6x4JN7c, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref Bsr6CspH0E, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
-            WUAEdemw5I.DropDownItems.Add(Hidden(Item(ref u056ZhUv1B, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG0ToolStripMenuItem, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG1ToolStripMenuItem, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG2ToolStripMenuItem, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG4ToolStripMenuItem, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG3ToolStripMenuItem, "G3", (s, e) => InsertCommand(DJ_Type.G3))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG5ToolStripMenuItem, "G5", (s, e) => InsertCommand(DJ_Type.G5))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG17ToolStripMenuItem, "G17", (s, e) => InsertCommand(DJ_Type.G17))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG18ToolStripMenuItem, "G18", (s, e) => InsertCommand(DJ_Type.G18))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG6ToolStripMenuItem, "G6", (s, e) => InsertCommand(DJ_Type.G6))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertG11ToolStripMenuItem, "G11", (s, e) => InsertCommand(DJ_Type.G11))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertAOIToolStripMenuItem, "AOI", (s, e) => InsertCommand(DJ_Type.AOI))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertOUTToolStripMenuItem, "OUT", (s, e) => InsertCommand(DJ_Type.OUT))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertINToolStripMenuItem, "IN", (s, e) => InsertCommand(DJ_Type.IN))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomATYToolStripMenuItem, "CustomATY", (s, e) => InsertCommand(DJ_Type.CustomATY))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomTbToolStripMenuItem, "CustomTb", (s, e) => InsertCommand(DJ_Type.CustomTb))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomDoToolStripMenuItem, "CustomDo", (s, e) => InsertCommand(DJ_Type.CustomDo))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomDelayToolStripMenuItem, "CustomDelay", (s, e) => InsertCommand(DJ_Type.CustomDelay))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomAxisPToolStripMenuItem, "CustomAxisP", (s, e) => InsertCommand(DJ_Type.CustomAxisP))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomCToolStripMenuItem, "CustomC", (s, e) => InsertCommand(DJ_Type.CustomC))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomRToolStripMenuItem, "CustomR", (s, e) => InsertCommand(DJ_Type.CustomR))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomGToolStripMenuItem, "CustomG", (s, e) => InsertCommand(DJ_Type.CustomG))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomIUToolStripMenuItem, "CustomIU", (s, e) => InsertCommand(DJ_Type.CustomIU))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomValueExToolStripMenuItem, "CustomValueEx", (s, e) => InsertCommand(DJ_Type.CustomValueEx))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomCmdExToolStripMenuItem, "CustomCmdEx", (s, e) => InsertCommand(DJ_Type.CustomCmdEx))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomWayMpToolStripMenuItem, "CustomWayMp", (s, e) => InsertCommand(DJ_Type.CustomWayMp))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomCsToolStripMenuItem, "CustomCs", (s, e) => InsertCommand(DJ_Type.CustomCs))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCustomObToolStripMenuItem, "CustomOb", (s, e) => InsertCommand(DJ_Type.CustomOb))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertTravelCompensationToolStripMenuItem, "TravelCompensation", (s, e) => InsertCommand(DJ_Type.TravelCompensation))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertGeometricCalibrationToolStripMenuItem, "GeometricCalibration", (s, e) => InsertCommand(DJ_Type.GeometricCalibration))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertDynamicZCompensationToolStripMenuItem, "DynamicZCompensation", (s, e) => InsertCommand(DJ_Type.DynamicZCompensation))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertCoolAcousticToolStripMenuItem, "CoolAcoustic", (s, e) => InsertCommand(DJ_Type.CoolAcoustic))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertStaticZCompensationToolStripMenuItem, "StaticZCompensation", (s, e) => InsertCommand(DJ_Type.StaticZCompensation))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertExternalTableToolStripMenuItem, "ExternalTable", (s, e) => InsertCommand(DJ_Type.ExternalTable))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertVisionCompensationToolStripMenuItem, "VisionCompensation", (s, e) => InsertCommand(DJ_Type.VisionCompensation))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertAbsoluteG5ToolStripMenuItem, "AbsoluteG5", (s, e) => InsertCommand(DJ_Type.AbsoluteG5))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertMultiDispensingTaskToolStripMenuItem, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertStableToolStripMenuItem, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
+            insertToolStripMenuItem.DropDownItems.Add(Hidden(Item(ref insertShineToolStripMenuItem, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
             Item(ref toolStripMenuItem58, "Add", null);
             foreach (DJ_Type type in new DJ_Type[]
             {
@@ -228,34 +228,34 @@ namespace IxroNix.Dispensing.Dis
             }
             contextMenuStrip1.Items.AddRange(new ToolStripItem[]
             {
-                WUAEdemw5I,
+                insertToolStripMenuItem,
                 toolStripMenuItem58,
                 toolStripSeparator11 = new ToolStripSeparator(),
-                Item(ref yPy6zIEZa8, "Enable", EnableItem_Click),
-                Item(ref TkK6oBa70x, "Disable", DisableItem_Click),
+                Item(ref enableToolStripMenuItem, "Enable", EnableItem_Click),
+                Item(ref disableToolStripMenuItem, "Disable", DisableItem_Click),
                 toolStripSeparator12 = new ToolStripSeparator(),
-                Item(ref WKwgHmJsoF, "Cut", (s, e) => CutNodes()),
-                Item(ref hYhgbAIg2N, "Copy", (s, e) => CopyNodes()),
-                Item(ref T3igMTksSO, "Paste", (s, e) => PasteNodes()),
-                Item(ref RhRgf2AqgG, "Replace", (s, e) => ReplaceNodes()),
-                Item(ref mkBgivXowB, "Delete", (s, e) => DeleteNodes()),
-                Item(ref hfqgcniLmW, "Clear", (s, e) => ClearNodes()),
+                Item(ref cutToolStripMenuItem, "Cut", (s, e) => CutNodes()),
+                Item(ref copyToolStripMenuItem, "Copy", (s, e) => CopyNodes()),
+                Item(ref pasteToolStripMenuItem, "Paste", (s, e) => PasteNodes()),
+                Item(ref replaceToolStripMenuItem, "Replace", (s, e) => ReplaceNodes()),
+                Item(ref deleteToolStripMenuItem, "Delete", (s, e) => DeleteNodes()),
+                Item(ref clearToolStripMenuItem, "Clear", (s, e) => ClearNodes()),
                 toolStripSeparator13 = new ToolStripSeparator(),
-                Item(ref P8RgGAl9f5, "Move up", (s, e) => MoveNodeUp()),
-                Item(ref takgCFpvRj, "Move down", (s, e) => MoveNodeDown()),
+                Item(ref moveUpToolStripMenuItem, "Move up", (s, e) => MoveNodeUp()),
+                Item(ref moveDownToolStripMenuItem, "Move down", (s, e) => MoveNodeDown()),
                 toolStripSeparator14 = new ToolStripSeparator(),
-                Item(ref zv0gQ5cLFT, "Undo", (s, e) => undo(treeView1)),
-                Item(ref QrHgPRFYkE, "Redo", (s, e) => redo(treeView1)),
-                DqB6SmUP5O = new ToolStripSeparator(),
-                Item(ref nsN6kyvvbY, "Add point", AddPositionDot_Click),
-                Item(ref Fk76KloVKM, "Delete point", Button4_Click),
-                BaYgKNN3gR = new ToolStripSeparator(),
-                Item(ref jPY6NB3scE, "Teach position", UpdateNodePosition_Click),
+                Item(ref undoToolStripMenuItem, "Undo", (s, e) => undo(treeView1)),
+                Item(ref redoToolStripMenuItem, "Redo", (s, e) => redo(treeView1)),
+                pointToolStripSeparator = new ToolStripSeparator(),
+                Item(ref addPointToolStripMenuItem, "Add point", AddPositionDot_Click),
+                Item(ref deletePointToolStripMenuItem, "Delete point", Button4_Click),
+                teachToolStripSeparator = new ToolStripSeparator(),
+                Item(ref teachPositionToolStripMenuItem, "Teach position", UpdateNodePosition_Click),
                 toolStripSeparator15 = new ToolStripSeparator(),
-                Hold(Item(ref NWH6qU8RLQ, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
-                Item(ref O4167oY6NB, "Run glue", ProgramAction1_Click),
+                Hold(Item(ref goToolStripMenuItem, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
+                Item(ref runGlueToolStripMenuItem, "Run glue", ProgramAction1_Click),
                 toolStripSeparator16 = new ToolStripSeparator(),
-                Item(ref DMT6QM3BaT, "Show text", ToolStripText_Click),
+                Item(ref showTextToolStripMenuItem, "Show text", ToolStripText_Click),
             });
             //
             // treeView1

@@ -19,12 +19,12 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PasteNodes()
         {
-            if (FYqESmGYhg.Count > 0 && SelectionPosition >= 0)
+            if (clipboardNodes.Count > 0 && SelectionPosition >= 0)
             {
                 add_undo(treeView1);
                 // Pasted steps go right after the selected step, so SelectionPosition 2 inserts
                 // them from index 3 on. With no selection (negative position) nothing is pasted.
-                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, FYqESmGYhg.Select(n => (TreeListNode)n.Clone()).ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, clipboardNodes.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // This logs the name of the step at SelectionPosition, the one the paste went
                 // after, not the pasted steps.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3}后 粘贴了 {4}", new object[]{ Base.LoginName , LogName , SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name}));
@@ -35,7 +35,7 @@ namespace IxroNix.Dispensing.Dis
         {
             if (treeView1.SelectedNodes.Count > 0)
             {
-                FYqESmGYhg.Clear();
+                clipboardNodes.Clear();
                 foreach (TreeListNode node in treeView1.SelectedNodes)
                 {
                     // Copied G0 steps get their 运动OUT and 局部绝对坐标 children set to 1 on the clone
@@ -55,12 +55,12 @@ namespace IxroNix.Dispensing.Dis
                             }
                         }
                     }
-                    FYqESmGYhg.Add(copy);
+                    clipboardNodes.Add(copy);
                 }
-                RhRgf2AqgG.Enabled = true;
-                T3igMTksSO.Enabled = true;
-                f4lgkrEE3W.Enabled = true;
-                vVfgnuqEiD.Enabled = true;
+                replaceToolStripMenuItem.Enabled = true;
+                pasteToolStripMenuItem.Enabled = true;
+                replaceToolStripButton.Enabled = true;
+                pasteToolStripButton.Enabled = true;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,7 +72,7 @@ namespace IxroNix.Dispensing.Dis
                 // The log is written before removal, while the node at SelectionPosition is still
                 // in the tree and its name can be read.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3} 删除了 {4}", new object[]{ Base.LoginName , LogName , SelectionPosition, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[SelectionPosition].Name}));
-                FYqESmGYhg.Clear();
+                clipboardNodes.Clear();
                 foreach (TreeListNode node in treeView1.SelectedNodes)
                 {
                     if (node.Name == DJ_Type.G0.ToString())
@@ -91,7 +91,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     // Unlike copy, cut puts the removed node itself into the clipboard list, not a
                     // clone, after setting the same G0 child values on it.
-                    FYqESmGYhg.Add(node);
+                    clipboardNodes.Add(node);
                 }
                 // Removal runs after the clipboard is filled, so a failure while collecting leaves
                 // the tree unchanged.
@@ -99,16 +99,16 @@ namespace IxroNix.Dispensing.Dis
                 {
                     treeView1.Nodes[0].Nodes.Remove(selectedNode);
                 }
-                RhRgf2AqgG.Enabled = true;
-                T3igMTksSO.Enabled = true;
-                f4lgkrEE3W.Enabled = true;
-                vVfgnuqEiD.Enabled = true;
+                replaceToolStripMenuItem.Enabled = true;
+                pasteToolStripMenuItem.Enabled = true;
+                replaceToolStripButton.Enabled = true;
+                pasteToolStripButton.Enabled = true;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReplaceNodes()
         {
-            if (FYqESmGYhg == null)
+            if (clipboardNodes == null)
             {
                 return;
             }
@@ -119,7 +119,7 @@ namespace IxroNix.Dispensing.Dis
                 // The step at the selected position is removed first and the clipboard inserted at
                 // the same index, so one step is swapped for the whole clipboard list in place.
                 treeView1.Nodes[0].Nodes.RemoveAt(position);
-                treeView1.Nodes[0].Nodes.InsertRange(position, FYqESmGYhg.Select(n => (TreeListNode)n.Clone()).ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(position, clipboardNodes.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // This reads index position after the insert, so with an empty clipboard it would
                 // read the step that moved up into that slot.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3} 替换为 {4}", new object[]{ Base.LoginName , LogName , position, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[position].Name}));
@@ -128,7 +128,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 add_undo(treeView1);
                 // With no selection, replace appends the clipboard to the end of the step list.
-                treeView1.Nodes[0].Nodes.AddRange(FYqESmGYhg.Select(n => (TreeListNode)n.Clone()).ToArray());
+                treeView1.Nodes[0].Nodes.AddRange(clipboardNodes.Select(n => (TreeListNode)n.Clone()).ToArray());
                 // The logged index is the last step, Count - 1; after appending two steps to three
                 // it is 4.
                 Base.AddLog(string.Format("{0} 在文件 {1} 的 [MainNode] 树节点【第{2}位】{3} 替换为 {4}", new object[]{ Base.LoginName , LogName , treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name}));
@@ -244,144 +244,144 @@ namespace IxroNix.Dispensing.Dis
                 switch (EditStr[i])
                 {
                     case DJ_Type.G0:
-                        MUJEaE9mkd.Visible = true;
-                        ssVgYd354P.Visible = true;
+                        insertG0ToolStripMenuItem.Visible = true;
+                        insertG0ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G1:
-                        zgaE43LY5A.Visible = true;
+                        insertG1ToolStripMenuItem.Visible = true;
                         fENgdN6uOJ.Visible = true;
                         break;
                     case DJ_Type.G2:
-                        wElgsagTuL.Visible = true;
+                        insertG2ToolStripMenuItem.Visible = true;
                         ztQgW9ItKN.Visible = true;
                         break;
                     case DJ_Type.G4:
-                        V3Rg8AWmSI.Visible = true;
+                        insertG4ToolStripMenuItem.Visible = true;
                         coLgaVZdOZ.Visible = true;
                         break;
                     case DJ_Type.G3:
-                        zi2g59DPUh.Visible = true;
+                        insertG3ToolStripMenuItem.Visible = true;
                         SSrg4OR8FX.Visible = true;
                         break;
                     case DJ_Type.G5:
-                        kcwgAfqxGY.Visible = true;
+                        insertG5ToolStripMenuItem.Visible = true;
                         bqbgtq9LWl.Visible = true;
                         break;
                     case DJ_Type.G17:
-                        xQDgJidNwZ.Visible = true;
+                        insertG17ToolStripMenuItem.Visible = true;
                         pkQgo0Sk6y.Visible = true;
                         break;
                     case DJ_Type.G18:
-                        i476ljITBY.Visible = true;
+                        insertG18ToolStripMenuItem.Visible = true;
                         sp7gz8Wk40.Visible = true;
                         break;
                     case DJ_Type.G6:
-                        vZi6riKxot.Visible = true;
+                        insertG6ToolStripMenuItem.Visible = true;
                         nCI6IWWtoH.Visible = true;
                         break;
                     case DJ_Type.G11:
-                        vRdEtmG3Z6.Visible = true;
+                        insertG11ToolStripMenuItem.Visible = true;
                         wWb6O9topF.Visible = true;
                         break;
                     case DJ_Type.AOI:
                         // Some entries show only when the machine has the hardware they need, such
                         // as valves, outputs, inputs or extra axes.
-                        AWmgl37nai.Visible = Dis.Valve.Count > 0;
+                        insertAOIToolStripMenuItem.Visible = Dis.Valve.Count > 0;
                         cau60ypqOa.Visible = Dis.Valve.Count > 0;
                         break;
                     case DJ_Type.OUT:
-                        wsngeqdxpJ.Visible = Dis.YOut.Count > 0;
+                        insertOUTToolStripMenuItem.Visible = Dis.YOut.Count > 0;
                         break;
                     case DJ_Type.IN:
-                        zm5ghfydF2.Visible = Dis.XIn.Count > 0;
+                        insertINToolStripMenuItem.Visible = Dis.XIn.Count > 0;
                         break;
                     case DJ_Type.CustomATY:
-                        UaJgXH2GQ5.Visible = Dis.AxisExt.Count > 0;
+                        insertCustomATYToolStripMenuItem.Visible = Dis.AxisExt.Count > 0;
                         break;
                     case DJ_Type.CustomTb:
-                        GlFgTHqPiF.Visible = true;
+                        insertCustomTbToolStripMenuItem.Visible = true;
                         jVS6syYoLd.Visible = true;
                         break;
                     case DJ_Type.CustomDo:
-                        qdKg3eBD60.Visible = true;
+                        insertCustomDoToolStripMenuItem.Visible = true;
                         Wvl68L11iw.Visible = true;
                         break;
                     case DJ_Type.CustomDelay:
-                        b14gFc8mYi.Visible = true;
+                        insertCustomDelayToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.CustomAxisP:
-                        KfFgE6AS27.Visible = Dis.AxisExt.Count > 0;
+                        insertCustomAxisPToolStripMenuItem.Visible = Dis.AxisExt.Count > 0;
                         break;
                     case DJ_Type.CustomC:
-                        pxX61e7luo.Visible = Dis.CameraNum >= 0;
+                        insertCustomCToolStripMenuItem.Visible = Dis.CameraNum >= 0;
                         ua465vKrYN.Visible = Dis.CameraNum >= 0;
                         break;
                     case DJ_Type.CustomR:
                         // Entry shows only with YPdo outputs, a camera (CameraNum 0 or more) and a
                         // table mode that comes before X平板二维轴 in the enum.
-                        q8CB8vPBOF.Visible = Dis.YPdo.Count > 0 && Dis.CameraNum >= 0 && Dis.Mode < TableMode.X平板二维轴;
+                        insertCustomRToolStripMenuItem.Visible = Dis.YPdo.Count > 0 && Dis.CameraNum >= 0 && Dis.Mode < TableMode.X平板二维轴;
                         break;
                     case DJ_Type.CustomG:
-                        E9I6hXcFe2.Visible = true;
+                        insertCustomGToolStripMenuItem.Visible = true;
                         se96AkhCAN.Visible = true;
                         break;
                     case DJ_Type.CustomIU:
-                        cDY6Xx0K5O.Visible = Dis.AOI.Count > 0;
+                        insertCustomIUToolStripMenuItem.Visible = Dis.AOI.Count > 0;
                         break;
                     case DJ_Type.CustomValueEx:
-                        NR869cm7h2.Visible = true;
+                        insertCustomValueExToolStripMenuItem.Visible = true;
                         IgA6JuB9N8.Visible = true;
                         break;
                     case DJ_Type.CustomCmdEx:
-                        OJVEob2qth.Visible = Dis.Action.Count > 0;
+                        insertCustomCmdExToolStripMenuItem.Visible = Dis.Action.Count > 0;
                         break;
                     case DJ_Type.CustomWayMp:
-                        bk86iVuMyo.Visible = true;
+                        insertCustomWayMpToolStripMenuItem.Visible = true;
                         qpZ6TrEc17.Visible = true;
                         break;
                     case DJ_Type.CustomCs:
-                        N906b1L9bd.Visible = true;
+                        insertCustomCsToolStripMenuItem.Visible = true;
                         zFd6VGnVyr.Visible = true;
                         break;
                     case DJ_Type.CustomOb:
-                        LyN6HpHaGf.Visible = true;
+                        insertCustomObToolStripMenuItem.Visible = true;
                         tGt63FDkBr.Visible = true;
                         break;
                     case DJ_Type.TravelCompensation:
-                        Q2IEz7EbAF.Visible = true;
+                        insertTravelCompensationToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.GeometricCalibration:
-                        Vb0gIpsLlY.Visible = true;
+                        insertGeometricCalibrationToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.DynamicZCompensation:
-                        yXW6MrpZW7.Visible = true;
+                        insertDynamicZCompensationToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.CoolAcoustic:
-                        EXe6n4ElF7.Visible = true;
+                        insertCoolAcousticToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.StaticZCompensation:
-                        CwM6LLOTJf.Visible = true;
+                        insertStaticZCompensationToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.ExternalTable:
-                        VaOgOQr2ZZ.Visible = true;
+                        insertExternalTableToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.VisionCompensation:
-                        hxw6fAHeqR.Visible = true;
+                        insertVisionCompensationToolStripMenuItem.Visible = true;
                         break;
                     case DJ_Type.AbsoluteG5:
-                        hml6cLvFtH.Visible = true;
+                        insertAbsoluteG5ToolStripMenuItem.Visible = true;
                         G3e6mp1aYd.Visible = true;
                         break;
                     case DJ_Type.MultiDispensingTask:
-                        epY6x4JN7c.Visible = true;
+                        insertMultiDispensingTaskToolStripMenuItem.Visible = true;
                         hbG6R20RNq.Visible = true;
                         break;
                     case DJ_Type.Stable:
-                        Bsr6CspH0E.Visible = true;
+                        insertStableToolStripMenuItem.Visible = true;
                         TbI6yypV4v.Visible = true;
                         break;
                     case DJ_Type.Shine:
-                        u056ZhUv1B.Visible = true;
+                        insertShineToolStripMenuItem.Visible = true;
                         QK16GhxEvM.Visible = true;
                         break;
                     default:
@@ -443,12 +443,12 @@ namespace IxroNix.Dispensing.Dis
             // the load finishes.
             oiWEVl1f9n = false;
             // Paste and replace stay off until a copy or cut has filled the clipboard list.
-            RhRgf2AqgG.Enabled = false;
-            T3igMTksSO.Enabled = false;
-            f4lgkrEE3W.Enabled = false;
-            vVfgnuqEiD.Enabled = false;
-            SGGgpUlUkP.Enabled = false;
-            IdZg7mUUme.Enabled = false;
+            replaceToolStripMenuItem.Enabled = false;
+            pasteToolStripMenuItem.Enabled = false;
+            replaceToolStripButton.Enabled = false;
+            pasteToolStripButton.Enabled = false;
+            undoToolStripButton.Enabled = false;
+            redoToolStripButton.Enabled = false;
             if (CopyStr.Count > 0)
             {
                 ghi6W8AMr2.Visible = true;
@@ -477,19 +477,19 @@ namespace IxroNix.Dispensing.Dis
             // Index 0 needs at least one MoveOffset entry; with an empty list this assignment
             // throws.
             tSL6pwYdm2.SelectedIndex = 0;
-            Uy46ub6XX4.Items.Clear();
+            cmb_DisNum.Items.Clear();
             for (int i = 0; i < Dis.SubNo; i++)
             {
-                Uy46ub6XX4.Items.Add("子序号" + i.ToString());
+                cmb_DisNum.Items.Add("子序号" + i.ToString());
             }
-            if (Uy46ub6XX4.Items.Count > 0)
+            if (cmb_DisNum.Items.Count > 0)
             {
                 // EditNum must be less than SubNo, or setting SelectedIndex throws.
-                Uy46ub6XX4.SelectedIndex = (int)Dis.EditNum;
+                cmb_DisNum.SelectedIndex = (int)Dis.EditNum;
             }
             else
             {
-                Uy46ub6XX4.Visible = false;
+                cmb_DisNum.Visible = false;
             }
             DisParameter.ParameterType.Read(this);
             ShowObjectEx();

@@ -334,32 +334,32 @@ namespace IxroNix.Dispensing.Dis
                     switch (b.KeyCode)
                     {
                         case Keys.Up:
-                            if (P8RgGAl9f5.Enabled) MoveNodeUp();
+                            if (moveUpToolStripMenuItem.Enabled) MoveNodeUp();
                             break;
                         case Keys.Down:
-                            if (takgCFpvRj.Enabled) MoveNodeDown();
+                            if (moveDownToolStripMenuItem.Enabled) MoveNodeDown();
                             break;
                         case Keys.I:
                             contextMenuStrip1.Show();
-                            WUAEdemw5I.ShowDropDown();
+                            insertToolStripMenuItem.ShowDropDown();
                             break;
                         case Keys.X:
-                            if (WKwgHmJsoF.Enabled) CutNodes();
+                            if (cutToolStripMenuItem.Enabled) CutNodes();
                             break;
                         case Keys.C:
-                            if (hYhgbAIg2N.Enabled) CopyNodes();
+                            if (copyToolStripMenuItem.Enabled) CopyNodes();
                             break;
                         case Keys.V:
-                            if (T3igMTksSO.Enabled) PasteNodes();
+                            if (pasteToolStripMenuItem.Enabled) PasteNodes();
                             break;
                         case Keys.Z:
-                            if (vVfgnuqEiD.Enabled) undo(treeView1);
+                            if (pasteToolStripButton.Enabled) undo(treeView1);
                             break;
                         case Keys.U:
-                            if (zv0gQ5cLFT.Enabled) UpdateNodePosition_Click(treeView1, EventArgs.Empty);
+                            if (undoToolStripMenuItem.Enabled) UpdateNodePosition_Click(treeView1, EventArgs.Empty);
                             break;
                         case Keys.R:
-                            if (QrHgPRFYkE.Enabled) RefreshEditor();
+                            if (redoToolStripMenuItem.Enabled) RefreshEditor();
                             break;
 
                     }
@@ -369,7 +369,7 @@ namespace IxroNix.Dispensing.Dis
                     // Delete works without Ctrl; every other shortcut needs Ctrl.
                     if (b.KeyCode == Keys.Delete)
                     {
-                        if (mkBgivXowB.Enabled) DeleteNodes();
+                        if (deleteToolStripMenuItem.Enabled) DeleteNodes();
                     }
                 }
 

@@ -173,11 +173,11 @@ namespace IxroNix.Dispensing.Dis
                 Dis.RedoList.Clear();
                 treeView1.Expand((object)treeView1.Nodes[0]);
 
-                QrHgPRFYkE.Enabled = Dis.RedoList.Count > 0;
-                zv0gQ5cLFT.Enabled = Dis.UndoList.Count > 0;
+                redoToolStripMenuItem.Enabled = Dis.RedoList.Count > 0;
+                undoToolStripMenuItem.Enabled = Dis.UndoList.Count > 0;
 
-                IdZg7mUUme.Enabled = QrHgPRFYkE.Enabled;
-                SGGgpUlUkP.Enabled = zv0gQ5cLFT.Enabled;
+                redoToolStripButton.Enabled = redoToolStripMenuItem.Enabled;
+                undoToolStripButton.Enabled = undoToolStripMenuItem.Enabled;
             }
             catch (Exception ex)
             {
@@ -249,11 +249,11 @@ namespace IxroNix.Dispensing.Dis
                 Dis.RedoList.Clear();
                 treeView1.Expand((object)treeView1.Nodes[0]);
 
-                QrHgPRFYkE.Enabled = Dis.RedoList.Count > 0;
-                zv0gQ5cLFT.Enabled = Dis.UndoList.Count > 0;
+                redoToolStripMenuItem.Enabled = Dis.RedoList.Count > 0;
+                undoToolStripMenuItem.Enabled = Dis.UndoList.Count > 0;
 
-                IdZg7mUUme.Enabled = QrHgPRFYkE.Enabled;
-                SGGgpUlUkP.Enabled = zv0gQ5cLFT.Enabled;
+                redoToolStripButton.Enabled = redoToolStripMenuItem.Enabled;
+                undoToolStripButton.Enabled = undoToolStripMenuItem.Enabled;
             }
             catch (Exception ex)
             {
@@ -437,10 +437,10 @@ namespace IxroNix.Dispensing.Dis
                 Dis.UndoList.RemoveAt(0);
             //清除重做数据
             Dis.RedoList.Clear();
-            QrHgPRFYkE.Enabled = Dis.RedoList.Count > 0;
-            zv0gQ5cLFT.Enabled = Dis.UndoList.Count > 0;
-            IdZg7mUUme.Enabled = QrHgPRFYkE.Enabled;
-            SGGgpUlUkP.Enabled = zv0gQ5cLFT.Enabled;
+            redoToolStripMenuItem.Enabled = Dis.RedoList.Count > 0;
+            undoToolStripMenuItem.Enabled = Dis.UndoList.Count > 0;
+            redoToolStripButton.Enabled = redoToolStripMenuItem.Enabled;
+            undoToolStripButton.Enabled = undoToolStripMenuItem.Enabled;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void undo(DisTreeListView treeView)
@@ -459,11 +459,11 @@ namespace IxroNix.Dispensing.Dis
                 Base.AddLog(Base.LoginName + " " + LogName + "撤消操作 " + treeView1.Nodes[0].Name);
                 treeView1.OnNodeValueChanged(null);
             }
-            QrHgPRFYkE.Enabled = Dis.RedoList.Count > 0;
-            zv0gQ5cLFT.Enabled = Dis.UndoList.Count > 0;
+            redoToolStripMenuItem.Enabled = Dis.RedoList.Count > 0;
+            undoToolStripMenuItem.Enabled = Dis.UndoList.Count > 0;
 
-            IdZg7mUUme.Enabled = QrHgPRFYkE.Enabled;
-            SGGgpUlUkP.Enabled = zv0gQ5cLFT.Enabled;
+            redoToolStripButton.Enabled = redoToolStripMenuItem.Enabled;
+            undoToolStripButton.Enabled = undoToolStripMenuItem.Enabled;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void redo(DisTreeListView treeView)//重做先存储当前数据在恢复数据集里
@@ -483,11 +483,11 @@ namespace IxroNix.Dispensing.Dis
                 treeView1.OnNodeValueChanged(null);
             }
 
-            QrHgPRFYkE.Enabled = Dis.RedoList.Count > 0;
-            zv0gQ5cLFT.Enabled = Dis.UndoList.Count > 0;
+            redoToolStripMenuItem.Enabled = Dis.RedoList.Count > 0;
+            undoToolStripMenuItem.Enabled = Dis.UndoList.Count > 0;
 
-            IdZg7mUUme.Enabled = QrHgPRFYkE.Enabled;
-            SGGgpUlUkP.Enabled = zv0gQ5cLFT.Enabled;
+            redoToolStripButton.Enabled = redoToolStripMenuItem.Enabled;
+            undoToolStripButton.Enabled = undoToolStripMenuItem.Enabled;
         }
         #endregion
     }

@@ -55,10 +55,10 @@ namespace IxroNix.Dispensing.Dis
             a76BAx9EK6.Enabled = result;
             // Mixing & and && gives (result & manual) && !Dis.Busy, so editing is offered only to
             // a permitted user in manual mode while the station is idle.
-            zv0gQ5cLFT.Visible = result & manual && !Dis.Busy;
-            SGGgpUlUkP.Visible = zv0gQ5cLFT.Available;
-            QrHgPRFYkE.Visible = result & manual && !Dis.Busy;
-            IdZg7mUUme.Visible = QrHgPRFYkE.Available;
+            undoToolStripMenuItem.Visible = result & manual && !Dis.Busy;
+            undoToolStripButton.Visible = undoToolStripMenuItem.Available;
+            redoToolStripMenuItem.Visible = result & manual && !Dis.Busy;
+            redoToolStripButton.Visible = redoToolStripMenuItem.Available;
             contextMenuStrip1.Enabled = result;
 
             // Paste stays disabled while the copy buffer is empty.
@@ -66,53 +66,53 @@ namespace IxroNix.Dispensing.Dis
             mvv6aWhlLf.Enabled = ghi6W8AMr2.Enabled;
             // These commands act on exactly one selected node, so a multiple or empty selection
             // disables them.
-            T3igMTksSO.Enabled = result & manual && !Dis.Busy && FYqESmGYhg.Count > 0 && treeView1.SelectedNodes.Count == 1;
-            RhRgf2AqgG.Enabled = T3igMTksSO.Enabled && treeView1.SelectedNodes.Count == 1;
-            vVfgnuqEiD.Enabled = T3igMTksSO.Enabled && treeView1.SelectedNodes.Count == 1;
-            f4lgkrEE3W.Enabled = T3igMTksSO.Enabled && treeView1.SelectedNodes.Count == 1;
+            pasteToolStripMenuItem.Enabled = result & manual && !Dis.Busy && clipboardNodes.Count > 0 && treeView1.SelectedNodes.Count == 1;
+            replaceToolStripMenuItem.Enabled = pasteToolStripMenuItem.Enabled && treeView1.SelectedNodes.Count == 1;
+            pasteToolStripButton.Enabled = pasteToolStripMenuItem.Enabled && treeView1.SelectedNodes.Count == 1;
+            replaceToolStripButton.Enabled = pasteToolStripMenuItem.Enabled && treeView1.SelectedNodes.Count == 1;
             iDmgLyW7e6.Enabled = result;
-            Uy46ub6XX4.Enabled = result;
+            cmb_DisNum.Enabled = result;
             tSL6pwYdm2.Enabled = result & manual && !Dis.Busy;
-            GuRgxSPVT0.Enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy;
-            miu6DccKhI.Enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy;
-            f2DgwrW2Ts.Enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy;
+            GuRgxSPVT0.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
+            miu6DccKhI.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
+            f2DgwrW2Ts.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
             // This value is overwritten further down by the rule built on "enabled", which gives
             // the same result.
-            WUAEdemw5I.Enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy && treeView1.SelectedNodes.Count == 1;
-            ywAgDlrIDD.Enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy;
+            insertToolStripMenuItem.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy && treeView1.SelectedNodes.Count == 1;
+            ywAgDlrIDD.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
             // Nodes[0] is read only after Nodes.Count > 0 is checked; the command needs at least
             // one item under the first root.
-            hfqgcniLmW.Enabled = (treeView1.Nodes.Count > 0 && treeView1.Nodes[0].Nodes.Count > 0) & manual && !Dis.Busy;
-            bool enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy && treeView1.SelectedNodes.Count > 0;
-            yPy6zIEZa8.Enabled = enabled;
-            TkK6oBa70x.Enabled = enabled;
-            mkBgivXowB.Enabled = enabled;
-            P8RgGAl9f5.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
-            takgCFpvRj.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
-            hYhgbAIg2N.Enabled = enabled;
-            WKwgHmJsoF.Enabled = enabled;
-            WUAEdemw5I.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
+            clearToolStripMenuItem.Enabled = (treeView1.Nodes.Count > 0 && treeView1.Nodes[0].Nodes.Count > 0) & manual && !Dis.Busy;
+            bool enabled = cmb_DisNum.Enabled & manual && !Dis.Busy && treeView1.SelectedNodes.Count > 0;
+            enableToolStripMenuItem.Enabled = enabled;
+            disableToolStripMenuItem.Enabled = enabled;
+            deleteToolStripMenuItem.Enabled = enabled;
+            moveUpToolStripMenuItem.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
+            moveDownToolStripMenuItem.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
+            copyToolStripMenuItem.Enabled = enabled;
+            cutToolStripMenuItem.Enabled = enabled;
+            insertToolStripMenuItem.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
             iv4guCrqu8.Enabled = enabled;
             G6sgghercH.Enabled = enabled;
             Mlfg61A7SJ.Enabled = enabled;
             y6igNs9bLL.Enabled = enabled;
             ryIg25TiQI.Enabled = enabled;
-            toolStrip5.Enabled = Uy46ub6XX4.Enabled & manual && !Dis.Busy && treeView1.SelectedObjects.Count == 1;
+            toolStrip5.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy && treeView1.SelectedObjects.Count == 1;
             // The cast is evaluated only after Count == 1 has passed, so it never runs on an empty
             // selection; level 2 is a Dots group, and level 3 is a point inside such a group that
             // is not its only point.
-            nsN6kyvvbY.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).Level == 2 && ((TreeListNode)treeView1.SelectedObjects[0]).OperType == MyTreeListView.OperationType.Dots;
-            Fk76KloVKM.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).Level == 3 && ((TreeListNode)treeView1.SelectedObjects[0]).Parent.OperType == MyTreeListView.OperationType.Dots && ((TreeListNode)treeView1.SelectedObjects[0]).Parent.Nodes.Count > 1;
-            DqB6SmUP5O.Visible = nsN6kyvvbY.Available || Fk76KloVKM.Available;
+            addPointToolStripMenuItem.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).Level == 2 && ((TreeListNode)treeView1.SelectedObjects[0]).OperType == MyTreeListView.OperationType.Dots;
+            deletePointToolStripMenuItem.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).Level == 3 && ((TreeListNode)treeView1.SelectedObjects[0]).Parent.OperType == MyTreeListView.OperationType.Dots && ((TreeListNode)treeView1.SelectedObjects[0]).Parent.Nodes.Count > 1;
+            pointToolStripSeparator.Visible = addPointToolStripMenuItem.Available || deletePointToolStripMenuItem.Available;
 
-            jPY6NB3scE.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).OperType == MyTreeListView.OperationType.CanImport;
+            teachPositionToolStripMenuItem.Visible = treeView1.SelectedObjects.Count == 1 && ((TreeListNode)treeView1.SelectedObjects[0]).OperType == MyTreeListView.OperationType.CanImport;
             // Import also needs homing to be complete, because imported positions rely on the axis
             // reference.
-            jPY6NB3scE.Enabled = jPY6NB3scE.Available & manual && !Dis.Busy && IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
-            BaYgKNN3gR.Visible = jPY6NB3scE.Available;
+            teachPositionToolStripMenuItem.Enabled = teachPositionToolStripMenuItem.Available & manual && !Dis.Busy && IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
+            teachToolStripSeparator.Visible = teachPositionToolStripMenuItem.Available;
             // Moving to a selected level-1 item needs homing, a closed door and the general edit
             // rights.
-            NWH6qU8RLQ.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
+            goToolStripMenuItem.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
             nTA6Uqq4Ci.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
             // The run commands are offered only for the glue kinds listed below, only when the run
             // type is above RunAxis and only with a closed door; every other case disables both.
@@ -129,13 +129,13 @@ namespace IxroNix.Dispensing.Dis
                     case "黄胶":
                     case "银胶":
                         {
-                            O4167oY6NB.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
+                            runGlueToolStripMenuItem.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
                             buVgVTlinb.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
                             break;
                         }
                     default:
                         {
-                            O4167oY6NB.Enabled = false;
+                            runGlueToolStripMenuItem.Enabled = false;
                             buVgVTlinb.Enabled = false;
                             break;
                         }
@@ -143,7 +143,7 @@ namespace IxroNix.Dispensing.Dis
             }
             else
             {
-                O4167oY6NB.Enabled = false;
+                runGlueToolStripMenuItem.Enabled = false;
                 buVgVTlinb.Enabled = false;
             }
             fr7gUA2SnQ.Text = "当前加工点数:" + this.Dis.CurMark;
@@ -289,7 +289,7 @@ namespace IxroNix.Dispensing.Dis
                         // holds one row per node, with the first column being the start mark, for
                         // example with 4 columns node 2 reads MarkData[8].
                         int index = -1;
-                        foreach (var item in FYqESmGYhg[0].Nodes)
+                        foreach (var item in clipboardNodes[0].Nodes)
                         {
                             index++;
                             // Each node whose start mark has been reached is selected in turn, so

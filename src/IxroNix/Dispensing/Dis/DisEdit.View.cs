@@ -402,7 +402,7 @@ namespace IxroNix.Dispensing.Dis
             }
             // The menu check mirrors one reference button's style after the toggle. Each button
             // flips on its own, so mixed styles stay mixed.
-            DMT6QM3BaT.Checked = ssVgYd354P.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
+            showTextToolStripMenuItem.Checked = insertG0ToolStripButton.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
         }
 
         private void ToolStripText_MouseClick(object a, MouseEventArgs b)
@@ -422,7 +422,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                 }
             }
-            DMT6QM3BaT.Checked = ssVgYd354P.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
+            showTextToolStripMenuItem.Checked = insertG0ToolStripButton.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
         }
 
         private void ShowObject_Click(object a, EventArgs b)

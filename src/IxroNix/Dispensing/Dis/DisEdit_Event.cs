@@ -338,7 +338,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // The selected index becomes the slot being edited, so the list order must match the
             // slot numbers; the cast to byte limits this to 0 through 255.
-            Dis.EditNum = (byte)Uy46ub6XX4.SelectedIndex;
+            Dis.EditNum = (byte)cmb_DisNum.SelectedIndex;
             // Loads the newly chosen slot into the editor, replacing what is shown.
             Read_db();
         }
