@@ -49,7 +49,7 @@ namespace IxroNix.Dispensing.Tests
                 host.Build(DJ_Type.Move, DJ_Type.Line, DJ_Type.Dot, DJ_Type.Array);
                 Node(Node(host.Steps[4], "B"), "X").Value = 7.0;
                 double[] before = host.Steps.Skip(1).Take(3).Select(s => (double)Node(s, "X").Value).ToArray();
-                With<BatchChangeForm>(f => Batch(f, BatchChangeForm._Option.X偏移, 2.5m), () => host.Click(host.Edit.f2DgwrW2Ts));
+                With<BatchChangeForm>(f => Batch(f, BatchChangeForm._Option.X偏移, 2.5m), () => host.Click(host.Edit.batchToolStripButton));
                 Assert.Equal(before.Select(x => x + 2.5), host.Steps.Skip(1).Take(3).Select(s => (double)Node(s, "X").Value));
                 Assert.Equal(7.0, Node(Node(host.Steps[4], "B"), "X").Value);
             }

@@ -87,7 +87,7 @@ namespace IxroNix.Dispensing.Tests
             using (EditorHost host = new EditorHost())
             {
                 // Red only (the default): the red contour, shifted X+100, -Y+50, -Z+3.
-                Import(() => host.Click(host.Edit.ywAgDlrIDD, DialogResult.Yes), file, cad =>
+                Import(() => host.Click(host.Edit.autoPathToolStripButton, DialogResult.Yes), file, cad =>
                 {
                     Get<NumericUpDown>(cad, "Num_Xo").Value = 100;
                     Get<NumericUpDown>(cad, "Num_Yo").Value = 50;
@@ -100,7 +100,7 @@ namespace IxroNix.Dispensing.Tests
 
                 // Reopened: the offsets come back from CADForm.ini. Green ticked too; the red contour
                 // reversed and put second, the circle first.
-                Import(() => host.Click(host.Edit.ywAgDlrIDD, DialogResult.Yes), file, cad =>
+                Import(() => host.Click(host.Edit.autoPathToolStripButton, DialogResult.Yes), file, cad =>
                 {
                     Assert.Equal(100m, Get<NumericUpDown>(cad, "Num_Xo").Value);
                     Get<CheckBox>(cad, "CBox_Green").Checked = true;
@@ -119,7 +119,7 @@ namespace IxroNix.Dispensing.Tests
 
                 // The red contour reversed, then "all" chosen and green unticked: the colour change resets
                 // every direction, so the red contour runs forward again.
-                Import(() => host.Click(host.Edit.ywAgDlrIDD, DialogResult.Yes), file, cad =>
+                Import(() => host.Click(host.Edit.autoPathToolStripButton, DialogResult.Yes), file, cad =>
                 {
                     ComboBox contour = Get<ComboBox>(cad, "CBox_Entity");
                     contour.SelectedIndex = 0;

@@ -314,7 +314,7 @@ namespace IxroNix.Dispensing.Tests
                 ProCon.Axis(0).Position = 0;
                 host.Edit.Save();
                 host.Select(host.Steps[1]);
-                ToolStripItem go = host.Edit.nTA6Uqq4Ci;
+                ToolStripItem go = host.Edit.goToolStripButton;
                 typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(go, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
                 Assert.True(host.Dis.Go);
                 Assert.Equal(12.5, ProCon.Group(host.Dis.GroupIndex).Position.x, 3);

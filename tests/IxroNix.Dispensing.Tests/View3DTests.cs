@@ -106,7 +106,7 @@ namespace IxroNix.Dispensing.Tests
                 string model = Path.Combine(Base.AppDataPath, "Model", "part.obj");
                 Directory.CreateDirectory(Path.GetDirectoryName(model));
                 File.WriteAllText(model, "v 0 0 0\nv 1 0 0\nv 0 1 0\nf 1 2 3\n");
-                host.Click(host.Edit.m7PEnFqZ98);
+                host.Click(host.Edit.parametersToolStripButton);
                 ParameterForm form = host.Edit.ParameterForm;
                 T Field<T>(string name) => (T)typeof(ParameterForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 form.Parameter.ModelFilePath = model; // what the open button takes from its file dialog

@@ -39,15 +39,15 @@ namespace IxroNix.Dispensing.Dis
             toolStrip1.Dock = DockStyle.Fill;
             toolStrip1.Items.AddRange(new ToolStripItem[]
             {
-                Button(ref GuRgxSPVT0, "Save", Button1_Click),
-                Button(ref nojgyugqOe, "Open file", OpenFile_Click),
-                Button(ref PBAERXVEL7, "Save file", SaveFile_Click),
+                Button(ref saveToolStripButton, "Save", Button1_Click),
+                Button(ref openFileToolStripButton, "Open file", OpenFile_Click),
+                Button(ref saveFileToolStripButton, "Save file", SaveFile_Click),
                 toolStripSeparator3 = new ToolStripSeparator(),
                 Combo(ref cmb_DisNum, cmb_DisNum_SelectedIndexChanged),
-                Combo(ref mvv6aWhlLf, null),
-                Button(ref ghi6W8AMr2, "Copy to", btnCopy_Click),
+                Combo(ref copyToComboBox, null),
+                Button(ref copyToToolStripButton, "Copy to", btnCopy_Click),
                 toolStripSeparator4 = new ToolStripSeparator(),
-                Combo(ref tSL6pwYdm2, 运行偏移否_结构图_SelectedIndexChanged),
+                Combo(ref moveOffsetComboBox, 运行偏移否_结构图_SelectedIndexChanged),
                 toolStripSeparator5 = new ToolStripSeparator(),
                 Button("Run", ProgramAction1_Click),
                 Button("Pause", ProgramAction2_Click),
@@ -57,15 +57,15 @@ namespace IxroNix.Dispensing.Dis
                 Button("Preview", ProgramAction6_Click),
                 Button("Write", ProgramAction7_Click),
                 Button("Reload", ProgramAction8_Click),
-                Button(ref buVgVTlinb, "Run glue", ProgramAction1_Click),
+                Button(ref runGlueToolStripButton, "Run glue", ProgramAction1_Click),
                 toolStripSeparator6 = new ToolStripSeparator(),
-                Hold(Button(ref nTA6Uqq4Ci, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
+                Hold(Button(ref goToolStripButton, "Go", null), button_Manual_MouseDown, button_Manual_MouseUp, button_Manual_Leave),
                 Hold(Button(ref toolStripButton46, "Previous", null), button_MoveUp_MouseDown, button_MoveUp_MouseUp, button_MoveUp_Leave),
                 Hold(Button(ref toolStripButton47, "Next", null), button_MoveDown_MouseDown, button_MoveDown_MouseUp, button_MoveDown_Leave),
                 toolStripSeparator7 = new ToolStripSeparator(),
-                Button(ref f2DgwrW2Ts, "Batch", Button5_Click),
-                Button(ref miu6DccKhI, "Delete step", Button4_Click),
-                Button(ref ywAgDlrIDD, "Auto path", button_PNew_Click),
+                Button(ref batchToolStripButton, "Batch", Button5_Click),
+                Button(ref deleteStepToolStripButton, "Delete step", Button4_Click),
+                Button(ref autoPathToolStripButton, "Auto path", button_PNew_Click),
             });
             //
             // toolStrip2: 撤消、重做、剪切、复制、粘贴、替换、删除、上移、下移
@@ -76,14 +76,14 @@ namespace IxroNix.Dispensing.Dis
                 Button(ref undoToolStripButton, "Undo", (s, e) => undo(treeView1)),
                 Button(ref redoToolStripButton, "Redo", (s, e) => redo(treeView1)),
                 toolStripSeparator8 = new ToolStripSeparator(),
-                Button(ref iv4guCrqu8, "Cut", (s, e) => CutNodes()),
-                Button(ref G6sgghercH, "Copy", ManualNodeAction1_Click),
+                Button(ref cutToolStripButton, "Cut", (s, e) => CutNodes()),
+                Button(ref copyToolStripButton, "Copy", ManualNodeAction1_Click),
                 Button(ref pasteToolStripButton, "Paste", ManualNodeAction2_Click),
                 Button(ref replaceToolStripButton, "Replace", (s, e) => ReplaceNodes()),
-                Button(ref Mlfg61A7SJ, "Delete", (s, e) => DeleteNodes()),
+                Button(ref deleteToolStripButton, "Delete", (s, e) => DeleteNodes()),
                 toolStripSeparator9 = new ToolStripSeparator(),
-                Button(ref y6igNs9bLL, "Up", (s, e) => MoveNodeUp()),
-                Button(ref ryIg25TiQI, "Down", (s, e) => MoveNodeDown()),
+                Button(ref moveUpToolStripButton, "Up", (s, e) => MoveNodeUp()),
+                Button(ref moveDownToolStripButton, "Down", (s, e) => MoveNodeDown()),
             });
             //
             // toolStrip5: 指令（按 EditStr 显示）与工艺
@@ -91,28 +91,28 @@ namespace IxroNix.Dispensing.Dis
             toolStrip5.Dock = DockStyle.Fill;
             toolStrip5.MouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ToolStripText_MouseClick(s, e); };
             toolStrip5.Items.Add(Hidden(Button(ref insertG0ToolStripButton, "G0", (s, e) => InsertCommand(DJ_Type.G0))));
-            toolStrip5.Items.Add(Hidden(Button(ref fENgdN6uOJ, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
-            toolStrip5.Items.Add(Hidden(Button(ref ztQgW9ItKN, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
-            toolStrip5.Items.Add(Hidden(Button(ref coLgaVZdOZ, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
-            toolStrip5.Items.Add(Hidden(Button(ref SSrg4OR8FX, "G3", (s, e) => InsertCommand(DJ_Type.G3))));
-            toolStrip5.Items.Add(Hidden(Button(ref bqbgtq9LWl, "G5", (s, e) => InsertCommand(DJ_Type.G5))));
-            toolStrip5.Items.Add(Hidden(Button(ref pkQgo0Sk6y, "G17", (s, e) => InsertCommand(DJ_Type.G17))));
-            toolStrip5.Items.Add(Hidden(Button(ref sp7gz8Wk40, "G18", (s, e) => InsertCommand(DJ_Type.G18))));
-            toolStrip5.Items.Add(Hidden(Button(ref nCI6IWWtoH, "G6", (s, e) => InsertCommand(DJ_Type.G6))));
-            toolStrip5.Items.Add(Hidden(Button(ref wWb6O9topF, "G11", (s, e) => InsertCommand(DJ_Type.G11))));
-            toolStrip5.Items.Add(Hidden(Button(ref cau60ypqOa, "AOI", (s, e) => InsertCommand(DJ_Type.AOI))));
-            toolStrip5.Items.Add(Hidden(Button(ref jVS6syYoLd, "CustomTb", (s, e) => InsertCommand(DJ_Type.CustomTb))));
-            toolStrip5.Items.Add(Hidden(Button(ref Wvl68L11iw, "CustomDo", (s, e) => InsertCommand(DJ_Type.CustomDo))));
-            toolStrip5.Items.Add(Hidden(Button(ref ua465vKrYN, "CustomC", (s, e) => InsertCommand(DJ_Type.CustomC))));
-            toolStrip5.Items.Add(Hidden(Button(ref se96AkhCAN, "CustomG", (s, e) => InsertCommand(DJ_Type.CustomG))));
-            toolStrip5.Items.Add(Hidden(Button(ref IgA6JuB9N8, "CustomValueEx", (s, e) => InsertCommand(DJ_Type.CustomValueEx))));
-            toolStrip5.Items.Add(Hidden(Button(ref qpZ6TrEc17, "CustomWayMp", (s, e) => InsertCommand(DJ_Type.CustomWayMp))));
-            toolStrip5.Items.Add(Hidden(Button(ref zFd6VGnVyr, "CustomCs", (s, e) => InsertCommand(DJ_Type.CustomCs))));
-            toolStrip5.Items.Add(Hidden(Button(ref tGt63FDkBr, "CustomOb", (s, e) => InsertCommand(DJ_Type.CustomOb))));
-            toolStrip5.Items.Add(Hidden(Button(ref G3e6mp1aYd, "AbsoluteG5", (s, e) => InsertCommand(DJ_Type.AbsoluteG5))));
-            toolStrip5.Items.Add(Hidden(Button(ref hbG6R20RNq, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
-            toolStrip5.Items.Add(Hidden(Button(ref TbI6yypV4v, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
-            toolStrip5.Items.Add(Hidden(Button(ref QK16GhxEvM, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG1ToolStripButton, "G1", (s, e) => InsertCommand(DJ_Type.G1))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG2ToolStripButton, "G2", (s, e) => InsertCommand(DJ_Type.G2))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG4ToolStripButton, "G4", (s, e) => InsertCommand(DJ_Type.G4))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG3ToolStripButton, "G3", (s, e) => InsertCommand(DJ_Type.G3))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG5ToolStripButton, "G5", (s, e) => InsertCommand(DJ_Type.G5))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG17ToolStripButton, "G17", (s, e) => InsertCommand(DJ_Type.G17))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG18ToolStripButton, "G18", (s, e) => InsertCommand(DJ_Type.G18))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG6ToolStripButton, "G6", (s, e) => InsertCommand(DJ_Type.G6))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertG11ToolStripButton, "G11", (s, e) => InsertCommand(DJ_Type.G11))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertAOIToolStripButton, "AOI", (s, e) => InsertCommand(DJ_Type.AOI))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomTbToolStripButton, "CustomTb", (s, e) => InsertCommand(DJ_Type.CustomTb))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomDoToolStripButton, "CustomDo", (s, e) => InsertCommand(DJ_Type.CustomDo))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomCToolStripButton, "CustomC", (s, e) => InsertCommand(DJ_Type.CustomC))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomGToolStripButton, "CustomG", (s, e) => InsertCommand(DJ_Type.CustomG))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomValueExToolStripButton, "CustomValueEx", (s, e) => InsertCommand(DJ_Type.CustomValueEx))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomWayMpToolStripButton, "CustomWayMp", (s, e) => InsertCommand(DJ_Type.CustomWayMp))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomCsToolStripButton, "CustomCs", (s, e) => InsertCommand(DJ_Type.CustomCs))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertCustomObToolStripButton, "CustomOb", (s, e) => InsertCommand(DJ_Type.CustomOb))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertAbsoluteG5ToolStripButton, "AbsoluteG5", (s, e) => InsertCommand(DJ_Type.AbsoluteG5))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertMultiDispensingTaskToolStripButton, "MultiDispensingTask", (s, e) => InsertCommand(DJ_Type.MultiDispensingTask))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertStableToolStripButton, "Stable", (s, e) => InsertCommand(DJ_Type.Stable))));
+            toolStrip5.Items.Add(Hidden(Button(ref insertShineToolStripButton, "Shine", (s, e) => InsertCommand(DJ_Type.Shine))));
             ToolStripDropDownButton process = new ToolStripDropDownButton { Name = "Process" };
             resources.ApplyResources(process, process.Name);
             process.DropDownItems.AddRange(new ToolStripItem[]
@@ -145,14 +145,14 @@ namespace IxroNix.Dispensing.Dis
             toolStrip3.Items.AddRange(new ToolStripItem[]
             {
                 Button(ref ShowObjectButton, "Model", ShowObject_Click),
-                Button(ref apvEDWLEaB, "Needle", ShowRunCurve_Click),
-                Button(ref m7PEnFqZ98, "Parameters", ParameterForm_Click),
+                Button(ref showRunCurveToolStripButton, "Needle", ShowRunCurve_Click),
+                Button(ref parametersToolStripButton, "Parameters", ParameterForm_Click),
                 toolStripSeparator10 = new ToolStripSeparator(),
                 Button("Zoom in", ZoomIn_Click),
                 Button("Zoom out", ZoomOut_Click),
                 Button("Extents", ZoomExtents_Click),
-                Button(ref a76BAx9EK6, "Marks", RefreshMark),
-                Button(ref iDmgLyW7e6, "Refresh", (s, e) => RefreshEditor()),
+                Button(ref marksToolStripButton, "Marks", RefreshMark),
+                Button(ref refreshToolStripButton, "Refresh", (s, e) => RefreshEditor()),
             });
             //
             // contextMenuStrip1: 插入/追加、启用/禁用、剪切/复制/粘贴/替换/删除/清空、上移/下移、撤消/重做、点位、示教、移动

@@ -249,45 +249,45 @@ namespace IxroNix.Dispensing.Dis
                         break;
                     case DJ_Type.G1:
                         insertG1ToolStripMenuItem.Visible = true;
-                        fENgdN6uOJ.Visible = true;
+                        insertG1ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G2:
                         insertG2ToolStripMenuItem.Visible = true;
-                        ztQgW9ItKN.Visible = true;
+                        insertG2ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G4:
                         insertG4ToolStripMenuItem.Visible = true;
-                        coLgaVZdOZ.Visible = true;
+                        insertG4ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G3:
                         insertG3ToolStripMenuItem.Visible = true;
-                        SSrg4OR8FX.Visible = true;
+                        insertG3ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G5:
                         insertG5ToolStripMenuItem.Visible = true;
-                        bqbgtq9LWl.Visible = true;
+                        insertG5ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G17:
                         insertG17ToolStripMenuItem.Visible = true;
-                        pkQgo0Sk6y.Visible = true;
+                        insertG17ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G18:
                         insertG18ToolStripMenuItem.Visible = true;
-                        sp7gz8Wk40.Visible = true;
+                        insertG18ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G6:
                         insertG6ToolStripMenuItem.Visible = true;
-                        nCI6IWWtoH.Visible = true;
+                        insertG6ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.G11:
                         insertG11ToolStripMenuItem.Visible = true;
-                        wWb6O9topF.Visible = true;
+                        insertG11ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.AOI:
                         // Some entries show only when the machine has the hardware they need, such
                         // as valves, outputs, inputs or extra axes.
                         insertAOIToolStripMenuItem.Visible = Dis.Valve.Count > 0;
-                        cau60ypqOa.Visible = Dis.Valve.Count > 0;
+                        insertAOIToolStripButton.Visible = Dis.Valve.Count > 0;
                         break;
                     case DJ_Type.OUT:
                         insertOUTToolStripMenuItem.Visible = Dis.YOut.Count > 0;
@@ -300,11 +300,11 @@ namespace IxroNix.Dispensing.Dis
                         break;
                     case DJ_Type.CustomTb:
                         insertCustomTbToolStripMenuItem.Visible = true;
-                        jVS6syYoLd.Visible = true;
+                        insertCustomTbToolStripButton.Visible = true;
                         break;
                     case DJ_Type.CustomDo:
                         insertCustomDoToolStripMenuItem.Visible = true;
-                        Wvl68L11iw.Visible = true;
+                        insertCustomDoToolStripButton.Visible = true;
                         break;
                     case DJ_Type.CustomDelay:
                         insertCustomDelayToolStripMenuItem.Visible = true;
@@ -314,7 +314,7 @@ namespace IxroNix.Dispensing.Dis
                         break;
                     case DJ_Type.CustomC:
                         insertCustomCToolStripMenuItem.Visible = Dis.CameraNum >= 0;
-                        ua465vKrYN.Visible = Dis.CameraNum >= 0;
+                        insertCustomCToolStripButton.Visible = Dis.CameraNum >= 0;
                         break;
                     case DJ_Type.CustomR:
                         // Entry shows only with YPdo outputs, a camera (CameraNum 0 or more) and a
@@ -323,29 +323,29 @@ namespace IxroNix.Dispensing.Dis
                         break;
                     case DJ_Type.CustomG:
                         insertCustomGToolStripMenuItem.Visible = true;
-                        se96AkhCAN.Visible = true;
+                        insertCustomGToolStripButton.Visible = true;
                         break;
                     case DJ_Type.CustomIU:
                         insertCustomIUToolStripMenuItem.Visible = Dis.AOI.Count > 0;
                         break;
                     case DJ_Type.CustomValueEx:
                         insertCustomValueExToolStripMenuItem.Visible = true;
-                        IgA6JuB9N8.Visible = true;
+                        insertCustomValueExToolStripButton.Visible = true;
                         break;
                     case DJ_Type.CustomCmdEx:
                         insertCustomCmdExToolStripMenuItem.Visible = Dis.Action.Count > 0;
                         break;
                     case DJ_Type.CustomWayMp:
                         insertCustomWayMpToolStripMenuItem.Visible = true;
-                        qpZ6TrEc17.Visible = true;
+                        insertCustomWayMpToolStripButton.Visible = true;
                         break;
                     case DJ_Type.CustomCs:
                         insertCustomCsToolStripMenuItem.Visible = true;
-                        zFd6VGnVyr.Visible = true;
+                        insertCustomCsToolStripButton.Visible = true;
                         break;
                     case DJ_Type.CustomOb:
                         insertCustomObToolStripMenuItem.Visible = true;
-                        tGt63FDkBr.Visible = true;
+                        insertCustomObToolStripButton.Visible = true;
                         break;
                     case DJ_Type.TravelCompensation:
                         insertTravelCompensationToolStripMenuItem.Visible = true;
@@ -370,19 +370,19 @@ namespace IxroNix.Dispensing.Dis
                         break;
                     case DJ_Type.AbsoluteG5:
                         insertAbsoluteG5ToolStripMenuItem.Visible = true;
-                        G3e6mp1aYd.Visible = true;
+                        insertAbsoluteG5ToolStripButton.Visible = true;
                         break;
                     case DJ_Type.MultiDispensingTask:
                         insertMultiDispensingTaskToolStripMenuItem.Visible = true;
-                        hbG6R20RNq.Visible = true;
+                        insertMultiDispensingTaskToolStripButton.Visible = true;
                         break;
                     case DJ_Type.Stable:
                         insertStableToolStripMenuItem.Visible = true;
-                        TbI6yypV4v.Visible = true;
+                        insertStableToolStripButton.Visible = true;
                         break;
                     case DJ_Type.Shine:
                         insertShineToolStripMenuItem.Visible = true;
-                        QK16GhxEvM.Visible = true;
+                        insertShineToolStripButton.Visible = true;
                         break;
                     default:
                         continue;
@@ -451,32 +451,32 @@ namespace IxroNix.Dispensing.Dis
             redoToolStripButton.Enabled = false;
             if (CopyStr.Count > 0)
             {
-                ghi6W8AMr2.Visible = true;
-                mvv6aWhlLf.Visible = true;
-                mvv6aWhlLf.Items.Clear();
+                copyToToolStripButton.Visible = true;
+                copyToComboBox.Visible = true;
+                copyToComboBox.Items.Clear();
                 for (int i = 0; i < CopyStr.Count; i++)
                 {
-                    mvv6aWhlLf.Items.Add("副本" + CopyStr[i].ToString() + "配方");
+                    copyToComboBox.Items.Add("副本" + CopyStr[i].ToString() + "配方");
                 }
                 // Selects the first copy recipe; this branch runs only when CopyStr has entries.
-                mvv6aWhlLf.SelectedIndex = 0;
+                copyToComboBox.SelectedIndex = 0;
             }
             else
             {
-                ghi6W8AMr2.Visible = false;
-                mvv6aWhlLf.Visible = false;
+                copyToToolStripButton.Visible = false;
+                copyToComboBox.Visible = false;
             }
 
-            tSL6pwYdm2.Items.Clear();
+            moveOffsetComboBox.Items.Clear();
             for (int i = 0; i < Dis.MoveOffset.Count; i++)
             {
                 // Offset names are read by the same index as MoveOffset, so
                 // MoveOffsetMessages.String needs at least that many entries.
-                tSL6pwYdm2.Items.Add(Dis.MoveOffsetMessages.String[i]);
+                moveOffsetComboBox.Items.Add(Dis.MoveOffsetMessages.String[i]);
             }
             // Index 0 needs at least one MoveOffset entry; with an empty list this assignment
             // throws.
-            tSL6pwYdm2.SelectedIndex = 0;
+            moveOffsetComboBox.SelectedIndex = 0;
             cmb_DisNum.Items.Clear();
             for (int i = 0; i < Dis.SubNo; i++)
             {
@@ -513,13 +513,13 @@ namespace IxroNix.Dispensing.Dis
         {
             // Offset names are rebuilt in the new language and the old selection index is kept,
             // since the item count does not change.
-            int selectedIndex = tSL6pwYdm2.SelectedIndex;
-            tSL6pwYdm2.Items.Clear();
+            int selectedIndex = moveOffsetComboBox.SelectedIndex;
+            moveOffsetComboBox.Items.Clear();
             for (int i = 0; i < Dis.MoveOffset.Count; i++)
             {
-                tSL6pwYdm2.Items.Add(Dis.MoveOffsetMessages.String[i]);
+                moveOffsetComboBox.Items.Add(Dis.MoveOffsetMessages.String[i]);
             }
-            tSL6pwYdm2.SelectedIndex = selectedIndex;
+            moveOffsetComboBox.SelectedIndex = selectedIndex;
         }
     }
 }

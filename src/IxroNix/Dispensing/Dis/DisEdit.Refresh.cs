@@ -42,17 +42,17 @@ namespace IxroNix.Dispensing.Dis
             // set.
             if (Auto_Type != Type.Null)
             {
-                ywAgDlrIDD.Visible = true;
+                autoPathToolStripButton.Visible = true;
             }
             else
             {
-                ywAgDlrIDD.Visible = false;
+                autoPathToolStripButton.Visible = false;
             }
-            m7PEnFqZ98.Enabled = result;
-            nojgyugqOe.Enabled = result;
-            apvEDWLEaB.Enabled = result;
-            PBAERXVEL7.Enabled = result;
-            a76BAx9EK6.Enabled = result;
+            parametersToolStripButton.Enabled = result;
+            openFileToolStripButton.Enabled = result;
+            showRunCurveToolStripButton.Enabled = result;
+            saveFileToolStripButton.Enabled = result;
+            marksToolStripButton.Enabled = result;
             // Mixing & and && gives (result & manual) && !Dis.Busy, so editing is offered only to
             // a permitted user in manual mode while the station is idle.
             undoToolStripMenuItem.Visible = result & manual && !Dis.Busy;
@@ -62,24 +62,24 @@ namespace IxroNix.Dispensing.Dis
             contextMenuStrip1.Enabled = result;
 
             // Paste stays disabled while the copy buffer is empty.
-            ghi6W8AMr2.Enabled = result & manual && !Dis.Busy && CopyStr.Count > 0;
-            mvv6aWhlLf.Enabled = ghi6W8AMr2.Enabled;
+            copyToToolStripButton.Enabled = result & manual && !Dis.Busy && CopyStr.Count > 0;
+            copyToComboBox.Enabled = copyToToolStripButton.Enabled;
             // These commands act on exactly one selected node, so a multiple or empty selection
             // disables them.
             pasteToolStripMenuItem.Enabled = result & manual && !Dis.Busy && clipboardNodes.Count > 0 && treeView1.SelectedNodes.Count == 1;
             replaceToolStripMenuItem.Enabled = pasteToolStripMenuItem.Enabled && treeView1.SelectedNodes.Count == 1;
             pasteToolStripButton.Enabled = pasteToolStripMenuItem.Enabled && treeView1.SelectedNodes.Count == 1;
             replaceToolStripButton.Enabled = pasteToolStripMenuItem.Enabled && treeView1.SelectedNodes.Count == 1;
-            iDmgLyW7e6.Enabled = result;
+            refreshToolStripButton.Enabled = result;
             cmb_DisNum.Enabled = result;
-            tSL6pwYdm2.Enabled = result & manual && !Dis.Busy;
-            GuRgxSPVT0.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
-            miu6DccKhI.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
-            f2DgwrW2Ts.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
+            moveOffsetComboBox.Enabled = result & manual && !Dis.Busy;
+            saveToolStripButton.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
+            deleteStepToolStripButton.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
+            batchToolStripButton.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
             // This value is overwritten further down by the rule built on "enabled", which gives
             // the same result.
             insertToolStripMenuItem.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy && treeView1.SelectedNodes.Count == 1;
-            ywAgDlrIDD.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
+            autoPathToolStripButton.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy;
             // Nodes[0] is read only after Nodes.Count > 0 is checked; the command needs at least
             // one item under the first root.
             clearToolStripMenuItem.Enabled = (treeView1.Nodes.Count > 0 && treeView1.Nodes[0].Nodes.Count > 0) & manual && !Dis.Busy;
@@ -92,11 +92,11 @@ namespace IxroNix.Dispensing.Dis
             copyToolStripMenuItem.Enabled = enabled;
             cutToolStripMenuItem.Enabled = enabled;
             insertToolStripMenuItem.Enabled = enabled & treeView1.SelectedNodes.Count == 1;
-            iv4guCrqu8.Enabled = enabled;
-            G6sgghercH.Enabled = enabled;
-            Mlfg61A7SJ.Enabled = enabled;
-            y6igNs9bLL.Enabled = enabled;
-            ryIg25TiQI.Enabled = enabled;
+            cutToolStripButton.Enabled = enabled;
+            copyToolStripButton.Enabled = enabled;
+            deleteToolStripButton.Enabled = enabled;
+            moveUpToolStripButton.Enabled = enabled;
+            moveDownToolStripButton.Enabled = enabled;
             toolStrip5.Enabled = cmb_DisNum.Enabled & manual && !Dis.Busy && treeView1.SelectedObjects.Count == 1;
             // The cast is evaluated only after Count == 1 has passed, so it never runs on an empty
             // selection; level 2 is a Dots group, and level 3 is a point inside such a group that
@@ -113,7 +113,7 @@ namespace IxroNix.Dispensing.Dis
             // Moving to a selected level-1 item needs homing, a closed door and the general edit
             // rights.
             goToolStripMenuItem.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
-            nTA6Uqq4Ci.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
+            goToolStripButton.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum] & doorClose & enabled && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1;
             // The run commands are offered only for the glue kinds listed below, only when the run
             // type is above RunAxis and only with a closed door; every other case disables both.
             if (enabled & doorClose && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1 && Dis.Go_Type > IxroNix.DispensingEx.DispensingEx.RunType.RunAxis)
@@ -130,13 +130,13 @@ namespace IxroNix.Dispensing.Dis
                     case "银胶":
                         {
                             runGlueToolStripMenuItem.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
-                            buVgVTlinb.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
+                            runGlueToolStripButton.Enabled = IxroNix.Data.PLC.回零完成[Dis.ProgramNum];
                             break;
                         }
                     default:
                         {
                             runGlueToolStripMenuItem.Enabled = false;
-                            buVgVTlinb.Enabled = false;
+                            runGlueToolStripButton.Enabled = false;
                             break;
                         }
                 }
@@ -144,7 +144,7 @@ namespace IxroNix.Dispensing.Dis
             else
             {
                 runGlueToolStripMenuItem.Enabled = false;
-                buVgVTlinb.Enabled = false;
+                runGlueToolStripButton.Enabled = false;
             }
             fr7gUA2SnQ.Text = "当前加工点数:" + this.Dis.CurMark;
             ei264OEMxc.Text = "系统报警:" + EnumHelper.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
@@ -512,7 +512,7 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 运行偏移否_结构图_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Dis.Go_MoveOffsetSelect = tSL6pwYdm2.SelectedIndex;
+            Dis.Go_MoveOffsetSelect = moveOffsetComboBox.SelectedIndex;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -230,10 +230,10 @@ namespace IxroNix.Dispensing.Dis
                 if (s9uEygShpu != value)
                 {
                     s9uEygShpu = value;
-                    apvEDWLEaB.Checked = ShowRunCurve;
+                    showRunCurveToolStripButton.Checked = ShowRunCurve;
                     if (ShowRunCurve)
                     {
-                        apvEDWLEaB.ToolTipText = new Language.Message(
+                        showRunCurveToolStripButton.ToolTipText = new Language.Message(
                             zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(61886),
                             zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(61898),
                             zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(61926),
@@ -243,7 +243,7 @@ namespace IxroNix.Dispensing.Dis
                     }
                     else
                     {
-                        apvEDWLEaB.ToolTipText = new Language.Message(
+                        showRunCurveToolStripButton.ToolTipText = new Language.Message(
                             zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(62006),
                             zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(62018),
                             zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(62042),

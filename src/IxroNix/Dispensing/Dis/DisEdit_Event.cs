@@ -298,7 +298,7 @@ namespace IxroNix.Dispensing.Dis
                 {
                     // The selected entry of the copy list is the destination slot number, not the
                     // list position; the list is only read when it has at least one entry.
-                    int copyNum = (int)CopyStr[mvv6aWhlLf.SelectedIndex];
+                    int copyNum = (int)CopyStr[copyToComboBox.SelectedIndex];
                     //复制可能会覆盖数据，给出提示
                     if (MessageBox.Show(this.FindForm(), new Message(string.Format("是否覆盖Dis[{0}]数据", copyNum),
                         string.Format("Do you want to overwrite Dis[{0}] data", copyNum),
