@@ -21,13 +21,13 @@ namespace IxroNix.Dispensing.Tests
             using (EditorHost host = new EditorHost())
             {
                 host.Build(DJ_Type.Move, DJ_Type.Line, DJ_Type.Dot);
-                host.Edit.k31EUs3xFJ.Stop();
-                host.Edit.k31EUs3xFJ.Interval = 10;
+                host.Edit.autoSaveTimer.Stop();
+                host.Edit.autoSaveTimer.Interval = 10;
                 // An edit restarts the auto-save; when it fires the program is written.
                 host.Select(host.Steps[2]);
                 host.Click(host.Edit.deleteToolStripMenuItem);
                 DateTime end = DateTime.Now.AddSeconds(5);
-                while (host.Edit.k31EUs3xFJ.Enabled && DateTime.Now < end)
+                while (host.Edit.autoSaveTimer.Enabled && DateTime.Now < end)
                 {
                     Application.DoEvents();
                 }

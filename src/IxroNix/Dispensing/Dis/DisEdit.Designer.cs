@@ -29,8 +29,8 @@ namespace IxroNix.Dispensing.Dis
             elementHost1 = new ElementHost();
             statusStrip1 = new MyStatusStrip();
             contextMenuStrip1 = new MyContextMenuStrip(components);
-            eYcEq8YHmt = new Timer(components);
-            k31EUs3xFJ = new Timer(components);
+            refreshTimer = new Timer(components);
+            autoSaveTimer = new Timer(components);
             timer3 = new Timer(components);
             SuspendLayout();
             //
@@ -284,18 +284,18 @@ namespace IxroNix.Dispensing.Dis
             statusStrip1.Dock = DockStyle.Fill;
             statusStrip1.Items.AddRange(new ToolStripItem[]
             {
-                fr7gUA2SnQ = new ToolStripStatusLabel(),
-                ei264OEMxc = new ToolStripStatusLabel(),
+                curMarkToolStripStatusLabel = new ToolStripStatusLabel(),
+                alarmToolStripStatusLabel = new ToolStripStatusLabel(),
                 toolStripStatusLabel3 = new ToolStripStatusLabel(),
             });
             Rows(tableLayoutPanel1, toolStrip1, splitContainerEx1, statusStrip1);
             //
             // 定时器：状态刷新、自动保存、针头位置采样
             //
-            eYcEq8YHmt.Interval = 500;
-            eYcEq8YHmt.Tick += RefreshEnabled_Tick;
-            k31EUs3xFJ.Interval = 3000;
-            k31EUs3xFJ.Tick += autoSaveTimer_Tick;
+            refreshTimer.Interval = 500;
+            refreshTimer.Tick += RefreshEnabled_Tick;
+            autoSaveTimer.Interval = 3000;
+            autoSaveTimer.Tick += autoSaveTimer_Tick;
             timer3.Interval = 100;
             timer3.Tick += timer3_Tick;
             //

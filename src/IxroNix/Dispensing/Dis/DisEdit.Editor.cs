@@ -15,13 +15,13 @@ namespace IxroNix.Dispensing.Dis
         /// <summary>
         /// 程序已载入编辑区：为真时编辑与选择会重启自动保存，3D 中拖动的点写回程序。读写数据库时暂为假。
         /// </summary>
-        private bool oiWEVl1f9n;
+        private bool programLoaded;
 
         /// <summary>显示针头与运行轨迹（ShowRunCurve）。</summary>
-        private bool s9uEygShpu;
+        private bool showRunCurve;
 
         /// <summary>运行中跟踪针头位置（RunStart 置真、RunStop 置假）。</summary>
-        private bool iRFEGpOYgw;
+        private bool showCheckTrack;
 
         /// <summary>调试选择（UpdateDebugSelection）已完成。</summary>
         private bool boolInited = true;

@@ -227,7 +227,7 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClearLoadedState(object sender, EventArgs e)
         {
-            oiWEVl1f9n = false;
+            programLoaded = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshMark(object sender, EventArgs e)
@@ -441,7 +441,7 @@ namespace IxroNix.Dispensing.Dis
             }
             // The flag stays false while lists and preview are filled, and is set true only after
             // the load finishes.
-            oiWEVl1f9n = false;
+            programLoaded = false;
             // Paste and replace stay off until a copy or cut has filled the clipboard list.
             replaceToolStripMenuItem.Enabled = false;
             pasteToolStripMenuItem.Enabled = false;
@@ -495,7 +495,7 @@ namespace IxroNix.Dispensing.Dis
             ShowObjectEx();
             View3D.Overlays.Default.Clear();
             UpdataViewModel(View3D);
-            oiWEVl1f9n = true;
+            programLoaded = true;
             // Events are hooked after the first draw so they do not fire into a half-built panel.
             Dis.DisStart += DispensingManageDLL_OperationClear;
             Dis.DisComplete += DispensingManageDLL_OperationAlarmInfo;
@@ -505,7 +505,7 @@ namespace IxroNix.Dispensing.Dis
             Control.Main.Language.FormLanguageChange += Language_FormLanguageChange;
             View3D.RoiChanged += View3D_RoiChanged;
             View3D.SelectChanged += viewPortMain_HandMouseSelectedEvent;
-            eYcEq8YHmt.Start();
+            refreshTimer.Start();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -147,7 +147,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 if (IxroNix.Data.PLC.CurrentID == 0)
                     return;
-                oiWEVl1f9n = false;
+                programLoaded = false;
                 byte[] buffer = File.ReadAllBytes(filepath);
                 treeView1.Nodes.Clear();
                 treeView1.Nodes.Add(new TreeListNode(IxroNix.Data.PLC.CurrentID.ToString(), "文件名ID:" + IxroNix.Data.PLC.CurrentID.ToString() + " 组序：" + Dis.GroupIndex.ToString() + " 涂胶方案：" + Dis.EditNum.ToString()));
@@ -166,8 +166,8 @@ namespace IxroNix.Dispensing.Dis
                         }
                     }
                 }
-                k31EUs3xFJ.Stop();
-                k31EUs3xFJ.Start();
+                autoSaveTimer.Stop();
+                autoSaveTimer.Start();
 
                 Dis.UndoList.Clear();
                 Dis.RedoList.Clear();
@@ -185,7 +185,7 @@ namespace IxroNix.Dispensing.Dis
             }
             finally
             {
-                oiWEVl1f9n = true;
+                programLoaded = true;
                 UpdataViewModel(View3D);
             }
         }
@@ -222,7 +222,7 @@ namespace IxroNix.Dispensing.Dis
             try
             {
                 Dispensing.db_lock.WaitOne();
-                oiWEVl1f9n = false;
+                programLoaded = false;
                 if (IxroNix.Data.PLC.CurrentID == 0)
                     return;
                 List<Dis_row> dis_Rows = Dispensing.Dis_db.Find(IxroNix.Data.PLC.CurrentID, Dis.GroupIndex, (int)Dis.EditNum);
@@ -263,7 +263,7 @@ namespace IxroNix.Dispensing.Dis
             {
                 Dispensing.db_lock.ReleaseMutex();
                 UpdataViewModel(View3D);
-                oiWEVl1f9n = true;
+                programLoaded = true;
             }
         }
         /// <summary>

@@ -37,7 +37,7 @@ namespace IxroNix.Dispensing.Dis
             bool result = IxroNix.Data.PLC.User >= UserDJ;
             bool manual = IxroNix.Data.PLC.Manual[Dis.ProgramNum];
             bool doorClose = IxroNix.Data.PLC.DoorClose[Dis.ProgramNum];
-            eYcEq8YHmt.Stop();
+            refreshTimer.Stop();
             // The panel shown by this check appears only when an automatic type other than Null is
             // set.
             if (Auto_Type != Type.Null)
@@ -146,8 +146,8 @@ namespace IxroNix.Dispensing.Dis
                 runGlueToolStripMenuItem.Enabled = false;
                 runGlueToolStripButton.Enabled = false;
             }
-            fr7gUA2SnQ.Text = "当前加工点数:" + this.Dis.CurMark;
-            ei264OEMxc.Text = "系统报警:" + EnumHelper.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
+            curMarkToolStripStatusLabel.Text = "当前加工点数:" + this.Dis.CurMark;
+            alarmToolStripStatusLabel.Text = "系统报警:" + EnumHelper.GetResultMsg(((Dispensing)this.Dis).GroupStatus.warn_id);
 
             // Outside automatic mode and while the station is idle, the needle model follows the
             // live axis values, and its colour shows the first valve: orange-red when the output
@@ -217,7 +217,7 @@ namespace IxroNix.Dispensing.Dis
             }
             if (IxroNix.Data.PLC.Runing)
             {
-                eYcEq8YHmt.Start();
+                refreshTimer.Start();
             }
         }
 
@@ -228,7 +228,7 @@ namespace IxroNix.Dispensing.Dis
             // so ticks never overlap and sampling ends by itself when the run stops.
             timer3.Stop();
             XYZCOLLECTION();
-            if (Dis.Busy && treeView1.Nodes[0].Nodes.Count > 0 && iRFEGpOYgw && !IxroNix.Data.PLC.Auto[Dis.ProgramNum])
+            if (Dis.Busy && treeView1.Nodes[0].Nodes.Count > 0 && showCheckTrack && !IxroNix.Data.PLC.Auto[Dis.ProgramNum])
             {
                 timer3.Start();
             }
@@ -332,13 +332,13 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowCheckTrackStart()
         {
-            iRFEGpOYgw = true;
+            showCheckTrack = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowCheckTrackStop()
         {
-            iRFEGpOYgw = false;
+            showCheckTrack = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -357,8 +357,8 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void autoSaveTimer_Tick(object sender, EventArgs e)
         {
-            k31EUs3xFJ.Stop();
-            if (oiWEVl1f9n)
+            autoSaveTimer.Stop();
+            if (programLoaded)
             {
                 Save();
             }
@@ -367,12 +367,12 @@ namespace IxroNix.Dispensing.Dis
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void treeView1_SelectionChanged(object sender, TreeListNode e)
         {
-            if (oiWEVl1f9n)
+            if (programLoaded)
             {
                 // Stopping and then starting the timer restarts the delay, so a burst of edits
                 // leads to a single save after the last one.
-                k31EUs3xFJ.Stop();
-                k31EUs3xFJ.Start();
+                autoSaveTimer.Stop();
+                autoSaveTimer.Start();
             }
         }
 
@@ -385,10 +385,10 @@ namespace IxroNix.Dispensing.Dis
                 DisPlayTag(e);
 
             }
-            if (oiWEVl1f9n)
+            if (programLoaded)
             {
-                k31EUs3xFJ.Stop();
-                k31EUs3xFJ.Start();
+                autoSaveTimer.Stop();
+                autoSaveTimer.Start();
             }
         }
 
@@ -456,10 +456,10 @@ namespace IxroNix.Dispensing.Dis
         private void treeView1_SelectedIndexChanged(object sender, TreeListNode e)
         {
             // Selection follows the index change, and then the autosave delay is restarted.
-            treeView1.SelectObjects(new TreeListNode[] { e }); if (oiWEVl1f9n)
+            treeView1.SelectObjects(new TreeListNode[] { e }); if (programLoaded)
             {
-                k31EUs3xFJ.Stop();
-                k31EUs3xFJ.Start();
+                autoSaveTimer.Stop();
+                autoSaveTimer.Start();
             }
         }
 
@@ -467,7 +467,7 @@ namespace IxroNix.Dispensing.Dis
         public void Save()
         {
             // Saving by hand cancels any pending autosave, so the same data is not written twice.
-            k31EUs3xFJ.Stop();
+            autoSaveTimer.Stop();
             // With no items or no selection, null is passed so that point data is saved without a
             // current node.
             if (treeView1.Nodes[0].Nodes.Count > 0 && treeView1.SelectedNodes.Count > 0)
@@ -489,7 +489,7 @@ namespace IxroNix.Dispensing.Dis
             Position = SelectionPosition;
             try
             {
-                if (oiWEVl1f9n)
+                if (programLoaded)
                 {
                     // This reads SelectedNodes[0] when SelectionPosition >= 0, which assumes that
                     // a selection exists in that case.

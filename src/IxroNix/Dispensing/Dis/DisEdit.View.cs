@@ -69,11 +69,11 @@ namespace IxroNix.Dispensing.Dis
                     Parameter.ModelPosition.A, Parameter.ModelPosition.B, Parameter.ModelPosition.C, Parameter.ModelRotationCenter);
                 if (Model == null && PanleModel_EN)
                 {
-                    if (!View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Contains(ccVEwwyDwe))
+                    if (!View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Contains(panleModel))
                     {
-                        View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Add(ccVEwwyDwe);
+                        View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Add(panleModel);
                     }
-                    ccVEwwyDwe.Visibility = System.Windows.Visibility.Visible;
+                    panleModel.Visibility = System.Windows.Visibility.Visible;
                     float num = 0.2f;
                     BoxContour3D boxContour3D = null;
                     // Gap between the two skins: full thickness minus top and bottom layers.
@@ -82,7 +82,7 @@ namespace IxroNix.Dispensing.Dis
                     double num2 = (Panle.Thickness - Panle.UpThickness - Panle.DownThickness) / 2;
                     // The panel children are rebuilt from scratch each time. Clearing first
                     // prevents duplicate boxes from piling up.
-                    ccVEwwyDwe.Children.Clear();
+                    panleModel.Children.Clear();
                     float num3 = (float)(Panle.Width - Panle.ITO_L - Panle.ITO_R);
                     float num4 = (float)(Panle.Length - Panle.ITO_U - Panle.ITO_D);
                     // The top layer covers only the area inside the ITO margins and is centred on
@@ -93,7 +93,7 @@ namespace IxroNix.Dispensing.Dis
                     {
                         FillColor = System.Windows.Media.Colors.DarkGray
                     };
-                    ccVEwwyDwe.Children.Add(boxContour3D);
+                    panleModel.Children.Add(boxContour3D);
                     // The gap box is only drawn when the layers do not already fill the full
                     // thickness. Without this check, num2 would be zero or negative and the box
                     // would be degenerate.
@@ -109,7 +109,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             FillColor = System.Windows.Media.Colors.LightBlue
                         };
-                        ccVEwwyDwe.Children.Add(boxContour3D);
+                        panleModel.Children.Add(boxContour3D);
                     }
                     // This is a non-short-circuit '&', so both operands are always evaluated. The
                     // chips are then drawn only when chips are enabled and at least one is
@@ -128,7 +128,7 @@ namespace IxroNix.Dispensing.Dis
                             {
                                 FillColor = System.Windows.Media.Colors.White
                             };
-                            ccVEwwyDwe.Children.Add(boxContour3D);
+                            panleModel.Children.Add(boxContour3D);
                         }
                     }
                     if (FPC_EN & Panle.FPC_Count > 0)
@@ -160,7 +160,7 @@ namespace IxroNix.Dispensing.Dis
                             // keeps the previous box. That earlier box would then be recoloured
                             // and added a second time.
                             boxContour3D.FillColor = System.Windows.Media.Colors.DarkOrange;
-                            ccVEwwyDwe.Children.Add(boxContour3D);
+                            panleModel.Children.Add(boxContour3D);
                         }
                     }
                     num3 = (float)Panle.Width;
@@ -174,7 +174,7 @@ namespace IxroNix.Dispensing.Dis
                         // behind it stay visible.
                         FillColor = System.Windows.Media.Color.FromArgb(200, 100, 100, 100)
                     };
-                    ccVEwwyDwe.Children.Add(boxContour3D);
+                    panleModel.Children.Add(boxContour3D);
                     if (Panle.Thickness > Panle.DownThickness + Panle.UpThickness)
                     {
                         num3 = (float)(Panle.Width - Panle.ITO_L - Panle.ITO_R - 0.4);
@@ -185,7 +185,7 @@ namespace IxroNix.Dispensing.Dis
                         {
                             FillColor = System.Windows.Media.Colors.LightBlue
                         };
-                        ccVEwwyDwe.Children.Add(boxContour3D);
+                        panleModel.Children.Add(boxContour3D);
                     }
                 }
                 else if (Model != null)
@@ -194,9 +194,9 @@ namespace IxroNix.Dispensing.Dis
                     {
                         View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].AddModel(Model);
                     }
-                    if (View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Contains(ccVEwwyDwe))
+                    if (View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Contains(panleModel))
                     {
-                        View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Remove(ccVEwwyDwe);
+                        View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Remove(panleModel);
                     }
                 }
             }
@@ -208,9 +208,9 @@ namespace IxroNix.Dispensing.Dis
                 {
                     View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Remove(Model);
                 }
-                if (View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Contains(ccVEwwyDwe))
+                if (View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Contains(panleModel))
                 {
-                    View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Remove(ccVEwwyDwe);
+                    View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(28262)].Remove(panleModel);
                 }
             }
         }
@@ -223,13 +223,13 @@ namespace IxroNix.Dispensing.Dis
         {
             get
             {
-                return s9uEygShpu;
+                return showRunCurve;
             }
             set
             {
-                if (s9uEygShpu != value)
+                if (showRunCurve != value)
                 {
-                    s9uEygShpu = value;
+                    showRunCurve = value;
                     showRunCurveToolStripButton.Checked = ShowRunCurve;
                     if (ShowRunCurve)
                     {
@@ -266,36 +266,36 @@ namespace IxroNix.Dispensing.Dis
             {
                 if (Parameter.IsNeedleModelUpdate)
                 {
-                    if (if3EKsYY2i != null && NeedleModel.Children.Contains(if3EKsYY2i))
+                    if (needleFileModel != null && NeedleModel.Children.Contains(needleFileModel))
                     {
-                        NeedleModel.Children.Remove(if3EKsYY2i);
-                        if3EKsYY2i.Dispose();
-                        if3EKsYY2i = null;
+                        NeedleModel.Children.Remove(needleFileModel);
+                        needleFileModel.Dispose();
+                        needleFileModel = null;
                     }
                     if (Parameter.NeedleModelFilePath != null && Parameter.NeedleModelFilePath.Length > 0)
                     {
                         string path = Path.GetFullPath(Parameter.NeedleModelFilePath);
                         DiffuseMaterial material = DiffuseMaterials.GetMaterial(Parameter.NeedleModelColor);
-                        if3EKsYY2i = new ModelContour3D(path, material);
-                        NeedleModel.Children.Add(if3EKsYY2i);
+                        needleFileModel = new ModelContour3D(path, material);
+                        NeedleModel.Children.Add(needleFileModel);
                     }
                     else
                     {
-                        if3EKsYY2i?.Dispose();
-                        if3EKsYY2i = null;
+                        needleFileModel?.Dispose();
+                        needleFileModel = null;
                     }
                     Parameter.IsNeedleModelUpdate = false;
                 }
                 if (Parameter.IsNeedleModelColorUpdate)
                 {
-                    if (if3EKsYY2i != null)
+                    if (needleFileModel != null)
                     {
                         DiffuseMaterial material = DiffuseMaterials.GetMaterial(Parameter.NeedleModelColor);
-                        if3EKsYY2i.Material = material;
+                        needleFileModel.Material = material;
                     }
                     Parameter.IsNeedleModelColorUpdate = false;
                 }
-                if3EKsYY2i?.Center.UpdataPosition(Parameter.NeedleModelPosition.X, Parameter.NeedleModelPosition.Y, Parameter.NeedleModelPosition.Z, Parameter.NeedleModelPosition.A, Parameter.NeedleModelPosition.B, Parameter.NeedleModelPosition.C, Parameter.NeedleModelRotationCenter);
+                needleFileModel?.Center.UpdataPosition(Parameter.NeedleModelPosition.X, Parameter.NeedleModelPosition.Y, Parameter.NeedleModelPosition.Z, Parameter.NeedleModelPosition.A, Parameter.NeedleModelPosition.B, Parameter.NeedleModelPosition.C, Parameter.NeedleModelRotationCenter);
                 if (NeedleModel != null && !View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(26516)].Contains(NeedleModel))
                 {
                     View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(26516)].Add(NeedleModel);
@@ -323,7 +323,7 @@ namespace IxroNix.Dispensing.Dis
                 return;
             }
             // Reached only when ShowRunCurve is false, because the true branch returns.
-            iRFEGpOYgw = false;
+            showCheckTrack = false;
             if (NeedleModel != null && View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(26516)].Contains(NeedleModel))
             {
                 View3D.Overlays[zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(26516)].Remove(NeedleModel);

@@ -52,12 +52,12 @@ namespace IxroNix.Dispensing.Dis
 
         public ParameterForm ParameterForm = new ParameterForm();
 
-        private ModelContour3D if3EKsYY2i;
+        private ModelContour3D needleFileModel;
 
         /// <summary>
         /// Created once in the constructor and kept for the life of the panel.
         /// </summary>
-        private readonly HelixToolkit.Wpf.SharpDX.GroupModel3D ccVEwwyDwe;
+        private readonly HelixToolkit.Wpf.SharpDX.GroupModel3D panleModel;
 
         public PointContour3D NeedleModel = new PointContour3D();
 
@@ -137,7 +137,7 @@ namespace IxroNix.Dispensing.Dis
             // Hosts the WPF 3D view inside this WinForms panel; theme colours are set on both the
             // viewport and this host so the edges match.
             this.elementHost1.Child = View3D1;
-            ccVEwwyDwe = new HelixToolkit.Wpf.SharpDX.GroupModel3D();
+            panleModel = new HelixToolkit.Wpf.SharpDX.GroupModel3D();
 
             // The tree gets a back reference before its events are wired, so its handlers can
             // reach this panel.
@@ -393,8 +393,8 @@ namespace IxroNix.Dispensing.Dis
         internal ToolStripButton ShowObjectButton;
         internal ToolStripButton insertG4ToolStripButton;
         internal Panel panel1;
-        internal System.Windows.Forms.Timer eYcEq8YHmt;
-        internal System.Windows.Forms.Timer k31EUs3xFJ;
+        internal System.Windows.Forms.Timer refreshTimer;
+        internal System.Windows.Forms.Timer autoSaveTimer;
         internal MyContextMenuStrip contextMenuStrip1;
         internal ToolStripMenuItem insertToolStripMenuItem;
         internal ToolStripMenuItem moveUpToolStripMenuItem;
@@ -455,8 +455,8 @@ namespace IxroNix.Dispensing.Dis
         private ToolStripSeparator toolStripSeparator6;
         internal ToolStripButton insertCustomValueExToolStripButton;
         internal MyStatusStrip statusStrip1;
-        internal ToolStripStatusLabel fr7gUA2SnQ;
-        internal ToolStripStatusLabel ei264OEMxc;
+        internal ToolStripStatusLabel curMarkToolStripStatusLabel;
+        internal ToolStripStatusLabel alarmToolStripStatusLabel;
         private ToolStripButton insertCustomWayMpToolStripButton;
         private ToolStripButton insertCustomCsToolStripButton;
         private ToolStripButton insertCustomObToolStripButton;

@@ -64,7 +64,7 @@ namespace IxroNix.Dispensing.Dis
         {
             // Dragged coordinates are written back only while this flag is set; otherwise a drag
             // changes the view but leaves the program steps untouched.
-            if (oiWEVl1f9n)
+            if (programLoaded)
             {
                 // MoveCmd checks the flag again together with SelectionPosition, so calling it
                 // directly is guarded the same way.
@@ -84,7 +84,7 @@ namespace IxroNix.Dispensing.Dis
                 // SelectionPosition must be zero or more; with no selected step the drag is
                 // ignored. The tree is saved first so the step object read below reflects any
                 // edits still in the tree.
-                if (oiWEVl1f9n && SelectionPosition >= 0)
+                if (programLoaded && SelectionPosition >= 0)
                 {
                     //保存
                     add_undo(treeView1);
