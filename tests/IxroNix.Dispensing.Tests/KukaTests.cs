@@ -43,7 +43,7 @@ namespace IxroNix.Dispensing.Tests
             edit = form.DisEdit;
             edit.Dis = kuka;
             form.Show();
-            Click("TTI1EW24yG");
+            Click("toolStripRobotPose");
         }
 
         public void Dispose()
@@ -145,7 +145,7 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.SelectedObject = Step(6).Nodes[0];
             robot.R_Point = new XYZABCPosition(200, 45, 5, 1, 2, 3);
             Rights();
-            Click("edoeap4kPI");
+            Click("toolStripAddPointItem");
             Step(6).Nodes[0].Nodes.Last().Nodes.First(n => n.Text == DisLanguage.SpeedMessage.String).Value = 30d;
             Click("toolStripSave");
             Rights();
@@ -211,8 +211,8 @@ namespace IxroNix.Dispensing.Tests
             edit.treeView1.SelectedObject = Step(3);
             Rights();
             // Teach position is usable on a taught step before its menu opens.
-            Assert.True(Item("K3beWvCcak").Enabled);
-            Click("R5QeTinV6y");
+            Assert.True(Item("toolStripTeachPositionItem").Enabled);
+            Click("toolStripDisableItem");
             Assert.False(Step(3).Enabled);
             Rights();
             Key(Keys.Control | Keys.U);
@@ -220,9 +220,9 @@ namespace IxroNix.Dispensing.Tests
             Rights();
             Key(Keys.Control | Keys.R);
             Assert.False(Step(3).Enabled);
-            Click("rHRe2MxIH7");
+            Click("toolStripUndo");
             Assert.True(Step(3).Enabled);
-            Click("k0MefPldJo");
+            Click("toolStripRedo");
             Assert.False(Step(3).Enabled);
             edit.treeView1.SelectedObject = Step(4);
             Rights();
@@ -232,7 +232,7 @@ namespace IxroNix.Dispensing.Tests
             Click("toolStripDel");
             Assert.Equal(new[] { "m", "DJ_Start", "Line", "DJ_End" }, Names());
             // With the robot pose switched off, a new point takes the pose of the selected command.
-            Click("TTI1EW24yG");
+            Click("toolStripRobotPose");
             edit.treeView1.SelectedObject = Step(1);
             Click("toolStripMoveItem");
             Assert.Equal(100d, Step(2).Nodes.First(n => n.Name == "X").Value);

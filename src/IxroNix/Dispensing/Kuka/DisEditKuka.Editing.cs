@@ -47,9 +47,9 @@ namespace IxroNix.Dispensing.Kuka {
                 }
                 case DispensingKuka.DJ_Type.移动: {
                     DispensingKuka.DJ_Move cmd = new DispensingKuka.DJ_Move(); cmd.Init();
-                    // The point comes from the live robot pose R_Point when TTI1EW24yG is checked.
+                    // The point comes from the live robot pose R_Point when toolStripRobotPose is checked.
                     // Otherwise it comes from GetPosition of the selected row.
-                    var pos = TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
+                    var pos = toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
                     // Each coordinate is rounded to two decimals, so 123.456 is stored as 123.46.
                     cmd.X = Math.Round(pos.X, 2);
                     cmd.Y = Math.Round(pos.Y, 2);
@@ -64,7 +64,7 @@ namespace IxroNix.Dispensing.Kuka {
                 }
                 case DispensingKuka.DJ_Type.起始点: {
                     DispensingKuka.DJ_Start cmd = new DispensingKuka.DJ_Start(); cmd.Init();
-                    var pos = TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
+                    var pos = toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
                     cmd.X = Math.Round(pos.X, 2);
                     cmd.Y = Math.Round(pos.Y, 2);
                     cmd.Z = Math.Round(pos.Z, 2);
@@ -87,7 +87,7 @@ namespace IxroNix.Dispensing.Kuka {
                 }
                 case DispensingKuka.DJ_Type.直线: {
                     DispensingKuka.DJ_Line cmd = new DispensingKuka.DJ_Line(); cmd.Init();
-                    var pos = TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
+                    var pos = toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
                     cmd.X = Math.Round(pos.X, 2);
                     cmd.Y = Math.Round(pos.Y, 2);
                     cmd.Z = Math.Round(pos.Z, 2);
@@ -104,7 +104,7 @@ namespace IxroNix.Dispensing.Kuka {
                     // A polyline starts with exactly one point, which is filled from the chosen
                     // pose below.
                     cmd.Position.Add(new IxroNix.Data.Main.BaseStructure.XYZABCPosition());
-                    var pos = TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
+                    var pos = toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
                     // The element is read out, changed and stored back. If the element is a value
                     // type, changes made only to the copy would never reach the list.
                     var temp = cmd.Position[0];
@@ -122,7 +122,7 @@ namespace IxroNix.Dispensing.Kuka {
                 }
                 case DispensingKuka.DJ_Type.点涂: {
                     DispensingKuka.DJ_Dot cmd = new DispensingKuka.DJ_Dot(); cmd.Init();
-                    var pos = TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
+                    var pos = toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
                     cmd.X = Math.Round(pos.X, 2);
                     cmd.Y = Math.Round(pos.Y, 2);
                     cmd.Z = Math.Round(pos.Z, 2);
@@ -150,7 +150,7 @@ namespace IxroNix.Dispensing.Kuka {
                 }
                 case DispensingKuka.DJ_Type.三点圆弧: {
                     DispensingKuka.DJ_Arc_Pass cmd = new DispensingKuka.DJ_Arc_Pass(); cmd.Init();
-                    var pos = TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
+                    var pos = toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition);
                     cmd.X = Math.Round(pos.X, 2);
                     cmd.Y = Math.Round(pos.Y, 2);
                     cmd.Z = Math.Round(pos.Z, 2);
@@ -175,7 +175,7 @@ namespace IxroNix.Dispensing.Kuka {
                     DispensingKuka.CurvePosition curvePos;
                     // The point is of type SPL and is built from either the live pose or the
                     // previous point, with 0 as its third value.
-                    if (TTI1EW24yG.Checked) curvePos = new DispensingKuka.CurvePosition(DispensingKuka.CurvePositionType.SPL, Dis.Robot.R_Point, 0d);
+                    if (toolStripRobotPose.Checked) curvePos = new DispensingKuka.CurvePosition(DispensingKuka.CurvePositionType.SPL, Dis.Robot.R_Point, 0d);
                     else curvePos = new DispensingKuka.CurvePosition(DispensingKuka.CurvePositionType.SPL, GetPosition(SelectionPosition), 0d);
                     var temp = cmd.Position[0];
                     temp.X = Math.Round(curvePos.X, 2);
@@ -248,10 +248,10 @@ namespace IxroNix.Dispensing.Kuka {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 插入ToolStripMenuItem_Click() {
-            // Inserting needs a non-empty VpglQJ6oEQ and a selected row. The buffered rows go in
+            // Inserting needs a non-empty clipboardNodes and a selected row. The buffered rows go in
             // after the selected row, in buffer order.
-            if (VpglQJ6oEQ.Count > 0 && SelectionPosition >= 0) {
-                treeView1.BeginUpdate(); treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, VpglQJ6oEQ.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
+            if (clipboardNodes.Count > 0 && SelectionPosition >= 0) {
+                treeView1.BeginUpdate(); treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, clipboardNodes.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                 // The log names the selected row at SelectionPosition, not the inserted rows.
                 Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{SelectionPosition}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[SelectionPosition].Name}指令节点修改");
             }
@@ -259,10 +259,10 @@ namespace IxroNix.Dispensing.Kuka {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 复制ToolStripMenuItem_Click() {
-            // VpglQJ6oEQ is only cleared when something is selected, so an empty copy keeps the
+            // clipboardNodes is only cleared when something is selected, so an empty copy keeps the
             // previous buffer.
             if (treeView1.SelectedNodes.Count > 0) {
-                VpglQJ6oEQ.Clear();
+                clipboardNodes.Clear();
                 foreach (TreeListNode i in treeView1.SelectedNodes) {
                     // The buffer holds clones, and the reset below is applied through the clone.
                     var a = (TreeListNode)i.Clone();
@@ -274,11 +274,11 @@ namespace IxroNix.Dispensing.Kuka {
                             else if (j.Name == "坐标系") j.Value = Convert.ToInt32(1);
                         }
                     }
-                    VpglQJ6oEQ.Add(a);
+                    clipboardNodes.Add(a);
                 }
 
                 // Once the buffer holds rows, these four items are enabled together.
-                BmPeXKmymJ.Enabled = toolStripStick.Enabled = toolStripStickItem.Enabled = Xp9eVDbOjx.Enabled = true;
+                toolStripForcePasteItem.Enabled = toolStripStick.Enabled = toolStripStickItem.Enabled = toolStripCopyPasteItem.Enabled = true;
             }
         }
 
@@ -293,7 +293,7 @@ namespace IxroNix.Dispensing.Kuka {
                 // to the selected row.
                 treeView1.BeginUpdate(); Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{SelectionPosition}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[SelectionPosition].Name}指令节点删除");
                 // Cut replaces the buffer contents with the selected nodes themselves, not clones.
-                VpglQJ6oEQ.Clear();
+                clipboardNodes.Clear();
                 foreach (TreeListNode i in treeView1.SelectedNodes) {
                     if (i.Name == "DisKuka") {
                         // The reset works on the selected nodes directly, so those exact nodes are
@@ -303,7 +303,7 @@ namespace IxroNix.Dispensing.Kuka {
                             else if (j.Name == "坐标系") j.Value = Convert.ToInt32(1);
                         }
                     }
-                    VpglQJ6oEQ.Add(i);
+                    clipboardNodes.Add(i);
                 }
 
                 // Removal runs in a second loop, after every selected node is already in the
@@ -312,28 +312,28 @@ namespace IxroNix.Dispensing.Kuka {
                     treeView1.Nodes[0].Nodes.Remove(i);
                 }
 
-                BmPeXKmymJ.Enabled = toolStripStick.Enabled = toolStripStickItem.Enabled = Xp9eVDbOjx.Enabled = true;
+                toolStripForcePasteItem.Enabled = toolStripStick.Enabled = toolStripStickItem.Enabled = toolStripCopyPasteItem.Enabled = true;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 粘贴ToolStripMenuItem_Click() {
             // Only null stops the paste. An empty buffer gets past this check.
-            if (VpglQJ6oEQ == null) return;
+            if (clipboardNodes == null) return;
             if (SelectionPosition >= 0) {
                 treeView1.BeginUpdate();
                 // Paste replaces the selected row. That row is removed first, then the buffered
                 // rows are inserted at the same index. With rows 0..5, a selection at 3 and two
                 // buffered rows, the old row 3 is gone and the new rows are at 3 and 4.
                 var position = SelectionPosition; treeView1.Nodes[0].Nodes.RemoveAt(position);
-                treeView1.Nodes[0].Nodes.InsertRange(position, VpglQJ6oEQ.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(position, clipboardNodes.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                 // This runs after the insert, so the name at position belongs to the first pasted
                 // row.
                 Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{position}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[position].Name}指令节点修改");
             } else {
                 treeView1.BeginUpdate();
                 // With no selection, the buffered rows are appended after the last row.
-                treeView1.Nodes[0].Nodes.AddRange(VpglQJ6oEQ.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
+                treeView1.Nodes[0].Nodes.AddRange(clipboardNodes.ConvertAll(n => (TreeListNode)n.Clone()).ToArray());
                 // Count - 1 points at the last appended row. With 6 rows plus 2 pasted, it logs
                 // index 7.
                 Base.AddLog($"{Base.LoginName}擅自将程序{LogName}在位置{treeView1.Nodes[0].Nodes.Count - 1}的根节点{treeView1.Nodes[0].Name}下的{treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name}指令节点修改");

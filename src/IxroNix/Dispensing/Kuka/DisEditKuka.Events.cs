@@ -109,9 +109,9 @@ namespace IxroNix.Dispensing.Kuka
 
         private void SuspendRefresh(object sender, EventArgs e)
         {
-            // Clearing Dj0lPwIkYV makes the selection and drop handlers stop restarting
+            // Clearing refreshEnabled makes the selection and drop handlers stop restarting
             // Timer2, and Dj_timer_Tick then skips RefreshViewport.
-            this.Dj0lPwIkYV = false;
+            this.refreshEnabled = false;
         }
 
 
@@ -237,13 +237,13 @@ namespace IxroNix.Dispensing.Kuka
             // Refresh stays off while the combo boxes are being filled, so their change events do
             // not redraw the preview halfway through setup. It is switched back on near the end of
             // Init.
-            this.Dj0lPwIkYV = false;
-            this.BmPeXKmymJ.Enabled = false;
+            this.refreshEnabled = false;
+            this.toolStripForcePasteItem.Enabled = false;
             this.toolStripStick.Enabled = false;
             this.toolStripStickItem.Enabled = false;
-            this.Xp9eVDbOjx.Enabled = false;
-            this.TyEer8yDVa.Enabled = false;
-            this.BOael7bP99.Enabled = false;
+            this.toolStripCopyPasteItem.Enabled = false;
+            this.toolStripUndoItem.Enabled = false;
+            this.toolStripRedoItem.Enabled = false;
             // The copy picker is shown only when CopyStr has entries, and it starts on the first
             // one.
             if (this.CopyStr.Count > 0)
@@ -277,7 +277,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 this.SubNoComboBox.Visible = false;
             }
-            this.Dj0lPwIkYV = true;
+            this.refreshEnabled = true;
             // The handlers are attached each time Init runs, so calling Init twice on the same
             // control attaches them twice.
             Language.FormLanguageChange += OnFormLanguageChange;
@@ -311,23 +311,23 @@ namespace IxroNix.Dispensing.Kuka
             this.myToolStrip4.Enabled = user_bool;
             this.deO1V3fNmT.Enabled = user_bool;
             this.toolStripToOutputFile.Enabled = flag & user_bool && !this.Dis.Robot.S_PathOK;
-            this.rHRe2MxIH7.Visible = user_bool & flag && !this.Dis.Busy;
-            this.TyEer8yDVa.Visible = this.rHRe2MxIH7.Available;
-            this.k0MefPldJo.Visible = user_bool & flag && !this.Dis.Busy;
-            this.BOael7bP99.Visible = this.k0MefPldJo.Available;
+            this.toolStripUndo.Visible = user_bool & flag && !this.Dis.Busy;
+            this.toolStripUndoItem.Visible = this.toolStripUndo.Available;
+            this.toolStripRedo.Visible = user_bool & flag && !this.Dis.Busy;
+            this.toolStripRedoItem.Visible = this.toolStripRedo.Available;
             ((System.Windows.Forms.Control)this.iconContentContextMenu).Enabled = user_bool;
             this.toolStripScriptListSave.Enabled = user_bool & flag && !this.Dis.Busy && this.CopyStr.Count > 0;
             this.scriptsComboBox1.Enabled = this.toolStripScriptListSave.Enabled;
             // Several buttons have the same single-selection condition, and the later ones repeat
             // it on top of toolStripStick.Enabled.
-            this.toolStripStick.Enabled = user_bool & flag && !this.Dis.Busy && this.VpglQJ6oEQ.Count > 0 && this.treeView1.SelectedNodes.Count == 1;
-            this.BmPeXKmymJ.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
-            this.Xp9eVDbOjx.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripStick.Enabled = user_bool & flag && !this.Dis.Busy && this.clipboardNodes.Count > 0 && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripForcePasteItem.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
+            this.toolStripCopyPasteItem.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
             this.toolStripStickItem.Enabled = this.toolStripStick.Enabled && this.treeView1.SelectedNodes.Count == 1;
             this.BdVemqjyDN.Enabled = user_bool;
             this.SubNoComboBox.Enabled = user_bool;
             this.aNCeCrSgtt.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
-            this.rTk13J6vNY.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
+            this.toolStripSaveFileItem.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
             this.wAvegyiydt.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy;
             this.toolStripAdd.Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy && this.treeView1.SelectedNodes.Count == 1;
             this.CqMeG4ddaZ.Enabled = (this.treeView1.Nodes.Count > 0 && this.treeView1.Nodes[0].Nodes.Count > 0) & flag && !this.Dis.Busy;
@@ -340,24 +340,24 @@ namespace IxroNix.Dispensing.Kuka
             this.toolStripUp.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
             this.toolStripDown.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
             this.toolStripCopy.Enabled = enabled;
-            this.w5wewGQKq3.Enabled = enabled;
+            this.toolStripCutItem.Enabled = enabled;
             // This line sets toolStripAdd again, so the value set above is replaced by this one.
             this.toolStripAdd.Enabled = enabled && this.treeView1.SelectedNodes.Count == 1;
-            this.YmVeeI3voH.Enabled = enabled;
-            this.R5QeTinV6y.Enabled = enabled;
-            this.Hx0e3KxMCG.Enabled = enabled;
-            this.LYye1VatLG.Enabled = enabled;
+            this.toolStripEnableItem.Enabled = enabled;
+            this.toolStripDisableItem.Enabled = enabled;
+            this.toolStripMoveFirstItem.Enabled = enabled;
+            this.toolStripMoveLastItem.Enabled = enabled;
             this.Af8ehL0LSt.Enabled = enabled;
             ((System.Windows.Forms.Control)this.toolStrip5).Enabled = this.SubNoComboBox.Enabled & flag && !this.Dis.Busy && ((ObjectListView)this.treeView1).SelectedObjects.Count == 1;
-            // edoeap4kPI applies to a Dots node at level 2. xtbe4OxQbu applies to a level-3 child
+            // toolStripAddPointItem applies to a Dots node at level 2. toolStripDeletePointItem applies to a level-3 child
             // of a Dots node, and only when that parent has more than one child.
-            this.edoeap4kPI.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Level == 2 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).OperType == MyTreeListView.OperationType.Dots;
-            this.xtbe4OxQbu.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Level == 3 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Parent.OperType == MyTreeListView.OperationType.Dots && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Parent.Nodes.Count > 1;
-            this.E3veoJMw9N.Visible = this.edoeap4kPI.Available || this.xtbe4OxQbu.Available;
-            this.K3beWvCcak.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).OperType == MyTreeListView.OperationType.CanImport;
+            this.toolStripAddPointItem.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Level == 2 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).OperType == MyTreeListView.OperationType.Dots;
+            this.toolStripDeletePointItem.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Level == 3 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Parent.OperType == MyTreeListView.OperationType.Dots && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).Parent.Nodes.Count > 1;
+            this.toolStripSeparatorPoint.Visible = this.toolStripAddPointItem.Available || this.toolStripDeletePointItem.Available;
+            this.toolStripTeachPositionItem.Visible = ((ObjectListView)this.treeView1).SelectedObjects.Count == 1 && ((TreeListNode)((ObjectListView)this.treeView1).SelectedObjects[0]).OperType == MyTreeListView.OperationType.CanImport;
             // Import also needs 回零完成 to be set for this program.
-            this.K3beWvCcak.Enabled = this.K3beWvCcak.Available & flag && !this.Dis.Busy && IxroNix.Data.PLC.回零完成[this.Dis.ProgramNum];
-            this.fiGeE2gEXl.Visible = this.K3beWvCcak.Available;
+            this.toolStripTeachPositionItem.Enabled = this.toolStripTeachPositionItem.Available & flag && !this.Dis.Busy && IxroNix.Data.PLC.回零完成[this.Dis.ProgramNum];
+            this.toolStripSeparatorTeach.Visible = this.toolStripTeachPositionItem.Available;
             if (IxroNix.Data.PLC.Runing)
             {
                 this.Timer1.Start();
@@ -370,7 +370,7 @@ namespace IxroNix.Dispensing.Kuka
         private void Dj_timer_Tick(object sender, EventArgs e)
         {
             this.Timer2.Stop();
-            if (this.Dj0lPwIkYV)
+            if (this.refreshEnabled)
             {
                 RefreshViewport();
             }
@@ -383,7 +383,7 @@ namespace IxroNix.Dispensing.Kuka
         {
             // A selection change only restarts Timer2, so quick changes in a row lead to a
             // single refresh when the timer fires.
-            if (this.Dj0lPwIkYV)
+            if (this.refreshEnabled)
             {
                 this.Timer2.Stop();
                 this.Timer2.Start();
@@ -399,7 +399,7 @@ namespace IxroNix.Dispensing.Kuka
             {
                 RemoveOverlay(e);
             }
-            if (this.Dj0lPwIkYV)
+            if (this.refreshEnabled)
             {
                 this.Timer2.Stop();
                 this.Timer2.Start();
@@ -467,7 +467,7 @@ namespace IxroNix.Dispensing.Kuka
         private void treeView1_SelectedIndexChanged(object sender, TreeListNode e)
         {
             (this.treeView1 as ObjectListView).SelectObjects(new TreeListNode[1] { e });
-            if (this.Dj0lPwIkYV)
+            if (this.refreshEnabled)
             {
                 this.Timer2.Stop();
                 this.Timer2.Start();
@@ -502,7 +502,7 @@ namespace IxroNix.Dispensing.Kuka
             Position = SelectionPosition;
             try
             {
-                if (this.Dj0lPwIkYV)
+                if (this.refreshEnabled)
                 {
                     // This handler redraws straight away, without going through the timer. Any
                     // exception, such as SelectedNodes being empty while SelectionPosition is 0 or

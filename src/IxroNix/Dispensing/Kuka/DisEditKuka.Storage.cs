@@ -96,9 +96,9 @@ namespace IxroNix.Dispensing.Kuka
                 if (PLC.CurrentID == 0) return;
                 // This flag is cleared while the tree is rebuilt and set again in finally, so it
                 // is true again after both a failed load and an early return.
-                Dj0lPwIkYV = false;
+                refreshEnabled = false;
                 List<Dis_row> rows = DispensingKuka.Dis_db.Find(PLC.CurrentID, Dis.GroupIndex, (int)Dis.EditNum);
-                Dj0lPwIkYV = false;
+                refreshEnabled = false;
                 treeView1.Nodes.Clear();
                 // The root node is recreated on every load, so any save and lookup code that reads
                 // Nodes[0] always finds exactly one root, even when the database holds no row for
@@ -134,10 +134,10 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListA.Clear();
                 Dis.NodeListB.Clear();
                 treeView1.Expand(treeView1.Nodes[0]);//自动展开
-                k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
-                rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
-                BOael7bP99.Enabled = k0MefPldJo.Enabled;
-                TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
+                toolStripRedo.Enabled = Dis.NodeListB.Count > 0;
+                toolStripUndo.Enabled = Dis.NodeListA.Count > 0;
+                toolStripRedoItem.Enabled = toolStripRedo.Enabled;
+                toolStripUndoItem.Enabled = toolStripUndo.Enabled;
 
             }
             catch (Exception e)
@@ -147,7 +147,7 @@ namespace IxroNix.Dispensing.Kuka
             finally
             {
                 DispensingKuka.GroupMutex.ReleaseMutex();
-                Dj0lPwIkYV = true;
+                refreshEnabled = true;
                 // The 3D view is redrawn even when loading fails, so it always matches whatever
                 // the tree holds.
                 UpdateViewport(View3D);//读取刷新图行
@@ -166,7 +166,7 @@ namespace IxroNix.Dispensing.Kuka
                 // Unlike Read_db, this path takes no database mutex, because it only reads the
                 // file and the tree.
                 if (PLC.CurrentID == 0) return;
-                Dj0lPwIkYV = false;
+                refreshEnabled = false;
                 byte[] data = File.ReadAllBytes(filepath);
                 treeView1.Nodes.Clear();
                 treeView1.Nodes.Add(new TreeListNode(PLC.CurrentID.ToString(), "GroupID:" + PLC.CurrentID.ToString() + "-- WorkPieceIndex:" + Dis.GroupIndex.ToString() + "-- WorkObjIndex:" + Dis.EditNum.ToString() + "", MyTreeListView.OperationType.None));
@@ -192,10 +192,10 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListA.Clear();
                 Dis.NodeListB.Clear();
                 treeView1.Expand(treeView1.Nodes[0]);//自动展开
-                k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
-                rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
-                BOael7bP99.Enabled = k0MefPldJo.Enabled;
-                TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
+                toolStripRedo.Enabled = Dis.NodeListB.Count > 0;
+                toolStripUndo.Enabled = Dis.NodeListA.Count > 0;
+                toolStripRedoItem.Enabled = toolStripRedo.Enabled;
+                toolStripUndoItem.Enabled = toolStripUndo.Enabled;
             }
             catch (Exception e)
             {
@@ -203,7 +203,7 @@ namespace IxroNix.Dispensing.Kuka
             }
             finally
             {
-                Dj0lPwIkYV = true;
+                refreshEnabled = true;
                 UpdateViewport(View3D);//读取刷新图行
             }
         }
@@ -423,10 +423,10 @@ namespace IxroNix.Dispensing.Kuka
                 Dis.NodeListA.RemoveAt(0);
             // Any new edit invalidates the redo branch.
             Dis.NodeListB.Clear();
-            k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
-            rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
-            BOael7bP99.Enabled = k0MefPldJo.Enabled;
-            TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
+            toolStripRedo.Enabled = Dis.NodeListB.Count > 0;
+            toolStripUndo.Enabled = Dis.NodeListA.Count > 0;
+            toolStripRedoItem.Enabled = toolStripRedo.Enabled;
+            toolStripUndoItem.Enabled = toolStripUndo.Enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -450,10 +450,10 @@ namespace IxroNix.Dispensing.Kuka
                 treeView1.OnNodeValueChanged(null);
             }
             UpdateViewport(View3D);
-            k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
-            rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
-            BOael7bP99.Enabled = k0MefPldJo.Enabled;
-            TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
+            toolStripRedo.Enabled = Dis.NodeListB.Count > 0;
+            toolStripUndo.Enabled = Dis.NodeListA.Count > 0;
+            toolStripRedoItem.Enabled = toolStripRedo.Enabled;
+            toolStripUndoItem.Enabled = toolStripUndo.Enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -472,10 +472,10 @@ namespace IxroNix.Dispensing.Kuka
                 treeView1.OnNodeValueChanged(null);
             }
             UpdateViewport(View3D);
-            k0MefPldJo.Enabled = Dis.NodeListB.Count > 0;
-            rHRe2MxIH7.Enabled = Dis.NodeListA.Count > 0;
-            BOael7bP99.Enabled = k0MefPldJo.Enabled;
-            TyEer8yDVa.Enabled = rHRe2MxIH7.Enabled;
+            toolStripRedo.Enabled = Dis.NodeListB.Count > 0;
+            toolStripUndo.Enabled = Dis.NodeListA.Count > 0;
+            toolStripRedoItem.Enabled = toolStripRedo.Enabled;
+            toolStripUndoItem.Enabled = toolStripUndo.Enabled;
         }
         #endregion
 

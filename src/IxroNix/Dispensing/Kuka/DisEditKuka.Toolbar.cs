@@ -461,7 +461,7 @@ namespace IxroNix.Dispensing.Kuka
 				ADD_UndoList(treeView1);
 				// When the toggle is checked, the point is the robot's live position. Otherwise it
 				// is taken from the selected index, which is -1 when nothing is selected.
-				IxroNix.Data.Main.BaseStructure.XYZABCPosition position = (TTI1EW24yG.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition));
+				IxroNix.Data.Main.BaseStructure.XYZABCPosition position = (toolStripRobotPose.Checked ? Dis.Robot.R_Point : GetPosition(SelectionPosition));
 				// Children of "快速赋点" are added as SPL curve points with a parameter of 0. Anywhere
 				// else a plain position point is added. The new index is the current child count,
 				// so it goes at the end.
@@ -515,7 +515,7 @@ namespace IxroNix.Dispensing.Kuka
 						}
 						return;
 					case Keys.X:
-						if (w5wewGQKq3.Enabled)
+						if (toolStripCutItem.Enabled)
 						{
 							剪切ToolStripMenuItem_Click();
 						}
@@ -533,19 +533,19 @@ namespace IxroNix.Dispensing.Kuka
 						}
 						return;
 					case Keys.Z:
-						if (Xp9eVDbOjx.Enabled)
+						if (toolStripCopyPasteItem.Enabled)
 						{
 							ADD_Redo(treeView1);
 						}
 						return;
 					case Keys.U:
-						if (rHRe2MxIH7.Enabled)
+						if (toolStripUndo.Enabled)
 						{
 							ADD_Redo(treeView1);
 						}
 						return;
 					case Keys.R:
-						if (k0MefPldJo.Enabled)
+						if (toolStripRedo.Enabled)
 						{
 							ADD_Undo(treeView1);
 						}
@@ -566,7 +566,7 @@ namespace IxroNix.Dispensing.Kuka
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void TogglePointSource_Click(object sender, EventArgs e)
 		{
-			TTI1EW24yG.Checked = !TTI1EW24yG.Checked;
+			toolStripRobotPose.Checked = !toolStripRobotPose.Checked;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -79,12 +79,12 @@ namespace IxroNix.Dispensing.Kuka
         /// <summary>
         /// 预览时刷新开关：为 false 时选中、拖动与计时器都不重画
         /// </summary>
-        private bool Dj0lPwIkYV;
+        private bool refreshEnabled;
 
         /// <summary>
         /// 剪切/复制的指令节点
         /// </summary>
-        private readonly List<TreeListNode> VpglQJ6oEQ = new List<TreeListNode>();
+        private readonly List<TreeListNode> clipboardNodes = new List<TreeListNode>();
 
         /// <summary>
         /// 按编号找阵列

@@ -16,7 +16,7 @@ namespace IxroNix.Dispensing.Kuka
 	{
 		/// <summary>
 		/// Restyles every step in the 3D view and then marks the one for the given tree node as
-		/// selected. Dj0lPwIkYV is held false for the whole call, so point-change events raised
+		/// selected. refreshEnabled is held false for the whole call, so point-change events raised
 		/// while styling are not written back into the program.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -24,7 +24,7 @@ namespace IxroNix.Dispensing.Kuka
 		{
 			// Cleared first and set again only in the finally block. OnPointValueChanged and
 			// ApplyPointValue both check it, so any value change raised here is ignored.
-			this.Dj0lPwIkYV = false;
+			this.refreshEnabled = false;
 			try
 			{
 				if (this.treeView1.Nodes.Count > 0)
@@ -344,7 +344,7 @@ namespace IxroNix.Dispensing.Kuka
 			}
 			finally
 			{
-				this.Dj0lPwIkYV = true;
+				this.refreshEnabled = true;
 			}
 		}
 
@@ -406,7 +406,7 @@ namespace IxroNix.Dispensing.Kuka
 		private void OnPointValueChanged(object sender, PointContour3D contour)
 		{
 			// Drags are ignored while Update is restyling.
-			if (this.Dj0lPwIkYV)
+			if (this.refreshEnabled)
 			{
 				this.ApplyPointValue(contour);
 			}
@@ -424,7 +424,7 @@ namespace IxroNix.Dispensing.Kuka
 			try
 			{
 				// A negative SelectionPosition means nothing is selected, so nothing is written.
-				if (this.Dj0lPwIkYV && this.SelectionPosition >= 0)
+				if (this.refreshEnabled && this.SelectionPosition >= 0)
 				{
 					this.ADD_UndoList(this.treeView1);
 					object item = DispensingKuka.GetObject(this.treeView1.Nodes[0].Nodes[contour.MainIndex], this.Dis);
