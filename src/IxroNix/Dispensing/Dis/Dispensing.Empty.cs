@@ -1,7 +1,0 @@
-using System.Security.Cryptography;
-
-namespace IxroNix.Dispensing.Dis;
-
-public partial class Dispensing{
-
-}
