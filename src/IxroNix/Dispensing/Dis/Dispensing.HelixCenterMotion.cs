@@ -677,8 +677,8 @@ namespace IxroNix.Dispensing.Dis
             StartDot.C = EndDot.C;
             StartDot.Vel = EndDot.Vel;
             StartDot.Type = EndDot.Type;
-            // MoveSelect is taken from MoveOffset.Num, not from EndDot.MoveSelect. The next start
-            // point therefore carries the offset count rather than the index used for this move.
+            // MoveSelect is taken from MoveOffset.Num, the offset group in use, as the other
+            // moves set it.
             StartDot.MoveSelect = MoveOffset.Num;
         }
     }
