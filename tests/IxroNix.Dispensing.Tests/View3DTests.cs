@@ -67,6 +67,8 @@ namespace IxroNix.Dispensing.Tests
                 Assert.Equal("0,30", Offsets(sub.Line));
                 Assert.Equal(Colors.White, sub.FillColor);
                 Assert.Null(sub.ColorStops);
+                // The End inside the array is reached twice but its label is shown once.
+                Assert.Single(host.Edit.View3D.Overlays.Default.Children, c => c == host.Steps[7].Tag);
             }
         }
         [Fact]

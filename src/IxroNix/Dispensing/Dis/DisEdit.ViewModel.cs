@@ -394,6 +394,7 @@ namespace IxroNix.Dispensing.Dis
                                     Billboard.Geometry = text;
                                     viewModel.Overlays.Default.Add(Billboard);
                                 }
+                                treeView1.Nodes[0].Nodes[i].AuxiliaryNum++;
                             }
                             else if (I is DJ_Line)   //点胶模式：直线
                             {
