@@ -177,6 +177,14 @@ namespace IxroNix.Dispensing.Tests
             Assert.Equal(4.0, c.Diameter);
             Assert.Equal(0.05, c.Z_Offset[0]);
             Assert.Equal(new[] { 7.5 }, ((DispensingArc.DJ_Action)Unit.GetCommands(Unit.EditNum)[2]).Data);
+            // A step of a second action hands its parameters to that action, whichever head runs it.
+            Unit.Action.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("B"), new[] { new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("P"), "mm", 2, 10, 0, 1), new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("Q"), "mm", 2, 10, 0, 1) }));
+            try
+            {
+                Assert.True(new DispensingArc.DJ_Action { Num = 1, Data = new[] { 2.0, 3.0 } }.GetAction(0, Unit));
+                Assert.Equal(new[] { 2.0, 3.0 }, Unit.Action[1].Data.Select(p => p.Value));
+            }
+            finally { Unit.Action.RemoveAt(1); }
 
             // Selecting the step teaches its position; holding Go moves head 0 there (X1/Y1 negated, Z above the camera height).
             edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[0];

@@ -168,11 +168,10 @@ namespace IxroNix.Dispensing.DisArc
                     // Records which action slot a was mapped to before the action's flag is reset.
                     Dis.OldAction[a] = Num;
                     Dis.Action[Num].Flag = IxroNix.Dispensing.Dis.Dispensing.State.无效;
-                    // Copies the step's stored parameters into action a, which is a different slot
-                    // from Num unless the two are equal.
-                    if (Dis.Action[a].Data != null)
-                        for (int j = 0; j < Dis.Action[a].Data.Length; j++)
-                            Dis.Action[a].Data[j].Value = Data[j];
+                    // Copies the step's stored parameters into the selected action Num.
+                    if (Dis.Action[Num].Data != null)
+                        for (int j = 0; j < Dis.Action[Num].Data.Length; j++)
+                            Dis.Action[Num].Data[j].Value = Data[j];
 
                     return true;
                 }
