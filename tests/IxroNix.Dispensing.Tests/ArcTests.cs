@@ -167,16 +167,18 @@ namespace IxroNix.Dispensing.Tests
         public void ValuesEditedThroughThePadsAreSavedAndTheGoPositionIsTaught()
         {
             DisArcEdit edit = NewEditor(104);
-            Insert(edit, "BAddCircular_Click", "BAddAction_Click");
+            Insert(edit, "BAddCircular_Click", "BAddAction_Click", "BAddAction_Click");
             TreeListNode circle = edit.treeView1.Nodes[0].Nodes[1];
             AnswerOk(() => DoubleClick(edit, circle.Nodes.First(n => n.Name == "Diameter")), f => ((TextBox)f.Controls.Find("value", true)[0]).Text = "4");
             AnswerOk(() => DoubleClick(edit, circle.Nodes.First(n => n.Name == "Z_Offset")), f => ((NumericUpDown)f.Controls.Find("NUDMeasH", true)[0]).Value = 0.05m);
             edit.treeView1.Nodes[0].Nodes[2].Nodes.First(n => n.Name == "Data").Nodes[0].Value = 7.5;
+            edit.treeView1.Nodes[0].Nodes[3].Nodes.First(n => n.Name == "Data").Nodes[0].Value = 3.0; // each Action step keeps its own value
             edit.Write_db();
             var c = (DispensingArc.DJ_Circular)Unit.GetCommands(Unit.EditNum)[1];
             Assert.Equal(4.0, c.Diameter);
             Assert.Equal(0.05, c.Z_Offset[0]);
             Assert.Equal(new[] { 7.5 }, ((DispensingArc.DJ_Action)Unit.GetCommands(Unit.EditNum)[2]).Data);
+            Assert.Equal(new[] { 3.0 }, ((DispensingArc.DJ_Action)Unit.GetCommands(Unit.EditNum)[3]).Data);
             // A step of a second action hands its parameters to that action, whichever head runs it.
             Unit.Action.Add(new Work_Class(null, new IxroNix.Control.Main.Language.Message("B"), new[] { new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("P"), "mm", 2, 10, 0, 1), new Work_Class.DataType(new IxroNix.Control.Main.Language.Message("Q"), "mm", 2, 10, 0, 1) }));
             try

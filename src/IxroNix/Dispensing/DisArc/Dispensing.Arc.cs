@@ -128,7 +128,9 @@ namespace IxroNix.Dispensing.DisArc
                     TreeListNode N = new TreeListNode("Data", DisLanguage.DataMessage.String/*Data*/,
                         MyTreeListView.OperationType.None) { IsNotData = true };
 
-                    N.Nodes.AddRange(Dis.Action[Num].Nodes);
+                    // The child nodes are copies of the action's nodes, so each step keeps its own
+                    // values.
+                    N.Nodes.AddRange(Dis.Action[Num].Nodes.ConvertAll(n => (TreeListNode)n.Clone()));
 
                     // Data is filled from the action's default values only the first time; after
                     // that the step keeps its own edited values even if defaults change.
