@@ -137,6 +137,11 @@ namespace IxroNix.Dispensing.Tests
             // The GTC pass collects the dot positions for the height scan, once per array repeat.
             Assert.True(kuka.GTC_Ex());
             Assert.Equal(new[] { 50d, 60d }, kuka.GTC_Obj.Select(v => v.X).ToArray());
+            // The curve replayed by the array keeps its drawn contours and sits in the scene once.
+            typeof(DisEditKuka).GetMethod("RefreshViewport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, null);
+            var curveGroup = (global::PLC.Viewport.Overlay.Overlay3D)Step(6).Tag;
+            Assert.True(curveGroup.Count > 0);
+            Assert.Equal(1, Enumerable.Range(0, edit.View3D.Overlays.Default.Count).Count(k => edit.View3D.Overlays.Default[k] == curveGroup));
 
             // The robot takes the path on a scan; a curve point added through the menu, speed 30, is generated
             // a second time and read back.

@@ -484,13 +484,12 @@ namespace IxroNix.Dispensing.Kuka
                             Overlay3D overlay3D = (Overlay3D)node.Tag;
                             CurveContour3D curveContour3D2 = new CurveContour3D();
                             overlay3D.MainIndex = i2;
-                            // The group is cleared and added again on every visit. Only visit 0
-                            // refills it, so replayed visits leave it empty in the scene until the
-                            // second pass instances the cleared group.
-                            overlay3D.Clear();
-                            mainViewModel.Overlays.Default.AddOverlay(overlay3D);
+                            // The group is cleared, added and refilled on visit 0 only. Replayed
+                            // visits add a matrix, which the second pass instances on the group.
                             if (auxiliaryNum == 0)
                             {
+                                overlay3D.Clear();
+                                mainViewModel.Overlays.Default.AddOverlay(overlay3D);
                                 node.Matrixs.Clear();
                                 for (int i8 = 0; i8 < dJ_Curve.Position.Count; i8++)
                                 {
