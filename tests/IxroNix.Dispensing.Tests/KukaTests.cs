@@ -158,6 +158,13 @@ namespace IxroNix.Dispensing.Tests
             Assert.Contains(File.ReadAllLines(Path.Combine(kuka.DisPath, "Dispense.src")), l => l.StartsWith("0 SPL X=200.00 Y=45.00 Z=5.00") && l.EndsWith("$vel_set = 0.03"));
             edit.Read_db();
             Assert.Equal(30d, ((K.DJ_Curve)K.GetObject(Step(6), kuka)).Position[1].Vel);
+            // A curve whose points were all removed still closes the block it opens.
+            Step(6).Nodes[0].Nodes.Clear();
+            Click("toolStripSave");
+            PLC.Scan();
+            Click("toolStripToOutputFile");
+            src = File.ReadAllLines(Path.Combine(kuka.DisPath, "Dispense.src"));
+            Assert.Equal("#27590", src[Array.IndexOf(src, "#104238") + 1]);
         }
 
         [Fact]

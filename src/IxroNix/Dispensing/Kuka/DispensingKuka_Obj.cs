@@ -105,8 +105,8 @@ namespace IxroNix.Dispensing.Kuka
             {
                 if (Type == FileType.Dis)
                 {
-                    // The header line is written before the empty check, so a curve with no points
-                    // still produces a header but no closing line.
+                    // The header line is written before the empty check, and the closing line after
+                    // it, so a curve with no points still gets both.
                     Dis.CommandList.Add(string.Format(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(104238), ObjNum));
                 }
                 List<DJ_Position> list = [];
@@ -177,10 +177,10 @@ namespace IxroNix.Dispensing.Kuka
                         // The point list is only local. Clearing it happens after Conti_Curve has
                         // consumed it.
                         list.Clear();
-                        if (Type == FileType.Dis)
-                        {
-                            Dis.CommandList.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
-                        }
+                    }
+                    if (Type == FileType.Dis)
+                    {
+                        Dis.CommandList.Add(zrluAIiaeaj9HtxkrEs.Wbb3BEirQsg0FePrL0T.PexiJkYfUT(27590));
                     }
                 }
             }
