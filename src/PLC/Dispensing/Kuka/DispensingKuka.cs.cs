@@ -191,8 +191,8 @@ namespace PLC.Dispensing.Kuka
                 {
                     Position = new List<XYZABCPosition>();
                 }
-                // An empty curve writes no motion lines and leaves CurrentEndObj as it was, yet
-                // for a Dis file the "n{END}" line above has already been added.
+                // An empty curve writes no motion lines and leaves CurrentEndObj as it was; for a
+                // Dis file it still gets the "n{END}" line above and the "EndFor" below.
                 if (Position.Count > 0)
                 {
                     // A new end object is started for each curve that has points; its first point
@@ -240,10 +240,10 @@ namespace PLC.Dispensing.Kuka
                     // curve1 is cleared after Conti_Curve returns, so Conti_Curve must not hold on
                     // to this list.
                     curve1.Clear();
-                    if (type == FileType.Dis)
-                    {
-                        dis.ProgramLines.Add("EndFor");
-                    }
+                }
+                if (type == FileType.Dis)
+                {
+                    dis.ProgramLines.Add("EndFor");
                 }
             }
         }
