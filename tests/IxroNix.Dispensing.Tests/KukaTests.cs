@@ -168,6 +168,32 @@ namespace IxroNix.Dispensing.Tests
         }
 
         [Fact]
+        public void MultiPointLineWithHeightFollowingRunsOnFromItsLastPoint()
+        {
+            Add("toolStripInit");
+            Add("toolStripRegionStart", 100, 0, 5);
+            Add("工艺包ToolStripMenuItem");
+            Add("toolStripLine", 150, 0, 5);
+            Add("ArcPathToolStripMenuItem", 200, 0, 5);
+            edit.treeView1.Expand(Step(4));
+            edit.treeView1.SelectedObject = Step(4).Nodes[0];
+            robot.R_Point = new XYZABCPosition(250, 0, 5, 1, 2, 3);
+            Rights();
+            Click("toolStripAddPointItem");
+            Add("toolStripRegionEnd");
+            Click("toolStripSave");
+            kuka.GTC_EN = true;
+            Assert.True(kuka.GTC_Ex());
+            Click("toolStripToOutputFile");
+            // Split into steps, the multi-point line goes on from the line's end (X 150) and
+            // each step runs on from the one before; its last segment is kept as the last move.
+            string[] block = File.ReadAllLines(Path.Combine(kuka.DisPath, "Dispense.src")).SkipWhile(l => !l.Contains("3-基础连续线运动")).TakeWhile(l => !l.Contains("结束 多段线运动")).ToArray();
+            double[] x = new[] { 150d }.Concat(block.Where(l => l.StartsWith("0 SLIN X=")).Select(l => double.Parse(l.Substring(9, l.IndexOf(' ', 9) - 9), System.Globalization.CultureInfo.InvariantCulture))).ToArray();
+            Assert.True(x.Length > 3 && x.Zip(x.Skip(1), (a, b) => b > a).All(up => up), string.Join(" ", x));
+            Assert.Equal(200, kuka.EndObj.Points[0].Position.X, 2);
+        }
+
+        [Fact]
         public void ProgramWithoutInitFirstIsRejected()
         {
             Add("toolStripRegionStart", 100, 0, 5);

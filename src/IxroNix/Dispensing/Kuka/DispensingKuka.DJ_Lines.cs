@@ -65,8 +65,8 @@ namespace IxroNix.Dispensing.Kuka
 
 
 
-                // EndObj must be set before the write so the smoothed path in a following
-                // multi-point line starts from this segment.
+                // EndObj keeps this segment as the last move, so that a following end can
+                // backtrack along it.
                 dis.EndObj = new TrajectorySegment(position3, position4);
 
                 if (dis.GTC_EN && dis.DJINIT.IsActuate)
@@ -285,14 +285,14 @@ namespace IxroNix.Dispensing.Kuka
                     {
                         for (int i = 0; i < Position.Count; i++)
                         {
-                            // The start dot is copied from EndObj on every pass; within this
-                            // loop it stays the same for every point.
-                            startDot.Position.X = dis.EndObj.Points[0].Position.X;
-                            startDot.Position.Y = dis.EndObj.Points[0].Position.Y;
-                            startDot.Position.Z = dis.EndObj.Points[0].Position.Z;
-                            startDot.A = dis.EndObj.Points[0].A;
-                            startDot.B = dis.EndObj.Points[0].B;
-                            startDot.C = dis.EndObj.Points[0].C;
+                            // The start dot is copied from StartDot on every pass, so each
+                            // segment starts at the last point written.
+                            startDot.Position.X = dis.StartDot.Position.X;
+                            startDot.Position.Y = dis.StartDot.Position.Y;
+                            startDot.Position.Z = dis.StartDot.Position.Z;
+                            startDot.A = dis.StartDot.A;
+                            startDot.B = dis.StartDot.B;
+                            startDot.C = dis.StartDot.C;
                             worldPosition.X = Position[i].X + dis.SumArrayOffsetX();
                             worldPosition.Y = Position[i].Y + dis.SumArrayOffsetY();
                             worldPosition.Z = Position[i].Z + dis.SumArrayOffsetZ();
@@ -322,7 +322,7 @@ namespace IxroNix.Dispensing.Kuka
                             // end of the multi-point line in the smoothed path.
                             SplitLine(cmd_Num, dis, file_type, startDot, dj_p, EndDelay, LeadOffset, i == Position.Count - 1);
                             if (i == Position.Count - 1)//如果是最后一个点
-                                dis.EndObj = new TrajectorySegment(dis.StartDot, dis.TempPosition);
+                                dis.EndObj = new TrajectorySegment(startDot, dis.TempPosition);
                         }
                     }
                 }
