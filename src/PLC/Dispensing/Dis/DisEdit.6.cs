@@ -34,7 +34,7 @@ namespace PLC.Dispensing.Dis
 			{
 				// DJ_Init, DJ_End and DJ_DotParameter take Dis in Init; the other steps here call
 				// Init with no arguments.
-				case DJ_Type.删除:
+				case DJ_Type.初始化:
 					{
 						DJ_Init p = new DJ_Init();
 						p.Init(Dis);
