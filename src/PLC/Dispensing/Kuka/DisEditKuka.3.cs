@@ -525,12 +525,12 @@ namespace PLC.Dispensing.Kuka
             if (nodes.Count > 0)
             {
                 a.Nodes[0].Nodes.Clear();
-                Write_db();
                 a.Nodes[0].Nodes.Add(Data.ToNode(Dis));
                 for (int h = 0; h < nodes.Count; h++)
                 {
                     a.Nodes[0].Nodes.Add(nodes[h]);
                 }
+                Write_db();
             }
         }
     }
