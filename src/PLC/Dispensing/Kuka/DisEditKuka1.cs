@@ -85,13 +85,9 @@ namespace PLC.Dispensing.Kuka
 			{
 				WriteToDataBase(treeView1);
 				int pos = SelectionPosition;
-				// RemoveAt throws when pos is not below the child count, so SelectionPosition has
-				// to point at an existing segment here.
-				treeView1.Nodes[0].Nodes.RemoveAt(pos);
-				// The segment at pos is dropped and the buffered nodes take its place, so an
-				// insert replaces the selected segment rather than going in front of it; the log
-				// below reads the first inserted node back from that same slot.
-				treeView1.Nodes[0].Nodes.InsertRange(pos, BFT.ToArray());
+				// The buffered nodes go in directly after the selected segment, which stays in
+				// place; the log below names that selected segment at pos.
+				treeView1.Nodes[0].Nodes.InsertRange(pos + 1, BFT.ToArray());
 				Base.AddLog(string.Format("{0}在{1}中的任务页面的第{2}段,插入段区域{3}第{4}段子段。", Base.LoginName, LogName, pos, treeView1.Nodes[0].Name, treeView1.Nodes[0].Nodes[pos].Name));
 			}
 			else
