@@ -305,16 +305,16 @@ namespace PLC.Dispensing.Kuka
         /// Finds the raise that brings axis 3 of the station to coorZ. It raises by 1 to measure
         /// how far axis 3 moves per unit, then scales the raise by the wanted change over that unit
         /// change. This assumes the axis moves in proportion to the raise, and the result is not
-        /// usable when a unit raise leaves axis 3 unchanged. Both differences are absolute, so
-        /// direction comes from AxisZ_Raise alone.
+        /// usable when a unit raise leaves axis 3 unchanged. Both differences keep their sign, so
+        /// the raise goes the way that moves axis 3 toward coorZ, also when coorZ is below it.
         /// </summary>
         public Garretor.Motion.TrajectoryPlanning.XYZABC AxisZ_ArriveTo(uint stationID, Garretor.Motion.TrajectoryPlanning.XYZABC startp, double coorZ)
         {
             Garretor.Motion.TrajectoryPlanning.XYZABC raised = Garretor.Motion.TrajectoryPlanning.AxisZ_Raise(stationID, startp, 1);
             Garretor.Motion.TrajectoryPlanning.PosAngToAxis5Dot(stationID, startp.ToArray(), out double[] startAxis, startp.C);
             Garretor.Motion.TrajectoryPlanning.PosAngToAxis5Dot(stationID, raised.ToArray(), out double[] raisedAxis, raised.C);
-            double unitRise = Math.Abs(startAxis[2] - raisedAxis[2]);
-            double targetRise = Math.Abs(coorZ - startAxis[2]);
+            double unitRise = raisedAxis[2] - startAxis[2];
+            double targetRise = coorZ - startAxis[2];
             raised = Garretor.Motion.TrajectoryPlanning.AxisZ_Raise(stationID, startp, targetRise / unitRise);
             return raised;
         }
