@@ -167,8 +167,8 @@ namespace PLC.Dispensing.Dis
             double[] curaxisvalue;
             TrajectoryPlanning.PosAngToAxis5Dot(stationID, stopp.ToArray(), out curaxisvalue, stopp.C);
             //设定轴系速度1mm的运动
-            double axisrunuint = System.Math.Abs(axisvalue[2] - curaxisvalue[2]);
-            double currunvalue = System.Math.Abs(coorZ - axisvalue[2]);
+            double axisrunuint = curaxisvalue[2] - axisvalue[2];
+            double currunvalue = coorZ - axisvalue[2];
             stopp = TrajectoryPlanning.AxisZ_Raise(stationID, startp, currunvalue / axisrunuint);
             return stopp;
 
