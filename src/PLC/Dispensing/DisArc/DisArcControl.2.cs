@@ -246,9 +246,10 @@ namespace PLC.Dispensing.DisArc
 			Dis.D校准吐胶 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.UDouble, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 120), 2);
 			Dis.D排胶时间 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.UDouble, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 118), 2);
 			// These three fill the gap at +6, +7 and +8, between L基准Z at +4 and L基准相对X at +10.
-			// They are the only values here spaced one address apart.
-			Dis.U胶剩余时间 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.UDouble, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 6), 1);
-			Dis.U胶预热时间 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.UDouble, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 7), 1);
+			// They are the only values here spaced one address apart, so each is a one-address
+			// Single; a two-address type at +6 or +7 would overlap the next slot.
+			Dis.U胶剩余时间 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.Single, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 6), 1);
+			Dis.U胶预热时间 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.Single, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 7), 1);
 			Dis.U间隔 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.Single, (ushort)(YK_Controler.DisBase.Bit_Base[GroupIndex].AddrDT + 8), 0);
 			D点胶压力.Addr = (int)Dis.D点胶压力.Addr;
 			U胶剩余时间.Addr = (int)Dis.U胶剩余时间.Addr;
