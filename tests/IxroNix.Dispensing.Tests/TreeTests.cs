@@ -27,6 +27,8 @@ namespace IxroNix.Dispensing.Tests
                 TreeListNode dot = Command("Dot", 1.5), line = Command("Line", 2.5);
                 program.Nodes.Add(dot);
                 program.Nodes.Add(line);
+                Assert.Same(line, dot.NextNode);
+                Assert.Null(program.NextNode); // a top-level node has no parent to look in
 
                 program.Expand();
                 dot.Expand();

@@ -198,8 +198,8 @@ namespace IxroNix.Dispensing
 			get
 			{
 				// NextNode and PrevNode compute Index afresh for each use, so each call searches
-				// the sibling list more than once.
-				if (Index + 1 < Parent.Nodes.Count)
+				// the sibling list more than once. A top-level node, reported parentless, has none.
+				if (Parent != null && Index + 1 < Parent.Nodes.Count)
 				{
 					return Parent.Nodes[Index + 1];
 				}
