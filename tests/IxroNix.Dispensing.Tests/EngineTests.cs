@@ -153,10 +153,15 @@ namespace IxroNix.Dispensing.Tests
             d.Add(ar.ToNode(d));
             d.Add(Dot(0, 0).ToNode(d));
             DJ_ArrayEnd ae = default; ae.Num = 1; d.Add(ae.ToNode());
+            // Array 2 follows array 1: same cells, same corrections.
+            DJ_ArrayFollow af = default; af.Num = 2; af.FollowNum = 1; d.Add(af.ToNode());
+            d.Add(Dot(0, 0).ToNode(d));
+            ae.Num = 2; d.Add(ae.ToNode());
 
             RunToEnd(d);
 
-            Assert.Equal(new List<(double, double)> { (0, 0), (10, 0), (20, 0), (20.5, 10), (10, 10) }, Targets(d));
+            var cells = new List<(double, double)> { (0, 0), (10, 0), (20, 0), (20.5, 10), (10, 10) };
+            Assert.Equal(cells.Concat(cells), Targets(d));
         }
 
         [Fact]

@@ -162,32 +162,35 @@ namespace IxroNix.Dispensing.Dis
 						if (dJ_Array2.Y_Index % 2 == 0 || !dJ_Array2.IsBowShape)
 						{
 							// CurrOffset is a skewed grid: each column step adds X_Offset and each row
-							// step adds Y_Offset, both as vectors. With X_Offset (2,0.1), Y_Offset
-							// (0,3), X_Index 2 and Y_Index 1, CurrOffset is (4, 3.2).
-							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
-							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
+							// step adds Y_Offset, both as vectors, plus the followed array's correction
+							// for the cell. With X_Offset (2,0.1), Y_Offset (0,3), X_Index 2, Y_Index 1
+							// and no correction, CurrOffset is (4, 3.2).
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Index].X;
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Index].Y;
+							// Z steps by Z_Offset per layer. CurrZ is advanced by DJ_ArrayEnd, not
+							// here.
+							dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Index].Z;
 						}
 						else
 						{
-							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)(dJ_Array2.X_Count - dJ_Array2.X_Index) + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
-							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)(dJ_Array2.X_Count - dJ_Array2.X_Index);
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)(dJ_Array2.X_Count - dJ_Array2.X_Index) + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index + dJ_Array2.Offset[dJ_Array2.X_Count - dJ_Array2.X_Index, dJ_Array2.Y_Index].X;
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)(dJ_Array2.X_Count - dJ_Array2.X_Index) + dJ_Array2.Offset[dJ_Array2.X_Count - dJ_Array2.X_Index, dJ_Array2.Y_Index].Y;
+							dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index + dJ_Array2.Offset[dJ_Array2.X_Count - dJ_Array2.X_Index, dJ_Array2.Y_Index].Z;
 						}
-						// Z steps by Z_Offset per layer. CurrZ is advanced by DJ_ArrayEnd, not
-						// here.
-						dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index;
 						break;
 					case ArrayMode.YX_Sort:
 						if (dJ_Array2.X_Index % 2 == 0 || !dJ_Array2.IsBowShape)
 						{
-							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
-							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index;
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)dJ_Array2.Y_Index + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Index].Y;
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)dJ_Array2.Y_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Index].X;
+							dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Index].Z;
 						}
 						else
 						{
-							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)(dJ_Array2.Y_Count - dJ_Array2.Y_Index) + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index;
-							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)(dJ_Array2.Y_Count - dJ_Array2.Y_Index);
+							dJ_Array2.CurrOffset.Y = dJ_Array2.Y_Offset.Y * (double)(dJ_Array2.Y_Count - dJ_Array2.Y_Index) + dJ_Array2.X_Offset.Y * (double)dJ_Array2.X_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Count - dJ_Array2.Y_Index].Y;
+							dJ_Array2.CurrOffset.X = dJ_Array2.X_Offset.X * (double)dJ_Array2.X_Index + dJ_Array2.Y_Offset.X * (double)(dJ_Array2.Y_Count - dJ_Array2.Y_Index) + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Count - dJ_Array2.Y_Index].X;
+							dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index + dJ_Array2.Offset[dJ_Array2.X_Index, dJ_Array2.Y_Count - dJ_Array2.Y_Index].Z;
 						}
-						dJ_Array2.CurrOffset.Z = dJ_Array2.Z_Offset * (double)dJ_Array2.Z_Index;
 						break;
 					}
 				}

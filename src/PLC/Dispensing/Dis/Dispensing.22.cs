@@ -411,33 +411,35 @@ namespace PLC.Dispensing.Dis
                     {
                         case Dispensing.ArrayMode.XY_Sort:
                             // Here the position is pitch times index, plus Z_Offset times the
-                            // layer counter. The per-cell Offset table copied above is not part of
-                            // this sum. Example: X_Offset.X = 10, cursor 2, Y_Offset.X = 0 gives X
-                            // = 20.
+                            // layer counter, plus the cell's entry in the Offset table copied
+                            // above. Example: X_Offset.X = 10, cursor 2, Y_Offset.X = 0 and no
+                            // correction give X = 20.
                             if (DJFocus.Xc5VSOmDfY % 2 == 0 || !DJFocus.IsBowShape)
                             {
-                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * DJFocus.lcpVNP3nPJ + DJFocus.Y_Offset.X * DJFocus.Xc5VSOmDfY;
-                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * DJFocus.Xc5VSOmDfY + DJFocus.X_Offset.Y * DJFocus.lcpVNP3nPJ;
+                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * DJFocus.lcpVNP3nPJ + DJFocus.Y_Offset.X * DJFocus.Xc5VSOmDfY + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].X;
+                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * DJFocus.Xc5VSOmDfY + DJFocus.X_Offset.Y * DJFocus.lcpVNP3nPJ + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].Y;
+                                DJFocus.A9cVPdAx31.Z = DJFocus.Z_Offset * DJFocus.PQTV5gIac2 + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].Z;
                             }
                             else//双向(弓字型)
                             {
-                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * (DJFocus.X_Count - DJFocus.lcpVNP3nPJ) + DJFocus.Y_Offset.X * DJFocus.Xc5VSOmDfY;
-                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * DJFocus.Xc5VSOmDfY + DJFocus.X_Offset.Y * (DJFocus.X_Count - DJFocus.lcpVNP3nPJ);
+                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * (DJFocus.X_Count - DJFocus.lcpVNP3nPJ) + DJFocus.Y_Offset.X * DJFocus.Xc5VSOmDfY + DJFocus.Offset[DJFocus.X_Count - DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].X;
+                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * DJFocus.Xc5VSOmDfY + DJFocus.X_Offset.Y * (DJFocus.X_Count - DJFocus.lcpVNP3nPJ) + DJFocus.Offset[DJFocus.X_Count - DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].Y;
+                                DJFocus.A9cVPdAx31.Z = DJFocus.Z_Offset * DJFocus.PQTV5gIac2 + DJFocus.Offset[DJFocus.X_Count - DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].Z;
                             }
-                            DJFocus.A9cVPdAx31.Z = DJFocus.Z_Offset * DJFocus.PQTV5gIac2;
                             break;
                         case Dispensing.ArrayMode.YX_Sort:
                             if (DJFocus.lcpVNP3nPJ % 2 == 0 || !DJFocus.IsBowShape)
                             {
-                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * DJFocus.Xc5VSOmDfY + DJFocus.X_Offset.Y * DJFocus.lcpVNP3nPJ;
-                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * DJFocus.lcpVNP3nPJ + DJFocus.Y_Offset.X * DJFocus.Xc5VSOmDfY;
+                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * DJFocus.Xc5VSOmDfY + DJFocus.X_Offset.Y * DJFocus.lcpVNP3nPJ + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].Y;
+                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * DJFocus.lcpVNP3nPJ + DJFocus.Y_Offset.X * DJFocus.Xc5VSOmDfY + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].X;
+                                DJFocus.A9cVPdAx31.Z = DJFocus.Z_Offset * DJFocus.PQTV5gIac2 + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Xc5VSOmDfY].Z;
                             }
                             else//双向(弓字型)
                             {
-                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * (DJFocus.Y_Count - DJFocus.Xc5VSOmDfY) + DJFocus.X_Offset.Y * DJFocus.lcpVNP3nPJ;
-                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * DJFocus.lcpVNP3nPJ + DJFocus.Y_Offset.X * (DJFocus.Y_Count - DJFocus.Xc5VSOmDfY);
+                                DJFocus.A9cVPdAx31.Y = DJFocus.Y_Offset.Y * (DJFocus.Y_Count - DJFocus.Xc5VSOmDfY) + DJFocus.X_Offset.Y * DJFocus.lcpVNP3nPJ + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Y_Count - DJFocus.Xc5VSOmDfY].Y;
+                                DJFocus.A9cVPdAx31.X = DJFocus.X_Offset.X * DJFocus.lcpVNP3nPJ + DJFocus.Y_Offset.X * (DJFocus.Y_Count - DJFocus.Xc5VSOmDfY) + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Y_Count - DJFocus.Xc5VSOmDfY].X;
+                                DJFocus.A9cVPdAx31.Z = DJFocus.Z_Offset * DJFocus.PQTV5gIac2 + DJFocus.Offset[DJFocus.lcpVNP3nPJ, DJFocus.Y_Count - DJFocus.Xc5VSOmDfY].Z;
                             }
-                            DJFocus.A9cVPdAx31.Z = DJFocus.Z_Offset * DJFocus.PQTV5gIac2;
                             break;
                     }
                 }
