@@ -68,6 +68,7 @@ namespace IxroNix.Dispensing.Tests
             YK_Controler.DisBase.Bit_Base[d.GroupIndex].VisionMan = true;
             Form main = null;
             bool jogged = false;
+            string[] keys = null;
             var ui = new Thread(() =>
             {
                 main = new Form();
@@ -85,6 +86,7 @@ namespace IxroNix.Dispensing.Tests
                     jogged = IxroNix.Data.PLC.GetBit(IxroNix.Data.PLC.Bit_Type.Axis_CWSend, f.AxisX);
                     typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(jog, left);
                     IxroNix.Data.PLC.User = user;
+                    keys = new[] { f.speedButton.Name, ((ToolStripItem)typeof(CCDForm).GetField("cameraSettingsButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Name };
                     f.Pos.X = 300;
                     f.confirmButton.PerformClick();
                 };
@@ -109,6 +111,7 @@ namespace IxroNix.Dispensing.Tests
 
             Assert.Equal(20.3, DotTarget(d).x, 6);
             Assert.True(jogged);
+            Assert.NotEqual(keys[0], keys[1]); // the camera settings button has its own caption, not the speed toggle's
         }
 
         [Fact]

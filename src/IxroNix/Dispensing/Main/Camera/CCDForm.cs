@@ -790,8 +790,8 @@ namespace IxroNix.Dispensing.Main.Camera
 			speedButton.Click += speedButton_Click;
 
 			cameraSettingsButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
-			componentResourceManager.ApplyResources(cameraSettingsButton, "切换快慢按钮");
-			cameraSettingsButton.Name = "切换快慢按钮";
+			componentResourceManager.ApplyResources(cameraSettingsButton, "相机设置按钮");
+			cameraSettingsButton.Name = "相机设置按钮";
 			cameraSettingsButton.Click += cameraSettingsButton_Click;
 			imageViewer.ActiveTool = ImageViewer.ViewerTools.None;
 			componentResourceManager.ApplyResources(imageViewer, "图像可视化");
