@@ -475,7 +475,7 @@ namespace PLC.Dispensing.DisArc
                 DispensingArc.uMnRJdOq1r.WaitOne();
 
                 // 從數據庫中查找特定產品ID、軌跡組和編號的命令
-                List<Dis_row> w5 = DispensingArc.Dis_db.Find(PLC.Data.PLC.CurrentID, this.GroupIndex, Index);
+                List<Dis_row> w5 = DispensingArc.Dis_db.Find(PLC.Data.PLC.CurrentID, this.GroupIndex, 0);
 
                 // 如果找到记录
                 if ((w5.Count > 0))
@@ -489,9 +489,8 @@ namespace PLC.Dispensing.DisArc
                                 (Index >= 0) 
                                 && (Index < w6.Nodes.Count))))
                     {
-                        // Index is used both as the row number in the lookup and as the position
-                        // of the node inside that row's tree. For example, Index 2 reads row
-                        // number 2 and returns its third node. The check Index >= 0 is always true
+                        // Index is the position of the node in the program, which is kept at
+                        // row number 0 as Read_db reads it. The check Index >= 0 is always true
                         // for ushort.
                         return w6.Nodes[Index];
                     }
