@@ -285,6 +285,9 @@ namespace IxroNix.Dispensing.Tests
             }
             BatchTests.With<BatchChangeForm>(f => BatchTests.Batch(f, BatchChangeForm._Option.X偏移, 1.5m), () => EditorHost.Answer(DialogResult.OK, Item("SetSpeedToolStripMenuItem").PerformClick));
             Assert.Equal(new object[] { null, null, 11.5, 11.5, null, null }, edit.treeView1.Nodes[0].Nodes.Select(n => n.Nodes.FirstOrDefault(c => c.Name == "X")?.Value));
+            // C (taught as 3) wraps below 0 to the top of its 0..360 range.
+            BatchTests.With<BatchChangeForm>(f => BatchTests.Batch(f, BatchChangeForm._Option.C偏移, -5m), () => EditorHost.Answer(DialogResult.OK, Item("SetSpeedToolStripMenuItem").PerformClick));
+            Assert.Equal(358d, Step(3).Nodes.First(n => n.Name == "C").Value);
 
             // OK in the array's grid, answered Yes, resets the array's offsets.
             ((XYZ[,])Step(1).Nodes.First(n => n.Name == "#7402").Value)[0, 0].X = 0.5;

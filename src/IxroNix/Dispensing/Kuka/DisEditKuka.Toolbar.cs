@@ -156,13 +156,13 @@ namespace IxroNix.Dispensing.Kuka
 				{
 					break;
 				}
-				// C is kept in 0..359.999. A negative remainder is clamped to 0, not wrapped, so
-				// 10 - 30 gives 0 rather than 340. Example: 350 + 20 = 370 becomes 10.
+				// C is kept in 0..359.999 and wraps both ways: 350 + 20 = 370 becomes 10, and
+				// 10 - 30 becomes 340.
 				double value = (double)target.Value + offset;
 				value %= 360.0;
 				if (value < 0.0)
 				{
-					value = 0.0;
+					value += 360.0;
 				}
 				else if (value > 359.999)
 				{
